@@ -169,6 +169,7 @@ namespace Torvazo.Formularios.Entidades
 
     public enum TipoControleAcionario
     {
+        NaoEspecificado = 0,
         Acionista = 20,
         Outros = 40,
         AcoesTesouraria = 60,
@@ -177,6 +178,7 @@ namespace Torvazo.Formularios.Entidades
 
     public enum TipoControleAcionarioClasse
     {
+        NaoEspecificado = 0,
         ClasseAcoes = 20,
         Total = 40
     }
