@@ -1,0 +1,147 @@
+// Stand-in for SQL Server Compact (System.Data.SqlServerCe): a command runs its T-SQL text, turned into
+// SQLite by TraducaoTSql, on the connection's SQLite file. Parameters are Mono.Data.Sqlite ones.
+using System;
+using System.Data;
+using System.Data.Common;
+using Mono.Data.Sqlite;
+
+namespace System.Data.SqlServerCe
+{
+    public sealed class SqlCeCommand : DbCommand
+    {
+        private readonly SqliteCommand _sqlite = new SqliteCommand();
+        private SqlCeConnection _connection;
+        private SqlCeTransaction _transaction;
+        private string _commandText;
+        private CommandType _commandType = CommandType.Text;
+
+        public SqlCeCommand()
+        {
+        }
+
+        public SqlCeCommand(string commandText, SqlCeConnection connection)
+        {
+            _commandText = commandText;
+            _connection = connection;
+        }
+
+        public override string CommandText
+        {
+            get { return _commandText; }
+            set { _commandText = value; }
+        }
+
+        public override int CommandTimeout
+        {
+            get { return _sqlite.CommandTimeout; }
+            set { _sqlite.CommandTimeout = value; }
+        }
+
+        public override CommandType CommandType
+        {
+            get { return _commandType; }
+            set { _commandType = value; }
+        }
+
+        public override UpdateRowSource UpdatedRowSource
+        {
+            get { return _sqlite.UpdatedRowSource; }
+            set { _sqlite.UpdatedRowSource = value; }
+        }
+
+        public override bool DesignTimeVisible { get; set; }
+
+        public new SqlCeConnection Connection
+        {
+            get { return _connection; }
+            set { _connection = value; }
+        }
+
+        protected override DbConnection DbConnection
+        {
+            get { return _connection; }
+            set { _connection = (SqlCeConnection)value; }
+        }
+
+        public new SqlCeTransaction Transaction
+        {
+            get { return _transaction; }
+            set { _transaction = value; }
+        }
+
+        protected override DbTransaction DbTransaction
+        {
+            get { return _transaction; }
+            set { _transaction = (SqlCeTransaction)value; }
+        }
+
+        protected override DbParameterCollection DbParameterCollection
+        {
+            get { return _sqlite.Parameters; }
+        }
+
+        protected override DbParameter CreateDbParameter()
+        {
+            return _sqlite.CreateParameter();
+        }
+
+        public override void Cancel()
+        {
+            _sqlite.Cancel();
+        }
+
+        public override void Prepare()
+        {
+            Preparar().Prepare();
+        }
+
+        public override int ExecuteNonQuery()
+        {
+            return Preparar().ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// An integer that comes from no table column (COUNT(*), @@IDENTITY...) is an int, as in SQL
+        /// Compact, when it fits one.
+        /// </summary>
+        public override object ExecuteScalar()
+        {
+            using (SqliteDataReader leitor = Preparar().ExecuteReader())
+            {
+                if (!leitor.Read())
+                {
+                    return null;
+                }
+                object valor = leitor.GetValue(0);
+                if (valor is long && string.IsNullOrEmpty(leitor.GetDataTypeName(0))
+                    && (long)valor >= int.MinValue && (long)valor <= int.MaxValue)
+                {
+                    return (int)(long)valor;
+                }
+                return valor;
+            }
+        }
+
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
+        {
+            return Preparar().ExecuteReader(behavior);
+        }
+
+        private SqliteCommand Preparar()
+        {
+            _sqlite.Connection = _connection.Sqlite;
+            _sqlite.Transaction = _transaction == null ? null : _transaction.Sqlite;
+            _sqlite.CommandText = TraducaoTSql.Traduzir(_commandText);
+            return _sqlite;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _sqlite.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
