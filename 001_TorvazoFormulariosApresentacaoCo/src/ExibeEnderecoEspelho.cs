@@ -1,4 +1,3 @@
-using Torvazo.Formularios.DAL.Gerenciador;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Utilidades;

@@ -13,6 +13,17 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 {
     public partial class GridViewEditavelNovo : UserControlBase
     {
+        /// <summary>
+        /// Controla Estado do Grid.
+        /// </summary>
+        private enum EstadoGrid
+        {
+            Nenhum,
+            Inicializacao,
+            Inclusao,
+            Alteracao,
+            Exclusao
+        }
 
         #region Eventos
 

@@ -39,7 +39,16 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             NovoDocumento,
             TipoDocumento,
             Referencia,
-            Versao
+            Versao,
+            Documento,
+            DataReferencia = Referencia,
+            DataDocumento,
+            Ano,
+            CompanhiaAberta,
+            GRUPO,
+            Limite,
+            Mutacao,
+            EditorTexto
         }
 
         private Tipo _tipo;

@@ -36,7 +36,7 @@ namespace Torvazo.Formularios.Entidades
         private string _protocoloEntrega;
         private DateTime _dataEntrega;
         private string _nomeLoginResponsavelEntrega;
-        private long _documentoRelacionado;
+        private long? _documentoRelacionado;
         private byte[] _imagemArquivoOriginal;
         private string _dataControle;
         private SituacaoArquivo _situacaoArquivo;
@@ -279,7 +279,7 @@ namespace Torvazo.Formularios.Entidades
         public string ProtocoloEntrega { get { return _protocoloEntrega; } set { _protocoloEntrega = value; } }
         public DateTime DataEntrega { get { return _dataEntrega; } set { _dataEntrega = value; } }
         public string NomeLoginResponsavelEntrega { get { return _nomeLoginResponsavelEntrega; } set { _nomeLoginResponsavelEntrega = value; } }
-        public long DocumentoRelacionado { get { return _documentoRelacionado; } set { _documentoRelacionado = value; } }
+        public long? DocumentoRelacionado { get { return _documentoRelacionado; } set { _documentoRelacionado = value; } }
         public byte[] ImagemArquivoOriginal { get { return _imagemArquivoOriginal; } set { _imagemArquivoOriginal = value; } }
         public string DataControle { get { return _dataControle; } set { _dataControle = value; } }
         public SituacaoArquivo SituacaoArquivo { get { return _situacaoArquivo; } set { _situacaoArquivo = value; } }

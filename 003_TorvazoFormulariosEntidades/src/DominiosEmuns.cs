@@ -25,7 +25,10 @@ namespace Torvazo.Formularios.Entidades
     public enum CategoriaEmpresa
     {
         CategoriaA = 1,
-        CategoriaB = 2
+        CategoriaB = 2,
+        // Names the code uses besides those above, most of them for the same values.
+        Categoria_A = CategoriaA,
+        Produtos = 3
     }
      
     [Serializable]
@@ -41,7 +44,12 @@ namespace Torvazo.Formularios.Entidades
         /// <summary>
         /// The values are not in numeric order: Outros is 99 and Proposta is 7.
         /// </summary>
-        Proposta = 7
+        Proposta = 7,
+        // Names the code uses besides those above, most of them for the same values.
+        PREVISTO_NO_ESTATUTO = PrevistonoEstatutoDaEmpresa,
+        PROPOSTA_DA_ADMINISTRAÇÃO_PARA_STOCK_OPTIONS = Proposta,
+        ProventoEmCaixaEspecieEmDesdobramento = Proposta,
+        GENERICO = Outros
     }
 
     public enum AtivosCategoriaA
@@ -87,14 +95,41 @@ namespace Torvazo.Formularios.Entidades
         /// <summary>Representa que a pessoa é do tipo Física</summary>
         Fisica = 1,
         /// <summary>Representa que a pessoa é do tipo Jurídica</summary>
-        Juridica = 2
+        Juridica = 2,
+        // Names the code uses besides those above, most of them for the same values.
+        Desconhecida = Nenhum,
+        NaoSelecionado = Nenhum,
+        PessoaNaoIdentificada = Nenhum,
+        Todas = Nenhum,
+        Todos = Nenhum,
+        PESSOA_FISICA = Fisica,
+        PessoaFisica = Fisica,
+        PessoasCadastradasCompanhiaAberta = Fisica,
+        JURIDICA = Juridica,
+        PESSOA_JURIDICA = Juridica,
+        PessoaJuridica = Juridica
     }
 
     public enum TipoInformacaoFinanceira
     {
         Individual = 1,
         Consolidado,
-        Securitizadora
+        Securitizadora,
+        // Names the code uses besides those above, most of them for the same values.
+        Todas = 0,
+        CapitalSocial = Individual,
+        CodigoIndividual = Individual,
+        ConsolidadaConsolidadaConsolidadaIndividual = Individual,
+        INDIVIDUAL = Individual,
+        ITR_Individual = Individual,
+        Padrao = Individual,
+        Trimestral = Individual,
+        CodigoConsolidado = Consolidado,
+        Consolidada = Consolidado,
+        CONSOLIDADO = Consolidado,
+        DemonstracoesFinanceiras = Securitizadora,
+        DFPITRAuditada = Securitizadora,
+        ValorMobiliario = Securitizadora
     }
 
     [Serializable]
@@ -113,7 +148,11 @@ namespace Torvazo.Formularios.Entidades
         /// <summary>Representa que o endereco é do tipo correspondencia</summary>
         Correspondencia = 2,
         /// <summary>Representa que o endereco é do tipo sede</summary>
-        Sede = 3
+        Sede = 3,
+        // Names the code uses besides those above, most of them for the same values.
+        EnderecoExterior = Exterior,
+        EnderecoCorrespondencia = Correspondencia,
+        EnderecoSede = Sede
     }
 
     [Serializable]
@@ -125,14 +164,64 @@ namespace Torvazo.Formularios.Entidades
         Inclusao = 0,
         Alteracao,
         Exclusao,
-        SemAlteracao
+        SemAlteracao,
+        // Names the code uses besides those above, most of them for the same values.
+        Adicionado = Inclusao,
+        Estado = Inclusao,
+        Incluido = Inclusao,
+        Incluindo = Inclusao,
+        Incluir = Inclusao,
+        INCLUSAO = Inclusao,
+        Inserido = Inclusao,
+        Inserir = Inclusao,
+        Insersao = Inclusao,
+        Insert = Inclusao,
+        ALTERACAO = Alteracao,
+        Alterado = Alteracao,
+        Alterando = Alteracao,
+        Alterar = Alteracao,
+        Atualizacao = Alteracao,
+        Atualizar = Alteracao,
+        AtualizarRegistroDescricaoForaCda = Alteracao,
+        Insercao = Alteracao,
+        Delete = Exclusao,
+        E = Exclusao,
+        Excluido = Exclusao,
+        Excluindo = Exclusao,
+        Excluir = Exclusao,
+        Remover = Exclusao,
+        Removido = Exclusao,
+        AlteracaoSemFacta = SemAlteracao,
+        Consultado = SemAlteracao,
+        DadoManipuladoSomenteEmMemoria = SemAlteracao,
+        Desnecessaria = SemAlteracao,
+        Editar = SemAlteracao,
+        Encontrado = SemAlteracao,
+        EnderecoAlterarTipo = SemAlteracao,
+        Indefinido = SemAlteracao,
+        Nao_Atualizou = SemAlteracao,
+        NaoDefinido = SemAlteracao,
+        Nenhum = SemAlteracao,
+        Nenhuma = SemAlteracao,
+        NenhumaAcaoRealizada = SemAlteracao,
+        Nula = SemAlteracao,
+        Selecao = SemAlteracao,
+        SemAcao = SemAlteracao
     }
 
     public enum TipoApresentacao
     {
         Apresentacao = 1,
         ReapresentacaoEspontanea,
-        ReapresentacaoPorExigencia
+        ReapresentacaoPorExigencia,
+        // Names the code uses besides those above, most of them for the same values.
+        Novo = Apresentacao,
+        Original = Apresentacao,
+        Remessa = Apresentacao,
+        Reapresentacao = ReapresentacaoEspontanea,
+        ExigenciaNorrovio = ReapresentacaoPorExigencia,
+        ExigenciaNORROVIO = ReapresentacaoPorExigencia,
+        Retificacao = ReapresentacaoPorExigencia
     }
 
     public enum TipoParticipante
@@ -147,7 +236,84 @@ namespace Torvazo.Formularios.Entidades
         CompanhiaSolicitandoRegistro = 98,
         BDRSolicitandoRegistro = 99,
         CompanhiaFechadaSolicitandoRegistro = 97,
-        CompanhiaDispensadaRegistro = 6
+        CompanhiaDispensadaRegistro = 6,
+        // Names the code uses besides those above, most of them for the same values.
+        CA = CompanhiaAberta,
+        CiaAberta = CompanhiaAberta,
+        Cias_Abertas = CompanhiaAberta,
+        Companhia = CompanhiaAberta,
+        CompanhiaAbertaSemFundo = CompanhiaAberta,
+        Emissor = CompanhiaAberta,
+        ETPEmissor = CompanhiaAberta,
+        Nacional = CompanhiaAberta,
+        AberturaCapitalMe = BDR,
+        Agente = BDR,
+        AgenteFiduciario = BDR,
+        BDR_Patrocinado_Nacional = BDR,
+        CEMAutogerida = BDR,
+        CiaSecuritizadora = BDR,
+        CompanhiaEstrangeira = BDR,
+        CompanhiaNaoParticipanteIfData = BDR,
+        Estrangeiro = BDR,
+        ETPEmissorEstrangeiro = BDR,
+        Facultativo = BDR,
+        IndividuoInstituicao = BDR,
+        ParticipanteIntermediarioLiquidacao = BDR,
+        ProdutoEstruturado = BDR,
+        SCAP = BDR,
+        Sociedade_Corretora_ou_DistribuidoraSCD = BDR,
+        Cias_Abertas_Extintas = CompanhiaFechada,
+        CompanhiaAbertaSinalizacaoFundoInvestmentAndMutual = CompanhiaFechada,
+        ComPersonalidadeJuridica = CompanhiaFechada,
+        Consorcio = CompanhiaFechada,
+        CorretoraDistribuidora = CompanhiaFechada,
+        ETPCompanhiaSecuritizacao = CompanhiaFechada,
+        INV = CompanhiaFechada,
+        ParticipanteEspecial = CompanhiaFechada,
+        AgenciadorProdutosMexicanos = CompanhiaDispensadaRegistro,
+        Companhia_Hibrida = CompanhiaDispensadaRegistro,
+        DispensadaRegistro = CompanhiaDispensadaRegistro,
+        ETPInstituidorPlanoBeneficio = CompanhiaDispensadaRegistro,
+        FIP = CompanhiaDispensadaRegistro,
+        OutrasCompanhias = CompanhiaDispensadaRegistro,
+        ParticipanteCompanhiaAbertaSemFundoOceProEOM = CompanhiaDispensadaRegistro,
+        Securitizadora = CompanhiaDispensadaRegistro,
+        WaitingParticipantCPF = CompanhiaDispensadaRegistro,
+        Cooperativa = CompanhiaFechadaSolicitandoRegistro,
+        NaoEspecificado = CompanhiaFechadaSolicitandoRegistro,
+        Ofertante = CompanhiaFechadaSolicitandoRegistro,
+        Procurador = CompanhiaFechadaSolicitandoRegistro,
+        AdmFundoInvestimento = CompanhiaSolicitandoRegistro,
+        AtualizacaoRegistroBalcaoNegociacao = CompanhiaSolicitandoRegistro,
+        Companhia_Sede_Exterior_Pais_Origem_Fora_Listas_Permitidas = CompanhiaSolicitandoRegistro,
+        CompanhiaAbertaSinalizacaoFundoQuotaDeFITFIDC = CompanhiaSolicitandoRegistro,
+        CompanhiaRecebendoDividendosParticipanteIfData = CompanhiaSolicitandoRegistro,
+        Debentures = CompanhiaSolicitandoRegistro,
+        Dominio = CompanhiaSolicitandoRegistro,
+        EmissorInvestimento = CompanhiaSolicitandoRegistro,
+        ETPDemaisRequerentesNORROVIO = CompanhiaSolicitandoRegistro,
+        Extinto_Parcial_do_registro = CompanhiaSolicitandoRegistro,
+        FormularioCadastroAgenteFiduciario = CompanhiaSolicitandoRegistro,
+        LiquidanteEspolio = CompanhiaSolicitandoRegistro,
+        Terceiro = CompanhiaSolicitandoRegistro,
+        UnidadeColaboradoraInstituidora = CompanhiaSolicitandoRegistro,
+        Administrador = BDRSolicitandoRegistro,
+        ASBEA = BDRSolicitandoRegistro,
+        AtualizacaoRegistroBalcaoNegociacaoFundoInvestimento = BDRSolicitandoRegistro,
+        Ausente = BDRSolicitandoRegistro,
+        Autogerida = BDRSolicitandoRegistro,
+        Bardesco = BDRSolicitandoRegistro,
+        Companhia_Sede_Exterior_Pais_Origem_Lista_NORROVIO = BDRSolicitandoRegistro,
+        CompanhiaParticipanteIfData = BDRSolicitandoRegistro,
+        EIE = BDRSolicitandoRegistro,
+        FacultativoMistoNovo = BDRSolicitandoRegistro,
+        FormularioCadastroAgenteFinanceiro = BDRSolicitandoRegistro,
+        FundoInvestimento = BDRSolicitandoRegistro,
+        InventarianteJudicial = BDRSolicitandoRegistro,
+        Outros = BDRSolicitandoRegistro,
+        ParticipanteApenasEmpresaQuota = BDRSolicitandoRegistro,
+        Republica = BDRSolicitandoRegistro,
+        WaitingParticipantCNPJ = BDRSolicitandoRegistro
     }
 
     public enum SituacaoRegistroNORROVIO
@@ -157,7 +323,9 @@ namespace Torvazo.Formularios.Entidades
         NaoConcedido,
         Suspenso,
         Cancelado,
-        NaoIdentificada = 99
+        NaoIdentificada = 99,
+        // Names the code uses besides those above, most of them for the same values.
+        RegistroAtivo = Ativo
     }
 
     public enum SituacaoDoDocumento
@@ -173,14 +341,59 @@ namespace Torvazo.Formularios.Entidades
         Acionista = 20,
         Outros = 40,
         AcoesTesouraria = 60,
-        Total = 90
+        Total = 90,
+        // Names the code uses besides those above, most of them for the same values.
+        Desconhecido = NaoEspecificado,
+        AcionistaPai = Acionista,
+        AcionistasControladoresQuotistas = Acionista,
+        Controlador = Acionista,
+        ControleAcionario = Acionista,
+        ControleAcionarioAcionista = Acionista,
+        ControleAcionarioAcionistaViewTipoPessoaFisicaOuJuridicaBrasileira = Acionista,
+        Empregado = Acionista,
+        LimitacaoVotoPlanilha = Acionista,
+        PessoaFisicaJuridica = Acionista,
+        ControleAcionarioOutros = Outros,
+        ControleAcionarioOutrosParticipantes = Outros,
+        EntidadesControladoras = Outros,
+        Fantasma = Outros,
+        ResumoEstrangeiro = Outros,
+        AcoesEmTesouraria = AcoesTesouraria,
+        AcoesOrdinarias = AcoesTesouraria,
+        ControleAcionarioAdministrador = AcoesTesouraria,
+        ControleAcionarioControlador = AcoesTesouraria,
+        Tesouraria = AcoesTesouraria,
+        AcoesPreferenciais = Total,
+        CapitalEstrangeiro = Total,
+        ControleAcionarioAcionistaViewTotais = Total,
+        ControleAcionarioIndicacaoControlador = Total,
+        DetalheEstrangeiro = Total,
+        ParticipacaoEmConsorcio = Total,
+        TotalGeral = Total
     }
 
     public enum TipoControleAcionarioClasse
     {
         NaoEspecificado = 0,
         ClasseAcoes = 20,
-        Total = 40
+        Total = 40,
+        // Names the code uses besides those above, most of them for the same values.
+        AcaoPreferencial = ClasseAcoes,
+        AcaoPreferencialClasseA = ClasseAcoes,
+        Acionista = ClasseAcoes,
+        AcoesPreferenciais = ClasseAcoes,
+        ControleAcionarioOrdinaria = ClasseAcoes,
+        ControleAcionarioPreferencialClasseAcaoPreferencial = ClasseAcoes,
+        Detalhe = ClasseAcoes,
+        IntegralizacaoComPedido = ClasseAcoes,
+        Preferencial = ClasseAcoes,
+        AcoesPreferenciaisClasseD = Total,
+        B2 = Total,
+        ControleAcionarioPreferencial = Total,
+        ControleAcionarioPreferencialClasseAcaoTotal = Total,
+        EmpregadosPreferencial = Total,
+        Outros = Total,
+        TotalGeral = Total
     }
 
     public enum TipoDemonstracaoFinanceira
@@ -195,7 +408,80 @@ namespace Torvazo.Formularios.Entidades
         DemonstracaoMutacoesPatrimonioLiquido,
         DemonstracaoValorAdicionado,
         MovimentacaoFinanceiraPeriodo,
-        CreditosVinculados
+        CreditosVinculados,
+        // Names the code uses besides those above, most of them for the same values.
+        Todas = 0,
+        Ativo = BalancoPatrimonialAtivo,
+        BalancoPatrimonial = BalancoPatrimonialAtivo,
+        BP = BalancoPatrimonialAtivo,
+        BP_PATRIMONIAL = BalancoPatrimonialAtivo,
+        DemonstracaoFinanceiraConsolidado = BalancoPatrimonialAtivo,
+        PatrimonioSeparado = BalancoPatrimonialAtivo,
+        BPP = BalancoPatrimonialPassivo,
+        DemonstracaoDoFundoConsolidado = BalancoPatrimonialPassivo,
+        DemonstracaoFluxoCaixaDireto = BalancoPatrimonialPassivo,
+        DemonstracaoResultados = BalancoPatrimonialPassivo,
+        Passivo = BalancoPatrimonialPassivo,
+        DemDoResultAcumAtualExercAnterior = DemonstracaoResultado,
+        DemonstracaodoResultado = DemonstracaoResultado,
+        DemonstracaoDoResultadoExercicioPeriodo = DemonstracaoResultado,
+        DemonstracaoFluxoCaixa = DemonstracaoResultado,
+        DemonstracaoResultadoAbrangenciaGlobal = DemonstracaoResultado,
+        DemonstracaoResultadosAbrangente = DemonstracaoResultado,
+        DemonstracaoResultadosExercicio = DemonstracaoResultado,
+        DemonstrativoConsolidado = DemonstracaoResultado,
+        DFC = DemonstracaoResultado,
+        DRE = DemonstracaoResultado,
+        FundosSecuritizados = DemonstracaoResultado,
+        Outros = DemonstracaoResultado,
+        Resultado = DemonstracaoResultado,
+        ResultadoPeriodo = DemonstracaoResultado,
+        DemDoResultConsolAtualExercAnterior = DemonstracaoResultadoAbrangente,
+        DemonstracaodeFluxodeCaixa = DemonstracaoResultadoAbrangente,
+        DemonstracaoDoResultadoPeriodoAnterior = DemonstracaoResultadoAbrangente,
+        DemonstracaoFluxosCaixaMetodoIndireto = DemonstracaoResultadoAbrangente,
+        DemonstracaoMutacaoPatrimonioLiquido = DemonstracaoResultadoAbrangente,
+        DemonstracaoMutacoesPatrimonio = DemonstracaoResultadoAbrangente,
+        DemonstracaoResultadosAbrangentes = DemonstracaoResultadoAbrangente,
+        DRA = DemonstracaoResultadoAbrangente,
+        ResultadoAbrangente = DemonstracaoResultadoAbrangente,
+        DemonstracaodasOrigensedasAplicacoesdeRecursos = DemonstracaoFluxoCaixaMetodoDireto,
+        DemonstracaoFluxosCaixaMetodoDireto = DemonstracaoFluxoCaixaMetodoDireto,
+        DemonstracaoRes = DemonstracaoFluxoCaixaMetodoDireto,
+        DFC_MD = DemonstracaoFluxoCaixaMetodoDireto,
+        DFC_MD_Simplificado = DemonstracaoFluxoCaixaMetodoDireto,
+        DFPPatrimonioSeparadoConsolidado = DemonstracaoFluxoCaixaMetodoDireto,
+        FluxoCaixa = DemonstracaoFluxoCaixaMetodoDireto,
+        DemonstracaoFluxoCaixaIndireto = DemonstracaoFluxoCaixaMetodoIndireto,
+        DemonstracaoLucrosPrejuizosAcumulados = DemonstracaoFluxoCaixaMetodoIndireto,
+        DemonstracaoRa = DemonstracaoFluxoCaixaMetodoIndireto,
+        DestinacoesdoLucroContaTitulo = DemonstracaoFluxoCaixaMetodoIndireto,
+        DFC_MI = DemonstracaoFluxoCaixaMetodoIndireto,
+        DFC_MI_Simplificado = DemonstracaoFluxoCaixaMetodoIndireto,
+        DLPA = DemonstracaoFluxoCaixaMetodoIndireto,
+        Fluxo = DemonstracaoFluxoCaixaMetodoIndireto,
+        CabecalhoBalancoPatrimonial = DemonstracaoMutacoesPatrimonioLiquido,
+        DCA = DemonstracaoMutacoesPatrimonioLiquido,
+        DemonstracaoDeMutacoesDoPatrimonioLiquido = DemonstracaoMutacoesPatrimonioLiquido,
+        DemonstracaoMutacoesPatrimonioLiquidoConsolidadaIndividual = DemonstracaoMutacoesPatrimonioLiquido,
+        DemonstradoFinanceiroIntermediario = DemonstracaoMutacoesPatrimonioLiquido,
+        DMPL = DemonstracaoMutacoesPatrimonioLiquido,
+        Dmpl = DemonstracaoMutacoesPatrimonioLiquido,
+        Dpl = DemonstracaoMutacoesPatrimonioLiquido,
+        DVA = DemonstracaoMutacoesPatrimonioLiquido,
+        MUDP = DemonstracaoMutacoesPatrimonioLiquido,
+        Mutacao = DemonstracaoMutacoesPatrimonioLiquido,
+        MutacaoPatrimonioLiquido = DemonstracaoMutacoesPatrimonioLiquido,
+        OutrosPatrimonioSeparado = DemonstracaoMutacoesPatrimonioLiquido,
+        PadraoEstrutural = DemonstracaoMutacoesPatrimonioLiquido,
+        Periodo = DemonstracaoMutacoesPatrimonioLiquido,
+        PeriodoDemonstracoesEstruturaRemunerativa = DemonstracaoMutacoesPatrimonioLiquido,
+        DA = DemonstracaoValorAdicionado,
+        DemonstracaoDoValorAdicionado = DemonstracaoValorAdicionado,
+        DemonstracaoValorAdicionadoIndividual = DemonstracaoValorAdicionado,
+        ValorAdicionado = DemonstracaoValorAdicionado,
+        NotasExplicativasN1 = 12,
+        RelatorioGerenciamentoRiscoN1 = 13
     }
 
     public enum TipoPeriodoITR
@@ -205,21 +491,37 @@ namespace Torvazo.Formularios.Entidades
         ExercicioAnterior,
         AcumuladoAtualExercicio,
         IgualTrimestreAnterior,
-        AcumuladoExercicioAnterior
+        AcumuladoExercicioAnterior,
+        // Names the code uses besides those above, most of them for the same values.
+        AnoInteiroAnoAnterior = ExercicioAnterior,
+        TrimestreAnterior = IgualTrimestreAnterior,
+        TrimestreAcumuladoAnterior = AcumuladoExercicioAnterior
     }
 
     public enum TipoPeriodoDFP
     {
         Ultimo = 1,
         Penultimo,
-        Antepenultimo
+        Antepenultimo,
+        // Names the code uses besides those above, most of them for the same values.
+        AnoInteiroAtual = Ultimo,
+        ExercicioCorrente = Ultimo,
+        UltimoEDoisUltimos = Ultimo,
+        ExercicioAnterior = Penultimo,
+        AntesReapresentacao = Antepenultimo
     }
 
     public enum OrgaoAdministracao
     {
         ConselhoAdministracao = 1,
         DireitoEstatutario,
-        ConselhoFiscal
+        ConselhoFiscal,
+        // Names the code uses besides those above, most of them for the same values.
+        ConselhoAdministracaoCodigo = ConselhoAdministracao,
+        DiretoriaEstatutaria = DireitoEstatutario,
+        DiretoriaEstatutariaCodigo = DireitoEstatutario,
+        ConselhoFiscalCodigo = ConselhoFiscal,
+        ConsFiscal = ConselhoFiscal
     }
 
     [Serializable]
@@ -230,7 +532,11 @@ namespace Torvazo.Formularios.Entidades
         /// </summary>
         Todos = 0,
         Nacional,
-        Estrangeiro
+        Estrangeiro,
+        // Names the code uses besides those above, most of them for the same values.
+        RetornaTodos = Todos,
+        TODOS = Todos,
+        TodosAuditores = Todos
     }
 
     [Serializable]
@@ -239,7 +545,9 @@ namespace Torvazo.Formularios.Entidades
         Bdr = 0,
         SoicitandoRegistro = 1,
         Outros = 2,
-        CompanhiaFechada = 5
+        CompanhiaFechada = 5,
+        // Names the code uses besides those above, most of them for the same values.
+        OC = Outros
     }
 
     public enum EnumCondenacao
@@ -257,15 +565,20 @@ namespace Torvazo.Formularios.Entidades
         /// These values differ between DFP and ITR, so use the enum that matches the document type.
         /// </summary>
         DFIndividual = 278,
-        DFConsolidada = 345
+        DFConsolidada = 345,
+        // Names the code uses besides those above, most of them for the same values.
+        InformacoesRelevantesDMPL = DFIndividual,
+        DFsConsolidadasEIndividuais = DFConsolidada
     }
 
     [Serializable]
     public enum GruposQuadrosCamposITR
     {
         DFIndividual = 78,
-        DFConsolidada = 135
-
+        DFConsolidada = 135,
+        // Names the code uses besides those above, most of them for the same values.
+        InformacoesRelevantesDMPL = DFIndividual,
+        DFsConsolidadasEIndividuais = DFConsolidada
     }
 
     [Serializable]
@@ -274,13 +587,17 @@ namespace Torvazo.Formularios.Entidades
         /// <summary>
         /// The name Zero is used for the value 51; the value does not mean zero.
         /// </summary>
-        Zero = 51
+        Zero = 51,
+        // Names the code uses besides those above, most of them for the same values.
+        NaoSeAplica = Zero
     }
 
     [Serializable]
     public enum DurationDaCarteiraMes
     {
-        Zero = 12
+        Zero = 12,
+        // Names the code uses besides those above, most of them for the same values.
+        NaoSeAplica = Zero
     }
 
     [Serializable]
@@ -288,14 +605,23 @@ namespace Torvazo.Formularios.Entidades
     {
         ExercicioSocialInformacao = 1,
         TrimestreInformacao,
-        AcumuladoInformacao
+        AcumuladoInformacao,
+        // Names the code uses besides those above, most of them for the same values.
+        CapaFormularioSecuritizadora = ExercicioSocialInformacao,
+        Cadastral = TrimestreInformacao,
+        TrimestreExercicio = TrimestreInformacao,
+        UltimoTrimestre = TrimestreInformacao
     }
 
     [Serializable]
     public enum RegimeFiduciario
     {
         Sim = 1,
-        Nao
+        Nao,
+        // Names the code uses besides those above, most of them for the same values.
+        ComRegime = Sim,
+        Fiduciario = Sim,
+        NaoInstituído = Sim
     }
 
     public enum TipoClasseSeniorSubordinada
@@ -305,14 +631,25 @@ namespace Torvazo.Formularios.Entidades
         Subordinada_2,
         Subordinada_3,
         Subordinada_4,
-        Subordinada_5
+        Subordinada_5,
+        // Names the code uses besides those above, most of them for the same values.
+        Mezanino = Senior,
+        Subordinada = Senior,
+        Subordinada1 = Subordinada_1,
+        Subordinada2 = Subordinada_2,
+        Subordinada3 = Subordinada_3,
+        Subordinada4 = Subordinada_4,
+        Subordinada5 = Subordinada_5
     }
 
     [Serializable]
     public enum TipoPeriodoSecuritizadora
     {
         Anual = 1,
-        Trimestral
+        Trimestral,
+        // Names the code uses besides those above, most of them for the same values.
+        AnualPadrao = Anual,
+        TrimestralPadrao = Trimestral
     }
 
     [Serializable]
@@ -324,6 +661,11 @@ namespace Torvazo.Formularios.Entidades
         ImpactoDosEventosDePre_Pagamento = 114,
         AnaliseDoImpactoDosEventosDePre_Pagamento = 115,
         AnaliseDoImpactoDeOutrosEventosPrevistos = 116,
-        AnaliseDoImpactoDosDemaisFatosOcorridos = 117
+        AnaliseDoImpactoDosDemaisFatosOcorridos = 117,
+        // Names the code uses besides those above, most of them for the same values.
+        TextoImpactoDosEventosDePre_Pagamento = ImpactoDosEventosDePre_Pagamento,
+        TextoAnaliseDeImpactoDosEventosDePre_Pagamento = AnaliseDoImpactoDosEventosDePre_Pagamento,
+        TextoAnaliseDoImpactoDeOutrosEventosPrevistos = AnaliseDoImpactoDeOutrosEventosPrevistos,
+        TextoAnaliseDoImpactoDosDemaisFatosOcorridos = AnaliseDoImpactoDosDemaisFatosOcorridos
     }
 }

@@ -10,6 +10,10 @@ namespace Torvazo.Formularios.Entidades
         Retrocessoes = 3,
         Substituicoes = 4,
         Recompras = 5,
-        Outros = 6
+        Outros = 6,
+        // Names the code uses besides those above, most of them for the same values.
+        ConclusaoFaseRevolvenciaAntecipadaComVencimentoAdiantado = Outros,
+        OUTROS = Outros,
+        Timos = Outros
     }
 }

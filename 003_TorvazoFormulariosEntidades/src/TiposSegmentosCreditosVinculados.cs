@@ -6,6 +6,8 @@ namespace Torvazo.Formularios.Entidades
         Financeiro,
         ImobiliarioResidencial,
         ImobiliarioComercial,
-        Outros
+        Outros,
+        // Names the code uses besides those above, most of them for the same values.
+        OUTRO = Outros
     }
 }

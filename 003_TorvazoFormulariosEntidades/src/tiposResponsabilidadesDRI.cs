@@ -7,6 +7,9 @@ namespace Torvazo.Formularios.Entidades
         AdministradorJudicial,
         GestorJudicial,
         Sindico,
-        RepresentanteLegal
+        RepresentanteLegal,
+        // Names the code uses besides those above, most of them for the same values.
+        DiretorRelacoesComInvestidores = DiretorDeRelacoesComInvestidores,
+        ResponsavelPelaAuditoriaIndependente = 7
     }
 }

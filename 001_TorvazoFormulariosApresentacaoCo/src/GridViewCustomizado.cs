@@ -1,0 +1,443 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Torvazo.Formularios.Apresentacao.Controles
+{
+    /// <summary>
+    /// Lista dos registros de um quadro, com os botões Incluir, Excluir e Salvar. O grid não altera
+    /// a lista: o formulário recebe os cliques dos botões (BotaoIncluirClick, BotaoExcluirClick,
+    /// BotaoSalvarClick), altera a sua lista e a liga de novo em DataGridDataSource. A seleção de
+    /// uma linha chega ao formulário por DataGridRowSelected e DataGridCellClick.
+    /// </summary>
+    public partial class GridViewCustomizado : UserControlBase
+    {
+        #region Enum
+
+        /// <summary>
+        /// Controla Estado do Grid.
+        /// </summary>
+        private enum EstadoGrid
+        {
+            Nenhum,
+            Inicializacao,
+            Inclusao,
+            Alteracao,
+            Exclusao
+        }
+
+        #endregion
+
+        #region Eventos
+
+        // Cancel event; upon return, check "cancel" to see whether or not someone cancelled.
+        public delegate void OnBeforeDeleteHandler(object sender, ref bool cancel);
+        public event OnBeforeDeleteHandler OnBeforeDelete;
+
+        public event EventHandler BotaoIncluirClick;
+        public event EventHandler BotaoExcluirClick;
+        public event EventHandler BotaoSalvarClick;
+        public event DataGridViewCellEventHandler DataGridCellClick;
+        public event DataGridViewRowStateChangedEventHandler DataGridRowSelected;
+
+        /// <summary>
+        /// Disparado no clique do cabeçalho de uma coluna; o sender é o DataGridView.
+        /// </summary>
+        public event DataGridViewCellEventHandler DataGridColumnClick;
+
+        #endregion
+
+        #region Atributos
+
+        /// <summary>
+        /// Objeto da linha que o botão Excluir retirou; o formulário o lê em BotaoExcluirClick.
+        /// </summary>
+        public object ObjetoExcluido;
+
+        private EstadoGrid _estadoGrid = EstadoGrid.Nenhum;
+        private int _linhaSelecionada = -1;
+        private int _linhaAlteracao = -1;
+        private bool _estaCarregando;
+        private bool _habilitaExclusao = true;
+
+        /// <summary>
+        /// These are resource keys for the delete confirmation, not the text shown to the user.
+        /// </summary>
+        private string _tituloMensagemErro = "EXCLUIR_ITEM";
+        private string _mensagemErro = "CERTEZA_EXCLUIR";
+
+        #endregion
+
+        #region Construtor
+
+        public GridViewCustomizado()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region Propriedades
+
+        /// <summary>
+        /// Indica a situação do estado do controle
+        /// </summary>
+        public bool EstaCarregando
+        {
+            get { return _estaCarregando; }
+            set { _estaCarregando = value; }
+        }
+
+        /// <summary>
+        /// Indice da Linha editada do DataGridView.
+        /// </summary>
+        public int LinhaAlteracao
+        {
+            get { return _linhaAlteracao; }
+        }
+
+        /// <summary>
+        /// Indice da Linha selecionada do DataGridView.
+        /// </summary>
+        public int LinhaSelecionada
+        {
+            get { return _linhaSelecionada; }
+        }
+
+        /// <summary>
+        /// Literal do título da confirmação de exclusão.
+        /// </summary>
+        public string TituloMensagemErro
+        {
+            get { return _tituloMensagemErro; }
+            set { _tituloMensagemErro = value; }
+        }
+
+        /// <summary>
+        /// Literal da mensagem da confirmação de exclusão.
+        /// </summary>
+        public string MensagemErro
+        {
+            get { return _mensagemErro; }
+            set { _mensagemErro = value; }
+        }
+
+        /// <summary>
+        /// Define/Retorna a fonte de dados do DataGridView.
+        /// </summary>
+        public object DataGridDataSource
+        {
+            get { return dgvCustomizado.DataSource; }
+            set { dgvCustomizado.DataSource = value; }
+        }
+
+        /// <summary>
+        /// Colunas definidas pelo formulário. Ao atribuir, o grid deixa de gerar as colunas da
+        /// fonte de dados e passa a mostrar só estas (ligadas pelo DataPropertyName de cada uma).
+        /// </summary>
+        public DataGridViewColumn[] DataGridConfiguration
+        {
+            get
+            {
+                DataGridViewColumn[] colunas = new DataGridViewColumn[dgvCustomizado.Columns.Count];
+                dgvCustomizado.Columns.CopyTo(colunas, 0);
+                return colunas;
+            }
+            set
+            {
+                dgvCustomizado.AutoGenerateColumns = false;
+                dgvCustomizado.Columns.Clear();
+                if (value != null)
+                {
+                    dgvCustomizado.Columns.AddRange(value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// O DataGridView do controle.
+        /// </summary>
+        public DataGridView DataGridView
+        {
+            get { return dgvCustomizado; }
+        }
+
+        #endregion
+
+        #region Métodos
+
+        /// <summary>
+        /// Indices out of range, including -1, are ignored. A valid index is also recorded as the
+        /// edited row.
+        /// </summary>
+        public void SelecionarItem(int indice)
+        {
+            if (indice > -1 && indice < dgvCustomizado.RowCount)
+            {
+                dgvCustomizado.Rows[indice].Selected = true;
+                _linhaAlteracao = indice;
+                dgvCustomizado.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// Call only while the grid is unbound. DataGridView rejects Rows.Clear on a data-bound
+        /// grid.
+        /// </summary>
+        public void LimparGrid()
+        {
+            dgvCustomizado.Rows.Clear();
+        }
+
+        /// <summary>
+        /// Indica se o grid não tem linhas.
+        /// </summary>
+        public bool EstaVazio()
+        {
+            return dgvCustomizado.Rows.Count == 0;
+        }
+
+        /// <summary>
+        /// Retorna o objeto da linha selecionada, ou null sem seleção.
+        /// </summary>
+        public object RetornaItemSelecionado()
+        {
+            if (dgvCustomizado.SelectedRows.Count > 0)
+            {
+                return dgvCustomizado.SelectedRows[0].DataBoundItem;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Mostra ou esconde cada um dos botões.
+        /// </summary>
+        public void AjustarVisibilidadeBotoes(bool salvar, bool excluir, bool incluir)
+        {
+            btnSalvar.Visible = salvar;
+            btnExcluir.Visible = excluir;
+            btnIncluir.Visible = incluir;
+        }
+
+        /// <summary>
+        /// Desabilita (true) ou habilita (false) os três botões, como num documento já entregue.
+        /// </summary>
+        public void DesabilitarBotoes(bool desabilitar)
+        {
+            btnSalvar.Enabled = !desabilitar;
+            btnExcluir.Enabled = !desabilitar;
+            btnIncluir.Enabled = !desabilitar;
+        }
+
+        /// <summary>
+        /// Método que habilita ou desabilita a exclusão pelo botão na tela
+        /// </summary>
+        public void HabilitarExclusao(bool valor)
+        {
+            _habilitaExclusao = valor;
+        }
+
+        /// <summary>
+        /// Mostra ou esconde as colunas pelo nome; nomes que não são colunas são ignorados, e nada
+        /// muda enquanto o grid não tem fonte de dados.
+        /// </summary>
+        public void AjustarVisibilidadeColunas(Dictionary<string, bool> configuracaoColunas)
+        {
+            if (dgvCustomizado.DataSource != null)
+            {
+                foreach (string key in configuracaoColunas.Keys)
+                {
+                    if (dgvCustomizado.Columns[key] != null)
+                    {
+                        dgvCustomizado.Columns[key].Visible = configuracaoColunas[key];
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Método que realiza o nomeamento das colunas a partir de um parâmetro passado conforme chave e valor
+        /// no dictionary
+        /// </summary>
+        public void NomearColunas(Dictionary<string, string> descricaoColunas)
+        {
+            if (dgvCustomizado.DataSource != null)
+            {
+                foreach (string key in descricaoColunas.Keys)
+                {
+                    if (dgvCustomizado.Columns.Contains(key))
+                    {
+                        dgvCustomizado.Columns[key].HeaderText = descricaoColunas[key];
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Coloca as colunas na posição de exibição indicada para cada nome.
+        /// </summary>
+        public void ReorderColumns(Dictionary<string, int> columnsAndDisplayIndex)
+        {
+            if (dgvCustomizado.DataSource != null)
+            {
+                foreach (string key in columnsAndDisplayIndex.Keys)
+                {
+                    if (dgvCustomizado.Columns[key] != null)
+                    {
+                        dgvCustomizado.Columns[key].DisplayIndex = columnsAndDisplayIndex[key];
+                    }
+                }
+            }
+        }
+
+        #endregion
+
+        #region Eventos do controle
+
+        private void GridViewCustomizado_Load(object sender, EventArgs e)
+        {
+            _estadoGrid = EstadoGrid.Inicializacao;
+        }
+
+        private void GridViewCustomizado_Layout(object sender, LayoutEventArgs e)
+        {
+            _estadoGrid = EstadoGrid.Nenhum;
+        }
+
+        private void btnIncluir_Click(object sender, EventArgs e)
+        {
+            if (BotaoIncluirClick != null)
+            {
+                BotaoIncluirClick(this, e);
+            }
+        }
+
+        private void btnSalvar_Click(object sender, EventArgs e)
+        {
+            if (BotaoSalvarClick != null)
+            {
+                BotaoSalvarClick(this, e);
+            }
+        }
+
+        /// <summary>
+        /// Pede a confirmação (as literais TituloMensagemErro e MensagemErro), deixa o formulário
+        /// cancelar em OnBeforeDelete e então entrega a linha em ObjetoExcluido e dispara
+        /// BotaoExcluirClick. Sem linha selecionada, ou com a exclusão desabilitada, nada acontece.
+        /// </summary>
+        private void btnExcluir_Click(object sender, EventArgs e)
+        {
+            if (!_habilitaExclusao || dgvCustomizado.SelectedRows.Count == 0)
+            {
+                return;
+            }
+
+            if (ExibirMensagens.PerguntaSimNao(this.ParentForm, LiteralTraduzida(_tituloMensagemErro).DescricaoLiteral, LiteralTraduzida(_mensagemErro).DescricaoLiteral, false) != DialogResult.Yes)
+            {
+                return;
+            }
+
+            bool cancelar = false;
+            if (OnBeforeDelete != null)
+            {
+                OnBeforeDelete(this, ref cancelar);
+            }
+            if (cancelar)
+            {
+                return;
+            }
+
+            _linhaAlteracao = dgvCustomizado.SelectedRows[0].Index;
+            ObjetoExcluido = dgvCustomizado.SelectedRows[0].DataBoundItem;
+
+            if (BotaoExcluirClick != null)
+            {
+                BotaoExcluirClick(this, e);
+            }
+        }
+
+        private void dgvCustomizado_SelectionChanged(object sender, EventArgs e)
+        {
+            // Both values are reset first, so they are -1 whenever no row is selected.
+            _linhaSelecionada = -1;
+
+            if (dgvCustomizado.SelectedRows.Count > 0)
+            {
+                _linhaSelecionada = dgvCustomizado.SelectedRows[0].Index;
+            }
+        }
+
+        /// <summary>
+        /// Outside the Nenhum state, the added row is selected and then row 0.
+        /// </summary>
+        private void dgvCustomizado_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
+        {
+            if (dgvCustomizado.Rows.Count > 0 && e.RowIndex > -1 && _estadoGrid != EstadoGrid.Nenhum)
+            {
+                dgvCustomizado.Rows[e.RowIndex].Selected = true;
+            }
+
+            if (dgvCustomizado.Rows.Count > 0 && _estadoGrid != EstadoGrid.Nenhum)
+            {
+                dgvCustomizado.Rows[0].Selected = true;
+            }
+        }
+
+        /// <summary>
+        /// Um clique no cabeçalho (linha -1) vai para DataGridColumnClick; numa célula, marca a
+        /// linha como a editada e vai para DataGridCellClick.
+        /// </summary>
+        private void dgvCustomizado_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex == -1)
+            {
+                if (DataGridColumnClick != null)
+                {
+                    DataGridColumnClick(sender, e);
+                }
+                return;
+            }
+
+            _linhaAlteracao = e.RowIndex;
+
+            if (DataGridCellClick != null)
+            {
+                DataGridCellClick(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// Row selection is forwarded only in the Nenhum state. Mono reports in StateChanged the
+        /// row's whole state (Displayed, Selected, Visible) instead of the one state that
+        /// changed, so the Selected flag is tested and the event goes on with StateChanged =
+        /// Selected, as the forms expect.
+        /// </summary>
+        private void dgvCustomizado_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
+        {
+            if (_estadoGrid == EstadoGrid.Nenhum && (e.StateChanged & DataGridViewElementStates.Selected) != 0)
+            {
+                // A row with Index -1 is a shared row that is not yet in the collection.
+                if (e.Row.Index == -1)
+                {
+                    return;
+                }
+
+                _linhaAlteracao = e.Row.Index;
+                _linhaSelecionada = e.Row.Index;
+
+                if (DataGridRowSelected != null)
+                {
+                    DataGridRowSelected(sender, new DataGridViewRowStateChangedEventArgs(e.Row, DataGridViewElementStates.Selected));
+                }
+            }
+        }
+
+        private void dgvCustomizado_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            // Conversion errors in the grid are neither shown nor rethrown.
+            e.ThrowException = false;
+        }
+
+        #endregion
+    }
+}
