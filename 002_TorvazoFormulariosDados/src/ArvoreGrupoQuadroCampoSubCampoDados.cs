@@ -201,18 +201,18 @@ namespace Torvazo.Formularios.Dados
                         documento = new Documento();
                         if (reader["NumeroSequencialDocumento"] != DBNull.Value)
                         {
-                            documento.NumeroSequencialDocumento = this.RetornarCampo<Int64>(reader["NumeroSequencialDocumento"], 
+                            documento.NumeroSequencialDocumento = this.RetornarCampo(reader["NumeroSequencialDocumento"], 
                                                                                             documento.NumeroSequencialDocumento);
                         }
                         if (reader["CodigoTipoDocumento"] != DBNull.Value)
                         { 
-                            documento.CodigoTipoDocumento = RetornarCampo<Int32>(reader["CodigoTipoDocumento"], 
+                            documento.CodigoTipoDocumento = RetornarCampo(reader["CodigoTipoDocumento"], 
                                                                                  documento.CodigoTipoDocumento); 
                         }
                         
                         if (reader["DescricaoTipoDocumento"] != DBNull.Value)
                         {
-                            documento.DescricaoTipoDocumento = this.RetornarCampo<String>(reader["DescricaoTipoDocumento"], 
+                            documento.DescricaoTipoDocumento = this.RetornarCampo(reader["DescricaoTipoDocumento"], 
                                                                                           documento.DescricaoTipoDocumento);
                         }
                         // This test uses the string form because DBNull.ToString() returns an
@@ -220,22 +220,22 @@ namespace Torvazo.Formularios.Dados
                         // would be.
                         if (!String.IsNullOrEmpty(reader["NumeroVersaoDocumento"].ToString()))
                         {
-                            documento.NumeroVersaoDocumento = this.RetornarCampo<Int32>(reader["NumeroVersaoDocumento"], 
+                            documento.NumeroVersaoDocumento = this.RetornarCampo(reader["NumeroVersaoDocumento"], 
                                                                                         documento.NumeroVersaoDocumento);
                         }
                         if (reader["NumeroVersaoLiteral"] != DBNull.Value)
                         {
-                            documento.VersaoLiteral.NumeroVersaoLiteral = this.RetornarCampo<Int32>(reader["NumeroVersaoLiteral"], 
+                            documento.VersaoLiteral.NumeroVersaoLiteral = this.RetornarCampo(reader["NumeroVersaoLiteral"], 
                                                                                                     documento.VersaoLiteral.NumeroVersaoLiteral);
                         }
                         if (reader["NumeroVersaoGrupoQuadroCampo"] != DBNull.Value)
                         {
-                            documento.NumeroVersaoGrupoQuadroCampo = this.RetornarCampo<Int32>(reader["NumeroVersaoGrupoQuadroCampo"], 
+                            documento.NumeroVersaoGrupoQuadroCampo = this.RetornarCampo(reader["NumeroVersaoGrupoQuadroCampo"], 
                                                                                                documento.NumeroVersaoGrupoQuadroCampo);
                         }
                         if (reader["DataReferenciaDocumento"] != DBNull.Value)
                         {
-                            documento.DataReferenciaDocumento = this.RetornarCampo<DateTime?>(reader["DataReferenciaDocumento"], 
+                            documento.DataReferenciaDocumento = this.RetornarCampo(reader["DataReferenciaDocumento"], 
                                                                                               documento.DataReferenciaDocumento);
                         }
                         
@@ -529,72 +529,72 @@ namespace Torvazo.Formularios.Dados
 
                         if (reader["NumeroSequencialDocumento"] != DBNull.Value)
                         {
-                            documento.NumeroSequencialDocumento = this.RetornarCampo<Int64>(reader["NumeroSequencialDocumento"], 
+                            documento.NumeroSequencialDocumento = this.RetornarCampo(reader["NumeroSequencialDocumento"], 
                                                                                             documento.NumeroSequencialDocumento);
                         }
                         if (reader["CodigoTipoDocumento"] != DBNull.Value)
                         {
-                            documento.CodigoTipoDocumento = this.RetornarCampo<Int32>(reader["CodigoTipoDocumento"], 
+                            documento.CodigoTipoDocumento = this.RetornarCampo(reader["CodigoTipoDocumento"], 
                                                                                       documento.CodigoTipoDocumento);
                         }
                         
                         if (reader["DescricaoTipoDocumento"] != DBNull.Value)
                         { 
-                            documento.DescricaoTipoDocumento = this.RetornarCampo<String>(reader["DescricaoTipoDocumento"], 
+                            documento.DescricaoTipoDocumento = this.RetornarCampo(reader["DescricaoTipoDocumento"], 
                                                                                           documento.DescricaoTipoDocumento);
                         }
 
                         if (reader["NumeroProtocoloEntrega"] != DBNull.Value)
                         {
-                            documento.ProtocoloEntrega = RetornarCampo<String>(reader["NumeroProtocoloEntrega"], documento.ProtocoloEntrega);
+                            documento.ProtocoloEntrega = RetornarCampo(reader["NumeroProtocoloEntrega"], documento.ProtocoloEntrega);
                         }
 
                         if (!String.IsNullOrEmpty(reader["NumeroVersaoDocumento"].ToString()))
                         {
-                            documento.NumeroVersaoDocumento = this.RetornarCampo<Int32>(reader["NumeroVersaoDocumento"], 
+                            documento.NumeroVersaoDocumento = this.RetornarCampo(reader["NumeroVersaoDocumento"], 
                                                                                         documento.NumeroVersaoDocumento);
                         }
                         if (reader["NumeroVersaoLiteral"] != DBNull.Value)
                         {
-                            documento.VersaoLiteral.NumeroVersaoLiteral = this.RetornarCampo<Int32>(reader["NumeroVersaoLiteral"], 
+                            documento.VersaoLiteral.NumeroVersaoLiteral = this.RetornarCampo(reader["NumeroVersaoLiteral"], 
                                                                                                     documento.VersaoLiteral.NumeroVersaoLiteral);
                         }
                         if (reader["NumeroVersaoGrupoQuadroCampo"] != DBNull.Value)
                         {
-                            documento.NumeroVersaoGrupoQuadroCampo = this.RetornarCampo<Int32>(reader["NumeroVersaoGrupoQuadroCampo"], 
+                            documento.NumeroVersaoGrupoQuadroCampo = this.RetornarCampo(reader["NumeroVersaoGrupoQuadroCampo"], 
                                                                                                documento.NumeroVersaoGrupoQuadroCampo);
                         }
                         if (reader["DataReferenciaDocumento"] != DBNull.Value)
                         {
-                            documento.DataReferenciaDocumento = this.RetornarCampo<DateTime?>(reader["DataReferenciaDocumento"],
+                            documento.DataReferenciaDocumento = this.RetornarCampo(reader["DataReferenciaDocumento"],
                                                                                               documento.DataReferenciaDocumento);
                         }
                         if (reader["CodigoCategoria"] != DBNull.Value)
-                            documento.CodigoCategoria = this.RetornarCampo<Int32?>(reader["CodigoCategoria"], documento.CodigoCategoria);
+                            documento.CodigoCategoria = this.RetornarCampo(reader["CodigoCategoria"], documento.CodigoCategoria);
                         if (reader["CodigoTipo"] != DBNull.Value)
-                            documento.CodigoTipo = this.RetornarCampo<Int32?>(reader["CodigoTipo"], documento.CodigoTipo);
+                            documento.CodigoTipo = this.RetornarCampo(reader["CodigoTipo"], documento.CodigoTipo);
                         if (reader["CodigoEspecie"] != DBNull.Value)
-                            documento.CodigoEspecie = this.RetornarCampo<Int32?>(reader["CodigoEspecie"], documento.CodigoEspecie);
+                            documento.CodigoEspecie = this.RetornarCampo(reader["CodigoEspecie"], documento.CodigoEspecie);
                         if (reader["DescricaoCategoria"] != DBNull.Value)
-                            documento.DescricaoCategoria = this.RetornarCampo<String>(reader["DescricaoCategoria"], documento.DescricaoCategoria);
+                            documento.DescricaoCategoria = this.RetornarCampo(reader["DescricaoCategoria"], documento.DescricaoCategoria);
                         if (reader["DescricaoTipo"] != DBNull.Value)
-                            documento.DescricaoTipo = this.RetornarCampo<String>(reader["DescricaoTipo"], documento.DescricaoTipo);
+                            documento.DescricaoTipo = this.RetornarCampo(reader["DescricaoTipo"], documento.DescricaoTipo);
                         if (reader["DescricaoEspecie"] != DBNull.Value)
-                            documento.DescricaoEspecie = this.RetornarCampo<String>(reader["DescricaoEspecie"], documento.DescricaoEspecie);
+                            documento.DescricaoEspecie = this.RetornarCampo(reader["DescricaoEspecie"], documento.DescricaoEspecie);
                         if (reader["IndicadorDataRelacionada"] != DBNull.Value)
-                            documento.IndicadorDataRelacionada = this.RetornarCampo<String>(reader["IndicadorDataRelacionada"], documento.IndicadorDataRelacionada);
+                            documento.IndicadorDataRelacionada = this.RetornarCampo(reader["IndicadorDataRelacionada"], documento.IndicadorDataRelacionada);
                         if (reader["TipoFormatoData"] != DBNull.Value)
-                            documento.TipoFormatoData = this.RetornarCampo<String>(reader["TipoFormatoData"], documento.TipoFormatoData);
+                            documento.TipoFormatoData = this.RetornarCampo(reader["TipoFormatoData"], documento.TipoFormatoData);
                         if (reader["FlagMutiApre"] != DBNull.Value)
-                            documento.FlagMutiApre = this.RetornarCampo<String>(reader["FlagMutiApre"], documento.FlagMutiApre);
+                            documento.FlagMutiApre = this.RetornarCampo(reader["FlagMutiApre"], documento.FlagMutiApre);
                         if (reader["OrdemIPE"] != DBNull.Value)
-                            documento.OrderIPE = RetornarCampo<String>(reader["OrdemIPE"], documento.OrderIPE);
+                            documento.OrderIPE = RetornarCampo(reader["OrdemIPE"], documento.OrderIPE);
                         if (reader["FlagNovaVersao"] != DBNull.Value)
-                            documento.FlagNovaVersao = this.RetornarCampo<String>(reader["FlagNovaVersao"], documento.FlagNovaVersao);
+                            documento.FlagNovaVersao = this.RetornarCampo(reader["FlagNovaVersao"], documento.FlagNovaVersao);
                         if (reader["DataControle"] != DBNull.Value)
-                            documento.DataControle = this.RetornarCampo<String>(reader["DataControle"], documento.DataControle);
+                            documento.DataControle = this.RetornarCampo(reader["DataControle"], documento.DataControle);
                         if (reader["CodigoClas"] != DBNull.Value)
-                            documento.CodigoClassificacao = RetornarCampo<Int32?>(reader["CodigoClas"], documento.CodigoClassificacao);       
+                            documento.CodigoClassificacao = RetornarCampo(reader["CodigoClas"], documento.CodigoClassificacao);       
                         // DateTime.Parse uses the current thread culture, unlike the numeric
                         // parsing in this class, which uses Idioma.Cultura.
                         if (reader["FimDataCompetencia"] != DBNull.Value)
@@ -603,7 +603,7 @@ namespace Torvazo.Formularios.Dados
                         }
                         if (reader["Status_Informacoes_Associacao"] != DBNull.Value)
                         {
-                            documento.StatusInformacoesAssociacao = RetornarCampo<String>(reader["Status_Informacoes_Associacao"], documento.StatusInformacoesAssociacao);
+                            documento.StatusInformacoesAssociacao = RetornarCampo(reader["Status_Informacoes_Associacao"], documento.StatusInformacoesAssociacao);
                         }
 
                         // Uses the constructor without group or title, because this query returns
@@ -741,31 +741,31 @@ namespace Torvazo.Formularios.Dados
                         documento = new Documento();
                         if (reader["NumeroSequencialDocumento"] != DBNull.Value)
                         {
-                            documento.NumeroSequencialDocumento = RetornarCampo<Int64>(reader["NumeroSequencialDocumento"], documento.NumeroSequencialDocumento);
+                            documento.NumeroSequencialDocumento = RetornarCampo(reader["NumeroSequencialDocumento"], documento.NumeroSequencialDocumento);
                         }
                         if (reader["CodigoTipoDocumento"] != DBNull.Value)
                         {
-                            documento.CodigoTipoDocumento = RetornarCampo<Int32>(reader["CodigoTipoDocumento"], documento.CodigoTipoDocumento);
+                            documento.CodigoTipoDocumento = RetornarCampo(reader["CodigoTipoDocumento"], documento.CodigoTipoDocumento);
                         }
                         if (reader["DescricaoTipoDocumento"] != DBNull.Value)
                         {
-                            documento.DescricaoTipoDocumento = RetornarCampo<String>(reader["DescricaoTipoDocumento"], documento.DescricaoTipoDocumento);
+                            documento.DescricaoTipoDocumento = RetornarCampo(reader["DescricaoTipoDocumento"], documento.DescricaoTipoDocumento);
                         }
                         if (!String.IsNullOrEmpty(reader["NumeroVersaoDocumento"].ToString()))
                         {
-                            documento.NumeroVersaoDocumento = RetornarCampo<Int32>(reader["NumeroVersaoDocumento"], documento.NumeroVersaoDocumento);
+                            documento.NumeroVersaoDocumento = RetornarCampo(reader["NumeroVersaoDocumento"], documento.NumeroVersaoDocumento);
                         }
                         if (reader["NumeroVersaoLiteral"] != DBNull.Value)
                         {
-                            documento.VersaoLiteral.NumeroVersaoLiteral = RetornarCampo<Int32>(reader["NumeroVersaoLiteral"], documento.VersaoLiteral.NumeroVersaoLiteral);
+                            documento.VersaoLiteral.NumeroVersaoLiteral = RetornarCampo(reader["NumeroVersaoLiteral"], documento.VersaoLiteral.NumeroVersaoLiteral);
                         }
                         if (reader["NumeroVersaoGrupoQuadroCampo"] != DBNull.Value)
                         {
-                            documento.NumeroVersaoGrupoQuadroCampo = RetornarCampo<Int32>(reader["NumeroVersaoGrupoQuadroCampo"], documento.NumeroVersaoGrupoQuadroCampo);
+                            documento.NumeroVersaoGrupoQuadroCampo = RetornarCampo(reader["NumeroVersaoGrupoQuadroCampo"], documento.NumeroVersaoGrupoQuadroCampo);
                         }
                         if (reader["DataReferenciaDocumento"] != DBNull.Value)
                         {
-                            documento.DataReferenciaDocumento = RetornarCampo<DateTime?>(reader["DataReferenciaDocumento"], documento.DataReferenciaDocumento);
+                            documento.DataReferenciaDocumento = RetornarCampo(reader["DataReferenciaDocumento"], documento.DataReferenciaDocumento);
                         }
 
 

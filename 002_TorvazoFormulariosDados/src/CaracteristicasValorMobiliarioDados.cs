@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.Text;
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Excecoes.BancoDados;
 using Torvazo.Formularios.FerramentasSQL;
 #endregion
 

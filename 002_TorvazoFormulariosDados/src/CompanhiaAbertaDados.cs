@@ -1055,9 +1055,7 @@ namespace Torvazo.Formularios.Dados
             {
                 StringBuilder query = new StringBuilder();
                 query.AppendLine(" SELECT COD_NORROVIO, COD_TIPO_PAR, NUM_SEQ_REG_NORROVIO FROM TFREREG_NORROVIO WHERE COD_NORROVIO = @CodigoNorrovio ");
-                // This method uses CreateCommand, unlike the other methods in this class, which
-                // use CreateSqlStringCommand.
-                Database.CreateCommand(query.ToString());
+                Database.CreateSqlStringCommand(query.ToString());
                 Database.AddInParameter("@CodigoNorrovio", codigoNorrovio);
 
                 using (IDataReader reader = Database.ExecuteReader())

@@ -326,7 +326,7 @@ namespace Torvazo.Formularios.Dados
                     Database.AddInParameter("@CodigoInstituicao", codigoInstituicao);
                 }
 
-                Database.AddInParameter("@CodigoTabelaDominio", (int)TabelaDominio.TipoDocumento);
+                Database.AddInParameter("@CodigoTabelaDominio", (int)TipoDominio.TipoDocumento);
                 Database.AddInParameter("@NumeroVersaoDominio", numeroVersaoDominio);
                 if (situacaoAdministrativa != 0)
                 {
@@ -674,7 +674,7 @@ namespace Torvazo.Formularios.Dados
 
                 // The domain table code and version are always bound, because their placeholders
                 // are always written.
-                Database.AddInParameter("@CodigoTabelaDominio", (int)TabelaDominio.TipoDocumento);
+                Database.AddInParameter("@CodigoTabelaDominio", (int)TipoDominio.TipoDocumento);
                 Database.AddInParameter("@NumeroVersaoDominio", numeroVersaoDominio);
 
                 using (IDataReader dataReader = Database.ExecuteReader())

@@ -7,7 +7,6 @@ using System.Text;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Utilidades;
-using FerramentasSql;
 
 #endregion Usings
 
@@ -218,7 +217,7 @@ namespace Torvazo.Formularios.Dados
                 // Restricts the domain lookup to one domain table. Without it, the same option
                 // code from another domain table could add rows, and only the first row would be
                 // read.
-                Database.AddInParameter("@CodigoTabelaDominio", (int)Torvazo.Formularios.Entidades.DominioTabela.TipoDocumentoCMNemNORROVIO);
+                Database.AddInParameter("@CodigoTabelaDominio", (int)Torvazo.Formularios.Entidades.TipoDominio.TipoDocumento);
 
                 // Only the first row is consumed. If the joins produce more than one row, for
                 // example several TIPARQ records matching the same classification, document and

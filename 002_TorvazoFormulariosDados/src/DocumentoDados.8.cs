@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Data;
 using Torvazo.Formularios.Utilidades;
 using Torvazo.Formularios.Excecoes;
-using Torvazo.Formularios.Utilidades.DataBase;
 
 namespace Torvazo.Formularios.Dados
 {

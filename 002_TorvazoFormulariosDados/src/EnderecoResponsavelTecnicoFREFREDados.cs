@@ -5,7 +5,6 @@ using System.Data;
 
 using Torvazo.Formularios.FerramentasSQL;
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Utilidades.Log;
 
 namespace Torvazo.Formularios.Dados
 {

@@ -331,11 +331,11 @@ namespace Torvazo.Formularios.Dados
                 // City, state and country names come from TFREDET_DOMI only when the matching
                 // IND_UTIL_TAB_OUTR_* flag is 0. Otherwise the code refers to the AFREOUTR_*
                 // tables joined above. COD_IDIO = 1 keeps these joins to a single language. The
-                // table codes come from the DominioTipo enum cast to int and are written into the
+                // table codes come from the TipoDominio enum cast to int and are written into the
                 // SQL as literals, so changing an enum value changes the query.
-                _stringBuilder.Append(" LEFT JOIN TFREDET_DOMI CID  ON  CID.COD_OPC_DOMI = TFREEND.COD_CID  AND CID.COD_TAB_DOMI =" + ((int)(DominioTipo.MUNICIPIO_UF)).ToString() + " AND CID.COD_IDIO = 1 AND TFREEND.IND_UTIL_TAB_OUTR_CID = 0");
-                _stringBuilder.Append(" LEFT JOIN TFREDET_DOMI UF   ON   UF.COD_OPC_DOMI = TFREEND.COD_UF   AND UF.COD_TAB_DOMI =" + ((int)(DominioTipo.ESTADO_UF)).ToString() + " AND UF.COD_IDIO = 1 AND TFREEND.IND_UTIL_TAB_OUTR_UF = 0 ");
-                _stringBuilder.Append(" LEFT JOIN TFREDET_DOMI PAIS ON PAIS.COD_OPC_DOMI = TFREEND.COD_PAIS AND PAIS.COD_TAB_DOMI =" + ((int)(DominioTipo.PAIS_UF)).ToString() + " AND PAIS.COD_IDIO = 1 AND TFREEND.IND_UTIL_TAB_OUTR_PAIS = 0 ");
+                _stringBuilder.Append(" LEFT JOIN TFREDET_DOMI CID  ON  CID.COD_OPC_DOMI = TFREEND.COD_CID  AND CID.COD_TAB_DOMI =" + ((int)(TipoDominio.Cidade)).ToString() + " AND CID.COD_IDIO = 1 AND TFREEND.IND_UTIL_TAB_OUTR_CID = 0");
+                _stringBuilder.Append(" LEFT JOIN TFREDET_DOMI UF   ON   UF.COD_OPC_DOMI = TFREEND.COD_UF   AND UF.COD_TAB_DOMI =" + ((int)(TipoDominio.Estado)).ToString() + " AND UF.COD_IDIO = 1 AND TFREEND.IND_UTIL_TAB_OUTR_UF = 0 ");
+                _stringBuilder.Append(" LEFT JOIN TFREDET_DOMI PAIS ON PAIS.COD_OPC_DOMI = TFREEND.COD_PAIS AND PAIS.COD_TAB_DOMI =" + ((int)(TipoDominio.Pais)).ToString() + " AND PAIS.COD_IDIO = 1 AND TFREEND.IND_UTIL_TAB_OUTR_PAIS = 0 ");
                 _stringBuilder.Append(" WHERE TFREEND_SEDE.NUM_SEQ_DOCM = @NumeroSequencialDocumento");
 
 

@@ -282,7 +282,7 @@ namespace Torvazo.Formularios.Dados
                 Database.CreateSqlStringCommand(sql.ToString());
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
                 Database.AddInParameter("@NumeroIdentificacaoRelacaoSubordinacaoAnterior", numeroIdentificacaoRelacaoSubordinacao);
-                Database.AddInParameter("@CodigoTabelaDominio", (int)TabelaDominio.RelacaoSubordinacaoAdministrador);
+                Database.AddInParameter("@CodigoTabelaDominio", (int)TipoDominio.RelacaoSubordinacao);
                 Database.AddInParameter("@NumeroVersaoDominio", numeroVersaoDominio);
 
                 using (IDataReader reader = Database.ExecuteReader())
@@ -391,7 +391,7 @@ namespace Torvazo.Formularios.Dados
 
                 Database.CreateSqlStringCommand(sql.ToString());
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
-                Database.AddInParameter("@CodigoTabelaDominio", (int)TabelaDominio.RelacaoSubordinacaoAdministrador);
+                Database.AddInParameter("@CodigoTabelaDominio", (int)TipoDominio.RelacaoSubordinacao);
                 Database.AddInParameter("@NumeroVersaoDominio", numeroVersaoDominio);
 
                 using (IDataReader reader = Database.ExecuteReader())

@@ -6,7 +6,6 @@ using System.Data;
 using Torvazo.Formularios.Utilidades;
 using Torvazo.Formularios.FerramentasSQL;
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Excecoes.BancoDados;
 #endregion
 
 namespace Torvazo.Formularios.Dados

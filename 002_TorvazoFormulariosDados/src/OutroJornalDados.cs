@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.FerramentasSQL;
-using Torvazo.Formularios.Utilidades.ExecutarCatch;
 using Torvazo.Formularios.Excecoes;
 using System.Text;
 

@@ -344,7 +344,7 @@ namespace Torvazo.Formularios.Dados
                                 // The long code is converted to int through its string form, so
                                 // codes above 2147483647 throw. Domain version is passed as text,
                                 // for example version 3 becomes "3".
-                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), (int)TipoDominio.EspecieProcessoAdministrativo, int.Parse(processoJudicialParteContrariaAdministrador.CodigoEspecieProcesso.ToString(), Idioma.Cultura), string.Empty, string.Empty);
+                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), TipoDominio.EspecieProcessoAdministrativo, int.Parse(processoJudicialParteContrariaAdministrador.CodigoEspecieProcesso.ToString(), Idioma.Cultura), string.Empty, string.Empty);
 
                                 // The description is set only when the domain lookup finds an
                                 // option. Otherwise it keeps its default value, because
@@ -366,7 +366,7 @@ namespace Torvazo.Formularios.Dados
                                 // Same pattern as the species lookup: zero skips the lookup, the
                                 // code must fit in an int, and a missing option leaves the
                                 // description unset.
-                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), (int)TipoDominio.ParteProcessoJudicial, int.Parse(processoJudicialParteContrariaAdministrador.CodigoParteProcessoJudicial.ToString(), Idioma.Cultura), string.Empty, string.Empty);
+                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), TipoDominio.ParteProcessoJudicial, int.Parse(processoJudicialParteContrariaAdministrador.CodigoParteProcessoJudicial.ToString(), Idioma.Cultura), string.Empty, string.Empty);
 
                                 if (detalheDominio != null)
                                 {
@@ -383,7 +383,7 @@ namespace Torvazo.Formularios.Dados
                             {
                                 // The opposing party uses its own domain table, distinct from the
                                 // one used for the party itself.
-                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), (int)TipoDominio.ParteContrariaProcessoJudicial, int.Parse(processoJudicialParteContrariaAdministrador.CodigoParteContrariaProcessoJudicial.ToString(), Idioma.Cultura), string.Empty, string.Empty);
+                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), TipoDominio.ParteContrariaProcessoJudicial, int.Parse(processoJudicialParteContrariaAdministrador.CodigoParteContrariaProcessoJudicial.ToString(), Idioma.Cultura), string.Empty, string.Empty);
 
                                 if (detalheDominio != null)
                                 {
@@ -401,7 +401,7 @@ namespace Torvazo.Formularios.Dados
                                 // The process type is resolved against the administrative process
                                 // type table, with the same zero and int-range rules as the other
                                 // codes.
-                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), (int)TipoDominio.TipoProcessoAdministrativo, int.Parse(processoJudicialParteContrariaAdministrador.CodigoTipoProcesso.ToString(), Idioma.Cultura), string.Empty, string.Empty);
+                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), TipoDominio.TipoProcessoAdministrativo, int.Parse(processoJudicialParteContrariaAdministrador.CodigoTipoProcesso.ToString(), Idioma.Cultura), string.Empty, string.Empty);
 
                                 if (detalheDominio != null)
                                 {
@@ -568,7 +568,7 @@ namespace Torvazo.Formularios.Dados
                             {
                                 // The long code goes through its string form to become an int, so
                                 // codes outside the int range throw. Zero never reaches this call.
-                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), (int)TipoDominio.EspecieProcessoAdministrativo, int.Parse(itemLista.CodigoEspecieProcesso.ToString(), Idioma.Cultura), string.Empty, string.Empty);
+                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), TipoDominio.EspecieProcessoAdministrativo, int.Parse(itemLista.CodigoEspecieProcesso.ToString(), Idioma.Cultura), string.Empty, string.Empty);
 
                                 // A missing option leaves the description at its default.
                                 // detalheDominio is overwritten by each lookup, so a previous
@@ -586,7 +586,7 @@ namespace Torvazo.Formularios.Dados
 
                             if (itemLista.CodigoParteProcessoJudicial != 0)
                             {
-                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), (int)TipoDominio.ParteProcessoJudicial, int.Parse(itemLista.CodigoParteProcessoJudicial.ToString(), Idioma.Cultura), string.Empty, string.Empty);
+                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), TipoDominio.ParteProcessoJudicial, int.Parse(itemLista.CodigoParteProcessoJudicial.ToString(), Idioma.Cultura), string.Empty, string.Empty);
 
                                 if (detalheDominio != null)
                                 {
@@ -601,7 +601,7 @@ namespace Torvazo.Formularios.Dados
 
                             if (itemLista.CodigoParteContrariaProcessoJudicial != 0)
                             {
-                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), (int)TipoDominio.ParteContrariaProcessoJudicial, int.Parse(itemLista.CodigoParteContrariaProcessoJudicial.ToString(), Idioma.Cultura), string.Empty, string.Empty);
+                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), TipoDominio.ParteContrariaProcessoJudicial, int.Parse(itemLista.CodigoParteContrariaProcessoJudicial.ToString(), Idioma.Cultura), string.Empty, string.Empty);
 
                                 if (detalheDominio != null)
                                 {
@@ -616,7 +616,7 @@ namespace Torvazo.Formularios.Dados
 
                             if (itemLista.CodigoTipoProcesso != 0)
                             {
-                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), (int)TipoDominio.TipoProcessoAdministrativo, int.Parse(itemLista.CodigoTipoProcesso.ToString(), Idioma.Cultura), string.Empty, string.Empty);
+                                detalheDominio = detalheDominioDados.Selecionar(Idioma.IdiomaConfigurado, numeroVersaoDominio.ToString(), TipoDominio.TipoProcessoAdministrativo, int.Parse(itemLista.CodigoTipoProcesso.ToString(), Idioma.Cultura), string.Empty, string.Empty);
 
                                 if (detalheDominio != null)
                                 {

@@ -4,12 +4,9 @@ using System.Collections.Generic;
 using System.Data;
 
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Excecoes.Persistencia;
-using Torvazo.Formularios.Excecoes.Negocio;
 using Torvazo.Formularios.Excecoes;
 
 using Torvazo.Formularios.FerramentasSQL;
-using Torvazo.Formularios.Interfaces.Dados;
 using Torvazo.Formularios.Utilidades;
 
 namespace Torvazo.Formularios.Dados

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Collections.Generic;
-using Torvazo.Formularios.Entidades.Fatores;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Dados.Helper;
 using Torvazo.Formularios.FerramentasSQL;

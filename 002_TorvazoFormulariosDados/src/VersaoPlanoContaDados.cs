@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections.Generic;
 
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Excecoes.Informacao;
 using Torvazo.Formularios.FerramentasSQL;
 
 namespace Torvazo.Formularios.Dados

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using Torvazo.Formularios.FerramentasSQL;
-using Torvazo.Formularios.Excecoes.Informacao;
 using Torvazo.Formularios.Entidades;
 
 namespace Torvazo.Formularios.Dados.Helper

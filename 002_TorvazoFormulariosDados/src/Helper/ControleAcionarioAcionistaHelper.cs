@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using Torvazo.Formularios.Excecoes.Informacao;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.FerramentasSQL;
 

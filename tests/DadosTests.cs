@@ -1,0 +1,94 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using Torvazo.Formularios.Dados;
+using Torvazo.Formularios.Entidades;
+using Torvazo.Formularios.FerramentasSQL;
+using Xunit;
+
+namespace Torvazo.Formularios.Testes
+{
+    public class DadosTests : IDisposable
+    {
+        private const string AssinaturaDocumento = "349A1B37-E5F2-407a-B2ED-883E1BE10504";
+        private const string AssinaturaRegistroNorrovio = "BAF4D287-3702-4fcf-BA97-E738C499FA51";
+
+        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "DadosTests_" + Guid.NewGuid().ToString("N"));
+        private readonly CultureInfo _culturaAnterior = Thread.CurrentThread.CurrentCulture;
+        private readonly Database _database;
+
+        public DadosTests()
+        {
+            Directory.CreateDirectory(_pasta);
+            // A fresh database from the program's schema script, made as BancoDados.targets makes it.
+            string arquivo = Path.Combine(_pasta, "FormulariosV7.sdf");
+            string script = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(DadosTests).Assembly.Location),
+                "..", "..", "008_TorvazoFormulariosApresentacao", "BancoDados", "FormulariosV7.sql"));
+            using (Process sqlite = Process.Start(new ProcessStartInfo("sqlite3", "-bail \"" + arquivo + "\" \".read '" + script + "'\"")
+                   { UseShellExecute = false }))
+            {
+                sqlite.WaitForExit();
+                Assert.Equal(0, sqlite.ExitCode);
+            }
+            _database = new Database("Data Source=" + arquivo + "; Max Database Size = 2048; Max Buffer Size = 4096;Mode=Read Write;");
+            // The main window sets the thread culture to Idioma.Cultura; the readers parse with it.
+            Thread.CurrentThread.CurrentCulture = Idioma.Cultura;
+        }
+
+        public void Dispose()
+        {
+            Thread.CurrentThread.CurrentCulture = _culturaAnterior;
+            _database.Close();
+            Directory.Delete(_pasta, true);
+        }
+
+        [Fact]
+        public void Documento_SalvaELeDeVolta()
+        {
+            RegistroNorrovio registro = new RegistroNorrovio();
+            registro.CodigoNorrovio = "01234-5";
+            registro.CodigoTipoParticipante = 1;
+            registro.IndicadorSociedadeAnonimaAtiva = true;
+            int numeroRegistro = new RegistroNorrovioDados(_database, AssinaturaRegistroNorrovio).Salvar(registro);
+
+            Documento documento = new Documento();
+            documento.CompanhiaAberta.NumeroSequencialRegistroNorrovio = numeroRegistro;
+            documento.CodigoTipoDocumento = 3;
+            documento.DataReferenciaDocumento = new DateTime(2020, 12, 31);
+            documento.NumeroVersaoDocumento = 2;
+            documento.IndicadorPendenciaDocumento = true;
+            documento.ProtocoloEntrega = "PROT-7";
+
+            DocumentoDados dados = new DocumentoDados(_database, AssinaturaDocumento);
+            int numeroDocumento = dados.Salvar(documento);
+            Documento lido = dados.Selecionar(numeroDocumento);
+
+            Assert.Equal(numeroDocumento, lido.NumeroSequencialDocumento);
+            Assert.Equal(3, lido.CodigoTipoDocumento);
+            Assert.Equal(new DateTime(2020, 12, 31), lido.DataReferenciaDocumento);
+            Assert.Equal(2, lido.NumeroVersaoDocumento);
+            Assert.True(lido.IndicadorPendenciaDocumento);
+            Assert.False(lido.IndicadorArquivoValido);
+            Assert.Equal("PROT-7", lido.ProtocoloEntrega);
+            // An unset delivery date is written as NULL and so stays unset when read back.
+            Assert.Equal(DateTime.MinValue, lido.DataEntrega);
+            Assert.Equal("01234-5", lido.CompanhiaAberta.CodigoNorrovio);
+            Assert.Equal(numeroRegistro, lido.CompanhiaAberta.NumeroSequencialRegistroNorrovio);
+        }
+
+        [Fact]
+        public void RetornarCampo_DevolvePadraoParaNuloOuValorInvalido()
+        {
+            DadosBase dados = new DocumentoDados(_database, AssinaturaDocumento);
+
+            Assert.Equal(7, dados.RetornarCampo(DBNull.Value, 7));
+            Assert.Equal(7L, dados.RetornarCampo("abc", 7L));
+            Assert.Equal("padrão", dados.RetornarCampo(DBNull.Value, "padrão"));
+            Assert.True(dados.RetornarCampo((object)true, false));
+            Assert.Null(dados.RetornarCampo(DBNull.Value, (bool?)null));
+            Assert.Equal(new DateTime(2021, 3, 4), dados.RetornarCampo((object)new DateTime(2021, 3, 4), DateTime.MinValue));
+        }
+    }
+}
