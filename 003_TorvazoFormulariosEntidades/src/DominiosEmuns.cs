@@ -409,6 +409,7 @@ namespace Torvazo.Formularios.Entidades
         DemonstracaoValorAdicionado,
         MovimentacaoFinanceiraPeriodo,
         CreditosVinculados,
+        QuadroDiversos = 99,
         // Names the code uses besides those above, most of them for the same values.
         Todas = 0,
         Ativo = BalancoPatrimonialAtivo,

@@ -103,17 +103,24 @@ namespace Torvazo.Formularios.Atualizador
 
                             // Teste verifica permissão de escrita na pasta do EmpresasNet
                             bool possuiPermissao = false;
-                            DirectoryInfo directoryInfo = new DirectoryInfo(Assembly.GetExecutingAssembly().Location);
-                            DirectorySecurity directorySecurity = directoryInfo.GetAccessControl(AccessControlSections.Access);
-                            foreach (FileSystemAccessRule filesystemAccessRule in directorySecurity.GetAccessRules(true, true, typeof(NTAccount)))
+                            try
                             {
-                                if (filesystemAccessRule.FileSystemRights == FileSystemRights.FullControl ||
-                                    filesystemAccessRule.FileSystemRights == FileSystemRights.Write)
+                                DirectoryInfo directoryInfo = new DirectoryInfo(Assembly.GetExecutingAssembly().Location);
+                                DirectorySecurity directorySecurity = directoryInfo.GetAccessControl(AccessControlSections.Access);
+                                foreach (FileSystemAccessRule filesystemAccessRule in directorySecurity.GetAccessRules(true, true, typeof(NTAccount)))
                                 {
-                                    possuiPermissao = true;
-                                }
+                                    if (filesystemAccessRule.FileSystemRights == FileSystemRights.FullControl ||
+                                        filesystemAccessRule.FileSystemRights == FileSystemRights.Write)
+                                    {
+                                        possuiPermissao = true;
+                                    }
 
-                                break;
+                                    break;
+                                }
+                            }
+                            catch (PlatformNotSupportedException)
+                            {
+                                // Fora do Windows (Mono) não há ACL da pasta: decide só VerificaUsuarioAdministrador.
                             }
 
                             #endregion
@@ -226,6 +233,10 @@ namespace Torvazo.Formularios.Atualizador
 		private bool VerificaInstalacaoLocal()
 		{
 			bool isLocal = true;
+
+			// Fora do Windows não há letra de unidade: a base partindo da raiz desta máquina ("\" lido como "/") é local.
+			if (Path.DirectorySeparatorChar == '/' && _pathBaseBD.StartsWith(@"\") && !_pathBaseBD.StartsWith(@"\\"))
+				return isLocal;
 
 			if ((_pathBaseBD.Substring(0, 2) == @"\" || _pathBaseBD.Substring(0, 2) == @"\\") || _pathBaseBD.Substring(0, 2) != @"C:")
 			{

@@ -91,7 +91,7 @@ namespace Torvazo.Formularios.Atualizador
             // until then.
             if (ExisteInstancia)
             {
-                if (File.Exists(Path.Combine(Application.StartupPath, "EmpresasNet.exe ")))
+                if (File.Exists(Path.Combine(Application.StartupPath, "EmpresasNet.exe")))
                 {
                     Process _Processo = Process.Start(Path.Combine(Application.StartupPath, "EmpresasNet.exe"));
                 }

@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Torvazo.Formularios.Atualizador;
+using Torvazo.Formularios.Atualizador.Dados;
+using Torvazo.Formularios.Atualizador.Entidades;
+using Torvazo.Formularios.FerramentasSQL;
+using Xunit;
+
+namespace Torvazo.Formularios.Testes
+{
+    /// <summary>
+    /// The updater (ENET.exe) through its own AtualizadorWorker, in an AppDomain whose .config is the updater's (Idioma, and
+    /// UrlDownload pointing at a local folder standing for the update site), over a folder standing for the program's folder:
+    /// EmpresasNet.exe.config and a fresh database.
+    /// </summary>
+    public class AtualizadorTests : IDisposable
+    {
+        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "AtualizadorTests_" + Guid.NewGuid().ToString("N"));
+        private readonly string _programa;
+        private readonly string _servidor;
+        private readonly string _conexao;
+
+        public AtualizadorTests()
+        {
+            _programa = Path.Combine(_pasta, "Programa");
+            _servidor = Path.Combine(_pasta, "Servidor");
+            Directory.CreateDirectory(Path.Combine(_programa, "Temp"));
+            Directory.CreateDirectory(_servidor);
+            // A rooted path with backslashes, as the installer writes it ("C:\...").
+            _conexao = "Data Source=" + Path.Combine(_programa, "FormulariosV7.sdf").Replace('/', '\\') + "; Max Database Size = 2048; Max Buffer Size = 4096;Mode=Read Write;";
+            File.WriteAllText(Path.Combine(_programa, "EmpresasNet.exe.config"),
+                "<configuration><appSettings><add key=\"SqlCeConnectionString\" value=\"" + _conexao + "\" /><add key=\"VersaoBuild\" value=\"7.0\" /></appSettings></configuration>");
+            File.WriteAllText(Path.Combine(_pasta, "ENET.exe.config"),
+                "<configuration><appSettings><add key=\"Idioma\" value=\"pt-BR\" /><add key=\"UrlDownload\" value=\"" + new Uri(_servidor + "/").AbsoluteUri + "\" /></appSettings></configuration>");
+
+            // A fresh database from the schema script, made as the build makes it (sqlite3); its version table holds 7.0.1.1.
+            string script = Path.Combine(Path.GetDirectoryName(typeof(AtualizadorTests).Assembly.Location), "..", "..",
+                "008_TorvazoFormulariosApresentacao", "BancoDados", "FormulariosV7.sql");
+            using (Process sqlite = Process.Start(new ProcessStartInfo("sqlite3",
+                "-bail \"" + Path.Combine(_programa, "FormulariosV7.sdf") + "\" \".read '" + script + "'\"") { UseShellExecute = false }))
+            {
+                sqlite.WaitForExit();
+                Assert.Equal(0, sqlite.ExitCode);
+            }
+        }
+
+        public void Dispose() { Directory.Delete(_pasta, true); }
+
+        [Fact]
+        public void VersaoNova_AplicaOPacoteEGravaAVersaoNoBanco()
+        {
+            string pacote = Path.Combine(_pasta, "Pacote");
+            Directory.CreateDirectory(pacote);
+            File.WriteAllText(Path.Combine(pacote, "LeiaMe.txt"), "versão 7.1");
+            Compactador.Compactar(Path.Combine(_servidor, "frmDownloadRelease.aspx"), pacote, true);
+            File.WriteAllText(Path.Combine(_servidor, "frmValidarRelease.aspx"),
+                "<Atualizador><Sistema><Release><Num>7.1.0.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
+                "<OM>N</OM><Nota>Correções</Nota><Tp>V</Tp></Release></Sistema></Atualizador>");
+
+            string mensagens = Atualizar();
+
+            Assert.Contains("1 atualizações disponíveis", mensagens);
+            Assert.Equal("versão 7.1", File.ReadAllText(Path.Combine(_programa, "LeiaMe.txt")));
+            Assert.Equal("7.1.0.0", Dados().Selecionar().ReleaseVersao);
+        }
+
+        [Fact]
+        public void SemVersaoNova_DizQueNaoHaAtualizacoes()
+        {
+            // The site gives no update list when the installed version is the latest.
+            File.WriteAllText(Path.Combine(_servidor, "frmValidarRelease.aspx"), string.Empty);
+
+            string mensagens = Atualizar();
+
+            Assert.Contains("Não há atualizações disponíveis", mensagens);
+            Assert.Equal("7.0.1.1", Dados().Selecionar().ReleaseVersao);
+        }
+
+        private VersaoExecutavelSistemaDados Dados()
+        {
+            return new VersaoExecutavelSistemaDados(new Database(_conexao, false), "");
+        }
+
+        /// <summary>
+        /// Runs the updater's work in its own AppDomain and returns the messages it showed, one a line.
+        /// </summary>
+        private string Atualizar()
+        {
+            AppDomainSetup setup = new AppDomainSetup
+            {
+                ApplicationBase = Path.GetDirectoryName(typeof(AtualizadorWorker).Assembly.Location),
+                ConfigurationFile = Path.Combine(_pasta, "ENET.exe.config")
+            };
+            AppDomain dominio = AppDomain.CreateDomain("ENET", null, setup);
+            try
+            {
+                dominio.SetData("pastaPrograma", _programa);
+                dominio.DoCallBack(RodarAtualizador);
+                return (string)dominio.GetData("mensagens");
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        /// <summary>
+        /// In the updater's domain: the program's folder and the (empty) argument stand where Program.Main keeps them, and the question
+        /// "Deseja instalar as atualizações ?" is answered Yes.
+        /// </summary>
+        private static void RodarAtualizador()
+        {
+            Type program = typeof(AtualizadorWorker).Assembly.GetType("Torvazo.Formularios.Atualizador.Program");
+            program.GetField("pathBase", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, AppDomain.CurrentDomain.GetData("pastaPrograma"));
+            program.GetField("paramXML", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
+            Timer resposta = new Timer { Interval = 200 };
+            resposta.Tick += (o, e) =>
+            {
+                foreach (Form caixa in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                    caixa.DialogResult = DialogResult.Yes;
+            };
+            resposta.Start();
+
+            List<string> mensagens = new List<string>();
+            AtualizadorWorker worker = new AtualizadorWorker();
+            worker.ProgressChanged += (o, e) => mensagens.Add(e.Message);
+            worker.DoAtualizadorWork();
+
+            resposta.Stop();
+            AppDomain.CurrentDomain.SetData("mensagens", string.Join("\n", mensagens));
+        }
+    }
+}
