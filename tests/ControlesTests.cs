@@ -1,6 +1,3 @@
-// Waits for 001 (Torvazo.Formularios.Apresentacao.Controles) to build: once it does, add its ProjectReference to
-// Torvazo.Formularios.Testes.csproj and drop this #if.
-#if CONTROLES_001
 using System.Reflection;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
@@ -89,4 +86,3 @@ namespace Torvazo.Formularios.Testes
         }
     }
 }
-#endif

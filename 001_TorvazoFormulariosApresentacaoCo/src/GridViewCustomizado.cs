@@ -274,6 +274,24 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
+        /// Nomeia as colunas como o método acima e, com exibirHintHeader, mostra o nome também no hint
+        /// </summary>
+        public void NomearColunas(Dictionary<string, string> descricaoColunas, bool exibirHintHeader)
+        {
+            NomearColunas(descricaoColunas);
+            if (exibirHintHeader && dgvCustomizado.DataSource != null)
+            {
+                foreach (string key in descricaoColunas.Keys)
+                {
+                    if (dgvCustomizado.Columns.Contains(key))
+                    {
+                        dgvCustomizado.Columns[key].ToolTipText = descricaoColunas[key];
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Coloca as colunas na posição de exibição indicada para cada nome.
         /// </summary>
         public void ReorderColumns(Dictionary<string, int> columnsAndDisplayIndex)

@@ -70,6 +70,14 @@ namespace Torvazo.Formularios.Gerenciador
             }
         }
 
+        public void IncluirPessoaFisicaMembro()
+        {
+            using (new GerenciadorBD())
+            {
+                administradorMembroConselhoFiscalNegocios.IncluirPessoaFisicaMembro();
+            }
+        }
+
         public void AtribuirDataEleicao(string dataEleicao)
         {
             using (new GerenciadorBD())

@@ -74,6 +74,14 @@ namespace Torvazo.Formularios.Gerenciador
             }
         }
 
+        public void IncluirPessoaFisicaMembro()
+        {
+            using (new GerenciadorBD())
+            {
+                administradorMembroConselhoFiscalNegocios.IncluirPessoaFisicaMembro();
+            }
+        }
+
         public void AtribuirDataEleicao(String dataEleicao)
         {
             using (new GerenciadorBD())

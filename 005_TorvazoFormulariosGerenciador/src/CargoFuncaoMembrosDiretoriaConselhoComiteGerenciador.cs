@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Negocios;
 using System.Transactions;
-using Torvazo.Formularios.Entidades.Log;
 using System.Collections;
 
 namespace Torvazo.Formularios.Gerenciador

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Negocios.Interfaces;
-using Torvazo.Formularios.Negocios.Entidades;
 using Torvazo.Formularios.Entidades;
 using System.Data.SqlClient;
 using System.Transactions;

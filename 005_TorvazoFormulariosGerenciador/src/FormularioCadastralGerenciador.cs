@@ -88,6 +88,14 @@ namespace Torvazo.Formularios.Gerenciador
             }
         }
 
+        /// <summary>
+        /// Construtor usado pela importação e exportação de quadro, que cria o gerenciador por reflexão a partir do documento.
+        /// </summary>
+        public FormularioCadastralGerenciador(Documento documento)
+            : this(documento.NumeroSequencialDocumento)
+        {
+        }
+
         #endregion
 
         #region Métodos Públicos

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq.Expressions;
 using Torvazo.Formularios.Entidades;
 
 namespace Torvazo.Formularios.Gerenciador
@@ -18,6 +19,14 @@ namespace Torvazo.Formularios.Gerenciador
         public void Dispose()
         { }
         #endregion
+
+        /// <summary>
+        /// Retorna o nome da propriedade lida na expressão, ex.: () => entidade.Descricao dá "Descricao".
+        /// </summary>
+        public static string RetornarNomePropriedade<T>(Expression<Func<T>> propriedade)
+        {
+            return ((MemberExpression)propriedade.Body).Member.Name;
+        }
 
         #region Métodos XML
         public abstract void ExportarXml(String caminhoArquivo);

@@ -46,6 +46,12 @@ namespace Torvazo.Formularios.Gerenciador
                 _membroComiteNegocios.AtribuirCpf(cpf);
         }
 
+        public string RetornarCpf()
+        {
+            using (GerenciadorBD depGerenciadorBD = new GerenciadorBD())
+                return _membroComiteNegocios.RetornarCpf();
+        }
+
         /// <summary>
         /// Dates arrive as strings; RetornarDataEleicaoDt gives the same field back as a DateTime.
         /// </summary>

@@ -64,6 +64,14 @@ namespace Torvazo.Formularios.Gerenciador
                 _membroComiteNegocios.AtribuirCpf(cpf);
             }
         }
+
+        public string RetornarCpf()
+        {
+            using (GerenciadorBD gerenciadorBD = new GerenciadorBD())
+            {
+                return _membroComiteNegocios.RetornarCpf();
+            }
+        }
         
         /// <summary>
         /// Atribuir a Data de Eleição da Entidade Membro do Comite

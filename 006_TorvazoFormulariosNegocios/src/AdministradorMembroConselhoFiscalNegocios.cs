@@ -85,6 +85,16 @@ namespace Torvazo.Formularios.Negocios
             _pessoa.AtribuirCpfCnpjPermiteVazio(cpf);
         }
 
+        /// <summary>
+        /// Busca a pessoa pelo CPF atribuido e, se ja cadastrada, a inclui como membro.
+        /// </summary>
+        public void IncluirPessoaFisicaMembro()
+        {
+            Pessoa pessoa = _pessoa.SelecionarPessoa(_adm.PessoaMembro.IdentificacaoPessoa);
+            if (pessoa.NumeroPessoa > 0)
+                _adm.PessoaMembro = pessoa;
+        }
+
         public void AtribuirIdade(string idade)
         {
             int idadeInt = 0;

@@ -99,6 +99,16 @@ namespace Torvazo.Formularios.Negocios
         }
 
         /// <summary>
+        /// Busca a pessoa pelo CPF atribuido e, se ja cadastrada, a inclui como membro.
+        /// </summary>
+        public void IncluirPessoaFisicaMembro()
+        {
+            Pessoa pessoa = _pessoa.SelecionarPessoa(_adm.PessoaMembro.IdentificacaoPessoa);
+            if (pessoa.NumeroPessoa > 0)
+                _adm.PessoaMembro = pessoa;
+        }
+
+        /// <summary>
         /// Stores the age and throws CAMPO_OBRIGATORIO when it is missing. Empty, non-numeric and
         /// "0" all end as 0 through TryParse, so each one stores 0 and throws the same required
         /// error. "45" stores 45 and does not throw.

@@ -7,7 +7,6 @@ using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Dados;
 using System.IO;
 using Torvazo.Formularios.Excecoes;
-using Torvazo.Formularios.Negocios.ExcecoesNegocio;
 using Torvazo.Formularios.Negocios.Validacoes;
 
 namespace Torvazo.Formularios.Negocios

@@ -104,7 +104,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 // The type check sits inside the loop, so one document only ever sets ITR flags or
                 // DFP flags, never both.
-                if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoITR)
+                if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.ITR)
                 {
                     if (periodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoTrimestreAtual)
                     {
@@ -122,7 +122,7 @@ namespace Torvazo.Formularios.Negocios
 
                 //verifica se é um Formulário DFP e se o número sequencial do mesmo existe
                 //Exercícios Sociais
-                if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoDFP)
+                if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.DFP)
                 {
                     if (periodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoUltimoExercicioSocial)
                     {                       
@@ -168,7 +168,7 @@ namespace Torvazo.Formularios.Negocios
             //trimestres
             foreach (PeriodoDemonstracaoFinanceira periodoDemonstracaoFinanceira in periodoNegocios.Listar())
             {
-                if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoITR)
+                if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.ITR)
                 {
                     if (periodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoTrimestreAtual)
                     {                       
@@ -186,7 +186,7 @@ namespace Torvazo.Formularios.Negocios
 
                 //verifica se é um Formulário DFP e se o número sequencial do mesmo existe
                 //Exercícios Sociais
-                if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoDFP)
+                if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.DFP)
                 {
                     if (periodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoUltimoExercicioSocial)
                     {
@@ -303,7 +303,7 @@ namespace Torvazo.Formularios.Negocios
                     _listaComposicaoCapitalSocialDemonstracaoFinanceira.Add(composicaoCapitalSocialDemonstracaoFinanceira);
 
                     //somente para DOCUMENTO ITR
-                    if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoITR)
+                    if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.ITR)
                     {
                         if (composicaoCapitalSocialDemonstracaoFinanceira.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoTrimestreAtual)
                         {
@@ -358,7 +358,7 @@ namespace Torvazo.Formularios.Negocios
                     }
 
                     //somente para DOCUMENTO DFP
-                    else if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoDFP)
+                    else if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.DFP)
                     {
                         if (composicaoCapitalSocialDemonstracaoFinanceira.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoUltimoExercicioSocial)
                         {
@@ -476,7 +476,7 @@ namespace Torvazo.Formularios.Negocios
                     _listaComposicaoCapitalSocialDemonstracaoFinanceira.Add(composicaoCapitalSocialDemonstracaoFinanceira);
 
                     //somente para DOCUMENTO ITR
-                    if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoITR)
+                    if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.ITR)
                     {
                         if (composicaoCapitalSocialDemonstracaoFinanceira.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoTrimestreAtual)
                         {
@@ -526,7 +526,7 @@ namespace Torvazo.Formularios.Negocios
                     }
 
                     //somente para DOCUMENTO DFP
-                    else if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoDFP)
+                    else if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.DFP)
                     {
                         if (composicaoCapitalSocialDemonstracaoFinanceira.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoUltimoExercicioSocial)
                         {
@@ -649,7 +649,7 @@ namespace Torvazo.Formularios.Negocios
                 {
                     _listaComposicaoCapitalSocialDemonstracaoFinanceira.Add(composicaoCapitalSocialDemonstracaoFinanceira);
                     //somente para DOCUMENTO ITR
-                    if ((documentoReferencia.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoITR))
+                    if ((documentoReferencia.CodigoTipoDocumento == (int)TipoDocumentos.ITR))
                     {
                         if (composicaoCapitalSocialDemonstracaoFinanceira.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoTrimestreAtual)
                         {
@@ -693,7 +693,7 @@ namespace Torvazo.Formularios.Negocios
                     }
                     // This is a separate if, not else-if, but both branches cannot match at once
                     // since the type is a single value.
-                    if ((documentoReferencia.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoDFP))
+                    if ((documentoReferencia.CodigoTipoDocumento == (int)TipoDocumentos.DFP))
                     {
                         if (composicaoCapitalSocialDemonstracaoFinanceira.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoUltimoExercicioSocial)
                         {
@@ -801,7 +801,7 @@ namespace Torvazo.Formularios.Negocios
                     {
                         _listaComposicaoCapitalSocialDemonstracaoFinanceira.Add(composicaoCapitalSocialDemonstracaoFinanceira);
                         //somente para DOCUMENTO ITR
-                        if ((documentoReferencia.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoITR))
+                        if ((documentoReferencia.CodigoTipoDocumento == (int)TipoDocumentos.ITR))
                         {
                             // Only the old current-quarter row is used for ITR. For example, an
                             // old ITR with 1000 ordinary shares at period 2 gives Tres with 1000
@@ -830,7 +830,7 @@ namespace Torvazo.Formularios.Negocios
                                 _composicaoCapitalSocialDois.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo = _numeroPeriodoExercicioAnterior;
                             }
                         }
-                        if ((documentoReferencia.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoDFP))
+                        if ((documentoReferencia.CodigoTipoDocumento == (int)TipoDocumentos.DFP))
                         {
                             // For DFP the columns shift one year back. The old last year (1) fills
                             // Dois as penultimate (2), and the old penultimate (2) fills Tres as
@@ -878,7 +878,7 @@ namespace Torvazo.Formularios.Negocios
                     {
                         _listaComposicaoCapitalSocialDemonstracaoFinanceira.Add(composicaoCapitalSocialDemonstracaoFinanceira);
                         //somente para DOCUMENTO ITR
-                        if ((documentoReferencia.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoITR))
+                        if ((documentoReferencia.CodigoTipoDocumento == (int)TipoDocumentos.ITR))
                         {
                             if (composicaoCapitalSocialDemonstracaoFinanceira.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoExercicioAnterior)
                             {
@@ -904,7 +904,7 @@ namespace Torvazo.Formularios.Negocios
                                 _composicaoCapitalSocialTres.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo = _numeroPeriodoTrimestreExercicioAnterior;
                             }
                         }
-                        if ((documentoReferencia.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoDFP))
+                        if ((documentoReferencia.CodigoTipoDocumento == (int)TipoDocumentos.DFP))
                         {
                             if (composicaoCapitalSocialDemonstracaoFinanceira.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoUltimoExercicioSocial)
                             {
@@ -1670,7 +1670,7 @@ namespace Torvazo.Formularios.Negocios
                     //trimestres
                     foreach (PeriodoDemonstracaoFinanceira periodoDemonstracaoFinanceira in periodoNegocios.Listar())
                     {
-                        if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoITR)
+                        if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.ITR)
                         {
                             if (periodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoTrimestreAtual)
                             {
@@ -1688,7 +1688,7 @@ namespace Torvazo.Formularios.Negocios
 
                         //verifica se é um Formulário DFP e se o número sequencial do mesmo existe
                         //Exercícios Sociais
-                        if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoDFP)
+                        if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.DFP)
                         {
                             if (periodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoUltimoExercicioSocial)
                             {                            
@@ -1716,7 +1716,7 @@ namespace Torvazo.Formularios.Negocios
                         _composicaoCapitalSocialUm.NumeroIdentificacaoComposicaoCapitalSocial = composicaoCapitalSocialDemonstracaoFinanceira.NumeroIdentificacaoComposicaoCapitalSocial;
 
                         // Any type other than ITR takes the DFP mapping of period numbers here.
-                        if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoITR)
+                        if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.ITR)
                         {
                             if (composicaoCapitalSocialDemonstracaoFinanceira.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoTrimestreAtual)
                             {
@@ -1845,7 +1845,7 @@ namespace Torvazo.Formularios.Negocios
             // fallbacks read them.
             foreach (PeriodoDemonstracaoFinanceira periodoDemonstracaoFinanceira in periodoNegocios.Listar())
             {
-                if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoITR)
+                if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.ITR)
                 {
                     if (periodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoTrimestreAtual)
                     {
@@ -1863,7 +1863,7 @@ namespace Torvazo.Formularios.Negocios
 
                 //verifica se é um Formulário DFP e se o número sequencial do mesmo existe
                 //Exercícios Sociais
-                if (_documento.CodigoTipoDocumento == (int)EnumTiposDocumentos.DocumentoDFP)
+                if (_documento.CodigoTipoDocumento == (int)TipoDocumentos.DFP)
                 {
                     if (periodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == _numeroPeriodoUltimoExercicioSocial)
                     {

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Torvazo.Formularios.Dados;
-using Torvazo.Formularios.Dados.Interfaces;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Negocios.Interfaces;
 using Torvazo.Formularios.Utilidades;
-using Torvazo.Formularios.Negocios.Utils;
 
 namespace Torvazo.Formularios.Negocios
 {

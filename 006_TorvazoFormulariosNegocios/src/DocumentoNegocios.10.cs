@@ -14,8 +14,6 @@ namespace Torvazo.Formularios.Negocios
     {
         #region IDocumentoNegocios Members
 
-        private const string ASSINATURA_DOCUMENTO = "349A1B37-E5F2-407a-B2ED-883E1BE10504";
-
         /// <summary>
         /// Verifica se os protocolos podem ser travados na Entrega
         /// </summary>

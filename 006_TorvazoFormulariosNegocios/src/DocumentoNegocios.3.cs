@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Excecoes.Dados;
-using Torvazo.Formularios.Ferramentas;
 using Torvazo.Formularios.Utilidades;
 using Torvazo.Formularios.Negocios.Interfaces;
 using System.Configuration;

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using Torvazo.Formularios.Negocios.Interfaces;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Dados;
-using Torvazo.Formularios.Entidades.ControleAcionario;
-using Torvazo.Formularios.Exportador;
 using Torvazo.Formularios.Excecoes;
-using Torvazo.Formularios.MelhoriasColaboradorConfigurar;
 using Torvazo.Formularios.Utilidades;
 
 namespace Torvazo.Formularios.Negocios
@@ -408,6 +405,10 @@ namespace Torvazo.Formularios.Negocios
                 {
                     throw new ValorInvalidoExcecao("ANO_REFERENCIA_MAIOR_QUE_ATUAL_DOCUMENTO");
                 }
+            }
+            catch (ValorInvalidoExcecao)
+            {
+                throw;
             }
             catch (Exception ex)
             {

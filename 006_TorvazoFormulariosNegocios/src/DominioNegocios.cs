@@ -68,6 +68,14 @@ namespace Torvazo.Formularios.Negocios
                 tipoDominio, tipoDominioRecursivo, opcaoDominio);
         }
 
+        /// <summary>
+        /// Sem lista pai: lista as opcoes do dominio como a sobrecarga de um argumento da NegociosBase.
+        /// </summary>
+        public IList<DetalheDominio> ListarDominios(string idioma, int versaoDominio, int versaoDominioRecursivo, TipoDominio tipoDominio)
+        {
+            return this.ListarDominios(idioma, versaoDominio, versaoDominioRecursivo, tipoDominio, TipoDominio.Nenhum, 0);
+        }
+
         public IList<DetalheDominio> ListarDominios(int versaoDominio, int versaoDominioRecursivo,
             TipoDominio tipoDominio, TipoDominio tipoDominioRecursivo, short opcaoDominio)
         {

@@ -145,7 +145,7 @@ namespace Torvazo.Formularios.Negocios
         /// Imports the registration-form sections from the folder into the document with the new id
         /// documentoId.
         /// </summary>
-        private void ImportarFormularioCadastral(object documentoId, string caminhoTemporarios)
+        internal void ImportarFormularioCadastral(object documentoId, string caminhoTemporarios)
         {
             bool preenchido = true;
             // Convert.ToInt32 throws OverflowException for ids above Int32.MaxValue.
@@ -183,7 +183,7 @@ namespace Torvazo.Formularios.Negocios
         /// Imports every reference-form section from the folder for the document documentoId. The
         /// documentoRelacionado parameter is never read.
         /// </summary>
-        private void ImportarFormularioReferencia(object documentoId, string caminhoTemporarios, object documentoRelacionado)
+        internal void ImportarFormularioReferencia(object documentoId, string caminhoTemporarios, object documentoRelacionado)
         {
             try
             {
@@ -323,7 +323,7 @@ namespace Torvazo.Formularios.Negocios
         /// Imports the quarterly-form sections. The section calls match ImportarFormularioDFP one
         /// for one.
         /// </summary>
-        private void ImportarFormularioITR(object documentoId, string caminhoTemporarios, object documentoRelacionado)
+        internal void ImportarFormularioITR(object documentoId, string caminhoTemporarios, object documentoRelacionado)
         {
             try
             {
@@ -361,7 +361,7 @@ namespace Torvazo.Formularios.Negocios
         /// Imports the annual-form sections. The section calls match ImportarFormularioITR one for
         /// one.
         /// </summary>
-        private void ImportarFormularioDFP(object documentoId, string caminhoTemporarios, object documentoRelacionado)
+        internal void ImportarFormularioDFP(object documentoId, string caminhoTemporarios, object documentoRelacionado)
         {
             try
             {

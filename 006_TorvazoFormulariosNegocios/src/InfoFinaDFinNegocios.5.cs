@@ -284,10 +284,10 @@ namespace Torvazo.Formularios.Negocios
                             codTipoPlanoDeConta = (int)TipoPlanoDeConta.NovasRegras2010;
                         }
                     }
-                    Int32 codTipoIdioma = (int)TipoIdioma.Ingles;
+                    Int32 codTipoIdioma = (int)Idiomas.Ingles;
                     if (Idioma.IdiomaConfigurado == "PT-BR")
                     {
-                        codTipoIdioma = (int)TipoIdioma.Portugues;
+                        codTipoIdioma = (int)Idiomas.Portugues;
                     }
                     listaInfoFinaDFinNovo.AddRange(this.ListarAllPlanoContasNovo(numeroSequencialDocumentoAntigo, formDFinNovo.Documento.CompanhiaAberta.TipoEmpresa, documentoNovo.CodigoTipoDocumento, codTipoPlanoDeConta, codTipoIdioma));
                 }

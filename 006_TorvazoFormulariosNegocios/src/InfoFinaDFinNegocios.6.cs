@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Torvazo.Formularios.Utilidades.Enumeradores;
 using System.Data;
 using Torvazo.Formularios.Dados;
 using Torvazo.Formularios.Utilidades;
-using Torvazo.Formularios.Utilidades.Excecoes;
 using Torvazo.Formularios.Entidades;
 
 namespace Torvazo.Formularios.Negocios

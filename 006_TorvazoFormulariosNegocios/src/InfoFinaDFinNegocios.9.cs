@@ -7,15 +7,8 @@ using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Dados;
 using Torvazo.Formularios.Excecoes;
 
-using Torvazo.Formularios.Moeda;
 using Torvazo.Formularios.Utilidades;
-using Torvazo.Formularios.FerramentasSQL.QueryBuilder.Resources;
-using Torvazo.Formularios.FerramentasSQL.QueryBuilder;
-using Torvazo.Formularios.Dados.Utilidades.MapeamentoDados;
-using Torvazo.Formularios.FerramentasSQL.QueryBuilder.Expressions;
-using Torvazo.Formularios.Dados.InfoFinanceiras;
 
-using Torvazo.Formularios.Dados.Importacao.Formularios.Excecoes.Referencia;
 
 
 namespace Torvazo.Formularios.Negocios

@@ -2607,7 +2607,7 @@ namespace Torvazo.Formularios.Negocios
 
             using (DetalhePlanoContaDados dadosPlanoDetalhe = new DetalhePlanoContaDados(Database, ASSINATURA_PLANOCONTAS))
             {
-                foreach (ArquivoImportacaoSecuritizadora item in informacoesImportar)
+                foreach (ArquivoImportacaoDemonstracaoFinanceira item in informacoesImportar)
                 {
                     ArquivoImportacaoSecuritizadora validacao = new ArquivoImportacaoSecuritizadora();
                     validacao.NumeroIdentificacaoValorMobiliario = item.NumeroIdentificacaoValorMobiliario;

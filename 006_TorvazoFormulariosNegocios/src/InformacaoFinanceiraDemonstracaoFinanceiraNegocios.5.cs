@@ -29,9 +29,9 @@ namespace Torvazo.Formularios.Negocios
                 // Portuguese is chosen only when the configured language is exactly "PT-BR",
                 // compared case-sensitively. Any other value, including "pt-br", falls back to
                 // English.
-                int idioma = (int)PosicaoIdioma.Ingles;
+                int idioma = (int)Idiomas.Ingles;
                 if (Idioma.IdiomaConfigurado == "PT-BR")
-                    idioma = (int)PosicaoIdioma.Portugues;
+                    idioma = (int)Idiomas.Portugues;
 
                 var negocioFormularioDemonstracao = new FormularioDemonstracaoFinanceiraNegocios(_numeroSequencialDocumento);
                 var formularioDemonstracao = negocioFormularioDemonstracao.RetornarEntidadePreenchida();
@@ -168,9 +168,9 @@ namespace Torvazo.Formularios.Negocios
             try
             {
                 IList<InformacaoFinanceiraDemonstracaoFinanceira> informacoes = null;
-                int idioma = (int)PosicaoIdioma.Ingles;
+                int idioma = (int)Idiomas.Ingles;
                 if (Idioma.IdiomaConfigurado == "PT-BR")
-                    idioma = (int)PosicaoIdioma.Portugues;
+                    idioma = (int)Idiomas.Portugues;
 
                 var negocioFormularioDemonstracao = new FormularioDemonstracaoFinanceiraNegocios(_numeroSequencialDocumento);
                 var formularioDemonstracao = negocioFormularioDemonstracao.RetornarEntidadePreenchida();
@@ -213,9 +213,9 @@ namespace Torvazo.Formularios.Negocios
             try
             {
                 IList<InformacaoFinanceiraDemonstracaoFinanceira> informacoes = null;
-                int idioma = (int)PosicaoIdioma.Ingles;
+                int idioma = (int)Idiomas.Ingles;
                 if (Idioma.IdiomaConfigurado == "PT-BR")
-                    idioma = (int)PosicaoIdioma.Portugues;
+                    idioma = (int)Idiomas.Portugues;
 
 
                 using (var dados = new InformacaoFinanceiraDemonstracaoFinanceiraDados(Database, ASSINATURA_INFO_FINAN_DEMONS_FINAN))
@@ -267,9 +267,9 @@ namespace Torvazo.Formularios.Negocios
             try 
 	        {
                 IList<InformacaoFinanceiraDemonstracaoFinanceira> informacoes = null;
-                int idioma = (int)PosicaoIdioma.Ingles;
+                int idioma = (int)Idiomas.Ingles;
                 if (Idioma.IdiomaConfigurado == "PT-BR")
-                    idioma = (int)PosicaoIdioma.Portugues;
+                    idioma = (int)Idiomas.Portugues;
 
                 using (var dados = new InformacaoFinanceiraDemonstracaoFinanceiraDados(Database, ASSINATURA_INFO_FINAN_DEMONS_FINAN))
                 {

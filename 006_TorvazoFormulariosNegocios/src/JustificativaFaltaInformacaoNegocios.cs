@@ -118,14 +118,14 @@ namespace Torvazo.Formularios.Negocios
 
             // Level 1 with the document's sequential number gives the top-level groups of that
             // filing.
-            return negocio.ListarQuadro(codigoTipoDocumento, 1, numeroSequencialDocumento);
+            return new List<GrupoQuadroCampo>(negocio.ListarQuadro(codigoTipoDocumento, 1, numeroSequencialDocumento));
         }
 
         public List<GrupoQuadroCampo> ListarGrupoQuadroCampo(int codigoTipoDocumento, long codSub)
         {
             GrupoQuadroCampoNegocios negocio = new GrupoQuadroCampoNegocios();
 
-            return negocio.ListarQuadro(codigoTipoDocumento, 2 ,(int)codSub);
+            return new List<GrupoQuadroCampo>(negocio.ListarQuadro(codigoTipoDocumento, 2 ,(int)codSub));
         }
 
         /// <summary>
@@ -153,12 +153,12 @@ namespace Torvazo.Formularios.Negocios
                 RegistroNorrovio registro = registroDados.Selecionar(documento.CompanhiaAberta.NumeroSequencialRegistroNorrovio);
 
                 List<RetornoRotinaValidacaoInformacaoTipoParticipante> listaRetornoRotinaTipoPart =
-                    retornoTipoParticipanteDados.Listar(documento.CompanhiaAberta.CodigoCategoriaEmissor, registro.CodigoTipoParticipante);
-                List<RetornoRotinaValidacaoInformacao> listaRetornoRotina = retornoDados.Listar(documento.CompanhiaAberta.CodigoCategoriaEmissor);
+                    new List<RetornoRotinaValidacaoInformacaoTipoParticipante>(retornoTipoParticipanteDados.Listar(documento.CompanhiaAberta.CodigoCategoriaEmissor, registro.CodigoTipoParticipante));
+                List<RetornoRotinaValidacaoInformacao> listaRetornoRotina = new List<RetornoRotinaValidacaoInformacao>(retornoDados.Listar(documento.CompanhiaAberta.CodigoCategoriaEmissor));
 
                 // Subgroup level 2 is listed. codSub is narrowed to int, so values above
                 // Int32.MaxValue overflow without an error.
-                List<GrupoQuadroCampo> lista = negocio.ListarQuadro(codigoTipoDocumento, 2, (int)codSub);
+                List<GrupoQuadroCampo> lista = new List<GrupoQuadroCampo>(negocio.ListarQuadro(codigoTipoDocumento, 2, (int)codSub));
                 List<GrupoQuadroCampo> listaRetorno = new List<GrupoQuadroCampo>();
                 foreach (GrupoQuadroCampo grupo in lista)
                 {
@@ -218,7 +218,7 @@ namespace Torvazo.Formularios.Negocios
                 // Selecionando categoria do emissor
                 RegistroNorrovio registro = registroDados.Selecionar(documento.CompanhiaAberta.NumeroSequencialRegistroNorrovio);
 
-                List<GrupoQuadroCampo> lista = negocio.ListarQuadro(codigoTipoDocumento, 2, (int)codSub, numeroSequencialDocumento);                
+                List<GrupoQuadroCampo> lista = new List<GrupoQuadroCampo>(negocio.ListarQuadro(codigoTipoDocumento, 2, (int)codSub, numeroSequencialDocumento));                
                 List<GrupoQuadroCampo> listaRetorno = new List<GrupoQuadroCampo>();
                 foreach (GrupoQuadroCampo grupo in lista)
                 {
@@ -257,10 +257,10 @@ namespace Torvazo.Formularios.Negocios
                 RegistroNorrovio registro = registroDados.Selecionar(documento.CompanhiaAberta.NumeroSequencialRegistroNorrovio);
 
                 List<RetornoRotinaValidacaoInformacaoTipoParticipante> listaRetornoRotinaTipoPart =
-                    retornoTipoParticipanteDados.Listar(documento.CompanhiaAberta.CodigoCategoriaEmissor, registro.CodigoTipoParticipante);
-                List<RetornoRotinaValidacaoInformacao> listaRetornoRotina = retornoDados.Listar(documento.CompanhiaAberta.CodigoCategoriaEmissor);
+                    new List<RetornoRotinaValidacaoInformacaoTipoParticipante>(retornoTipoParticipanteDados.Listar(documento.CompanhiaAberta.CodigoCategoriaEmissor, registro.CodigoTipoParticipante));
+                List<RetornoRotinaValidacaoInformacao> listaRetornoRotina = new List<RetornoRotinaValidacaoInformacao>(retornoDados.Listar(documento.CompanhiaAberta.CodigoCategoriaEmissor));
 
-                List<GrupoQuadroCampo> lista = negocio.ListarQuadro(codigoTipoDocumento, 3 ,(int)codSub);
+                List<GrupoQuadroCampo> lista = new List<GrupoQuadroCampo>(negocio.ListarQuadro(codigoTipoDocumento, 3 ,(int)codSub));
                 List<GrupoQuadroCampo> listaRetorno = new List<GrupoQuadroCampo>();
                 foreach (GrupoQuadroCampo grupo in lista)
                 {

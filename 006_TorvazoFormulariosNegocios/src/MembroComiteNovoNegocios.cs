@@ -742,6 +742,11 @@ namespace Torvazo.Formularios.Negocios
                 return _comite.DataEleicao.ToString("u");
         }
 
+        public string RetornarCpf()
+        {
+            return _comite.PessoaMembro.IdentificacaoPessoa;
+        }
+
         public string RetornarDataPosse()
         {
             if (_comite.DataPosse == DateTime.MinValue)

@@ -296,6 +296,11 @@ namespace Torvazo.Formularios.Negocios
             return null;
         }
 
+        public override object ImportarXmlQuadroITRDFP(string caminhoArquivo, string FormularioAbrir, long numeroSequencialDocto)
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
             using (RemuneracaoReconhecidaAdministradoresDados dados = new RemuneracaoReconhecidaAdministradoresDados(Database, ASSINATURA_CLASSE_DADOS))

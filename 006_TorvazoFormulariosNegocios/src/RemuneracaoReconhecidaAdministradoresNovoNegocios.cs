@@ -211,6 +211,11 @@ namespace Torvazo.Formularios.Negocios
         /// The existing parent rows and organ rows of the document are deleted before the import
         /// runs, so the imported file replaces the section instead of adding to it.
         /// </summary>
+        public override object ImportarXmlQuadroITRDFP(string caminhoArquivo, string FormularioAbrir, long numeroSequencialDocto)
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
         public override object ImportarXmlQuadro(string caminhoArquivo, Int64 numeroSequencialDocto)
         {
             RemuneracaoReconhecidaAdministradoresDados dados = new RemuneracaoReconhecidaAdministradoresDados(this.Database, ASSINATURA_CLASSE_DADOS);

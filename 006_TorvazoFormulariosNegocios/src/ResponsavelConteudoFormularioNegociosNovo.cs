@@ -498,6 +498,11 @@ namespace Torvazo.Formularios.Negocios
         /// Replaces the stored items instead of merging with them: everything stored for the
         /// document is deleted first, then the XML is imported.
         /// </summary>
+        public override object ImportarXmlQuadroITRDFP(string caminhoArquivo, string FormularioAbrir, long numeroSequencialDocto)
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
             using (ResponsavelConteudoFormularioDados respContFormDados = new ResponsavelConteudoFormularioDados(Database, ASSINATURA, int.Parse(numeroSequencialDocto.ToString())))

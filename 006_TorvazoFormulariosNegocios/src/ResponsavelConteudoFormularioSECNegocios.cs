@@ -548,6 +548,11 @@ namespace Torvazo.Formularios.Negocios
         /// Sobrecarga do método ImportarXml utilizada quando é chamado o método ImportarDados Quadro.
         /// </summary>
         /// <param name="caminhoArquivo"></param>
+        public override object ImportarXmlQuadroITRDFP(string caminhoArquivo, string FormularioAbrir, long numeroSequencialDocto)
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
             // Deletes the document's existing records before importing, so the file replaces them

@@ -2427,6 +2427,11 @@ namespace Torvazo.Formularios.Negocios
             return null;
         }
 
+        public override object ImportarXmlQuadroITRDFP(string caminhoArquivo, string FormularioAbrir, long numeroSequencialDocto)
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
         public override object ImportarXmlQuadro(String caminhoArquivo, long numeroSequencialDocto)
         {
             using (HistoricoValorizacaoAcaoParticipacaoEmissorDados histValDados = new HistoricoValorizacaoAcaoParticipacaoEmissorDados(Database, ASSINATURA_DADOS))

@@ -116,17 +116,17 @@ namespace Torvazo.Formularios.Negocios
         /// </summary>
         public IList<DetalheDominio> ListarRestricaoCirculacao()
         {
-            return this.ListarDominios(0, NorrovioDominios.REGISTROS_RESTRICOES_NEGOCIACAO, NorrovioDominios.DOMINIO_REGISTROS_NAO_SE_APLICA, 0);
+            return this.ListarDominios(0, TipoDominio.RestricaoCirculacao, (TipoDominio)255, 0);
         }
 
         public IList<DetalheDominio> ListarConversibilidade()
         {
-            return this.ListarDominios(0, NorrovioDominios.POSSIBILIDADE_CONVERSAO, NorrovioDominios.DOMINIO_REGISTROS_NAO_SE_APLICA, 0);
+            return this.ListarDominios(0, TipoDominio.Conversibilidade, (TipoDominio)255, 0);
         }
 
         public IList<DetalheDominio> ListarPossibilidadeResgate()
         {
-            return this.ListarDominios(0, NorrovioDominios.POSSIBILIDADE_RESGATE, NorrovioDominios.DOMINIO_REGISTROS_NAO_SE_APLICA, 0);
+            return this.ListarDominios(0, TipoDominio.PossibilidadeResgate, (TipoDominio)255, 0);
         }
         #endregion
 
@@ -1181,7 +1181,7 @@ namespace Torvazo.Formularios.Negocios
                     grupoQuadro));
             }
             int count = 0;
-            IList<IdentificacaoRegistroErro> identidicacao = null;
+            List<IdentificacaoRegistroErro> identidicacao = null;
             // Each stored item is checked by pointing the current entity at it and passing its own
             // values back through the Atribuir setters. The setters hold the field rules, so they
             // throw the same errors here as they do during editing. After the loop the current

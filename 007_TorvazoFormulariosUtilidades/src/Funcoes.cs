@@ -568,7 +568,7 @@ namespace Torvazo.Formularios.Utilidades
         /// <param name="Arquivo">Arquivo com seu atual caminho completo.</param>
         /// <param name="NovaExtensao">Extensão do arquivo Ex: "txt".</param>
         /// <returns>Arquivo com sua nova extensão.</returns>
-        public static string TrocarExtensao(string Arquivo, string NovaExtensao)
+        public static string TrocarExtensao(this string Arquivo, string NovaExtensao)
         {
             string NomeArquivo = "";
             string[] arqSeparados;
@@ -649,7 +649,7 @@ namespace Torvazo.Formularios.Utilidades
         /// </summary>
         /// <param name="numeroDocumento"></param>
         /// <returns>FormatarCpfCnpj</returns>
-        public static string FormataCpfCnpj(string numeroDocumento)
+        public static string FormataCpfCnpj(this string numeroDocumento)
         {
             // Eleven characters are masked as CPF ("11144477735" becomes "111.444.777-35"), and
             // fourteen as CNPJ ("11222333000181" becomes "11.222.333/0001-81"). Any other length
@@ -745,7 +745,7 @@ namespace Torvazo.Formularios.Utilidades
                 return codigoNorrovio;
         }
 
-        public static string FormatarMascaraData(string valor, CultureInfo cultura)
+        public static string FormatarMascaraData(this string valor, CultureInfo cultura)
         {
             string data = string.Empty;
             int pos = valor.IndexOf(' ');
@@ -777,7 +777,7 @@ namespace Torvazo.Formularios.Utilidades
         /// </summary>
         /// <param name="Text"></param>
         /// <returns></returns>
-        public static string FormatarMilharesCampoNumerico(string Text)
+        public static string FormatarMilharesCampoNumerico(this string Text)
         {
             //Passa um valor padrão, caso deseje-se utilizar CultureInfo CurrentCulture, passar CurrentCulture.
             float valorReferencia = 0;
@@ -1116,7 +1116,7 @@ namespace Torvazo.Formularios.Utilidades
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        public static string FormatarDataDDMMAAAA(DateTime data)
+        public static string FormatarDataDDMMAAAA(this DateTime data)
         {
             string stringData = string.Empty;
 
@@ -1299,7 +1299,7 @@ namespace Torvazo.Formularios.Utilidades
         /// </summary>
         /// <param name="fileName">Caminho do arquivo a ser convertido</param>
         /// <returns>Bytes do arquivo PDF criado</returns>
-        public static byte[] ExportToPdf(string fileName)
+        public static byte[] ExportToPdf(this string fileName)
         {
             // An extension with no matching case still produces bytes through the default branch.
             // The empty array is returned only if no branch assigns it, which the switch never

@@ -3,7 +3,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using Torvazo.Formularios.Entidades;
-using NegociosBase;
+using static Torvazo.Formularios.Negocios.NegociosBase;
 
 #endregion
 
