@@ -3,6 +3,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
@@ -127,11 +128,24 @@ namespace System.Data.SqlServerCe
             return Preparar().ExecuteReader(behavior);
         }
 
+        private static readonly string[] FormatosData = { "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd HH:mm", "yyyy-MM-dd" };
+
         private SqliteCommand Preparar()
         {
             _sqlite.Connection = _connection.Sqlite;
             _sqlite.Transaction = _transaction == null ? null : _transaction.Sqlite;
             _sqlite.CommandText = TraducaoTSql.Traduzir(_commandText);
+            // SQL Server reads a date written as text as a date where it meets a DATETIME column; the
+            // program passes some dates as "yyyy-MM-dd[ HH:mm[:ss]]" text, so these go to SQLite as dates.
+            foreach (SqliteParameter parametro in _sqlite.Parameters)
+            {
+                DateTime data;
+                if (parametro.Value is string && DateTime.TryParseExact((string)parametro.Value, FormatosData,
+                    CultureInfo.InvariantCulture, DateTimeStyles.None, out data))
+                {
+                    parametro.Value = data;
+                }
+            }
             return _sqlite;
         }
 
