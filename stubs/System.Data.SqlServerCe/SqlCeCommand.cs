@@ -143,6 +143,9 @@ namespace System.Data.SqlServerCe
                 if (parametro.Value is string && DateTime.TryParseExact((string)parametro.Value, FormatosData,
                     CultureInfo.InvariantCulture, DateTimeStyles.None, out data))
                 {
+                    // The parameter took DbType String from its first value; left so, the date would be
+                    // bound as text in the current culture.
+                    parametro.DbType = DbType.DateTime;
                     parametro.Value = data;
                 }
             }
