@@ -38,15 +38,8 @@ namespace Torvazo.Formularios.Testes
             File.WriteAllText(Path.Combine(_pasta, "ENET.exe.config"),
                 "<configuration><appSettings><add key=\"Idioma\" value=\"pt-BR\" /><add key=\"UrlDownload\" value=\"" + new Uri(_servidor + "/").AbsoluteUri + "\" /></appSettings></configuration>");
 
-            // A fresh database from the schema script, made as the build makes it (sqlite3); its version table holds 7.0.1.1.
-            string script = Path.Combine(Path.GetDirectoryName(typeof(AtualizadorTests).Assembly.Location), "..", "..",
-                "008_TorvazoFormulariosApresentacao", "BancoDados", "FormulariosV7.sql");
-            using (Process sqlite = Process.Start(new ProcessStartInfo("sqlite3",
-                "-bail \"" + Path.Combine(_programa, "FormulariosV7.sdf") + "\" \".read '" + script + "'\"") { UseShellExecute = false }))
-            {
-                sqlite.WaitForExit();
-                Assert.Equal(0, sqlite.ExitCode);
-            }
+            // A fresh database from the schema script, made as the build makes it; its version table holds 7.0.1.1.
+            BancoDadosDeTeste.Criar(_programa);
         }
 
         public void Dispose() { Directory.Delete(_pasta, true); }

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Threading;
@@ -23,15 +22,7 @@ namespace Torvazo.Formularios.Testes
         {
             Directory.CreateDirectory(_pasta);
             // A fresh database from the program's schema script, made as BancoDados.targets makes it.
-            string arquivo = Path.Combine(_pasta, "FormulariosV7.sdf");
-            string script = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(DadosTests).Assembly.Location),
-                "..", "..", "008_TorvazoFormulariosApresentacao", "BancoDados", "FormulariosV7.sql"));
-            using (Process sqlite = Process.Start(new ProcessStartInfo("sqlite3", "-bail \"" + arquivo + "\" \".read '" + script + "'\"")
-                   { UseShellExecute = false }))
-            {
-                sqlite.WaitForExit();
-                Assert.Equal(0, sqlite.ExitCode);
-            }
+            string arquivo = BancoDadosDeTeste.Criar(_pasta);
             _database = new Database("Data Source=" + arquivo + "; Max Database Size = 2048; Max Buffer Size = 4096;Mode=Read Write;");
             // The main window sets the thread culture to Idioma.Cultura; the readers parse with it.
             Thread.CurrentThread.CurrentCulture = Idioma.Cultura;

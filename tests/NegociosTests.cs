@@ -1,0 +1,140 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using Torvazo.Formularios.Entidades;
+using Torvazo.Formularios.Excecoes;
+using Torvazo.Formularios.FerramentasSQL;
+using Torvazo.Formularios.Negocios;
+using Xunit;
+
+namespace Torvazo.Formularios.Testes
+{
+    /// <summary>
+    /// The business layer (006) on a fresh database made from the program's script. The database and the current document
+    /// are static in NegociosBase and shared by every business object, as in the program.
+    /// </summary>
+    public class NegociosTests : IDisposable
+    {
+        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "NegociosTests_" + Guid.NewGuid().ToString("N"));
+        private readonly Database _database;
+        private readonly CultureInfo _culturaAnterior = Thread.CurrentThread.CurrentCulture;
+
+        public NegociosTests()
+        {
+            // The program runs on a machine in the language it is configured for (PT-BR): the data layer writes dates with
+            // the machine's culture and reads them back with Idioma.Cultura.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            Directory.CreateDirectory(_pasta);
+            string arquivo = BancoDadosDeTeste.Criar(_pasta);
+            _database = new Database("Data Source=" + arquivo + "; Max Database Size = 2048; Max Buffer Size = 4096;Mode=Read Write;");
+            DocumentoNegocios escopo = new DocumentoNegocios();
+            escopo.Database = _database;
+            escopo.Documento = null;
+        }
+
+        public void Dispose()
+        {
+            _database.Close();
+            new DocumentoNegocios().Database = null;
+            Directory.Delete(_pasta, true);
+            Thread.CurrentThread.CurrentCulture = _culturaAnterior;
+        }
+
+        private static int CadastrarCompanhia()
+        {
+            CompanhiaAberta companhia = new CompanhiaAberta();
+            companhia.CodigoNorrovio = "012345";
+            companhia.NomeRazaoSocialCompanhiaAberta = "Companhia de Teste S.A.";
+            companhia.NumeroCnpjCompanhiaAberta = "11222333000181";
+            companhia.CodigoTipoParticipante = 1;
+            companhia.CodigoCategoriaEmissor = 1;
+
+            CompanhiaAbertaNegocios companhiaAbertaNegocios = new CompanhiaAbertaNegocios();
+            companhiaAbertaNegocios.AtribuirCompanhiaAbertaParaImportacao(companhia);
+            return companhiaAbertaNegocios.Salvar();
+        }
+
+        /// <summary>A filing of the company (first presentation, reference date 31/03/2020) as the document screen fills it.</summary>
+        private static DocumentoNegocios NovoDocumento(int numeroSequencialRegistroNorrovio, TipoDocumento tipoDocumento)
+        {
+            DocumentoNegocios documentoNegocios = new DocumentoNegocios();
+            documentoNegocios.AtribuirTipoDocumento((int)tipoDocumento);
+            documentoNegocios.AtribuirRegistroNorrovio(numeroSequencialRegistroNorrovio);
+            documentoNegocios.AtribuirDataReferenciaDocumento("31/03/2020", false);
+            documentoNegocios.AtribuirMoeda(1);
+            documentoNegocios.AtribuirEscalaMoeda(1);
+            documentoNegocios.AtribuirEscalaQuantidade(1);
+            documentoNegocios.AtribuirTipoApresentacao(1);
+            return documentoNegocios;
+        }
+
+        [Fact]
+        public void Documento_SalvoPeloNegocioERelidoDoBanco()
+        {
+            int registro = CadastrarCompanhia();
+
+            long numeroSequencialDocumento = Convert.ToInt64(NovoDocumento(registro, TipoDocumento.InformacoesTrimestrais).Salvar());
+
+            Documento documento = new DocumentoNegocios(numeroSequencialDocumento).RetornarDocumento();
+            Assert.Equal((int)TipoDocumento.InformacoesTrimestrais, documento.CodigoTipoDocumento);
+            Assert.Equal(new DateTime(2020, 3, 31), documento.DataReferenciaDocumento);
+            Assert.Equal(1, documento.NumeroVersaoDocumento);
+            Assert.Equal(registro, documento.CompanhiaAberta.NumeroSequencialRegistroNorrovio);
+            Assert.Equal("Companhia de Teste S.A.", documento.CompanhiaAberta.NomeRazaoSocialCompanhiaAberta);
+        }
+
+        [Fact]
+        public void FormularioCadastral_EntregueGanhaNovaVersaoEDuplicataNaoEntregueERecusada()
+        {
+            int registro = CadastrarCompanhia();
+            long entregue = Convert.ToInt64(NovoDocumento(registro, TipoDocumento.FormularioCadastral).Salvar());
+            new DocumentoNegocios().AtualizarProtocoloEntrega(entregue, "PROTOCOLO-1", new DateTime(2020, 5, 15), "usuario");
+
+            // Same type, date, version and company as a delivered filing: saved as a new row with the version raised.
+            long novaVersao = Convert.ToInt64(NovoDocumento(registro, TipoDocumento.FormularioCadastral).Salvar());
+            Assert.NotEqual(entregue, novaVersao);
+            Assert.Equal(2, new DocumentoNegocios(novaVersao).RetornarVersaoDocumento());
+
+            // Same key as a filing not yet delivered: refused.
+            DocumentoNegocios duplicata = NovoDocumento(registro, TipoDocumento.FormularioCadastral);
+            duplicata.AtribuirVersaoAnteriorDocumento(2);
+            ValorInvalidoExcecao erro = Assert.Throws<ValorInvalidoExcecao>(() => duplicata.Salvar());
+            Assert.Equal("APRESENTACAO_DOCUMENTO_EXISTENTE", erro.Message);
+        }
+
+        [Fact]
+        public void DataReferencia_AnoAlemDeDoisAnosNoFuturoERecusadoComSuaMensagem()
+        {
+            DocumentoNegocios documentoNegocios = new DocumentoNegocios();
+
+            ValorInvalidoExcecao erro = Assert.Throws<ValorInvalidoExcecao>(() =>
+                documentoNegocios.AtribuirDataReferenciaDocumento("31/12/" + (DateTime.Now.Year + 3), false));
+            Assert.Equal("ANO_REFERENCIA_MAIOR_QUE_ATUAL_DOCUMENTO", erro.Message);
+            Assert.Equal(DateTime.MinValue, documentoNegocios.RetornarDataReferencia());
+
+            erro = Assert.Throws<ValorInvalidoExcecao>(() => documentoNegocios.AtribuirDataReferenciaDocumento("2020-13-45", false));
+            Assert.Equal("DATA_REFERENCIA_INVALIDA_DOCUMENTO", erro.Message);
+        }
+
+        [Fact]
+        public void DicionarioOperacao_RegistroNaoGravadoContinuaInclusaoESaiAoSerExcluido()
+        {
+            NegociosBase.DicionarioOperacao<Documento> dicionario = new NegociosBase.DicionarioOperacao<Documento>();
+            Documento novo = new Documento();
+            Documento gravado = new Documento();
+            gravado.NumeroSequencialDocumento = 5;
+
+            dicionario.Add(novo, "NumeroSequencialDocumento", DicionarioOperacaoTypes.Insert);
+            dicionario.Add(novo, "NumeroSequencialDocumento", DicionarioOperacaoTypes.Update);
+            Assert.Equal(DicionarioOperacaoTypes.Insert, dicionario[novo]);
+
+            dicionario.Add(gravado, "NumeroSequencialDocumento", DicionarioOperacaoTypes.Update);
+            dicionario.Remove(novo, "NumeroSequencialDocumento");
+            dicionario.Remove(gravado, "NumeroSequencialDocumento");
+
+            Assert.False(dicionario.ContainsKey(novo));
+            Assert.Equal(DicionarioOperacaoTypes.Delete, dicionario[gravado]);
+        }
+    }
+}
