@@ -221,7 +221,8 @@ namespace Torvazo.Formularios.Entidades
         Reapresentacao = ReapresentacaoEspontanea,
         ExigenciaNorrovio = ReapresentacaoPorExigencia,
         ExigenciaNORROVIO = ReapresentacaoPorExigencia,
-        Retificacao = ReapresentacaoPorExigencia
+        Retificacao = ReapresentacaoPorExigencia,
+        Retorno = ReapresentacaoEspontanea
     }
 
     public enum TipoParticipante
@@ -298,6 +299,8 @@ namespace Torvazo.Formularios.Entidades
         Terceiro = CompanhiaSolicitandoRegistro,
         UnidadeColaboradoraInstituidora = CompanhiaSolicitandoRegistro,
         Administrador = BDRSolicitandoRegistro,
+        DistribuidorBR = CompanhiaSolicitandoRegistro,
+        InvestidorEstrangeiroBR = CompanhiaFechadaSolicitandoRegistro,
         ASBEA = BDRSolicitandoRegistro,
         AtualizacaoRegistroBalcaoNegociacaoFundoInvestimento = BDRSolicitandoRegistro,
         Ausente = BDRSolicitandoRegistro,

@@ -1,5 +1,4 @@
 using System;
-using Torvazo.Formularios.Entidades.Constantes;
 using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Entidades;

@@ -3,8 +3,6 @@ using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Utilidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Negocios;
-using Torvazo.Formularios.Apresentacao.Entrada.Comum;
-using Torvazo.Formularios.Apresentacao.Entrada.Controles;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios
 {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Interface;
-using Torvazo.Formularios.Basicos;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Negocios;

@@ -2,13 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Torvazo.Formularios.Apresentacao.Helpers;
 using Torvazo.Formularios.Apresentacao.Interface;
-using Torvazo.Formularios.Comum.Dominio.ModuloGI;
-using Torvazo.Formularios.Comum.Dominio.ModuloGI.Componente;
-using Torvazo.Formularios.Comum.Utilidades;
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Entidades.Enum;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Negocios;
 

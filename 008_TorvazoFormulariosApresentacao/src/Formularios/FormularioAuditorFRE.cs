@@ -28,8 +28,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         #region Propriedades
 
-        public bool HouveAlteracao { get; set; }
-
         private Documento _documento = null;
 
         #endregion

@@ -129,7 +129,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             //cria uma instância do formulário de configurações
             string mensagem = string.Empty;
-            Torvazo.Formularios.Apresentacao.Formularios.FormularioConfiguracao formularioConfiguracao = new FormularioConfiguracao();
+            Torvazo.Formularios.Apresentacao.Formularios.FormularioConfiguracoes formularioConfiguracao = new FormularioConfiguracoes();
             // Carrega o formulário de configuração para que o usuário edite as configurações de acesso ao banco
 
             if (formularioConfiguracao.ShowDialog() == DialogResult.OK)

@@ -7,7 +7,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
    using System.Linq;
    using System.Windows.Forms;
    using Torvazo.Formularios.Apresentacao.Controles;
-   using Torvazo.Formularios.Apresentacao.Controles.Interface;
    using Torvazo.Formularios.Apresentacao.Interface;
    using Torvazo.Formularios.Entidades;
    using Torvazo.Formularios.Excecoes;

@@ -13,8 +13,6 @@ using Torvazo.Formularios.Negocios;
 using System.Text;
 using Excel = Microsoft.Office.Interop.Excel;
 using Torvazo.Formularios.Apresentacao.Formularios;
-using Excel2 = Torvazo.Formularios.Apresentacao.Formularios.Exel2007;
-using Torvazo.Formularios.Entidades.Utilidades;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios
 {
@@ -70,15 +68,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 					ControleAcionarioAcionista registroAtual = this.AcionistaSelecionado;
 
 					// The edited row is copied back into the parent's child list and into
-					// ListaGeral, matched by NumeroSequencialRegistro. Without this the grid edit
+					// ListaGeral, matched by NumeroIdentificacaoAcionista. Without this the grid edit
 					// would only touch the view and the other lists would go stale.
-					index = AcionistaParenteSelecionado.ControlesAcionariosAcionistasFilhos.FindIndex(member => member.NumeroSequencialRegistro == AcionistaSelecionado.NumeroSequencialRegistro);
+					index = AcionistaParenteSelecionado.ControlesAcionariosAcionistasFilhos.FindIndex(member => member.NumeroIdentificacaoAcionista == AcionistaSelecionado.NumeroIdentificacaoAcionista);
 					if (index > -1)
 					{
 						AcionistaParenteSelecionado.ControlesAcionariosAcionistasFilhos[index] = registroAtual;
 					}
 
-					index = ListaGeral.FindIndex(member => member.NumeroSequencialRegistro == registroAtual.NumeroSequencialRegistro);
+					index = ListaGeral.FindIndex(member => member.NumeroIdentificacaoAcionista == registroAtual.NumeroIdentificacaoAcionista);
 					if (index > -1)
 					{
 						ListaGeral[index] = registroAtual;
@@ -97,7 +95,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 							// above.
 							if (registro.NumeroIdentificacaoAcionista != registroAtual.NumeroIdentificacaoAcionista)
 							{
-								index = this.ListaGeral.FindIndex(member => member.NumeroSequencialRegistro == registro.NumeroSequencialRegistro);
+								index = this.ListaGeral.FindIndex(member => member.NumeroIdentificacaoAcionista == registro.NumeroIdentificacaoAcionista);
 								if (index > -1)
 								{
 									if (registroAtual.Pessoa.IdentificacaoPessoa.Trim() == registro.Pessoa.IdentificacaoPessoa.Trim())

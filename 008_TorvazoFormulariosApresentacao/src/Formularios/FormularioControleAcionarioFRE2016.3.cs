@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
-using Torvazo.Formularios.Negocios.Apresentacao;
-using Torvazo.Formularios.Negocios.Utilidades;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Negocios;

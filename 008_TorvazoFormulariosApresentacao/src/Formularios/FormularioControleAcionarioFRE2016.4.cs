@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Torvazo.Formularios.Apresentacao.Classes;
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Interface;
-using Torvazo.Formularios.Apresentacao.Visoes;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
-using Torvazo.Formularios.Negocios.Factory;
 using Torvazo.Formularios.Utilidades;
-using Torvazo.Formularios.DTO;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios
 {
@@ -312,7 +309,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             decimal PercenetualTotal;
             PercenetualOrdinario = PercenetualPreferencial = PercenetualTotal = 0;
             ControleAcionarioAcionista acionistaTesouraria = null;
-            foreach (ControleAcionarioAcionistaView acionista in dtgListaAcionistas.DataGridDataSource)
+            foreach (ControleAcionarioAcionistaView acionista in (System.ComponentModel.BindingList<ControleAcionarioAcionistaView>)dtgListaAcionistas.DataGridDataSource)
             {
                 if (acionista.TipoRegistro == TipoControleAcionario.ControleAcionarioAcionistaViewTotais)
                 {
@@ -366,7 +363,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void AtualizarTotalPrefencial()
         {
             ControleAcionarioAcionista acionistaTesouraria = null;
-            foreach (ControleAcionarioAcionistaView acionista in dtgListaAcionistas.DataGridDataSource)
+            foreach (ControleAcionarioAcionistaView acionista in (System.ComponentModel.BindingList<ControleAcionarioAcionistaView>)dtgListaAcionistas.DataGridDataSource)
             {
                 if (acionista.TipoRegistro == TipoControleAcionario.ControleAcionarioAcionistaViewTotais)
                 {
@@ -378,7 +375,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             ControleAcionarioPreferencialView acaoTotal = null;
             long total = 0;
             decimal percentualTotal =0;
-            foreach (ControleAcionarioPreferencialView acaoPref in dtgListaAcoes.DataGridDataSource)
+            foreach (ControleAcionarioPreferencialView acaoPref in (System.ComponentModel.BindingList<ControleAcionarioPreferencialView>)dtgListaAcoes.DataGridDataSource)
             {
                 if (acaoPref.TipoClasseControleAcionario == TipoControleAcionarioClasse.ControleAcionarioPreferencialClasseAcaoTotal)
                 {

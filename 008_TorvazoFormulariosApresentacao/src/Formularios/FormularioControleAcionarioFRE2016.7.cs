@@ -14,8 +14,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
     {
         #region Propriedades
 
-        private ControleAcionarioAcionistaView AcionistaSelecionado { get; set; }
-
         #region Classes Auxiliares
         
         private class ColunaGrid : DataGridViewColumn

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Excecoes;
-using Torvazo.Formularios.Apresentacao.Visualizador;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Utilidades;
 using Torvazo.Formularios.Gerenciador;
@@ -17,10 +16,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
     public partial class FormularioControleAcionarioFRE2016 : FormularioBase, IFormulario
     {
         #region Enumeracoes
-        /// <summary>
-        /// Enumerador para controle do modelo de edição do grupo de empresas das coligadas e/ou subsiduarias
-        /// </summary>
-        public enum AreaForm { AcoesPreferenciais, Acionista }
         private enum AnimationDirection { Up, Down, Left, Right };
         #endregion
 
@@ -163,67 +158,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         #region Controles
         private System.ComponentModel.IContainer components = null;
-        private TreeView tvwMenu;
-        private TreeView tvwMenu2;
-        private GroupBox grpDetalhamentoClasseAcao;
-        private GridViewCustomizado dtgListaAcoes;
-        private MetroLabel lblPercentualAcoes;
-        private TextBoxValor mtxtPercentualAcoes;
-        private MetroLabel lblEscalaQuantidadeAcoes;
-        private MetroLabel lblQuantidadeAcoes;
-        private TextBoxNumerico mtxtQuantidadeAcoes;
-        private ComboBoxPadrao cboClasseAcao;
-        private MetroLabel lblClasseAcao;
-        private GroupBox grpDetalhamentoAcoes;
-        private MetroLabel lblPercentualTotalAcoes;
-        private MetroLabel lblEscalaQuantidadeTotalAcoes;
-        private MetroLabel lblQuantidadeTotalAcoes;
-        private TextBoxNumerico mtxtQuantidadeTotalAcoes;
-        private MetroLabel lblPercentualAcoesPreferenciais;
-        private MetroLabel lblEscalaQuantidadeAcoesPreferenciais;
-        private MetroLabel lblQuantidadeAcoesPreferenciais;
-        private TextBoxNumerico mtxtQuantidadeAcoesPreferenciais;
-        private MetroLabel lblPercentualAcoesOrdinarias;
-        private MetroLabel lblEscalaQuantidadeAcoesOrdinarias;
-        private MetroLabel lblQuantidadeAcoesOrdinarias;
-        private TextBoxNumerico mtxtQuantidadeAcoesOrdinarias;
-        private GroupBox grpbAcionista;
-        private MetroLabel lblDataComposicaoCapitalSocial;
-        private MaskedTextBoxData mtxtDataComposicaoCapitalSocial;
-        private ComboBoxPadrao cboControlador;
-        private MetroLabel lblAcionistaEControlador;
-        private ComboBoxPadrao cboParticipante;
-        private MetroLabel lblParticipaAcordo;
-        private TextBoxPadrao txtNacionalidade;
-        private MetroLabel lblNacionalidade;
-        private TextBoxCustomizado txtUF;
-        private MetroLabel lblUF;
-        private GroupBox grpTipoPessoa;
-        private MetroRadioButton rdbPessoaFisica;
-        private MetroRadioButton rdbPessoaJuridica;
-        private MaskedTextBoxCnpj mtxtCpfCnpj;
-        private MetroLabel lblCpfCnpjAcionista;
-        private MetroLabel lblNomeAcionista;
-        private ButtonPadrao btnSalvar;
-        private GridViewCustomizado dtgListaAcionistas;
-        private MetroLabel lblDataUltimaAlteracao;
-        private MaskedTextBoxData mtxtDataUltimaAlteracao;
-        private SplitContainer splitContainer1;
-        private TextBoxCustomizado txtNomeAcionista;
-        private TextBoxValor mtxtPercentualTotalAcoes;
-        private TextBoxValor mtxtPercentualAcoesPreferenciais;
-        private TextBoxValor mtxtPercentualAcoesOrdinarias;
-        private MetroPanel pnlFormulario;
-        private ComboBoxPadrao cmbAcionistaResidenteExterior;
-        private MetroLabel lblAcionistaResidenteExterior;
-        private GroupBox grpRepresentanteLegalMandatario;
-        private TextBoxCustomizado txtNomeRepresentanteOuMandatario;
-        private MetroLabel lblNomeRepresentanteOuMandatario;
-        private GroupBox grpTipoPessoaRepresentante;
-        private MetroRadioButton rdbPessoaFisicaRepresentante;
-        private MetroRadioButton rdbPessoaJuridicaRepresentante;
-        private MetroLabel lblCpfCnpjRepresentante;
-        private MaskedTextBoxCnpj mtxtCpfCnpjRepresentante;
         #endregion
 
         #region Construtor

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Torvazo.Formularios.Apresentacao.Controles;
-using Torvazo.Formularios.Apresentacao.Eventos;
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;

@@ -1,7 +1,6 @@
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;
-using Torvazo.Formularios.Utilidades.Comum;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

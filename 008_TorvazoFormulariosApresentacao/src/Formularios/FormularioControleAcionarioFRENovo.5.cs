@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Interface;
-using Torvazo.Formularios.Apresentacao.Provedores;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;

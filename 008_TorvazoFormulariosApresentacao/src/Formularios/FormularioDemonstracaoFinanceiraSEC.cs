@@ -5,9 +5,7 @@ using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Entidades;
 using System.Collections;
 using Torvazo.Formularios.Gerenciador;
-using Torvazo.Formularios.Apresentacao.Formularios.Auxiliares;
 using Torvazo.Formularios.Apresentacao.Formularios;
-using Torvazo.Formularios.Excecoes.Negocios.Excecoes;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Utilidades;
 

@@ -6,6 +6,7 @@ using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Apresentacao.Controles;
+using Torvazo.Formularios.Apresentacao.Espelhos;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios
 {

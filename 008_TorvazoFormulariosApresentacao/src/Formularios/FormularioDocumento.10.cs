@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Entidades.Utils;
-using Torvazo.Formularios.Entidades.ValueObjects;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Utilidades;
@@ -172,7 +170,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     }
                     else if (documento.CodigoTipoDocumento == (int)TipoDocumentos.FormularioAnual)
                     {
-                        periodo = _periodoDemonstracaoFinanceiraGerenciador.Selecionar(IndiceRetornoInformacao.AntePenultimo.GetHashCode());
+                        periodo = _periodoDemonstracaoFinanceiraGerenciador.Selecionar(TipoPeriodoDFP.Antepenultimo.GetHashCode());
 
                         if (periodo != null)
                         {
@@ -182,20 +180,20 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                             if (mtxtDataInicioAntepenultimoDfp.Text.ToString().Replace("/", "").Replace("_", "").Trim() == string.Empty)
                             {
                                 InfoFinaDFinGerenciador infoFinaDFinGerenciador = new InfoFinaDFinGerenciador();
-                                infoFinaDFinGerenciador.ExcluirDadosColuna(_numeroSequencialDocumento, "", IndiceRetornoInformacao.AntePenultimo.GetHashCode());
-                                _periodoDemonstracaoFinanceiraGerenciador.ExcluirPeriodo(_numeroSequencialDocumento, IndiceRetornoInformacao.AntePenultimo.GetHashCode());
+                                infoFinaDFinGerenciador.ExcluirDadosColuna(_numeroSequencialDocumento, "", TipoPeriodoDFP.Antepenultimo.GetHashCode());
+                                _periodoDemonstracaoFinanceiraGerenciador.ExcluirPeriodo(_numeroSequencialDocumento, TipoPeriodoDFP.Antepenultimo.GetHashCode());
                             }
                         }
 
-                        periodo = _periodoDemonstracaoFinanceiraGerenciador.Selecionar(IndiceRetornoInformacao.Penultimo.GetHashCode());
+                        periodo = _periodoDemonstracaoFinanceiraGerenciador.Selecionar(TipoPeriodoDFP.Penultimo.GetHashCode());
 
                         if (periodo != null)
                         {
                             if (mtxtDataInicioPenultimoDfp.Text.ToString().Replace("/", "").Replace("_", "").Trim() == string.Empty)
                             {
                                 InfoFinaDFinGerenciador infoFinaDFinGerenciador = new InfoFinaDFinGerenciador();
-                                infoFinaDFinGerenciador.ExcluirDadosColuna(_numeroSequencialDocumento, "", IndiceRetornoInformacao.Penultimo.GetHashCode());
-                                _periodoDemonstracaoFinanceiraGerenciador.ExcluirPeriodo(_numeroSequencialDocumento, IndiceRetornoInformacao.Penultimo.GetHashCode());
+                                infoFinaDFinGerenciador.ExcluirDadosColuna(_numeroSequencialDocumento, "", TipoPeriodoDFP.Penultimo.GetHashCode());
+                                _periodoDemonstracaoFinanceiraGerenciador.ExcluirPeriodo(_numeroSequencialDocumento, TipoPeriodoDFP.Penultimo.GetHashCode());
                             }
                         }
                     }

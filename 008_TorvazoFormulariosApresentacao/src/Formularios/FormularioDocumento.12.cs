@@ -5,15 +5,11 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
-using Torvazo.Formularios.Apresentacao.Funcoes;
 using Torvazo.Formularios.Apresentacao.Interface;
-using Torvazo.Formularios.Apresentacao.Reduzidos;
 using Torvazo.Formularios.Apresentacao.Relatorios;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
-using Torvazo.Formularios.Excecoes.Relatorio;
 using Torvazo.Formularios.Gerenciador;
-using Torvazo.Formularios.Mensagem;
 using Torvazo.Formularios.Utilidades;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios

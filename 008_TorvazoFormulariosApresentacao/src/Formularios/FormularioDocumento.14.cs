@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using OVT.CustomControls;
 using Excel = Microsoft.Office.Interop.Excel;
 
-using Torvazo.Formularios.Business;
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Entidades;
@@ -13,7 +12,6 @@ using System.Drawing.Imaging;
 using Torvazo.Formularios.Utilidades;
 using System.Net.Security;
 
-using Relatorios.EmailLayout;
 using MetroFramework.Controls;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios

@@ -5,12 +5,10 @@ using System.Data;
 using System.Windows.Forms;
 
 using Torvazo.Formularios.Apresentacao.Controles;
-using Torvazo.Formularios.Apresentacao.Excecoes;
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Utilidades;
-using Torvazo.Formularios.Apresentacao.Visao;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios
 {

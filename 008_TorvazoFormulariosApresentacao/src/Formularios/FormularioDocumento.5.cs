@@ -124,9 +124,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // The earlier reasons are looked up with the same type-specific date rule as
                     // the version lookup above, so both queries cover the same set of filings.
                     if (_documentoGerenciador.RetornarTipoDocumento() == (int)TipoDocumentos.Informacoes_Anuais_IAN)
-                        motivosItem = _documentoGerenciador.ListarMotivosReapresentacaoDocumentoAnteriores(_documentoGerenciador.RetornarNumeroSequencialDocumento(), ((DetalheDominio)cmbTipoDocumento.SelectedItem).Dominio.CodigoOpcao, Convert.ToDateTime("01/01/" + mtxtAno.Text), maiorVersao, _numeroSequencialRegistroNorrovio);
+                        motivosItem = (List<MotivoReapresentacaoDocumento>)_documentoGerenciador.ListarMotivosReapresentacaoDocumentoAnteriores(_documentoGerenciador.RetornarNumeroSequencialDocumento(), ((DetalheDominio)cmbTipoDocumento.SelectedItem).Dominio.CodigoOpcao, Convert.ToDateTime("01/01/" + mtxtAno.Text), maiorVersao, _numeroSequencialRegistroNorrovio);
                     else
-                        motivosItem = _documentoGerenciador.ListarMotivosReapresentacaoDocumentoAnteriores(_documentoGerenciador.RetornarNumeroSequencialDocumento(), ((DetalheDominio)cmbTipoDocumento.SelectedItem).Dominio.CodigoOpcao, _documentoGerenciador.RetornarDataReferencia(), maiorVersao, _numeroSequencialRegistroNorrovio);
+                        motivosItem = (List<MotivoReapresentacaoDocumento>)_documentoGerenciador.ListarMotivosReapresentacaoDocumentoAnteriores(_documentoGerenciador.RetornarNumeroSequencialDocumento(), ((DetalheDominio)cmbTipoDocumento.SelectedItem).Dominio.CodigoOpcao, _documentoGerenciador.RetornarDataReferencia(), maiorVersao, _numeroSequencialRegistroNorrovio);
                     CarregarGrids(motivosItem);
 
                     // Reaching this point while the screen is first loading must not count as a

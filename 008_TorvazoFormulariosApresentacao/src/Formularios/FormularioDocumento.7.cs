@@ -4,12 +4,10 @@ using System.Windows.Forms;
 
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Interface;
-using Torvazo.Formularios.Apresentacao.TreeView;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Utilidades;
-using Impressao;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios
 {

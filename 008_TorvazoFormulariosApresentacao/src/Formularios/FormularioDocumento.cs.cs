@@ -4,14 +4,11 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Interface;
-using Torvazo.Formularios.Apresentacao.Utilidade;
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Entidades.Extensions;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Utilidades;
-using EmpresasNet.Util;
 using Microsoft.Office.Interop.Excel;
 using MetroFramework.Forms;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Torvazo.Formularios.Apresentacao.Extensoes;
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;

@@ -15,8 +15,6 @@ using iTextSharp.text.pdf;
 using System.Linq;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views;
-using Torvazo.Formularios.Apresentacao.Literais;
-using Torvazo.Formularios.Apresentacao.Relatorios.Dados_DataSet;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios
 {

@@ -209,13 +209,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         // read-only.
                         txtNumeroExigencia.Enabled = false;
 
-                        if (codigoTipoApresentacao == (int)DominioFormulario.TipoApresentacao.Exigencia)
+                        if (codigoTipoApresentacao == (int)TipoApresentacao.ReapresentacaoPorExigencia)
                         {
                             txtNumeroExigencia.Enabled = true;
                         }
                         else
-                            if ((codigoTipoApresentacao == (int)DominioFormulario.TipoApresentacao.Original) ||
-                                (codigoTipoApresentacao == (int)DominioFormulario.TipoApresentacao.Retorno))
+                            if ((codigoTipoApresentacao == (int)TipoApresentacao.Original) ||
+                                (codigoTipoApresentacao == (int)TipoApresentacao.Retorno))
                             {
                                 txtNumeroExigencia.Text = String.Empty;
                             }
@@ -260,11 +260,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             var tipoApresentao = _documentoGerenciador.RetornarTipoApresentacao();
 
-            if (tipoApresentao == (int)DominioFormulario.TipoApresentacao.Original)
+            if (tipoApresentao == (int)TipoApresentacao.Original)
             {
                 pnlMotivoReapresentacao.Enabled = false;
             }
-            else if (tipoApresentao == (int)DominioFormulario.TipoApresentacao.Reapresentacao)
+            else if (tipoApresentao == (int)TipoApresentacao.Reapresentacao)
             {
                 // For a resubmission, the reason panel is only editable when the reduced list is
                 // in use. Any type other than original or resubmission always opens the panel.

@@ -1,37 +1,17 @@
 #region DECLARAÇÕES USING
 
 using Torvazo.Formularios.Negocios;
-using Torvazo.Formularios.Negocios.Intermediarios.AcaoCorporativaNegocio;
-using Torvazo.Formularios.Negocios.Intermediarios.AgenteFiduciarioNegocio;
-using Torvazo.Formularios.Negocios.Intermediarios.DistribuidorNegocio;
-using Torvazo.Formularios.Negocios.Intermediarios.EscrituradorVMNegocio;
-using Torvazo.Formularios.Negocios.Intermediarios.SecuritizadoraNegocio;
-using Torvazo.Formularios.Negocios.Intermediarios.CodigoClasseSetorClassificadorNegocio;
-using Torvazo.Formularios.Negocios.Intermediarios.CliSegNegocio;
-using Torvazo.Formularios.Entidades.FundoInvestimento;
-using Torvazo.Formularios.Entidades.CodigoClasseSetorClassificador;
 
 using System;
 using System.Windows.Forms;
 
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Entidades.Intermediarios;
 using Torvazo.Formularios.Gerenciador;
-using Torvazo.Formularios.Negocios.Excecoes;
 using Torvazo.Formularios.Utilidades;
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Apresentacao.Controles;
-using Torvazo.Formularios.Entidades.MontagemPortfolio;
-using Torvazo.Formularios.Entidades.Hipoteca;
-using Torvazo.Formularios.Negocios.Intermediarios.FundoInvestimentoNegocio;
-using Torvazo.Formularios.Negocios.Intermediarios.OutrosIntermediariosNegocio;
-using Torvazo.Formularios.Negocios.Intermediarios.AquisicaoTituloOperacaoCreditoNegocio;
 using Microsoft.Office.Interop.Excel;
-using Torvazo.Formularios.Utilidades.Conversao;
-using Torvazo.Formularios.Negocios.Intermediarios.EmpresaBDRNegocio;
 using Torvazo.Formularios.Excecoes;
-using Torvazo.Formularios.Negocios.Intermediarios.DocumentoEmpresaBdrNegocio;
-using Torvazo.Formularios.Negocios.Intermediarios.OutrosIntermediariosNegocio.TipoCotaFundoInvestimentoNegocio;
 
 #endregion
 

@@ -5,7 +5,6 @@ using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Apresentacao.Controles;
-using Torvazo.Formularios.Apresentacao.Controles.UserControls;
 using MetroFramework.Forms;
 using MetroFramework.Components;
 using Torvazo.Formularios.Utilidades;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Exportacao;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Apresentacao.Interface;

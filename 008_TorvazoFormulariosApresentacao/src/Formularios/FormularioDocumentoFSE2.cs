@@ -569,21 +569,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private MetroPanel panel1;
         private MetroLabel lblEmpresas;
-        private TextBoxPadrao txtResponsavelEntrega;
         private MetroLabel lblResponsavelEntrega;
         private MetroLabel lblDocumentoRelacionado;
         private ComboBoxPadrao cmbDocumentoRelacionado;
-        private ComboBoxPadrao cmbEmpresas;
-        private TextBoxPadrao txtProtocoloEntrega;
         private MetroLabel lblProtocoloEntrega;
-        private TextBoxPadrao txtVersaoAnteriorDocumento;
-        private ComboBoxPadrao cmbTipoDocumento;
-        private TextBoxPadrao txtDataEntrega;
         private MetroLabel lblVersaoAnteriorDocumento;
         private MetroLabel lblReferencia;
         private MetroLabel lblDataEntrega;
         private MetroLabel lblTipoDocumento;
-        private MaskedTextBoxData mtxtReferencia;
         private MetroTabControl tabFSE;
         private MetroTabPage tabPage1;
         private MetroTabPage tabPage2;

@@ -25,7 +25,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
     {
         #region Controles da interface
 
-        private ComboBoxPadrao cmbEmpresas;
 
         #endregion
 

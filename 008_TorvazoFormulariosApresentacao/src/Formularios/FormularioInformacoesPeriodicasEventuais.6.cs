@@ -518,7 +518,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
 						_documentoGerenciador.AtribuirCodigoNorrovio(objDocumento.CompanhiaAberta.CodigoNorrovio);
 						// Administrators, distributors and foreign investors skip the web check.
-						if (objDocumento.CompanhiaAberta.CodigoTipoParticipante != (int)TipoParticipanteCompanhia.Administrador && objDocumento.CompanhiaAberta.CodigoTipoParticipante != (int)TipoParticipanteCompanhia.DistribuidorBR && objDocumento.CompanhiaAberta.CodigoTipoParticipante != (int)TipoParticipanteCompanhia.InvestidorEstrangeiroBR)
+						if (objDocumento.CompanhiaAberta.CodigoTipoParticipante != (int)TipoParticipante.Administrador && objDocumento.CompanhiaAberta.CodigoTipoParticipante != (int)TipoParticipante.DistribuidorBR && objDocumento.CompanhiaAberta.CodigoTipoParticipante != (int)TipoParticipante.InvestidorEstrangeiroBR)
 						{
 							CompanhiaAbertaGerenciador objCompanhiaAbertaGerenciador = new CompanhiaAbertaGerenciador();
 							// The company is reloaded by registration number after its code was

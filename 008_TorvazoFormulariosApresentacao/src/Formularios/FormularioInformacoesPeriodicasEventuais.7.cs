@@ -8,7 +8,6 @@ using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Microsoft.Office.Interop.Excel;
-using Torvazo.Formularios.Entidades.Extensions;
 using Torvazo.Formularios.Utilidades;
 using Microsoft.Reporting.WinForms;
 using MetroFramework;

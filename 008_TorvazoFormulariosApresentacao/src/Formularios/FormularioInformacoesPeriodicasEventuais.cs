@@ -193,6 +193,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         #region IFormulario
 
+        public void Excluir()
+        {
+        }
+
         /// <summary>
         /// Limpa os campos editáveis da tela e remove o anexo.
         /// </summary>

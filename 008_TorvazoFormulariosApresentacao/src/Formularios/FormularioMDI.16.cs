@@ -218,7 +218,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private void CarregarFormularioConfiguracao(EventArgs e)
         {
-            FormularioConfiguracao formularioConfiguracao = new FormularioConfiguracao();
+            FormularioConfiguracoes formularioConfiguracao = new FormularioConfiguracoes();
             // The start screen is suppressed and the tree reloaded only when the settings are
             // confirmed with OK; cancelling leaves everything as it was.
             if (formularioConfiguracao.ShowDialog(this) == DialogResult.OK)

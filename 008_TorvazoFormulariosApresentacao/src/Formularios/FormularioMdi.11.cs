@@ -143,7 +143,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         // The node is greyed and cannot be opened unless the company type is not
                         // ComumDriblNao and the criterion code is nonzero, or when the modality's
                         // abbreviation reads "NÃO SE APLICA".
-                        if (!(((FormularioDemonstracaoFinanceira)fDFinanceira).Documento.CompanhiaAberta.TipoEmpresa != TipoEmpresa.ComumDriblNao &&
+                        if (!(((FormularioDemonstracaoFinanceira)fDFinanceira).Documento.CompanhiaAberta.TipoEmpresa != (int)TipoEmpresa.ComumDriblNao &&
                             ((FormularioDemonstracaoFinanceira)fDFinanceira).CodigoTipoCriterioElaboracao != 0) || Modalidade.ToUpper() == "NÃO SE APLICA")
                         {
                             nodeAux2.ForeColor = System.Drawing.Color.Gray;
@@ -153,7 +153,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     else if (StringAux[1].ToString() == "2")
                     {
                         String Modalidade = RetornarModalidade(((FormularioDemonstracaoFinanceira)fDFinanceira).CodigoTipoDemonstrativo).SiglaOpcaoDominio;
-                        if (!(((FormularioDemonstracaoFinanceira)fDFinanceira).Documento.CompanhiaAberta.TipoEmpresa != TipoEmpresa.ComumDriblNao &&
+                        if (!(((FormularioDemonstracaoFinanceira)fDFinanceira).Documento.CompanhiaAberta.TipoEmpresa != (int)TipoEmpresa.ComumDriblNao &&
                             ((FormularioDemonstracaoFinanceira)fDFinanceira).CodigoTipoDemonstrativo != 0) || Modalidade.ToUpper() == "NÃO SE APLICA")
                         {
                             nodeAux2.ForeColor = System.Drawing.Color.Gray;

@@ -629,10 +629,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             ImageList imLista = new ImageList();
             FileInfo fiArq = null;
 
-            // The program folder is the executable path cut at its last backslash. Each file under
+            // The program folder is the folder of the executable. Each file under
             // Imagens\Icones becomes an image keyed by its upper-cased name without extension, so
             // "Doc.png" becomes "DOC".
-            string[] astrIconeArquivo = Directory.GetFiles(System.Windows.Forms.Application.ExecutablePath.Substring(0, System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\")) + @"\Imagens\Icones");
+            string[] astrIconeArquivo = Directory.GetFiles(Directory.GetParent(System.Windows.Forms.Application.ExecutablePath).FullName + @"\Imagens\Icones");
 
             for (int i = 0; i < astrIconeArquivo.Length; i++)
             {

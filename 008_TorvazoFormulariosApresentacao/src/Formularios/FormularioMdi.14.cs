@@ -8,11 +8,9 @@ using System.Windows.Forms;
 using System.Xml.Xsl;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Torvazo.Formularios.Apresentacao.Controles.Excecoes;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
-using Torvazo.Formularios.GerenciadorWebService;
 using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Utilidades;
 using Microsoft.Reporting.WinForms;
@@ -22,8 +20,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 {
     public partial class FormularioMdi : FormularioMetroBase
     {
-        public Documento DocumentoSelecionado;
-
         /// <summary>
         /// Método que cria o arquivo e exporta o formulario DFP (xml) e seus respectivos anexos (pdf, txt) selecionados em um diretório específico
         /// </summary>

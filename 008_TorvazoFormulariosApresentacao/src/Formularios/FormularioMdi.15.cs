@@ -5,7 +5,6 @@ using System.Windows.Forms.VisualStyles;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Properties;
 using Torvazo.Formularios.Apresentacao.Relatorios;
-using Torvazo.Formularios.Apresentacao.Utilidades;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
@@ -16,13 +15,13 @@ using System.Drawing;
 using System.Diagnostics;
 namespace Torvazo.Formularios.Apresentacao.Formularios
 {
-    public partial class FormularioMdi : Apresentacao.Utilidades.FormularioMetroBase
+    public partial class FormularioMdi : FormularioMetroBase
     {
         private void Exportar_Anexos(bool _gerar_arquivo_envio, string _caminhoTemporarios)
         {
             var _grupoQuadroCampoGerenciador = new GrupoQuadroCampoGerenciador();
             List<TituloGrupoQuadroCampo> _resourcesList =
-                _grupoQuadroCampoGerenciador.ListarResources(DocumentoSelecionado.CodigoTipoDocumento,
+                (List<TituloGrupoQuadroCampo>)_grupoQuadroCampoGerenciador.ListarResources(DocumentoSelecionado.CodigoTipoDocumento,
                     DocumentoSelecionado.VersaoLiteral.NumeroVersaoLiteral,
                     DocumentoSelecionado.NumeroVersaoGrupoQuadroCampo, 
                     Idioma.IdiomaConfigurado);
@@ -31,13 +30,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             if (_gerar_arquivo_envio)
             {
                 List<AnexoDocumento> list =
-                  _anexoDocumentoGerenciador.ListarArquivosFre(DocumentoSelecionado.NumeroSequencialDocumento);
+                  (List<AnexoDocumento>)_anexoDocumentoGerenciador.ListarArquivosFre(DocumentoSelecionado.NumeroSequencialDocumento);
                 _anexoDocumentoGerenciador.ExportarXmlFre(_caminhoTemporarios, list);
             }
             else
             {
                 List<AnexoDocumento> list =
-                    _anexoDocumentoGerenciador.Listar(DocumentoSelecionado.NumeroSequencialDocumento);
+                    (List<AnexoDocumento>)_anexoDocumentoGerenciador.Listar(DocumentoSelecionado.NumeroSequencialDocumento);
                 _anexoDocumentoGerenciador.ExportarXml(_caminhoTemporarios, list);
             }
         }

@@ -4,7 +4,6 @@ using System.Reflection.Emit;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
-using Torvazo.Formularios.Apresentacao.Formularios.Serializador;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
@@ -24,8 +23,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         public static string NomeFormularioSelecionado = "";
 
-        public static int CodigoOrdemGrupoEnderecoTreeView,
-                          CodigoOrdemQuadroEnderecoTreeView;
         /// <summary>
         /// These fields are static, so every instance of the form shares one value. A change made
         /// by one window is seen by the next.

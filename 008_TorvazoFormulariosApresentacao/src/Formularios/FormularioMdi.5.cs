@@ -8,7 +8,6 @@ using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Properties;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;
-using Torvazo.Formularios.Utilidades.BancoDeDados;
 using MetroFramework.Controls;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios

@@ -11,9 +11,7 @@ using System.Windows.Forms;
 using ms = System.Xml.Serialization;
 using cfg = System.Configuration;
 
-using Torvazo.Formularios.Apresentacao.Constantes;
 using Torvazo.Formularios.Apresentacao.Controles;
-using Torvazo.Formularios.Apresentacao.Controles.ComboBoxGroupByItem;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Utilidades;

@@ -1,6 +1,4 @@
 using Torvazo.Formularios.Apresentacao.Controles;
-using Torvazo.Formularios.Apresentacao.Formularios.Formularios;
-using Torvazo.Formularios.Apresentacao.Formularios.Utilitarios.Impressao;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;

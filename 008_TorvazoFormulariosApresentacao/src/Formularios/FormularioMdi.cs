@@ -536,7 +536,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private void tsmiCadastrarEnderecos_Click(object sender, EventArgs e)
         {
-            FormularioCadastroEndereco frmCadastroEndereco = new FormularioCadastroEndereco();
+            FormularioEnderecos frmCadastroEndereco = new FormularioEnderecos();
             frmCadastroEndereco.ShowDialog();
         }
 

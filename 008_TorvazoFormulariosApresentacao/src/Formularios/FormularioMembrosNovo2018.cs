@@ -1155,7 +1155,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // The mask is checked before the manager sees the text. A rejected date never
                 // reaches AtribuirDataEleicao. Unlike most fields, a ValorInvalidoExcecao here
                 // does not clear the text.
-                mtxtDataEleicao.Validar();
+                mtxtDataEleicao.Validar(true);
 
                 _gerenciador.AtribuirDataEleicao(mtxtDataEleicao.Text.Trim());
                 retorno = true;
@@ -1184,7 +1184,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             bool retorno = false;
             try
             {
-                mtxtDataPosse.Validar();
+                mtxtDataPosse.Validar(true);
                 _gerenciador.AtribuirDataPosse(mtxtDataPosse.Text.Trim());
                 retorno = true;
             }

@@ -150,7 +150,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private static bool CarregarFormularioConfiguracao()
         {
             string strMensagemErro = string.Empty;
-            FormularioConfiguracao _configuracao = new FormularioConfiguracao();
+            FormularioConfiguracoes _configuracao = new FormularioConfiguracoes();
             DialogResult result = _configuracao.ShowDialog();
             if (result == DialogResult.OK)
             {
@@ -268,7 +268,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// <returns></returns>
         public Literal LiteralTraduzida(string nomeLiteral, Int16 numeroVersaoLiteral)
         {
-            Idioma idioma = Idioma.IdiomaConfigurado;
+            string idioma = Idioma.IdiomaConfigurado;
             return _literalGerenciador.RetornarLiteral(idioma, nomeLiteral, numeroVersaoLiteral);
         }
         /// <summary>
@@ -278,7 +278,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// <returns></returns>
         public List<ControlePorLiteral> RetornarLiterais(List<ControlePorLiteral> literais)
         {
-            Idioma idioma = Idioma.IdiomaConfigurado;
+            string idioma = Idioma.IdiomaConfigurado;
             Int16 numeroVersao = VersaoLiteralAtual.NumeroVersaoLiteral;
             return _literalGerenciador.RetornarLiterais(idioma, literais, numeroVersao);
         }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
-using Torvazo.Formularios.Entidades.Utilidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Utilidades;

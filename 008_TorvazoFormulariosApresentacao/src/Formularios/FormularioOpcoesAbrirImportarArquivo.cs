@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Relatorios;
-using Torvazo.Formularios.Excecoes.Apresentacao;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Utilidades;

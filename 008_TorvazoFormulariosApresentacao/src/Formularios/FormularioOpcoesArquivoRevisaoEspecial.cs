@@ -111,7 +111,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 var arquivo = new FileInfo(ofDialog.FileName);
                 var nomeArquivoPdf = _path + _nomeArquivo + arquivo.Extension;
                 // Any language setting other than "PT-BR" is stored as EN_US.
-                InsereAnexoDocumento(_documentoSelecionado.NumeroSequencialDocumento, _numeroGrupoRelacionado, _numeroQuadroRelacionado, _numeroCampoRelacionado, _numeroSubCampo, _numeroItemTextoLivre, ofDialog.FileName, nomeArquivoPdf, (int)(Idioma.IdiomaConfigurado == "PT-BR" ? TipoIdiomaEnum.PT_BR : TipoIdiomaEnum.EN_US));
+                InsereAnexoDocumento(_documentoSelecionado.NumeroSequencialDocumento, _numeroGrupoRelacionado, _numeroQuadroRelacionado, _numeroCampoRelacionado, _numeroSubCampo, _numeroItemTextoLivre, ofDialog.FileName, nomeArquivoPdf, (int)(Idioma.IdiomaConfigurado == "PT-BR" ? IdLingua.Portugues : IdLingua.Ingles));
                 formularioDemonstracaoFinanceira = formularioDemonstracaoFinanceiraGerenciador.RetornarEntidadePreenchida();
                 // InsereAnexoDocumento returns without throwing when conversion fails, so this
                 // line still runs in that case.

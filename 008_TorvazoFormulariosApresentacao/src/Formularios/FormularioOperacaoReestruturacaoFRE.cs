@@ -645,7 +645,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             cboEventoSocietario.Items.Clear();
             try
             {
-                dominios = _gerenciador.ListarEventosSocietariosDominio();
+                dominios = new List<DetalheDominio>(_gerenciador.ListarEventosSocietariosDominio());
                 cboEventoSocietario.Items.AddRange(dominios.ToArray());
                 cboEventoSocietario.DisplayMember = "DescricaoOpcaoDominio";
                 cboEventoSocietario.ValueMember = "CodigoOpcao";

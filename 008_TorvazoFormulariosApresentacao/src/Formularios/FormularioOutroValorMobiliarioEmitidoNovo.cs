@@ -109,7 +109,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// </summary>
         private void CarregarGrid()
         {
-            List<OutrosValoresMobiliariosEmitidos> oouTipoValorMobiliarioEmitidoList = _outrosValoresMobiliariosEmitidosGerenciador.Listar(_documento.NumeroSequencialDocumento);
+            IList<OutrosValoresMobiliariosEmitidos> oouTipoValorMobiliarioEmitidoList = _outrosValoresMobiliariosEmitidosGerenciador.Listar(_documento.NumeroSequencialDocumento);
 
             foreach (OutrosValoresMobiliariosEmitidos item in oouTipoValorMobiliarioEmitidoList)
             {

@@ -9,7 +9,6 @@ using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Utilidades;
-using Torvazo.Formularios.Apresentacao.Impressao.RelatorioViewer;
 using Torvazo.Formularios.Negocios;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios
@@ -168,7 +167,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 // An empty domain list makes _dominios[0] throw. That failure, like a failure to
                 // list, is shown on the combo's error mark instead of stopping Load.
-                _dominios = _gerenciador.ListarCodigoTipoPatentesMarcasFranquiasDominio();
+                _dominios = _gerenciador.ListarCodigoTipoPatentesMarcasFranquiasDominio().ToList();
                 cmbTipoPatentesMarcasFranquias.Items.AddRange(_dominios.ToArray());
                 cmbTipoPatentesMarcasFranquias.DisplayMember = "DescricaoOpcaoDominio";
                 cmbTipoPatentesMarcasFranquias.ValueMember = "CodigoOpcao";

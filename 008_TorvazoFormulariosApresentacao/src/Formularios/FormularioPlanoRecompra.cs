@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Interface;
-using Torvazo.Formularios.Apresentacao.Classes;
 using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Utilidades;

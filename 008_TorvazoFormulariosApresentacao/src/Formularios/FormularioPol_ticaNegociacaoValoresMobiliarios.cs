@@ -698,7 +698,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             Int32 indice = dgvPessoasVinculadas.LinhaAlteracao;
             NegociacaoValoresImobiliariosPessoasVinculadas elementoExcluir = _negociacaoValoresImobiliariosGerenciador.ObterElementoGrid(indice);
-            _negociacaoValoresImobiliariosGerenciador.gerenciarGrid(elementoExcluir, NegociacaoValoresImobiliariosNegocios.TipoOperacaoGrid.Exclusao);
+            _negociacaoValoresImobiliariosGerenciador.gerenciarGrid(elementoExcluir, NegociacaoValoresImobiliariosNegocios.TipoOperacaoGrid.Remover);
 
             ObterGrid();
 
@@ -755,7 +755,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 try
                 {
-                    _negociacaoValoresImobiliariosGerenciador.gerenciarGrid(nvypv, NegociacaoValoresImobiliariosNegocios.TipoOperacaoGrid.Inclusao);
+                    _negociacaoValoresImobiliariosGerenciador.gerenciarGrid(nvypv, NegociacaoValoresImobiliariosNegocios.TipoOperacaoGrid.Adicionar);
                 }
                 catch (Exception exc)
                 {
@@ -767,7 +767,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 try
                 {
-                    _negociacaoValoresImobiliariosGerenciador.gerenciarGrid(nvypv, _negociacaoValoresImobiliariosPessoasVinculadas, NegociacaoValoresImobiliariosNegocios.TipoOperacaoGrid.Alteracao);
+                    _negociacaoValoresImobiliariosGerenciador.gerenciarGrid(nvypv, _negociacaoValoresImobiliariosPessoasVinculadas, NegociacaoValoresImobiliariosNegocios.TipoOperacaoGrid.Alterar);
                     dgvPessoasVinculadas.SelecionarItem(dgvPessoasVinculadas.LinhaSelecionada - 1);
                 }
                 catch (Exception exc)

@@ -74,6 +74,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
         }
 
+        private class EntidadeEspelhoEnderecoPrestadorServicoEscrituracaoAcao
+        {
+            public string Logradouro { get; set; }
+            public string Complemento { get; set; }
+            public string Bairro { get; set; }
+            public string Cidade { get; set; }
+            public string UF { get; set; }
+        }
+
         private const int _codigoTipoEndereco = 4;
         /// <summary>
         /// Rows not yet stored get their sequence number from this counter, which starts at -1 and

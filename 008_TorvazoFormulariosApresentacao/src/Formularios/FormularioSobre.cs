@@ -5,12 +5,10 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Interface;
-using Torvazo.Utilidades.Apresentacao;
 using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Entidades;
 using System.Configuration;
 using Microsoft.Win32;
-using Torvazo.Formularios.Utilidades.Constantes;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios
 {

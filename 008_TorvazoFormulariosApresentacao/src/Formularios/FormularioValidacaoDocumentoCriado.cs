@@ -1,6 +1,5 @@
 using Torvazo.Formularios.Apresentacao.Interface;
 using Torvazo.Formularios.Gerenciador;
-using Torvazo.Utilidades.Apresentacao;
 using MetroFramework.Controls;
 using System;
 using System.Drawing;

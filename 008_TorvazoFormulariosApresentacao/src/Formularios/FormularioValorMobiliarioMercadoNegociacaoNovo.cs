@@ -1023,7 +1023,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         opcaoSelecionada = (DetalheDominio)cboMercadoNegociados.SelectedItem;
                         List<DetalheDominio> segmentos = new List<DetalheDominio>();
                         segmentos.AddRange(Gerenciador.ListarDominiosSegmentoMercado((short)-1, true));
-                        if (opcaoSelecionada.Dominio.CodigoOpcao == (int)EnumMercadoNegociacao.BalcaoOrganizado)
+                        if (opcaoSelecionada.Dominio.CodigoOpcao == (int)TiposMercados.BalcaoOrganizado)
                         {
                             segmentos = segmentos.FindAll(delegate(DetalheDominio d) { return d.Dominio.CodigoOpcao == (int)EnumSegmentoMercado.OTC; });
                         }
@@ -1227,7 +1227,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 this.NovoItem(false);
                 // Decides whether the hidden segment must be offered. This has to happen before
                 // the combos are selected, because selecting them rebuilds the segment list.
-                if ((Documento.DataReferenciaDocumento.Year < 2018 && EntidadeAtual.Segmento.Dominio.CodigoOpcao == (int)EnumSegmentoMercado.BalcaoNaoOrganizadoTorvazoMais) || (Documento.DataReferenciaDocumento.Year >= 2018 && EntidadeAtual.Segmento.Dominio.CodigoOpcao == (int)EnumMercadoNegociacao.BalcaoOrganizado))
+                if ((Documento.DataReferenciaDocumento.Year < 2018 && EntidadeAtual.Segmento.Dominio.CodigoOpcao == (int)EnumSegmentoMercado.BalcaoNaoOrganizadoTorvazoMais) || (Documento.DataReferenciaDocumento.Year >= 2018 && EntidadeAtual.Segmento.Dominio.CodigoOpcao == (int)TiposMercados.BalcaoOrganizado))
                 {
                     _exibirBalcaoOrganizadoTorvazoMais = true;
                 }

@@ -144,7 +144,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             DatasExerciciosSociaisGerenciador gerenciador = new DatasExerciciosSociaisGerenciador(numeroSequencialDocumento);
 
-            BindingList<DatasExerciciosSociais> lista = gerenciador.Listar();
+            List<DatasExerciciosSociais> lista = gerenciador.Listar();
 
             foreach (DatasExerciciosSociais d in lista)
                 listaAux.Add(d);

@@ -4,19 +4,15 @@ using System.Text;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Formularios;
-using Torvazo.Formularios.Apresentacao.Utilidades;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Negocios;
 using OVT.CustomControls;
-using RelatorioFormularioReferencia.Capital.Partes;
-using R = Torvazo.Formularios.Apresentacao.Relatorios.Resources.Relatorios;
 using System.Reflection;
 using Microsoft.Reporting.WinForms;
 using Torvazo.Formularios.Apresentacao.Relatorios;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia;
-using RelatorioFormularioReferencia.Heranca;
 
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios

@@ -1,12 +1,9 @@
 using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia;
-using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia.ControleRemuneracaoPer0;
-using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia.ControleRemuneracaoPer0Consolidado;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
-using Torvazo.Formularios.Gerenciador.Referencia;
 using Torvazo.Formularios.Utilidades;
-using RelatorioFormularioReferencia.AssembleiaEAdministracao.Partes;
+using static Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioReferencia.AssembleiaEAdministracao.Partes;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;

@@ -4,7 +4,7 @@ using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Negocios;
-using RelatorioFormularioReferencia.AssembleiaEAdministracao.Partes;
+using static Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioReferencia.AssembleiaEAdministracao.Partes;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -57,8 +57,8 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
             // Both domain lists are loaded once and reused for every member. ListarCargoOcupado,
             // by contrast, is called per member because it depends on that member's organ type.
-            var listaTipoOrgao = administradorMembroConselhoFiscalNovoGerenciador.ListarTipoOrgao();
-            var listaEleito = administradorMembroConselhoFiscalNovoGerenciador.ListarEleitoPeloControlador();
+            var listaTipoOrgao = (List<DetalheDominio>)administradorMembroConselhoFiscalNovoGerenciador.ListarTipoOrgao();
+            var listaEleito = (List<DetalheDominio>)administradorMembroConselhoFiscalNovoGerenciador.ListarEleitoPeloControlador();
 
             foreach (AdministradorMembroConselhoFiscal administradorMembroConselhoFiscal in administradorMembroConselhoFiscalNovoGerenciador.Listar(_numeroSequencialDocumento))
             {
@@ -87,7 +87,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
                     viewRelatorioCargoFuncoesMembros.DescricaoOrgaoAdministracao = texto.DescricaoOpcaoDominio;
                 }
 
-                List<DetalheDominio> listaCargoFuncaoExercida = administradorMembroConselhoFiscalNovoGerenciador.ListarCargoOcupado(administradorMembroConselhoFiscal.CodTipoOrgaoAdministracao);
+                List<DetalheDominio> listaCargoFuncaoExercida = (List<DetalheDominio>)administradorMembroConselhoFiscalNovoGerenciador.ListarCargoOcupado(administradorMembroConselhoFiscal.CodTipoOrgaoAdministracao);
 
                 // When the list is null or has no matching code, DescricaoCargoOcupado keeps the
                 // value left by the reflection copy.
@@ -187,8 +187,8 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
             viewNovoLiterais.LiteralDescricaoCondenacao = "Descrição da Condenação";
             literais.Add(viewNovoLiterais);
 
-            var listaTipoOrgao = adminMembroNovo.ListarTipoOrgao();
-            var listaEleito = adminMembroNovo.ListarEleitoPeloControlador();
+            var listaTipoOrgao = (List<DetalheDominio>)adminMembroNovo.ListarTipoOrgao();
+            var listaEleito = (List<DetalheDominio>)adminMembroNovo.ListarEleitoPeloControlador();
 
             foreach (AdministradorMembroConselhoFiscal administradorMembroConselhoFiscal in adminMembroNovo.Listar(_numeroSequencialDocumento))
             {
@@ -220,7 +220,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
                         viewNovo.DescricaoOrgaoAdministracao = texto.DescricaoOpcaoDominio;
                     }
 
-                    List<DetalheDominio> listaCargoFuncaoExercida = adminMembroNovo.ListarCargoOcupado(administradorMembroConselhoFiscal.CodTipoOrgaoAdministracao);
+                    List<DetalheDominio> listaCargoFuncaoExercida = (List<DetalheDominio>)adminMembroNovo.ListarCargoOcupado(administradorMembroConselhoFiscal.CodTipoOrgaoAdministracao);
 
                     if (listaCargoFuncaoExercida != null)
                     {
@@ -289,7 +289,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
                                 viewNovo.DescricaoOrgaoAdministracao = texto.DescricaoOpcaoDominio;
                             }
 
-                            List<DetalheDominio> listaCargoFuncaoExercida = adminMembroNovo.ListarCargoOcupado(administradorMembroConselhoFiscal.CodTipoOrgaoAdministracao);
+                            List<DetalheDominio> listaCargoFuncaoExercida = (List<DetalheDominio>)adminMembroNovo.ListarCargoOcupado(administradorMembroConselhoFiscal.CodTipoOrgaoAdministracao);
 
                             if (listaCargoFuncaoExercida != null)
                             {

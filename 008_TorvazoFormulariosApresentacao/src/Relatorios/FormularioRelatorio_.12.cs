@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Schema;
-using Torvazo.Formularios.Apresentacao.Excecao;
 using Torvazo.Formularios.Utilidades;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Negocios;
@@ -11,10 +10,8 @@ using Torvazo.Formularios.Apresentacao.Relatorios.Views;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia;
 using Torvazo.Formularios.Excecoes;
 using Microsoft.Reporting.WinForms;
-using Torvazo.Formularios.Apresentacao.Excecoes;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Apresentacao.Controles;
-using Torvazo.Formularios.Apresentacao.Relatorios.Views.Compras;
 using Torvazo.Formularios.Apresentacao.Formularios;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios

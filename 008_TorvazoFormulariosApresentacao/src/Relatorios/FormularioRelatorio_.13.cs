@@ -7,7 +7,6 @@ using Torvazo.Formularios.Apresentacao.Formularios;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views;
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Entidades.Referencia;
 using Torvazo.Formularios.Gerenciador;
 using Microsoft.Reporting.WinForms;
 using System.Collections;

@@ -13,8 +13,8 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
         /// an empty array when the view holds no rows.
         /// </summary>
         private byte[] PrepararRelatorio(
-            Torvazo.Formularios.Gerenciador.Partes.MenuArvore.TreeNodeRelatorio node,
-            Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioReferencia.RemuneracaoDosAdministradores.Partes.RemunMaxMinMediaNovo relatorio)
+            TreeNodeRelatorio node,
+            Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioReferencia.RemuneracaoDosAdministradores.Partes.RemunMaxMinMediaNovo relatorioParte)
         {
             byte[] arquivoBytes = new byte[0];
             NovoRelatorio(@"Referencia\RelatorioOrgaoDiretoriaNovo.rdlc");
@@ -63,7 +63,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
             Torvazo.Formularios.Gerenciador.DatasExerciciosSociaisGerenciador datasExerciciosSociaisGerenciador = new Torvazo.Formularios.Gerenciador.DatasExerciciosSociaisGerenciador(System.Convert.ToInt32(this._numeroSequencialDocumento));
             // The end dates of the last three fiscal years come from the same manager. Each one is
             // looked up again when its heading is formatted.
-            System.Collections.Generic.IList<Torvazo.Formularios.Entidades.DatasExerciciosSociais> listaDatas = datasExerciciosSociaisGerenciador.ListarDatas();
+            datasExerciciosSociaisGerenciador.ListarDatas();
             System.DateTime dataUltimoExercicio = datasExerciciosSociaisGerenciador.RetornarDataTerminoExSoUltimo();
 
             dataUltimoExercicio = datasExerciciosSociaisGerenciador.RetornarDataTerminoExSoUltimo();
@@ -307,7 +307,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
         /// names and identification numbers of both parties, and the relationship type.
         /// </summary>
         private byte[] PrepararRelatorio(
-            Torvazo.Formularios.Gerenciador.Partes.MenuArvore.TreeNodeRelatorio node,
+            TreeNodeRelatorio node,
             Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioReferencia.AssembleiaEAdministracao.Partes.RelacoesDeSubordinacao relatorio)
         {
             byte[] arquivoBytes = new byte[0];

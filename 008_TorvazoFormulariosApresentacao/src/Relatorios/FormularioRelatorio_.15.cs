@@ -11,7 +11,7 @@ using Microsoft.Reporting.WinForms;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios
 {
-    using RelatorioFormularioReferencia.PlanosDeRecompraTesouraria.Partes;
+    using static RelatorioFormularioReferencia.PlanosDeRecompraTesouraria.Partes;
 
     /// <summary>
     /// Classe responsável pela construção dos relatórios.

@@ -14,7 +14,7 @@ using Microsoft.Reporting.WinForms;
 
 
 
-using RelatorioFormularioReferencia.ValoresMobiliarios.Partes;
+using static Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioReferencia.ValoresMobiliarios.Partes;
 
 using System;
 

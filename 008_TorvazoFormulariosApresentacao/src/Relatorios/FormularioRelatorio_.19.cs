@@ -9,23 +9,16 @@ using System.Security;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Formularios;
-using Torvazo.Formularios.Apresentacao.Formularios.Geral;
-using Torvazo.Formularios.Apresentacao.Principal;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views;
-using Torvazo.Formularios.Apresentacao.Relatorios.Views.Cabecalho;
-using Torvazo.Formularios.Apresentacao.Relatorios.Views.FormularioCadastral;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia;
-using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia.CaracteristicasValoresMobiliarios;
-using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia.DemonstracoesFinanceiras;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Negocios;
-using Torvazo.Formularios.Negocios.Abstracoes;
 using Torvazo.Formularios.Utilidades;
 using Microsoft.Reporting.WinForms;
-using RelatorioDemonstracoesFinanceirasPadronizadas = Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia.DemonstracoesFinanceiras.RelatorioDemonstracoesFinanceirasPadronizadas;
-using RelatorioFormularioReferencia = Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia.CaracteristicasValoresMobiliarios.RelatorioFormularioReferencia;
+using RelatorioDemonstracoesFinanceirasPadronizadas = Torvazo.Formularios.Apresentacao.Relatorios.RelatorioDemonstracoesFinanceirasPadronizadas;
+using RelatorioFormularioReferencia = Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioReferencia;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios
 {

@@ -14,10 +14,8 @@ using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views;
 using System.Reflection.Emit;
 using Torvazo.Formularios.Utilidades;
-using RelatorioFormularioReferencia.Controle.Partes;
+using static Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioReferencia.Controle.Partes;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia;
-using RelatorioFormularioReferencia.Controle;
-using RelatorioFormularioReferencia.DrawText;
 using System.Drawing.Imaging;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios{
@@ -32,7 +30,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios{
             List<ViewRelatorioIndice> indice = new List<ViewRelatorioIndice>();
 
             GrupoQuadroCampoGerenciador grupoGerenciador = new GrupoQuadroCampoGerenciador();
-            var titulolist = grupoGerenciador.ListarResources(_documento.CodigoTipoDocumento, _documento.VersaoLiteral.NumeroVersaoLiteral, _documento.NumeroVersaoGrupoQuadroCampo, Idioma.IdiomaConfigurado);
+            var titulolist = (List<TituloGrupoQuadroCampo>)grupoGerenciador.ListarResources(_documento.CodigoTipoDocumento, _documento.VersaoLiteral.NumeroVersaoLiteral, _documento.NumeroVersaoGrupoQuadroCampo, Idioma.IdiomaConfigurado);
 
             viewRelatorioGeralLiterais.LiteralTituloRelatorio = LiteralTraduzida("RELATORIO_TITULO_RELATORIO_FORMULARIO_REFERENCIA").DescricaoLiteral;
 

@@ -12,9 +12,9 @@ using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views.Securitizadora;
 using Torvazo.Formularios.Apresentacao.Relatorios.ItrDfp;
-using RelatorioDemonstracoesFinanceirasPadronizadas.DFsConsolidadas.Partes.DemonstracaoDasMutacoesDoPatrimonioLiquido.Partes;
+using static Torvazo.Formularios.Apresentacao.Relatorios.RelatorioDemonstracoesFinanceirasPadronizadas.DFsConsolidadas.Partes.DemonstracaoDasMutacoesDoPatrimonioLiquido.Partes;
 using Torvazo.Formularios.Apresentacao.Relatorios.Securitizadora;
-using RelatorioFormularioSecuritizadoras.CaracteristicasValoresMobiliarios;
+using static Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioSecuritizadoras.CaracteristicasValoresMobiliarios;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios
 {
@@ -33,7 +33,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
         private byte[] PrepararRelatorio(TreeNodeRelatorio node, PenultimoExercicioSocial relatorio)
         {
             byte[] buffer = new byte[0];
-            using (RelatorioDemonstracaoFinanceira rdf = new RelatorioDemonstracaoFinanceira())
+            using (ItrDfp.RelatorioDemonstracaoFinanceira rdf = new ItrDfp.RelatorioDemonstracaoFinanceira())
             {
                 rdf.PrepararRelatorio((FormularioMdi)this.MdiParent, reportViewer1, node, string.Format("{0} / {1} / {2}", node.Parent.Parent.Text, node.Parent.Text, node.Text));
                 // The report is rendered inside the using block, before rdf is disposed. When rdf
@@ -46,7 +46,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
         private byte[] PrepararRelatorio(TreeNodeRelatorio node, AntePenultimoExercicioSocial relatorio)
         {
             byte[] buffer = new byte[0];
-            using (RelatorioDemonstracaoFinanceira rdf = new RelatorioDemonstracaoFinanceira())
+            using (ItrDfp.RelatorioDemonstracaoFinanceira rdf = new ItrDfp.RelatorioDemonstracaoFinanceira())
             {
                 rdf.PrepararRelatorio((FormularioMdi)this.MdiParent, reportViewer1, node, string.Format("{0} / {1} / {2}", node.Parent.Parent.Text, node.Parent.Text, node.Text));
                 buffer = rdf.Count > 0 ? this.RetornarRelatorio() : new byte[0];

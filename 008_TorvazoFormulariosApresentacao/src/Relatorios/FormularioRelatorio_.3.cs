@@ -6,7 +6,6 @@ using Microsoft.Reporting.WinForms;
 using Torvazo.Formularios.Apresentacao.Formularios;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views;
 using Torvazo.Formularios.Gerenciador;
-using Torvazo.Formularios.Entidades.Base;
 using Torvazo.Formularios.Entidades;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios

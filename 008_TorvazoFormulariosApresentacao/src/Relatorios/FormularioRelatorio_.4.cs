@@ -5,25 +5,14 @@ using Microsoft.Reporting.WinForms;
 using System.Collections;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views;
-using Torvazo.Formularios.Apresentacao.Relatorios.DataSets;
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Entidades.Enum;
-using Torvazo.Formularios.Apresentacao.Relatorios.Views.Acao;
-using Torvazo.Formularios.Apresentacao.Relatorios.Views.BDR;
-using Torvazo.Formularios.Apresentacao.Relatorios.Geral;
 using Torvazo.Formularios.Utilidades;
 using Core = System.Web;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Apresentacao.Formularios;
 using System.Reflection;
-using Torvazo.Formularios.MensagensTorvazo;
-using Torvazo.Formularios.Entidades.Comparer;
 using System.Xml.Schema;
 using Microsoft.Office.Interop.Excel;
-using Torvazo.Formularios.Entidades.Comparacao;
-using Torvazo.Formularios.Apresentacao.Relatorios.Views.Acao.Comparacao;
-using Torvazo.Formularios.DadosCompartilhadosNORROVIO.Utilidades;
-using Core.Util;
 using OVT.ControlExtensions;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios
@@ -60,7 +49,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
             foreach (PrestadorServicoEscrituracaoAcao prestador in listaPrestadoresGerenciador)
             {
-                List<EnderecoPrestadorServicoEscrituracaoAcao> enderecosPrestador = prestadoresGerenciador.ListarEnderecos(
+                List<EnderecoPrestadorServicoEscrituracaoAcao> enderecosPrestador = (List<EnderecoPrestadorServicoEscrituracaoAcao>)prestadoresGerenciador.ListarEnderecos(
                 this._numeroSequencialDocumento, prestador.NumeroSequencialPrestadorServicoEscrituracaoAcao);
 
                 foreach (EnderecoPrestadorServicoEscrituracaoAcao end in enderecosPrestador)
@@ -220,7 +209,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
             foreach (DiretorRelacaoInvestidorPessoaEquiparada diretor in diretorPessoaEquiparadaGerenciador.RetornarListaDiretorRelacaoInvestidorPessoaEquiparada())
             {
-                List<EnderecoDiretorRelacaoInvestidor> enderecosDiretor = diretorPessoaEquiparadaGerenciador.ListarEnderecos(
+                List<EnderecoDiretorRelacaoInvestidor> enderecosDiretor = (List<EnderecoDiretorRelacaoInvestidor>)diretorPessoaEquiparadaGerenciador.ListarEnderecos(
                     this._numeroSequencialDocumento, diretor.NumeroDiretorRelacaoInvestidor);
 
                 foreach (EnderecoDiretorRelacaoInvestidor end in enderecosDiretor)

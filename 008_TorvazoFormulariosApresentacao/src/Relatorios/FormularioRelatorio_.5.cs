@@ -6,7 +6,6 @@ using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Apresentacao.Formularios;
 using Torvazo.Formularios.Gerenciador;
-using Torvazo.Formularios.Apresentacao.CustomControls;
 using Torvazo.Formularios.Utilidades;
 using OVT.CustomControls;
 using OVT.Windows.Forms.CustomControls;

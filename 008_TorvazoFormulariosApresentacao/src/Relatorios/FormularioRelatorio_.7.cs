@@ -6,7 +6,7 @@ using Microsoft.Reporting.WinForms;
 
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia;
-using RelatorioFormularioReferencia = Torvazo.Formularios.Apresentacao.Relatorios.Formularios.Referencia;
+using RelatorioFormularioReferencia = Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioReferencia;
 using Torvazo.Formularios.Utilidades;
 using Torvazo.Formularios.Entidades;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Torvazo.Formularios.Apresentacao.Utils;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
@@ -179,7 +178,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
             #region Tratativa Domínio Evento Societário
 
             var listaEventosSocietarios =
-                operacaoReestruturacaoGerenciador.ListarEventosSocietariosDominio();
+                (List<DetalheDominio>)operacaoReestruturacaoGerenciador.ListarEventosSocietariosDominio();
 
             // This is a one-based row counter kept in list order, so the third operation gets
             // NumeroRegistro 3.
@@ -374,7 +373,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
             #region Tratativa Domínio Tipo
 
             var ListaDetalheDominio =
-                gerenciadorPatentesMarcasFranquias.ListarCodigoTipoPatentesMarcasFranquiasDominio();
+                (List<DetalheDominio>)gerenciadorPatentesMarcasFranquias.ListarCodigoTipoPatentesMarcasFranquiasDominio();
 
             foreach (var entidade in gerenciadorPatentesMarcasFranquias.Listar())
             {

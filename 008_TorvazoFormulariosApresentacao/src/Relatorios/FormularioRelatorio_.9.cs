@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Apresentacao.Helper;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios
 {

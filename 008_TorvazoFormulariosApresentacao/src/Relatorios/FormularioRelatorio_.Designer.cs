@@ -4,22 +4,12 @@ using System.Data;
 using System.Windows.Forms;
 using System.Reflection;
 using Torvazo.Formularios.Entidades;
+using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Apresentacao.Formularios;
 using Microsoft.Reporting.WinForms;
 using System.Transactions;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views;
-using Torvazo.Formularios.Apresentacao.Relatorios.Views.ReferenciaCadastral;
-using Torvazo.Formularios.Apresentacao.SeriesReferencia;
-using Torvazo.Formularios.Apresentacao.Controles.TreeView;
-using Torvazo.Formularios.Apresentacao.Helpers.TreeViewNode;
-using Torvazo.Formularios.Apresentacao.Helpers;
-using Torvazo.Formularios.Apresentacao.Controles.PaginaReferencia;
-using Torvazo.Formularios.Negocios.Multilingue;
 using Torvazo.Formularios.Negocios;
-using Torvazo.Formularios.Apresentacao.Idiomas;
-using Torvazo.Formularios.Apresentacao.Relatorios.Idioma;
-using Torvazo.Formularios.Helper;
-using Torvazo.Formularios.Apresentacao.Helpers.Arquivo;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios
 {

@@ -13,7 +13,7 @@ using Torvazo.Formularios.Apresentacao.Formularios;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia;
 using Torvazo.Formularios.Apresentacao.Controles;
-using Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioReferencia.Controle.Partes;
+using static Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioReferencia.Controle.Partes;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios
 {
@@ -209,7 +209,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
             // Titles are matched later by subgroup code. Every selected node's subgroup must have
             // an entry here, or the Find below returns null and reading TituloLiteral throws.
-            List<TituloGrupoQuadroCampo> listaTitulos = gerenciador.ListarResources(_documento.CodigoTipoDocumento, (int)_documento.VersaoLiteral.NumeroVersaoLiteral, _documento.NumeroVersaoGrupoQuadroCampo, Idioma.IdiomaConfigurado);
+            List<TituloGrupoQuadroCampo> listaTitulos = (List<TituloGrupoQuadroCampo>)gerenciador.ListarResources(_documento.CodigoTipoDocumento, (int)_documento.VersaoLiteral.NumeroVersaoLiteral, _documento.NumeroVersaoGrupoQuadroCampo, Idioma.IdiomaConfigurado);
 
             dados.LiteralTituloRelatorio = LiteralTraduzida("RELATORIO_TITULO_RELATORIO_FORMULARIO_REFERENCIA").DescricaoLiteral;
             dados.LiteralReferencia = LiteralTraduzida("RELATORIO_REFERENCIA").DescricaoLiteral;
@@ -384,7 +384,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
             GrupoQuadroCampoGerenciador gerenciador = new GrupoQuadroCampoGerenciador();
 
-            List<TituloGrupoQuadroCampo> listaTitulos = gerenciador.ListarResources(_documento.CodigoTipoDocumento, (int)_documento.VersaoLiteral.NumeroVersaoLiteral, _documento.NumeroVersaoGrupoQuadroCampo, Idioma.IdiomaConfigurado);
+            List<TituloGrupoQuadroCampo> listaTitulos = (List<TituloGrupoQuadroCampo>)gerenciador.ListarResources(_documento.CodigoTipoDocumento, (int)_documento.VersaoLiteral.NumeroVersaoLiteral, _documento.NumeroVersaoGrupoQuadroCampo, Idioma.IdiomaConfigurado);
 
             dados.LiteralTituloRelatorio = LiteralTraduzida("RELATORIO_TITULO_RELATORIO_FORMULARIO_REFERENCIA").DescricaoLiteral;
             dados.LiteralReferencia = LiteralTraduzida("RELATORIO_REFERENCIA").DescricaoLiteral;

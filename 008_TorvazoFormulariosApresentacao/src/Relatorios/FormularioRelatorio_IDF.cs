@@ -13,7 +13,7 @@ using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Apresentacao.Formularios;
-using RelatorioFormularioReferencia.Controle.Partes;
+using static Torvazo.Formularios.Apresentacao.Relatorios.RelatorioFormularioReferencia.Controle.Partes;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios
 {

@@ -3,12 +3,10 @@ using System;
 using System.Reflection;
 using Torvazo.Formularios.Apresentacao.Relatorios;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia;
-using Torvazo.Extensoes.Excel;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Apresentacao.Formularios;
 using Microsoft.Reporting.WinForms;
-using Torvazo.Formularios.Apresentacao.Relatorios.Excel;
 using System.Windows.Forms;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios
@@ -56,7 +54,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
             // Only fiscal years 1 (current) and 2 (previous) are reported. Rows for any other year
             // number are dropped before any totals are taken.
-            foreach (Divida item_ in gerenciador.ListarDividas().FindAll(member => member.ExercicioSocial.NumeroExercicioSocial == 1 || member.ExercicioSocial.NumeroExercicioSocial == 2))
+            foreach (Divida item_ in ((List<Divida>)gerenciador.ListarDividas()).FindAll(member => member.ExercicioSocial.NumeroExercicioSocial == 1 || member.ExercicioSocial.NumeroExercicioSocial == 2))
             {
                 item = new ViewRelatorioDivida();
 

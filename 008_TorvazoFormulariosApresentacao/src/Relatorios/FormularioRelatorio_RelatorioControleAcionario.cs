@@ -6,8 +6,6 @@ using System.Linq;
 using Microsoft.Reporting.WinForms;
 
 using Torvazo.Formularios.Apresentacao.Formularios;
-using Torvazo.Formularios.Apresentacao.Constantes;
-using Torvazo.Formularios.Apresentacao.Mensagens;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Utilidades;
@@ -70,9 +68,9 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
             literais.Add(_viewLiterais);
 
-            List<DetalheDominio> listaClasseAcao = gerenciador.ListarClasseAcao();
-            List<DetalheDominio> listaParticipanteAcordoAcionista = gerenciador.ListarParticipanteAcordoAcionista();
-            List<DetalheDominio> listaAcionistaControlador = gerenciador.ListarAcionistaControlador();
+            List<DetalheDominio> listaClasseAcao = (List<DetalheDominio>)gerenciador.ListarClasseAcao();
+            List<DetalheDominio> listaParticipanteAcordoAcionista = (List<DetalheDominio>)gerenciador.ListarParticipanteAcordoAcionista();
+            List<DetalheDominio> listaAcionistaControlador = (List<DetalheDominio>)gerenciador.ListarAcionistaControlador();
             // Only records with no related shareholder (IdentificacaoAcionistaRelacionado == 0)
             // are listed, so nested shareholders never appear as rows of their own here.
             List<ControleAcionarioAcionista> listaSource = (from member in gerenciador.Listar(this._numeroSequencialDocumento) 
@@ -175,9 +173,9 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
             literais.Add(_viewLiterais);
 
-            List<DetalheDominio> listaClasseAcao = gerenciador.ListarClasseAcao();
-            List<DetalheDominio> listaParticipanteAcordoAcionista = gerenciador.ListarParticipanteAcordoAcionista();
-            List<DetalheDominio> listaAcionistaControlador = gerenciador.ListarAcionistaControlador();
+            List<DetalheDominio> listaClasseAcao = (List<DetalheDominio>)gerenciador.ListarClasseAcao();
+            List<DetalheDominio> listaParticipanteAcordoAcionista = (List<DetalheDominio>)gerenciador.ListarParticipanteAcordoAcionista();
+            List<DetalheDominio> listaAcionistaControlador = (List<DetalheDominio>)gerenciador.ListarAcionistaControlador();
             // Only top-level shareholders are kept, as in the overload above.
             List<ControleAcionarioAcionista> listaSource = (from member in gerenciador.Listar(this._numeroSequencialDocumento)
                                                             where member.IdentificacaoAcionistaRelacionado == 0
@@ -235,9 +233,9 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
                                                                         ControleAcionarioPreferencial controleAcionarioPreferencial,
                                                                         ControleAcionarioNovoGerenciador gerenciador)
         {
-            List<DetalheDominio> listaClasseAcao = gerenciador.ListarClasseAcao();
-            List<DetalheDominio> listaParticipanteAcordoAcionista = gerenciador.ListarParticipanteAcordoAcionista();
-            List<DetalheDominio> listaAcionistaControlador = gerenciador.ListarAcionistaControlador();
+            List<DetalheDominio> listaClasseAcao = (List<DetalheDominio>)gerenciador.ListarClasseAcao();
+            List<DetalheDominio> listaParticipanteAcordoAcionista = (List<DetalheDominio>)gerenciador.ListarParticipanteAcordoAcionista();
+            List<DetalheDominio> listaAcionistaControlador = (List<DetalheDominio>)gerenciador.ListarAcionistaControlador();
             ViewRelatorioControleAcionarioNovo item;
 
             item = new ViewRelatorioControleAcionarioNovo();

@@ -5,18 +5,14 @@ using Torvazo.Formularios.Apresentacao.Formularios;
 using Torvazo.Formularios.Apresentacao.Controles;
 
 using Torvazo.Formularios.Entidades;
-using Torvazo.Formularios.Entidades.ModelosFormulario;
 
 using Torvazo.Formularios.Excecoes;
-using Torvazo.Formularios.Excecoes.Arquivo;
 
 using Torvazo.Formularios.Gerenciador;
 using System.Collections;
 using Torvazo.Formularios.Utilidades;
 using System.Collections.Generic;
 
-using Torvazo.Formularios.Apresentacao.Delegates;
-using Torvazo.Formularios.Apresentacao.Formularios.GenericoIF;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
 {

@@ -142,8 +142,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
             foreach (var possuiDado in _detalheDominioListaEventoDinheiro)
             {
                 //Código 7
-                if (possuiDado.Dominio.CodigoOpcao != (int)EventoProvento.ProventoEmCaixaEspecieEmDesdobramento && _documento.CodigoTipoDocumento == (int)Funcoes.EnumArquivoEspelho.RelatorioTrimestralITR ||
-                    _documento.CodigoTipoDocumento == (int)Funcoes.EnumArquivoEspelho.DemonstracoesFinanceirasTrimetrais)
+                if (possuiDado.Dominio.CodigoOpcao != (int)EventoProvento.ProventoEmCaixaEspecieEmDesdobramento && _documento.CodigoTipoDocumento == (int)TipoDocumento.ITR ||
+                    _documento.CodigoTipoDocumento == (int)TipoDocumento.DFP)
                 {
                     // && binds tighter than ||. For the ITR document type every event except code
                     // 7 is offered. For the other quarterly type listed, every event is offered.

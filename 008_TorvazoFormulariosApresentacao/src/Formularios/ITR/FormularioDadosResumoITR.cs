@@ -8,7 +8,6 @@ using Torvazo.Formularios.Apresentacao.Interface;
 using MetroFramework.Controls;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;
-using Torvazo.Formularios.Negocios.Excecoes;
 using Torvazo.Formularios.Utilidades;
 using Torvazo.Formularios.Excecoes;
 

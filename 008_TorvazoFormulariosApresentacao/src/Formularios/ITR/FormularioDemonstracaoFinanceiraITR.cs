@@ -213,7 +213,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
 
             // QuadroDiversos opens on the method panel alone. The grid and save button appear once
             // a method is picked.
-            if (CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceiraEnum.QuadroDiversos)
+            if (CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.QuadroDiversos)
             {
                 pnlRbt.Visible = true;
                 pnlRbt.Location = new Point(12, 12);
@@ -232,12 +232,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
             // first load, so they do not reload the grid. With both warning flags still false they
             // skip the confirmation and only arm the flags, but they can still delete stored rows
             // when the panel is visible.
-            if (CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceiraEnum.Fluxo_Caixa_Direto)
+            if (CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DFC_MD)
             {
                 this.rbtDireto.Checked = true;
                 this.rbtIndireto.Checked = false;
             }
-            else if (CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceiraEnum.Fluxo_Caixa_Indireto)
+            else if (CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DFC_MI)
             {
                 this.rbtDireto.Checked = false;
                 this.rbtIndireto.Checked = true;
@@ -484,7 +484,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
             InfoFinaDFinOld = new List<InfoFinaDFin>();
             InfoFinaDFinOld.AddRange(_InfoFinaDFinGerenciador.Listar(_formularioDemonstracaoFinanceiraGerenciador.RetornarTipoEmpresa(), _documento.CodigoTipoDocumento, CodigoTipoDemonstracaoFinanceira, CodigoTipoInformacaoFinanceira, NumeroIdentificacaoPeriodo));
             Boolean c = false;
-            if (CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceiraEnum.QuadroDiversos)
+            if (CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.QuadroDiversos)
             {
                 c = true;
             }
@@ -515,7 +515,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
             // QuadroDiversos is exempt so its panel stays up for choosing a method. If rows were
             // found, the type was already replaced above and this test applies to the resolved
             // type.
-            if ((InfoFinaDFinOld == null || InfoFinaDFinOld.Count == 0) && !(CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceiraEnum.QuadroDiversos))
+            if ((InfoFinaDFinOld == null || InfoFinaDFinOld.Count == 0) && !(CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.QuadroDiversos))
             {
                 pnlRbt.Visible = false;
                 gdvDemonstracaoFinanceira.Visible = false;
@@ -619,7 +619,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
                 // Only the earnings-per-share statement asks before closing, and any answer other
                 // than Yes keeps the form open. Other types close without a prompt even with
                 // pending changes.
-                if (CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceiraEnum.LUCRO_POR_ACAO)
+                if (CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DemonstracaoResultado)
                 {
                     if (ExibirMensagens.PerguntaSimNao(this.MdiParent, "", LiteralTraduzida("CONFIRMA_LUCRO_POR_ACAO").DescricaoCompletaLiteral, false) != System.Windows.Forms.DialogResult.Yes)
                     {

@@ -48,7 +48,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios.ItrDfp
             viewRelatorioDadosComposicaoCapitalLiterais.Total = LiteralTraduzida("D03G01Q05C08S00").DescricaoLiteral;
             viewListLiterais.Add(viewRelatorioDadosComposicaoCapitalLiterais);
 
-            List<Entidades.PeriodoDemonstracaoFinanceira> periodos = periodoDemonstracaoFinanceiraGerenciador.Listar();
+            List<Entidades.PeriodoDemonstracaoFinanceira> periodos = (List<Entidades.PeriodoDemonstracaoFinanceira>)periodoDemonstracaoFinanceiraGerenciador.Listar();
 
             // Document type 3 keeps only period 2, and all other types keep only period 1. Both
             // cases therefore map to column 1.

@@ -5,7 +5,6 @@ using Torvazo.Formularios.Apresentacao.Relatorios.Views.Securitizadora;
 using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
 using Torvazo.Formularios.Utilidades;
-using Torvazo.Formularios.Gerenciador.Relatorios;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Entidades;
 

@@ -9,7 +9,6 @@ using System.Xml;
 using Torvazo.Formularios.Entidades;
 using Microsoft.Reporting.WinForms;
 using Torvazo.Formularios.Apresentacao.Formularios;
-using Torvazo.Formularios.Apresentacao.Relatorios.Views.ItrDfp;
 using Torvazo.Formularios.Apresentacao.Relatorios.ItrDfp;
 using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views.Securitizadora;

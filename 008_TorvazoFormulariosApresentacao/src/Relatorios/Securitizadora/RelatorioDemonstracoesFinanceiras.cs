@@ -1,4 +1,3 @@
-using Torvazo.Formularios.Apresentacao.Relatorios.Controles;
 using Torvazo.Formularios.Apresentacao.Relatorios.Views.Securitizadora;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;

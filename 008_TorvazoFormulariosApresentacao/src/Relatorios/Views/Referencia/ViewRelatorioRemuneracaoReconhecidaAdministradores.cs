@@ -4,9 +4,6 @@ using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Utilidades;
 using Torvazo.Formularios.Apresentacao.Controles;
-using Torvazo.Excecoes.Exceptions;
-using Torvazo.Formularios.Excecoes.BancoDados;
-using Torvazo.Formularios.Apresentacao.Relatorios.ReferenciaReport;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia
 {

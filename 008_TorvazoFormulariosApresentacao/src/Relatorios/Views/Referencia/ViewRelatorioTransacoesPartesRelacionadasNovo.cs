@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Torvazo.Formularios.Entidades;
 using Microsoft.Reporting.WinForms;
 
-using Torvazo.Formularios.Entidades.Enum;
 
 using System.Globalization;
 
