@@ -1,7 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.Globalization;
 using System.IO;
+using System.Threading;
+using System.Xml;
 using Torvazo.Formularios.Entidades;
+using Torvazo.Formularios.FerramentasSQL;
+using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Utilidades;
 using Xunit;
 
@@ -47,6 +53,75 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal(25, lido.SiglaUnidadeFederativa.CodigoEstado);
             Assert.Equal(1, lido.TipoEndereco.Dominio.CodigoOpcao);
             Assert.Equal(77L, lido.DepartamentoAcionista.FormularioCadastral.Documento.NumeroSequencialDocumento);
+        }
+
+        /// <summary>
+        /// A securitization-form error saved by ValidacaoSECNegocios keeps the severity's name in TIPO_ERRO ("Erro"), the
+        /// text the error tree later uses as its image key. Run in an AppDomain with the program's settings (the new Sec
+        /// validation switched on) on a fresh database.
+        /// </summary>
+        [Fact]
+        public void ValidacaoSec_GravaONomeDaGravidadeEmTipoErro()
+        {
+            string banco = BancoDadosDeTeste.Criar(_pasta);
+            string programa = Path.GetDirectoryName(typeof(EntidadesTests).Assembly.Location);
+            XmlDocument configuracao = new XmlDocument();
+            configuracao.Load(Path.Combine(programa, "EmpresasNet.exe.config"));
+            ((XmlElement)configuracao.SelectSingleNode("/configuration/appSettings/add[@key='SqlCeConnectionString']"))
+                .SetAttribute("value", "Data Source=" + banco + ";Max Database Size=2048;");
+            configuracao.Save(Path.Combine(_pasta, "EmpresasNet.exe.config"));
+            AppDomain dominio = AppDomain.CreateDomain("EmpresasNet", null,
+                new AppDomainSetup { ApplicationBase = programa, ConfigurationFile = Path.Combine(_pasta, "EmpresasNet.exe.config") });
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                dominio.DoCallBack(SalvarErroDaValidacaoSec);
+                Assert.Equal("Erro / Erro", (string)dominio.GetData("tiposErro"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultura;
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        private static void SalvarErroDaValidacaoSec()
+        {
+            // The program runs on a machine in its configured language (PT-BR), as the data layer's dates need.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            new DocumentoNegocios().Database = new Database(ConfigurationManager.AppSettings["SqlCeConnectionString"]);
+            CompanhiaAberta companhia = new CompanhiaAberta();
+            companhia.CodigoNorrovio = "012345";
+            companhia.NomeRazaoSocialCompanhiaAberta = "Securitizadora de Teste S.A.";
+            companhia.NumeroCnpjCompanhiaAberta = "11222333000181";
+            companhia.CodigoTipoParticipante = 1;
+            companhia.CodigoCategoriaEmissor = 1;
+            CompanhiaAbertaNegocios companhiaAbertaNegocios = new CompanhiaAbertaNegocios();
+            companhiaAbertaNegocios.AtribuirCompanhiaAbertaParaImportacao(companhia);
+            DocumentoNegocios documentoNegocios = new DocumentoNegocios();
+            documentoNegocios.AtribuirTipoDocumento((int)TipoDocumento.SEC);
+            documentoNegocios.AtribuirRegistroNorrovio(companhiaAbertaNegocios.Salvar());
+            documentoNegocios.AtribuirDataReferenciaDocumento("31/03/2023", false);
+            documentoNegocios.AtribuirMoeda(1);
+            documentoNegocios.AtribuirEscalaMoeda(1);
+            documentoNegocios.AtribuirEscalaQuantidade(1);
+            documentoNegocios.AtribuirTipoApresentacao(1);
+            long documento = Convert.ToInt64(documentoNegocios.Salvar());
+
+            // The screen's root row, then the error the screen reports on one of its fields.
+            const string controle = "FormularioCadastroCaracteristicaValorMobiliario";
+            ValidacaoSECNegocios validacaoSec = new ValidacaoSECNegocios();
+            Validacao raiz = new Validacao();
+            raiz.NumeroSequencialDocumento = documento;
+            raiz.CodigoTipoDocumento = (int)TipoDocumento.SEC;
+            raiz.NomeControleRelacionado = controle;
+            raiz.TagPagina = "6_1_2_";
+            validacaoSec.Salvar(new List<Validacao> { raiz });
+            validacaoSec.SalvarValidadores(new List<Validador> { new Validador("CAMPO_OBRIGATORIO", TipodeExcecao.Erro, controle, "6_1_2") },
+                documento, (int)TipoDocumento.SEC, controle, "6_1_2_", 0, 0, 0);
+
+            Validacao erro = Assert.Single(validacaoSec.Selecionar(documento, (int)TipoDocumento.SEC, 0, 0, controle, "6_1_2_", 0, 0, 0).Filhos);
+            AppDomain.CurrentDomain.SetData("tiposErro", erro.TipoErro + " / " + Assert.Single(erro.Filhos).TipoErro);
         }
     }
 }

@@ -11,10 +11,28 @@ namespace Torvazo.Formularios.Apresentacao.Controles
     public class MaskedTextBoxBase : MaskedTextBox
     {
         private LiteralGerenciador _literalGerenciador = new LiteralGerenciador();
+        private bool _criado;
 
         public MaskedTextBoxBase()
             : base()
         {
+            _criado = true;
+        }
+
+        /// <summary>
+        /// The text as TextMaskFormat gives it. Mono's MaskedTextBox returns the shown text, prompts
+        /// included ("2___"), while a keystroke raises TextChanged; the screens' handlers read Text there.
+        /// While the base constructor runs (it reads Text) there is no provider yet.
+        /// </summary>
+        public override string Text
+        {
+            get
+            {
+                System.ComponentModel.MaskedTextProvider provedor = _criado ? MaskedTextProvider : null;
+                return provedor == null ? base.Text : provedor.ToString(true, (TextMaskFormat & MaskFormat.IncludePrompt) != 0,
+                    (TextMaskFormat & MaskFormat.IncludeLiterals) != 0, 0, provedor.Length);
+            }
+            set { base.Text = value; }
         }
 
         #region LiteralTraduzida

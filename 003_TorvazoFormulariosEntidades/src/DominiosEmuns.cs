@@ -95,19 +95,7 @@ namespace Torvazo.Formularios.Entidades
         /// <summary>Representa que a pessoa é do tipo Física</summary>
         Fisica = 1,
         /// <summary>Representa que a pessoa é do tipo Jurídica</summary>
-        Juridica = 2,
-        // Names the code uses besides those above, most of them for the same values.
-        Desconhecida = Nenhum,
-        NaoSelecionado = Nenhum,
-        PessoaNaoIdentificada = Nenhum,
-        Todas = Nenhum,
-        Todos = Nenhum,
-        PESSOA_FISICA = Fisica,
-        PessoaFisica = Fisica,
-        PessoasCadastradasCompanhiaAberta = Fisica,
-        JURIDICA = Juridica,
-        PESSOA_JURIDICA = Juridica,
-        PessoaJuridica = Juridica
+        Juridica = 2
     }
 
     public enum TipoInformacaoFinanceira
@@ -356,23 +344,11 @@ namespace Torvazo.Formularios.Entidades
         Empregado = Acionista,
         LimitacaoVotoPlanilha = Acionista,
         PessoaFisicaJuridica = Acionista,
-        ControleAcionarioOutros = Outros,
-        ControleAcionarioOutrosParticipantes = Outros,
-        EntidadesControladoras = Outros,
-        Fantasma = Outros,
-        ResumoEstrangeiro = Outros,
         AcoesEmTesouraria = AcoesTesouraria,
         AcoesOrdinarias = AcoesTesouraria,
         ControleAcionarioAdministrador = AcoesTesouraria,
         ControleAcionarioControlador = AcoesTesouraria,
-        Tesouraria = AcoesTesouraria,
-        AcoesPreferenciais = Total,
-        CapitalEstrangeiro = Total,
-        ControleAcionarioAcionistaViewTotais = Total,
-        ControleAcionarioIndicacaoControlador = Total,
-        DetalheEstrangeiro = Total,
-        ParticipacaoEmConsorcio = Total,
-        TotalGeral = Total
+        Tesouraria = AcoesTesouraria
     }
 
     public enum TipoControleAcionarioClasse

@@ -45,8 +45,8 @@ namespace Torvazo.Formularios.Negocios
             _adm = new AdministradorMembroConselhoFiscal();
             _adm.Documento = documento;
             _pessoa = new PessoaNegocios();
-            _pessoa.AtribuirTipo(TipoPessoa.PessoaFisica);
-            _adm.PessoaMembro.TipoPessoa = TipoPessoa.PessoaFisica;
+            _pessoa.AtribuirTipo(TipoPessoa.Fisica);
+            _adm.PessoaMembro.TipoPessoa = TipoPessoa.Fisica;
         }
 
         /// <summary>
@@ -69,8 +69,8 @@ namespace Torvazo.Formularios.Negocios
         {
             nome = nome.Trim();
             _adm.PessoaMembro.NomePessoa = nome;
-            _adm.PessoaMembro.TipoPessoa = TipoPessoa.PessoaFisica;
-            _pessoa.AtribuirTipo(TipoPessoa.PessoaFisica);
+            _adm.PessoaMembro.TipoPessoa = TipoPessoa.Fisica;
+            _pessoa.AtribuirTipo(TipoPessoa.Fisica);
             _pessoa.AtribuirNomePessoa(nome);
         }
 
@@ -78,8 +78,8 @@ namespace Torvazo.Formularios.Negocios
         {
             cpf = cpf.Trim();
             _adm.PessoaMembro.IdentificacaoPessoa = cpf;
-            _pessoa.AtribuirTipo(TipoPessoa.PessoaFisica);
-            _adm.PessoaMembro.TipoPessoa = TipoPessoa.PessoaFisica;
+            _pessoa.AtribuirTipo(TipoPessoa.Fisica);
+            _adm.PessoaMembro.TipoPessoa = TipoPessoa.Fisica;
             // An empty CPF is passed on as is. Whether it is rejected is decided by the CPF/CNPJ
             // routine.
             _pessoa.AtribuirCpfCnpjPermiteVazio(cpf);

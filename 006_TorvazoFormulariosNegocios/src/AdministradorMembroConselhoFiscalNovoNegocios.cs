@@ -52,8 +52,8 @@ namespace Torvazo.Formularios.Negocios
             _adm = new Torvazo.Formularios.Entidades.AdministradorMembroConselhoFiscal();
             _adm.Documento = documento;
             _pessoa = new PessoaNegocios();
-            _pessoa.AtribuirTipo(Torvazo.Formularios.Entidades.TipoPessoa.PessoaFisica);
-            _adm.PessoaMembro.TipoPessoa = Torvazo.Formularios.Entidades.TipoPessoa.PessoaFisica;
+            _pessoa.AtribuirTipo(Torvazo.Formularios.Entidades.TipoPessoa.Fisica);
+            _adm.PessoaMembro.TipoPessoa = Torvazo.Formularios.Entidades.TipoPessoa.Fisica;
         }
 
         /// <summary>
@@ -80,8 +80,8 @@ namespace Torvazo.Formularios.Negocios
         {
             nome = nome.Trim();
             _adm.PessoaMembro.NomePessoa = nome;
-            _adm.PessoaMembro.TipoPessoa = Torvazo.Formularios.Entidades.TipoPessoa.PessoaFisica;
-            _pessoa.AtribuirTipo(Torvazo.Formularios.Entidades.TipoPessoa.PessoaFisica);
+            _adm.PessoaMembro.TipoPessoa = Torvazo.Formularios.Entidades.TipoPessoa.Fisica;
+            _pessoa.AtribuirTipo(Torvazo.Formularios.Entidades.TipoPessoa.Fisica);
             _pessoa.AtribuirNomePessoa(nome);
 
         }
@@ -90,8 +90,8 @@ namespace Torvazo.Formularios.Negocios
         {
             cpf = cpf.Trim();
             _adm.PessoaMembro.IdentificacaoPessoa = cpf;
-            _pessoa.AtribuirTipo(Torvazo.Formularios.Entidades.TipoPessoa.PessoaFisica);
-            _adm.PessoaMembro.TipoPessoa = Torvazo.Formularios.Entidades.TipoPessoa.PessoaFisica;
+            _pessoa.AtribuirTipo(Torvazo.Formularios.Entidades.TipoPessoa.Fisica);
+            _adm.PessoaMembro.TipoPessoa = Torvazo.Formularios.Entidades.TipoPessoa.Fisica;
             // The "PermiteVazio" variant is used, so validation of an empty CPF is left to
             // PessoaNegocios.
             _pessoa.AtribuirCpfCnpjPermiteVazio(cpf);
@@ -1447,7 +1447,7 @@ namespace Torvazo.Formularios.Negocios
                     {
                         _val = new Validador();
                         _val.TagCampo = "Eventuais Condenações";
-                        _val.TipoExcecao = TipodeExcecao.Validacao;
+                        _val.TipoExcecao = TipodeExcecao.Erro;
                         _val.MensagemExcecao = ex.Message;
                         _val.OrigemExcecao = "AdministradorMembroConselhoFiscal";
                         lstVal.Add(_val);

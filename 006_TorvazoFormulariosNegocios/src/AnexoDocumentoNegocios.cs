@@ -678,7 +678,7 @@ namespace Torvazo.Formularios.Negocios
       catch (TamanhoInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -686,7 +686,7 @@ namespace Torvazo.Formularios.Negocios
       catch (ValorInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -694,7 +694,7 @@ namespace Torvazo.Formularios.Negocios
       catch (Exception ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -707,7 +707,7 @@ namespace Torvazo.Formularios.Negocios
       catch (TamanhoInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -715,7 +715,7 @@ namespace Torvazo.Formularios.Negocios
       catch (ValorInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -723,7 +723,7 @@ namespace Torvazo.Formularios.Negocios
       catch (Exception ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -736,7 +736,7 @@ namespace Torvazo.Formularios.Negocios
       catch (TamanhoInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -744,7 +744,7 @@ namespace Torvazo.Formularios.Negocios
       catch (ValorInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -752,7 +752,7 @@ namespace Torvazo.Formularios.Negocios
       catch (Exception ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -765,7 +765,7 @@ namespace Torvazo.Formularios.Negocios
       catch (TamanhoInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -773,7 +773,7 @@ namespace Torvazo.Formularios.Negocios
       catch (ValorInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -781,7 +781,7 @@ namespace Torvazo.Formularios.Negocios
       catch (Exception ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -794,7 +794,7 @@ namespace Torvazo.Formularios.Negocios
       catch (TamanhoInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -802,7 +802,7 @@ namespace Torvazo.Formularios.Negocios
       catch (ValorInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -810,7 +810,7 @@ namespace Torvazo.Formularios.Negocios
       catch (Exception ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -823,7 +823,7 @@ namespace Torvazo.Formularios.Negocios
       catch (TamanhoInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -831,7 +831,7 @@ namespace Torvazo.Formularios.Negocios
       catch (ValorInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -839,7 +839,7 @@ namespace Torvazo.Formularios.Negocios
       catch (Exception ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -852,7 +852,7 @@ namespace Torvazo.Formularios.Negocios
       catch (TamanhoInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -860,7 +860,7 @@ namespace Torvazo.Formularios.Negocios
       catch (ValorInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -868,7 +868,7 @@ namespace Torvazo.Formularios.Negocios
       catch (Exception ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -881,7 +881,7 @@ namespace Torvazo.Formularios.Negocios
       catch (TamanhoInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -889,7 +889,7 @@ namespace Torvazo.Formularios.Negocios
       catch (ValorInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -897,7 +897,7 @@ namespace Torvazo.Formularios.Negocios
       catch (Exception ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -910,7 +910,7 @@ namespace Torvazo.Formularios.Negocios
       catch (TamanhoInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -918,7 +918,7 @@ namespace Torvazo.Formularios.Negocios
       catch (ValorInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -926,7 +926,7 @@ namespace Torvazo.Formularios.Negocios
       catch (Exception ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -939,7 +939,7 @@ namespace Torvazo.Formularios.Negocios
       catch (TamanhoInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -947,7 +947,7 @@ namespace Torvazo.Formularios.Negocios
       catch (ValorInvalidoExcecao ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);
@@ -955,7 +955,7 @@ namespace Torvazo.Formularios.Negocios
       catch (Exception ex)
       {
         valid = new Validador();
-        valid.TipoExcecao = TipodeExcecao.AvisoAlerta;
+        valid.TipoExcecao = TipodeExcecao.Aviso;
         valid.MensagemExcecao = ex.Message;
         valid.OrigemExcecao = "AnexoDocumento";
         erros.Add(valid);

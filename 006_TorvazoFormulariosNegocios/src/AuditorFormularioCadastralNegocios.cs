@@ -2775,7 +2775,7 @@ namespace Torvazo.Formularios.Negocios
                 validador.MensagemExcecao = "SEM_AUDITOR_ATIVO";
                 validador.OrigemExcecao = "Auditor";
                 validador.TagCampo = tag.Substring(0, tag.Length - 1);
-                validador.TipoExcecao = TipodeExcecao.Alerta;
+                validador.TipoExcecao = TipodeExcecao.Aviso;
                 listaValidador.Add(validador);
                 // With the indicator false, only an alert is returned and no auditor is validated.
                 return listaValidador;

@@ -140,7 +140,7 @@ namespace Torvazo.Formularios.Negocios
             _auditoresFormularioReferenciaEstrangeiro = new List<AuditorFormularioReferencia_v2>();            
             _responsavelTecnicoFREEstrangeiro = new ResponsavelTecnicoFRE();
             _pessoaAuditorNegocios = new PessoaNegocios();
-            _pessoaResponsavelTecnicoNegocios = new PessoaNegocios(TipoPessoa.PessoaFisica);
+            _pessoaResponsavelTecnicoNegocios = new PessoaNegocios(TipoPessoa.Fisica);
             _numeroSequencialDocumento = numeroSequencialDocumento;
             _FormularioReferenciaNegocios = new FormularioReferenciaNegocios(numeroSequencialDocumento);
             _documento = new Documento();
@@ -277,7 +277,7 @@ namespace Torvazo.Formularios.Negocios
             _auditoresFormularioReferenciaEstrangeiro = new List<AuditorFormularioReferencia_v2>();
             _responsavelTecnicoFREEstrangeiro = new ResponsavelTecnicoFRE();
             _pessoaAuditorNegocios = new PessoaNegocios();
-            _pessoaResponsavelTecnicoNegocios = new PessoaNegocios(TipoPessoa.PessoaFisica);
+            _pessoaResponsavelTecnicoNegocios = new PessoaNegocios(TipoPessoa.Fisica);
             _numeroSequencialDocumento = numeroSequencialDocumento;
             _FormularioReferenciaNegocios = new FormularioReferenciaNegocios(numeroSequencialDocumento, onlyEnet);
             _documento = new Documento();
@@ -1593,7 +1593,7 @@ namespace Torvazo.Formularios.Negocios
             }
             // Responsibles are always natural persons, so the type is forced before the CPF is
             // validated.
-            _pessoaResponsavelTecnicoNegocios.AtribuirTipo(TipoPessoa.PessoaFisica);
+            _pessoaResponsavelTecnicoNegocios.AtribuirTipo(TipoPessoa.Fisica);
             _pessoaResponsavelTecnicoNegocios.AtribuirCpfCnpj(cpfCnpjPessoaResponsavel);
             _responsavelTecnicoFRENacional.PessoaResponsavelTecnico.IdentificacaoPessoa = cpfCnpjPessoaResponsavel;
         }
@@ -3101,7 +3101,7 @@ namespace Torvazo.Formularios.Negocios
                 item.MensagemExcecao = "SEM_AUDITOR_ATIVO";
                 item.OrigemExcecao = "Auditor";
                 item.TagCampo = tagCampo.Substring(0, tagCampo.Length - 1);
-                item.TipoExcecao = TipodeExcecao.ExigidoPelaICVM480;
+                item.TipoExcecao = TipodeExcecao.Aviso;
                 lista.Add(item);
                 return lista;
             }

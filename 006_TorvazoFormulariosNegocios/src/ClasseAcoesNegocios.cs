@@ -177,12 +177,12 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (ValorInvalidoExcecao vie)
                 {
-                    erro = new Validador(vie.Message, TipodeExcecao.Critica, vie.StackTrace, codigoItemF + "14");
+                    erro = new Validador(vie.Message, TipodeExcecao.Erro, vie.StackTrace, codigoItemF + "14");
                     lsErros.Add(erro);
                 }
                 catch (Exception excecao)
                 {
-                    erro = new Validador(excecao.Message, TipodeExcecao.Critica, excecao.StackTrace, "14");
+                    erro = new Validador(excecao.Message, TipodeExcecao.Erro, excecao.StackTrace, "14");
                     lsErros.Add(erro);
                 }
 
@@ -195,12 +195,12 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (ValorInvalidoExcecao vie)
                 {
-                    erro = new Validador(vie.Message, TipodeExcecao.Critica, vie.StackTrace, codigoItemF + "15");
+                    erro = new Validador(vie.Message, TipodeExcecao.Erro, vie.StackTrace, codigoItemF + "15");
                     lsErros.Add(erro);
                 }
                 catch (Exception excecao)
                 {
-                    erro = new Validador(excecao.Message, TipodeExcecao.Critica, excecao.StackTrace, "15");
+                    erro = new Validador(excecao.Message, TipodeExcecao.Erro, excecao.StackTrace, "15");
                     lsErros.Add(erro);
                 }
 

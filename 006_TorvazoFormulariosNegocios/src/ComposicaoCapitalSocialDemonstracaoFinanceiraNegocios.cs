@@ -2162,7 +2162,7 @@ namespace Torvazo.Formularios.Negocios
                     if (this.CalcularTotalCapitalDois() + this.CalcularTotalTesourariaDois() == 0
                     && this.CalcularTotalCapitalTres() + this.CalcularTotalTesourariaTres() != 0)
                     {
-                        tipodeExcecao = TipodeExcecao.ImpedirPerseguirErrosNaPagina;
+                        tipodeExcecao = TipodeExcecao.Erro;
                     }
                 }
                 #endregion

@@ -1301,7 +1301,7 @@ namespace Torvazo.Formularios.Negocios
             }
             catch (Exception ex)
             {
-                TipodeExcecao tipo = TipodeExcecao.CampoInvalido;
+                TipodeExcecao tipo = TipodeExcecao.Erro;
                 Exception excecao = ex;
                 if (ex.InnerException != null)
                 {
@@ -1365,7 +1365,7 @@ namespace Torvazo.Formularios.Negocios
                 {
                     if (controleAcionista.AcionistaControlador == 2)
                     {
-                        tipo = TipodeExcecao.CampoObrigatorio;
+                        tipo = TipodeExcecao.Aviso;
                     }
                 }
 

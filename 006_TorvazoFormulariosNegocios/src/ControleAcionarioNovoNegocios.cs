@@ -1339,7 +1339,7 @@ namespace Torvazo.Formularios.Negocios
                 {
                     //Caso tenha seja um controlador direto, a mensagem de erro passa a ser uma advertencia
                     if (controleAcionista.AcionistaControlador == 2)
-                        tipoExcecao = TipodeExcecao.Advertencia;
+                        tipoExcecao = TipodeExcecao.Aviso;
                 }
                 // Example: "<translated text>  - [LOCAL: Company/Person]". There are two spaces
                 // before the dash.

@@ -1457,11 +1457,11 @@ namespace Torvazo.Formularios.Negocios
             }
             // Having no entry of the investor-relations director type is only a warning.
             if (!dri)
-                NomeCampos.Add(new Validador(Mensagens.MENSAGEM_NAO_HA_DRI_CADASTRADO, TipodeExcecao.Alerta, "DRI", nomeCampo));
+                NomeCampos.Add(new Validador(Mensagens.MENSAGEM_NAO_HA_DRI_CADASTRADO, TipodeExcecao.Aviso, "DRI", nomeCampo));
             // Lacking any open entry is critical. This is reported even when the list is empty,
             // together with the "not filled in" error.
             if (!driVigente)
-                NomeCampos.Add(new Validador(Mensagens.MENSAGEM_OBRIGATORIO_DRI_VIGENTE, TipodeExcecao.Critica, "DRI", nomeCampo));
+                NomeCampos.Add(new Validador(Mensagens.MENSAGEM_OBRIGATORIO_DRI_VIGENTE, TipodeExcecao.Erro, "DRI", nomeCampo));
             return NomeCampos;
         }
     }

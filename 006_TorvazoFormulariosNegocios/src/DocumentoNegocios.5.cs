@@ -41,11 +41,11 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao tie)
             {
                 // Each catch block builds a Validador with the exception message and the origin
-                // "Documento". The type is TamanhoInvalido even when the exception is a
+                // "Documento". The type is Erro even when the exception is a
                 // ValorInvalidoExcecao or a plain Exception, so callers cannot tell the exception
                 // class from TipoExcecao.
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = tie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -53,7 +53,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao vie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = vie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -65,7 +65,7 @@ namespace Torvazo.Formularios.Negocios
                 // a NullReferenceException from a missing property. That failure becomes a list
                 // entry with the runtime's message text; it does not propagate to the caller.
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = ex.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -81,7 +81,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao tie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = tie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -89,7 +89,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao vie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = vie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -98,7 +98,7 @@ namespace Torvazo.Formularios.Negocios
             {
 
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = ex.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -111,7 +111,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao tie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = tie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -119,7 +119,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao vie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = vie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -128,7 +128,7 @@ namespace Torvazo.Formularios.Negocios
             {
 
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = ex.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -141,7 +141,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao tie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = tie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -149,7 +149,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao vie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = vie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -158,7 +158,7 @@ namespace Torvazo.Formularios.Negocios
             {
 
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = ex.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -185,7 +185,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao tie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = tie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -193,7 +193,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao vie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = vie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -202,7 +202,7 @@ namespace Torvazo.Formularios.Negocios
             {
 
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = ex.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -222,7 +222,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao tie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = tie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -230,7 +230,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao vie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = vie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -239,7 +239,7 @@ namespace Torvazo.Formularios.Negocios
             {
 
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = ex.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -254,7 +254,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao tie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = tie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -262,7 +262,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao vie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = vie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -271,7 +271,7 @@ namespace Torvazo.Formularios.Negocios
             {
 
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = ex.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -287,7 +287,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao tie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = tie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -295,7 +295,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao vie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = vie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -304,7 +304,7 @@ namespace Torvazo.Formularios.Negocios
             {
 
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = ex.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -317,7 +317,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao tie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = tie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -325,7 +325,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao vie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = vie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -334,7 +334,7 @@ namespace Torvazo.Formularios.Negocios
             {
 
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = ex.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -349,7 +349,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao tie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = tie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -357,7 +357,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao vie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = vie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -366,7 +366,7 @@ namespace Torvazo.Formularios.Negocios
             {
 
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = ex.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -381,7 +381,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao tie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = tie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -389,7 +389,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao vie)
             {
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = vie.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -398,7 +398,7 @@ namespace Torvazo.Formularios.Negocios
             {
 
                 entidadeValidador = new Validador();
-                entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                 entidadeValidador.MensagemExcecao = ex.Message;
                 entidadeValidador.OrigemExcecao = "Documento";
                 listValidador.Add(entidadeValidador);
@@ -427,7 +427,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (TamanhoInvalidoExcecao tie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = tie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -435,7 +435,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (ValorInvalidoExcecao vie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = vie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -444,7 +444,7 @@ namespace Torvazo.Formularios.Negocios
                 {
 
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = ex.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -459,7 +459,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (TamanhoInvalidoExcecao tie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = tie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -467,7 +467,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (ValorInvalidoExcecao vie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = vie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -476,7 +476,7 @@ namespace Torvazo.Formularios.Negocios
                 {
 
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = ex.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -491,7 +491,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (TamanhoInvalidoExcecao tie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = tie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -499,7 +499,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (ValorInvalidoExcecao vie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = vie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -508,7 +508,7 @@ namespace Torvazo.Formularios.Negocios
                 {
 
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = ex.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -521,7 +521,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (TamanhoInvalidoExcecao tie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = tie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -529,7 +529,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (ValorInvalidoExcecao vie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = vie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -538,7 +538,7 @@ namespace Torvazo.Formularios.Negocios
                 {
 
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = ex.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -552,7 +552,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (TamanhoInvalidoExcecao tie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = tie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -560,7 +560,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (ValorInvalidoExcecao vie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = vie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -569,7 +569,7 @@ namespace Torvazo.Formularios.Negocios
                 {
 
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = ex.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -582,7 +582,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (TamanhoInvalidoExcecao tie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = tie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -590,7 +590,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (ValorInvalidoExcecao vie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = vie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -599,7 +599,7 @@ namespace Torvazo.Formularios.Negocios
                 {
 
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = ex.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -614,7 +614,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (TamanhoInvalidoExcecao tie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = tie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -622,7 +622,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (ValorInvalidoExcecao vie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = vie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -631,7 +631,7 @@ namespace Torvazo.Formularios.Negocios
                 {
 
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = ex.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -644,7 +644,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (TamanhoInvalidoExcecao tie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = tie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -652,7 +652,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (ValorInvalidoExcecao vie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = vie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -661,7 +661,7 @@ namespace Torvazo.Formularios.Negocios
                 {
 
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = ex.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -692,7 +692,7 @@ namespace Torvazo.Formularios.Negocios
                         catch (TamanhoInvalidoExcecao tie)
                         {
                             entidadeValidador = new Validador();
-                            entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                            entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                             entidadeValidador.MensagemExcecao = tie.Message;
                             entidadeValidador.OrigemExcecao = "Documento";
                             listValidador.Add(entidadeValidador);
@@ -700,7 +700,7 @@ namespace Torvazo.Formularios.Negocios
                         catch (ValorInvalidoExcecao vie)
                         {
                             entidadeValidador = new Validador();
-                            entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                            entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                             entidadeValidador.MensagemExcecao = vie.Message;
                             entidadeValidador.OrigemExcecao = "Documento";
                             listValidador.Add(entidadeValidador);
@@ -709,7 +709,7 @@ namespace Torvazo.Formularios.Negocios
                         {
 
                             entidadeValidador = new Validador();
-                            entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                            entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                             entidadeValidador.MensagemExcecao = ex.Message;
                             entidadeValidador.OrigemExcecao = "Documento";
                             listValidador.Add(entidadeValidador);
@@ -723,7 +723,7 @@ namespace Torvazo.Formularios.Negocios
                         catch (TamanhoInvalidoExcecao tie)
                         {
                             entidadeValidador = new Validador();
-                            entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                            entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                             entidadeValidador.MensagemExcecao = tie.Message;
                             entidadeValidador.OrigemExcecao = "Documento";
                             listValidador.Add(entidadeValidador);
@@ -731,7 +731,7 @@ namespace Torvazo.Formularios.Negocios
                         catch (ValorInvalidoExcecao vie)
                         {
                             entidadeValidador = new Validador();
-                            entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                            entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                             entidadeValidador.MensagemExcecao = vie.Message;
                             entidadeValidador.OrigemExcecao = "Documento";
                             listValidador.Add(entidadeValidador);
@@ -740,7 +740,7 @@ namespace Torvazo.Formularios.Negocios
                         {
 
                             entidadeValidador = new Validador();
-                            entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                            entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                             entidadeValidador.MensagemExcecao = ex.Message;
                             entidadeValidador.OrigemExcecao = "Documento";
                             listValidador.Add(entidadeValidador);
@@ -851,7 +851,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (TamanhoInvalidoExcecao tie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = tie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -859,7 +859,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (ValorInvalidoExcecao vie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = vie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -868,7 +868,7 @@ namespace Torvazo.Formularios.Negocios
                 {
 
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = ex.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -949,7 +949,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (TamanhoInvalidoExcecao tie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = tie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -957,7 +957,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (ValorInvalidoExcecao vie)
                 {
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = vie.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);
@@ -966,7 +966,7 @@ namespace Torvazo.Formularios.Negocios
                 {
 
                     entidadeValidador = new Validador();
-                    entidadeValidador.TipoExcecao = TipodeExcecao.TamanhoInvalido;
+                    entidadeValidador.TipoExcecao = TipodeExcecao.Erro;
                     entidadeValidador.MensagemExcecao = ex.Message;
                     entidadeValidador.OrigemExcecao = "Documento";
                     listValidador.Add(entidadeValidador);

@@ -356,22 +356,22 @@ namespace Torvazo.Formularios.Negocios
             IList<Validador> listaValidadores = new List<Validador>();
 
             if (((RegistroNorrovio)_documento.CompanhiaAberta).NumeroSequencialRegistroNorrovio < 1 || _documento.CodigoTipoDocumento < 1 || _documento.DataReferenciaDocumento == DateTime.MinValue || _documento.CodigoTipoApresentacao < 1)
-                listaValidadores.Add(new Validador("CAMPOS_OBRIGATORIOS_NAO_PREENCHIDOS_IPE", TipodeExcecao.ERRO, "Documento", string.Empty));
+                listaValidadores.Add(new Validador("CAMPOS_OBRIGATORIOS_NAO_PREENCHIDOS_IPE", TipodeExcecao.Erro, "Documento", string.Empty));
 
             if (_documento.CodigoTipoApresentacao > 1 && _documento.MotivosReapresentacaoDocumento.Count < 1)
-                listaValidadores.Add(new Validador("INSIRA_MOTIVO_REAPRESENTACAO_IPE", TipodeExcecao.ERRO, "Documento", string.Empty));
+                listaValidadores.Add(new Validador("INSIRA_MOTIVO_REAPRESENTACAO_IPE", TipodeExcecao.Erro, "Documento", string.Empty));
 
             if (_documento.CodigoTipoApresentacao == 3 && string.IsNullOrEmpty(_documento.NumeroExigenciaReapresentacaoNorrovio))
-                listaValidadores.Add(new Validador("NUMERO_EXIGENCIA_REAPRESENTACAO_OBRIGATORIO_IPE", TipodeExcecao.ERRO, "Documento", string.Empty));
+                listaValidadores.Add(new Validador("NUMERO_EXIGENCIA_REAPRESENTACAO_OBRIGATORIO_IPE", TipodeExcecao.Erro, "Documento", string.Empty));
 
             if (_documento.FlagAssunto != 'I' && _documento.AssuntoDocumento.Count == 0)
-                listaValidadores.Add(new Validador("ASSUNTO_OBRIGATORIO_IPE", TipodeExcecao.ERRO, "Documento", string.Empty));
+                listaValidadores.Add(new Validador("ASSUNTO_OBRIGATORIO_IPE", TipodeExcecao.Erro, "Documento", string.Empty));
 
             if (_documento.FlagPublicacao != 'P' && _documento.PublicacaoDocumento.Count == 0)
-                listaValidadores.Add(new Validador("PUBLICACAO_OBRIGATORIA_IPE", TipodeExcecao.ERRO, "Documento", string.Empty));
+                listaValidadores.Add(new Validador("PUBLICACAO_OBRIGATORIA_IPE", TipodeExcecao.Erro, "Documento", string.Empty));
 
             if (string.IsNullOrEmpty(_documento.TextoCaminhoGeracaoArquivo))
-                listaValidadores.Add(new Validador("ARQUIVO_VAZIO_IPE", TipodeExcecao.ERRO, "Documento", string.Empty));
+                listaValidadores.Add(new Validador("ARQUIVO_VAZIO_IPE", TipodeExcecao.Erro, "Documento", string.Empty));
 
             return listaValidadores;
         }

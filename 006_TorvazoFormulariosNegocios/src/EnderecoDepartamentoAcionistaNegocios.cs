@@ -290,7 +290,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception excecao)
                 {
-                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.GeraAviso, "EndereçoDepartamentoAcionista", "4"));
+                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.Aviso, "EndereçoDepartamentoAcionista", "4"));
                 }
                 try
                 {
@@ -298,7 +298,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception excecao)
                 {
-                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.GeraAviso, "EndereçoDepartamentoAcionista", "11"));
+                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.Aviso, "EndereçoDepartamentoAcionista", "11"));
                 }
                 try
                 {
@@ -306,7 +306,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception excecao)
                 {
-                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.GeraAviso, "EndereçoDepartamentoAcionista", "12"));
+                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.Aviso, "EndereçoDepartamentoAcionista", "12"));
                 }
                 try
                 {
@@ -314,7 +314,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception excecao)
                 {
-                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.GeraAviso, "EndereçoDepartamentoAcionista", "15"));
+                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.Aviso, "EndereçoDepartamentoAcionista", "15"));
                 }
                 try
                 {
@@ -322,7 +322,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception excecao)
                 {
-                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.GeraAviso, "EndereçoDepartamentoAcionista", "2"));
+                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.Aviso, "EndereçoDepartamentoAcionista", "2"));
                 }
                 try
                 {
@@ -332,7 +332,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception excecao)
                 {
-                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.GeraAviso, "EndereçoDepartamentoAcionista", "10"));
+                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.Aviso, "EndereçoDepartamentoAcionista", "10"));
                 }
                 try
                 {
@@ -340,7 +340,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception excecao)
                 {
-                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.GeraAviso, "EndereçoDepartamentoAcionista", "11"));
+                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.Aviso, "EndereçoDepartamentoAcionista", "11"));
                 }
                 try
                 {
@@ -348,7 +348,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception excecao)
                 {
-                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.GeraAviso, "EndereçoDepartamentoAcionista", "1"));
+                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.Aviso, "EndereçoDepartamentoAcionista", "1"));
                 }
                 try
                 {
@@ -356,7 +356,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception excecao)
                 {
-                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.GeraAviso, "EndereçoDepartamentoAcionista", "8"));
+                    lstValidador.Add(new Validador(excecao.Message, TipodeExcecao.Aviso, "EndereçoDepartamentoAcionista", "8"));
                 }
                 #endregion
 

@@ -330,7 +330,7 @@ namespace Torvazo.Formularios.Negocios
                 {
                     // Each field is checked in its own try so one bad field does not hide the
                     // errors of the others; the last argument identifies the field.
-                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.ErroObrigatorio, "EndereçoPrestadorServicoEscrituracaoAcao", "4"));
+                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.Erro, "EndereçoPrestadorServicoEscrituracaoAcao", "4"));
                 }
 
                 try
@@ -340,7 +340,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (Exception ex)
                 {
                     // The DDD check and the country check below both report "11".
-                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.ErroObrigatorio, "EndereçoPrestadorServicoEscrituracaoAcao", "11"));
+                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.Erro, "EndereçoPrestadorServicoEscrituracaoAcao", "11"));
                 }
 
                 try
@@ -349,7 +349,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception ex)
                 {
-                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.ErroObrigatorio, "EndereçoPrestadorServicoEscrituracaoAcao", "12"));
+                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.Erro, "EndereçoPrestadorServicoEscrituracaoAcao", "12"));
                 }
 
                 try
@@ -358,7 +358,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception ex)
                 {
-                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.ErroObrigatorio, "EndereçoPrestadorServicoEscrituracaoAcao", "15"));
+                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.Erro, "EndereçoPrestadorServicoEscrituracaoAcao", "15"));
                 }
 
                 try
@@ -367,7 +367,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception ex)
                 {
-                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.ErroObrigatorio, "EndereçoPrestadorServicoEscrituracaoAcao", "2"));
+                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.Erro, "EndereçoPrestadorServicoEscrituracaoAcao", "2"));
                 }
 
                 try
@@ -379,7 +379,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception ex)
                 {
-                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.ErroObrigatorio, "EndereçoPrestadorServicoEscrituracaoAcao", "10"));
+                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.Erro, "EndereçoPrestadorServicoEscrituracaoAcao", "10"));
                 }
 
                 try
@@ -388,7 +388,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception ex)
                 {
-                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.ErroObrigatorio, "EndereçoPrestadorServicoEscrituracaoAcao", "11"));
+                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.Erro, "EndereçoPrestadorServicoEscrituracaoAcao", "11"));
                 }
 
                 try
@@ -397,7 +397,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception ex)
                 {
-                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.ErroObrigatorio, "EndereçoPrestadorServicoEscrituracaoAcao", "1"));
+                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.Erro, "EndereçoPrestadorServicoEscrituracaoAcao", "1"));
                 }
 
                 try
@@ -407,7 +407,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 catch (Exception ex)
                 {
-                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.ErroObrigatorio, "EndereçoPrestadorServicoEscrituracaoAcao", "8"));
+                    validatorList.Add(new Validador(ex.Message, TipodeExcecao.Erro, "EndereçoPrestadorServicoEscrituracaoAcao", "8"));
                 }
             }
 

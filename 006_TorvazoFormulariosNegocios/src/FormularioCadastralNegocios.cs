@@ -3015,7 +3015,7 @@ namespace Torvazo.Formularios.Negocios
                     if (_formularioCadastral.CompanhiaAberta.CodigoTipoParticipante == (int)TipoParticipante.CompanhiaNaoParticipanteIfData || 
                         _formularioCadastral.CompanhiaAberta.CodigoTipoParticipante == (int)TipoParticipante.Outros)
                     {
-                        erro.TipoExcecao = TipodeExcecao.Opcional;
+                        erro.TipoExcecao = TipodeExcecao.Aviso;
                     }
                     else
                     {

@@ -103,7 +103,7 @@ namespace Torvazo.Formularios.Negocios
                         }
                         else
                         {
-                            return TipodeExcecao.SatisfatorioSemRessalva;
+                            return TipodeExcecao.Nenhum;
                         }
                     }
                 }

@@ -952,7 +952,7 @@ namespace Torvazo.Formularios.Negocios
                         {
                             validador = new Torvazo.Formularios.Entidades.Validador();
                             validador.TagCampo = codigoDadosGrupoQuadro;
-                            validador.TipoExcecao = TipodeExcecao.Alerta;
+                            validador.TipoExcecao = TipodeExcecao.Aviso;
                             validador.MensagemExcecao = erro.Message;
                             validador.OrigemExcecao = "Informações Financeiras Selecionadas";
                             validadorList.Add(validador);
@@ -990,7 +990,7 @@ namespace Torvazo.Formularios.Negocios
                         {
                             validador = new Torvazo.Formularios.Entidades.Validador();
                             validador.TagCampo = codigoDadosGrupoQuadro;
-                            validador.TipoExcecao = TipodeExcecao.Alerta;
+                            validador.TipoExcecao = TipodeExcecao.Aviso;
                             validador.MensagemExcecao = erro.Message;
                             validador.OrigemExcecao = "Informações Financeiras Selecionadas";
                             validadorList.Add(validador);

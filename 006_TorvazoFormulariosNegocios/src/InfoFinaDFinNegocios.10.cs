@@ -744,12 +744,12 @@ namespace Torvazo.Formularios.Negocios
                             deveVerificar = false;
 
                             // A period that exists but is empty raises periodoVazio before the
-                            // throw. Here that becomes an Alerta and deveVerificar is turned back
+                            // throw. Here that becomes an Aviso and deveVerificar is turned back
                             // on, so the sum check below still runs. Any other failure leaves
                             // deveVerificar false and skips the sum check.
                             if (periodoVazio)
                             {
-                                erro.TipoExcecao = TipodeExcecao.Alerta;
+                                erro.TipoExcecao = TipodeExcecao.Aviso;
                                 periodoVazio = false;
                                 deveVerificar = true;
                             }
@@ -796,7 +796,7 @@ namespace Torvazo.Formularios.Negocios
                             {
                                 erro = new Validador();
                                 erro.TagCampo = tagCampo;
-                                erro.TipoExcecao = TipodeExcecao.Excecao;
+                                erro.TipoExcecao = TipodeExcecao.Erro;
                                 erro.MensagemExcecao = e.Message;
                                 erro.OrigemExcecao = "InformacaoFinanceiraDemonstracaoFinanceira";
 

@@ -2996,7 +2996,7 @@ namespace Torvazo.Formularios.Negocios
 
                             if (confirma)
                             {
-                                validador.TipoExcecao = TipodeExcecao.Informativa;
+                                validador.TipoExcecao = TipodeExcecao.Informacao;
                                 confirma = false;
                                 continua = true;//Pôe true novamente, pq nem sempre significa que existira exceção informativa
                             }
@@ -3040,7 +3040,7 @@ namespace Torvazo.Formularios.Negocios
                             validador.TagCampo = tagPagina;
                             // Any sum or formula finding becomes one blocking finding. The
                             // individual messages from ValidarContas are not copied into it.
-                            validador.TipoExcecao = TipodeExcecao.Bloqueante;
+                            validador.TipoExcecao = TipodeExcecao.Erro;
                             validador.MensagemExcecao = ex.Message;
                             validador.OrigemExcecao = "InformacaoFinanceiraDemonstracaoFinanceira";
                             listaRetorno.Add(validador);

@@ -591,12 +591,12 @@ namespace Torvazo.Formularios.Negocios
                         validador.TagCampo = tagCampo;
                         vCasoExecute = false;
                         // When vPeriodoPreenchido1 was set before the throw, the gap is reported
-                        // as a milder INFORMATION notice and vCasoExecute goes back to true, so
+                        // as a milder Informacao notice and vCasoExecute goes back to true, so
                         // the account-sum check below still runs. Any other exception turns off
                         // the sum check and takes its severity from the field's configured rule.
                         if (vPeriodoPreenchido1)
                         {
-                            validador.TipoExcecao = TipodeExcecao.INFORMATION;
+                            validador.TipoExcecao = TipodeExcecao.Informacao;
                             vPeriodoPreenchido1 = false;
                             vCasoExecute = true;
                         }
@@ -635,7 +635,7 @@ namespace Torvazo.Formularios.Negocios
                         {
                             validador = new Validador();
                             validador.TagCampo = tagCampo;
-                            validador.TipoExcecao = TipodeExcecao.WARNING;
+                            validador.TipoExcecao = TipodeExcecao.Aviso;
                             validador.MensagemExcecao = ex.Message;
                             validador.OrigemExcecao = "InformacaoFinanceiraDemonstracaoFinanceira";
                             validadores.Add(validador);

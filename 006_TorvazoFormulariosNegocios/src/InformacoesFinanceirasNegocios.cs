@@ -866,7 +866,7 @@ namespace Torvazo.Formularios.Negocios
                             valida.TagCampo = tag;
                             // The warning type is set directly here rather than taken from
                             // RetornaExcecao.
-                            valida.TipoExcecao = TipodeExcecao.WARNING;
+                            valida.TipoExcecao = TipodeExcecao.Aviso;
                             valida.MensagemExcecao = ex.Message;
                             valida.OrigemExcecao = "InformacaoFinanceira";
 
@@ -902,7 +902,7 @@ namespace Torvazo.Formularios.Negocios
                     {
                         valida = new Entidades.Validador();
                         valida.TagCampo = tag;
-                        valida.TipoExcecao = TipodeExcecao.WARNING;
+                        valida.TipoExcecao = TipodeExcecao.Aviso;
                         valida.MensagemExcecao = ex.Message;
                         valida.OrigemExcecao = "InformacaoFinanceira";
 

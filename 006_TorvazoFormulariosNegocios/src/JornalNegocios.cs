@@ -654,7 +654,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -662,7 +662,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -678,7 +678,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -686,7 +686,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -694,7 +694,7 @@ namespace Torvazo.Formularios.Negocios
             catch (Exception ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -707,7 +707,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -715,7 +715,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -723,7 +723,7 @@ namespace Torvazo.Formularios.Negocios
             catch (Exception ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -736,7 +736,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -744,7 +744,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -752,7 +752,7 @@ namespace Torvazo.Formularios.Negocios
             catch (Exception ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -765,7 +765,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -773,7 +773,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -781,7 +781,7 @@ namespace Torvazo.Formularios.Negocios
             catch (Exception ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -794,7 +794,7 @@ namespace Torvazo.Formularios.Negocios
             catch (TamanhoInvalidoExcecao ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -802,7 +802,7 @@ namespace Torvazo.Formularios.Negocios
             catch (ValorInvalidoExcecao ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);
@@ -810,7 +810,7 @@ namespace Torvazo.Formularios.Negocios
             catch (Exception ex) // Erro
             {
                 validador = new Validador();
-                validador.TipoExcecao = TipodeExcecao.Erros;
+                validador.TipoExcecao = TipodeExcecao.Erro;
                 validador.MensagemExcecao = ex.Message;
                 validador.OrigemExcecao = "Jornal";
                 validadorLista.Add(validador);

@@ -91,7 +91,7 @@ namespace Torvazo.Formularios.Negocios
 			_comite.Documento = _documento;
 			// A committee member is always a natural person, so the person type is fixed when the
 			// member is created.
-			_comite.PessoaMembro.TipoPessoa = TipoPessoa.PessoaFisica;
+			_comite.PessoaMembro.TipoPessoa = TipoPessoa.Fisica;
 		}
 
 		public void SelecionarMembroComite(int index)
@@ -113,7 +113,7 @@ namespace Torvazo.Formularios.Negocios
 		public void AtribuirNome(string nome)
 		{
 			nome = nome.Trim();
-			using (PessoaNegocios pessoaNegocios = new PessoaNegocios(TipoPessoa.PessoaFisica))
+			using (PessoaNegocios pessoaNegocios = new PessoaNegocios(TipoPessoa.Fisica))
 			{
 				pessoaNegocios.AtribuirNomePessoa(nome);
 				_comite.PessoaMembro.NomePessoa = pessoaNegocios.RetornarNomePessoa();
@@ -123,7 +123,7 @@ namespace Torvazo.Formularios.Negocios
 		public void AtribuirCpf(string cpf)
 		{
 			cpf = cpf.Trim();
-			using (PessoaNegocios pessoaNegocios = new PessoaNegocios(TipoPessoa.PessoaFisica))
+			using (PessoaNegocios pessoaNegocios = new PessoaNegocios(TipoPessoa.Fisica))
 			{
 				pessoaNegocios.AtribuirCpfCnpjPermiteVazio(cpf);
 				_comite.PessoaMembro.IdentificacaoPessoa = pessoaNegocios.RetornarIdentificacaoPessoa();
@@ -642,7 +642,7 @@ namespace Torvazo.Formularios.Negocios
 
 					foreach (MembroComite membro in lstComite)
 					{
-						using (PessoaNegocios pessoaNegocios = new PessoaNegocios(TipoPessoa.PessoaFisica)) 
+						using (PessoaNegocios pessoaNegocios = new PessoaNegocios(TipoPessoa.Fisica)) 
 						{
 							membro.PessoaMembro.NumeroPessoa = pessoaNegocios.Salvar(membro.PessoaMembro);
 						}

@@ -1802,7 +1802,7 @@ namespace Torvazo.Formularios.Negocios
                     {
                         validador = new Validador();
                         validador.TagCampo = _tagsControles.LblCondenacao;
-                        validador.TipoExcecao = TipodeExcecao.ErroCampo;
+                        validador.TipoExcecao = TipodeExcecao.Erro;
                         validador.MensagemExcecao = e.Message;
                         validador.OrigemExcecao = "MembroComite";
                         validadores.Add(validador);

@@ -970,17 +970,17 @@ namespace Torvazo.Formularios.Negocios
                         item.OrigemExcecao = "DadosPagamentoProventoDinheiroITR";
                         item.TagCampo = tag + "2";
 
-                        // Empty approval dates in the required cases are forced to Critica,
+                        // Empty approval dates in the required cases are forced to Erro,
                         // overriding the configured severity for this tag.
                         if ((documento.CodigoTipoDocumento == 4) // ITR
                             && (provento.EventoOrigemProvento.Dominio.CodigoOpcao == (short)EventoProvento.PREVISTO_NO_ESTATUTO.GetHashCode()))
                         {
-                            item.TipoExcecao = TipodeExcecao.Critica;
+                            item.TipoExcecao = TipodeExcecao.Erro;
                         }
                         else if ((provento.EventoOrigemProvento.Dominio.CodigoOpcao == (short)EventoProvento.PROPOSTA_DA_ADMINISTRAÇÃO_PARA_STOCK_OPTIONS.GetHashCode())
                             || (provento.EventoOrigemProvento.Dominio.CodigoOpcao == (short)EventoProvento.GENERICO.GetHashCode()))
                         {
-                            item.TipoExcecao = TipodeExcecao.Critica;
+                            item.TipoExcecao = TipodeExcecao.Erro;
                         }
                         else
                         {
@@ -1009,8 +1009,8 @@ namespace Torvazo.Formularios.Negocios
                         item.OrigemExcecao = "DadosPagamentoProventoDinheiroITR";
                         item.TagCampo = tag + "2";
                         // Any other failure, such as an unparseable date, is reported as
-                        // ForaDoPadrao.
-                        item.TipoExcecao = TipodeExcecao.ForaDoPadrao;
+                        // Aviso.
+                        item.TipoExcecao = TipodeExcecao.Aviso;
 
                         bool itemRepetido = true;
                         foreach (Validador val in arrayRetorno)

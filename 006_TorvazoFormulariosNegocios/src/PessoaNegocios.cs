@@ -743,13 +743,13 @@ namespace Torvazo.Formularios.Negocios
             try
             {
                 // Each check runs in its own try block, so one failure does not hide the others.
-                // Every failure adds an ERRO entry, and an empty list means no errors were found.
+                // Every failure adds an Erro entry, and an empty list means no errors were found.
                 AtribuirNumeroPessoa(_pessoa.NumeroPessoa);
             }
             catch (Exception ex)
             {
                 erro = new Validador();
-                erro.TipoExcecao = TipodeExcecao.ERRO;
+                erro.TipoExcecao = TipodeExcecao.Erro;
                 erro.MensagemExcecao = ex.Message;
                 erro.OrigemExcecao = "PessoaNegocios";
                 erros.Add(erro);
@@ -762,7 +762,7 @@ namespace Torvazo.Formularios.Negocios
             catch (Exception ex)
             {
                 erro = new Validador();
-                erro.TipoExcecao = TipodeExcecao.ERRO;
+                erro.TipoExcecao = TipodeExcecao.Erro;
                 erro.MensagemExcecao = ex.Message;
                 erro.OrigemExcecao = "PessoaNegocios";
                 erros.Add(erro);
@@ -775,7 +775,7 @@ namespace Torvazo.Formularios.Negocios
             catch (Exception ex)
             {
                 erro = new Validador();
-                erro.TipoExcecao = TipodeExcecao.ERRO;
+                erro.TipoExcecao = TipodeExcecao.Erro;
                 erro.MensagemExcecao = ex.Message;
                 erro.OrigemExcecao = "PessoaNegocios";
                 erros.Add(erro);
@@ -788,7 +788,7 @@ namespace Torvazo.Formularios.Negocios
             catch (Exception ex)
             {
                 erro = new Validador();
-                erro.TipoExcecao = TipodeExcecao.ERRO;
+                erro.TipoExcecao = TipodeExcecao.Erro;
                 erro.MensagemExcecao = ex.Message;
                 erro.OrigemExcecao = "PessoaNegocios";
                 erros.Add(erro);

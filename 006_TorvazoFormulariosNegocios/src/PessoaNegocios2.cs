@@ -479,7 +479,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (Exception ex)
                 {
                     validador = new Validador();
-                    validador.TipoExcecao = TipodeExcecao.Telas;
+                    validador.TipoExcecao = TipodeExcecao.Erro;
                     validador.MensagemExcecao = ex.Message;
                     validador.OrigemExcecao = "PessoaNegocios";
                     listaValidadores.Add(validador);
@@ -492,7 +492,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (Exception ex)
                 {
                     validador = new Validador();
-                    validador.TipoExcecao = TipodeExcecao.Telas;
+                    validador.TipoExcecao = TipodeExcecao.Erro;
                     validador.MensagemExcecao = ex.Message;
                     validador.OrigemExcecao = "PessoaNegocios";
                     listaValidadores.Add(validador);
@@ -505,7 +505,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (Exception ex)
                 {
                     validador = new Validador();
-                    validador.TipoExcecao = TipodeExcecao.Telas;
+                    validador.TipoExcecao = TipodeExcecao.Erro;
                     validador.MensagemExcecao = ex.Message;
                     validador.OrigemExcecao = "PessoaNegocios";
                     listaValidadores.Add(validador);
@@ -518,7 +518,7 @@ namespace Torvazo.Formularios.Negocios
                 catch (Exception ex)
                 {
                     validador = new Validador();
-                    validador.TipoExcecao = TipodeExcecao.Telas;
+                    validador.TipoExcecao = TipodeExcecao.Erro;
                     validador.MensagemExcecao = ex.Message;
                     validador.OrigemExcecao = "PessoaNegocios";
                     listaValidadores.Add(validador);

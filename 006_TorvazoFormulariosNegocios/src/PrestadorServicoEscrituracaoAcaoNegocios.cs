@@ -1531,7 +1531,7 @@ namespace Torvazo.Formularios.Negocios
             }
             else if (!_indicadorExistePrestador)
             {
-                validador.Add(new Validador("SEM_ESCRITURADOR_ATIVO", TipodeExcecao .Bloqueante, "Prestador", cod));
+                validador.Add(new Validador("SEM_ESCRITURADOR_ATIVO", TipodeExcecao .Erro, "Prestador", cod));
                 return validador;
             }
 

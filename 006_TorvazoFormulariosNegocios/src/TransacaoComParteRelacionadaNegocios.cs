@@ -554,7 +554,7 @@ namespace Torvazo.Formularios.Negocios
                                 string.IsNullOrEmpty(Transacao.PessoaCadastrada.NomePessoa))
                             {
                                 Transacao.PessoaCadastrada.NomePessoa = Transacao.NomePateRelc;
-                                Transacao.PessoaCadastrada.TipoPessoa = TipoPessoa.PessoaFisica;
+                                Transacao.PessoaCadastrada.TipoPessoa = TipoPessoa.Fisica;
                             }
 
                             Transacao.PessoaCadastrada.NumeroPessoa = new PessoaNegocios().Salvar(Transacao.PessoaCadastrada);
@@ -611,7 +611,7 @@ namespace Torvazo.Formularios.Negocios
                                 string.IsNullOrEmpty(Transacao.PessoaCadastrada.NomePessoa))
                             {
                                 Transacao.PessoaCadastrada.NomePessoa = Transacao.NomePateRelc;
-                                Transacao.PessoaCadastrada.TipoPessoa = TipoPessoa.PessoaFisica;
+                                Transacao.PessoaCadastrada.TipoPessoa = TipoPessoa.Fisica;
                             }
 
                             Transacao.PessoaCadastrada.NumeroPessoa = new PessoaNegocios().Salvar(Transacao.PessoaCadastrada);

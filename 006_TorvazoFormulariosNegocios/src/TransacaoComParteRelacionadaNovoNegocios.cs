@@ -651,7 +651,7 @@ namespace Torvazo.Formularios.Negocios
                             if (!string.IsNullOrEmpty(entidade.NomePateRelc) && string.IsNullOrEmpty(entidade.PessoaCadastrada.NomePessoa))
                             {
                                 entidade.PessoaCadastrada.NomePessoa = entidade.NomePateRelc;
-                                entidade.PessoaCadastrada.TipoPessoa = TipoPessoa.PessoaJuridica;
+                                entidade.PessoaCadastrada.TipoPessoa = TipoPessoa.Juridica;
                             }
                             entidade.PessoaCadastrada.NumeroPessoa = new PessoaNegocios().Salvar(entidade.PessoaCadastrada);
                             entidadeDados.Salvar(entidade, (int)TipoDocumento.FormularioTransacoesPartesRelacionadasNovo);
@@ -907,9 +907,9 @@ namespace Torvazo.Formularios.Negocios
                 // number are stored only after the CPF or CNPJ check for that type passes.
                 if (!string.IsNullOrEmpty(value.Trim()))
                 {
-                    if (tipoPessoa == TipoPessoa.PessoaFisica)
+                    if (tipoPessoa == TipoPessoa.Fisica)
                         if (!Funcoes.ValidarCpf(value)) throw new ValorInvalidoExcecao("VALOR_INVALIDO");
-                    if (tipoPessoa == TipoPessoa.PessoaJuridica)
+                    if (tipoPessoa == TipoPessoa.Juridica)
                         if (!Funcoes.ValidarCnpj(value)) throw new ValorInvalidoExcecao("VALOR_INVALIDO");
 
                     if (this._pessoaEntidade == null) this._pessoaEntidade = new Entidades.Pessoa();

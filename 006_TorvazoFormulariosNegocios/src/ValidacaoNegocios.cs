@@ -113,7 +113,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 arrayRetorno[i] = new TreeNode();
                 arrayRetorno[i].Text = validador.MensagemExcecao.Trim();
-                arrayRetorno[i].ImageKey = (validador.TipoExcecao == TipodeExcecao.ERRO ? "Erro" : "Atencao");
+                arrayRetorno[i].ImageKey = (validador.TipoExcecao == TipodeExcecao.Erro ? "Erro" : "Atencao");
                 arrayRetorno[i].SelectedImageKey = arrayRetorno[i].ImageKey;
                 i++;
             }
@@ -163,7 +163,7 @@ namespace Torvazo.Formularios.Negocios
                         // Messages are translation keys, so each one is translated through the
                         // loaded literals before it is shown.
                         arrayRetorno[i].Text = LiteralTraduzida(validador.MensagemExcecao.Trim()).DescricaoLiteral.Trim();
-                        arrayRetorno[i].ImageKey = (validador.TipoExcecao == TipodeExcecao.ERRO ? "Erro" : "Atencao");
+                        arrayRetorno[i].ImageKey = (validador.TipoExcecao == TipodeExcecao.Erro ? "Erro" : "Atencao");
                         arrayRetorno[i].SelectedImageKey = arrayRetorno[i].ImageKey;
 
                         if (arrayRetorno[i].ImageKey == "Erro")
@@ -454,11 +454,11 @@ namespace Torvazo.Formularios.Negocios
                         // "Atencao". A warning never downgrades an error.
                         foreach (Validador validador in listaUsuarioValidador)
                         {
-                            if (validador.TipoExcecao == TipodeExcecao.ERRO)
+                            if (validador.TipoExcecao == TipodeExcecao.Erro)
                             {
                                 retornoAux = "Erro";
                             }
-                            else if (validador.TipoExcecao == TipodeExcecao.ATENCAO)
+                            else if (validador.TipoExcecao == TipodeExcecao.Aviso)
                             {
                                 if (retornoAux != "Erro")
                                     retornoAux = "Atencao";
@@ -473,7 +473,7 @@ namespace Torvazo.Formularios.Negocios
                             {
                                 TreeNode validadorNode = new TreeNode();
                                 validadorNode.Text = LiteralTraduzida(validador.MensagemExcecao.Trim()).DescricaoLiteral.Trim();
-                                validadorNode.ImageKey = (validador.TipoExcecao == TipodeExcecao.ERRO ? "Erro" : "Atencao");
+                                validadorNode.ImageKey = (validador.TipoExcecao == TipodeExcecao.Erro ? "Erro" : "Atencao");
                                 validadorNode.SelectedImageKey = validadorNode.ImageKey;
                                 treeNodeSubNivel.Nodes.Add(validadorNode);
                             }
@@ -490,11 +490,11 @@ namespace Torvazo.Formularios.Negocios
                                         validadorNode.Text = validadorNode.Text + " - " + identificacaoRegistroErro.Valor;
                                     }
                                 }
-                                validadorNode.ImageKey = (validador.TipoExcecao == TipodeExcecao.ERRO ? "Erro" : "Atencao");
+                                validadorNode.ImageKey = (validador.TipoExcecao == TipodeExcecao.Erro ? "Erro" : "Atencao");
                                 validadorNode.SelectedImageKey = validadorNode.ImageKey;
                                 TreeNode validadorAuxNode = new TreeNode();
                                 validadorAuxNode.Text = RetornarResource(validador.TagCampo.Trim()).TituloLiteral.DescricaoLiteral.Replace("%R%", "").Trim();
-                                validadorAuxNode.ImageKey = (validador.TipoExcecao == TipodeExcecao.ERRO ? "Erro" : "Atencao");
+                                validadorAuxNode.ImageKey = (validador.TipoExcecao == TipodeExcecao.Erro ? "Erro" : "Atencao");
                                 validadorAuxNode.SelectedImageKey = validadorAuxNode.ImageKey;
                                 validadorAuxNode.Nodes.Add(validadorNode);
                                 // A field title that still holds a '%' placeholder is not shown.

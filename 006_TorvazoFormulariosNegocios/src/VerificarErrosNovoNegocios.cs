@@ -171,9 +171,9 @@ namespace Torvazo.Formularios.Negocios
             {
                 nodes[j] = new TreeNode();
                 nodes[j].Text = validador.MensagemExcecao.Trim();
-                // Any exception type other than ERRO, not only ALERTA, is shown with the "Atencao"
+                // Any exception type other than Erro, not only Aviso, is shown with the "Atencao"
                 // icon.
-                nodes[j].ImageKey = validador.TipoExcecao == TipodeExcecao.ERRO ? "Erro" : "Atencao";
+                nodes[j].ImageKey = validador.TipoExcecao == TipodeExcecao.Erro ? "Erro" : "Atencao";
                 nodes[j].SelectedImageKey = nodes[j].ImageKey;
                 j++;
             }
@@ -243,7 +243,7 @@ namespace Torvazo.Formularios.Negocios
                         // MensagemExcecao is a resource key, and the visible text is its
                         // translated literal.
                         nodes[k].Text = LiteralTraduzida(validador.MensagemExcecao.Trim()).DescricaoLiteral.Trim();
-                        nodes[k].ImageKey = validador.TipoExcecao == TipodeExcecao.ERRO ? "Erro" : "Atencao";
+                        nodes[k].ImageKey = validador.TipoExcecao == TipodeExcecao.Erro ? "Erro" : "Atencao";
                         nodes[k].SelectedImageKey = nodes[k].ImageKey;
                         //Caso for Erro troca a variavel
                         if (nodes[k].ImageKey == "Erro")
@@ -324,11 +324,11 @@ namespace Torvazo.Formularios.Negocios
 
                             foreach (Validador validador in validadoresLocal)
                             {
-                                if (validador.TipoExcecao == TipodeExcecao.ERRO)
+                                if (validador.TipoExcecao == TipodeExcecao.Erro)
                                 {
                                     imagem = "Erro";
                                 }
-                                else if (validador.TipoExcecao == TipodeExcecao.ALERTA)
+                                else if (validador.TipoExcecao == TipodeExcecao.Aviso)
                                 {
                                     // An error already seen in this group is never downgraded to a
                                     // warning by a later alert.
@@ -355,7 +355,7 @@ namespace Torvazo.Formularios.Negocios
                                 {
                                     TreeNode validadoresNode = new TreeNode();
                                     validadoresNode.Text = LiteralTraduzida("NENHUM_REGISTRO_CADASTRADO").DescricaoLiteral.Trim();
-                                    validadoresNode.ImageKey = validador.TipoExcecao == TipodeExcecao.ERRO ? "Erro" : "Atencao";
+                                    validadoresNode.ImageKey = validador.TipoExcecao == TipodeExcecao.Erro ? "Erro" : "Atencao";
                                     validadoresNode.SelectedImageKey = nodes[k].ImageKey;
                                     nodes[k].Nodes.Add(validadoresNode);
                                 }
@@ -813,18 +813,18 @@ namespace Torvazo.Formularios.Negocios
                                     validadores[0].TipoExcecao = validadoresLocal[0].TipoExcecao;
                                 }
                                 else
-                                    validadores[0].TipoExcecao = TipodeExcecao.ALERTA;
+                                    validadores[0].TipoExcecao = TipodeExcecao.Aviso;
                             }
 
                         }
 
                         foreach (Validador validador in validadores)
                         {
-                            if (validador.TipoExcecao == TipodeExcecao.ERRO)
+                            if (validador.TipoExcecao == TipodeExcecao.Erro)
                             {
                                 imagem = "Erro";
                             }
-                            else if (validador.TipoExcecao == TipodeExcecao.ALERTA)
+                            else if (validador.TipoExcecao == TipodeExcecao.Aviso)
                             {
                                 if (imagem != "Erro")
                                     imagem = "Atencao";
@@ -840,7 +840,7 @@ namespace Torvazo.Formularios.Negocios
                             {
                                 TreeNode icone = new TreeNode();
                                 icone.Text = LiteralTraduzida(validador.MensagemExcecao.Trim()).DescricaoLiteral.Trim();
-                                icone.ImageKey = validador.TipoExcecao == TipodeExcecao.ERRO  ? "Erro" : "Atencao";
+                                icone.ImageKey = validador.TipoExcecao == TipodeExcecao.Erro  ? "Erro" : "Atencao";
                                 icone.SelectedImageKey = icone.ImageKey;
                                 novoNo.Nodes.Add(icone);
                             }
@@ -857,7 +857,7 @@ namespace Torvazo.Formularios.Negocios
                                         icone.Text = icone.Text + " - " + identificacaoRegistroErro.Valor;
                                     }
 
-                                icone.ImageKey = validador.TipoExcecao == TipodeExcecao.ERRO ? "Erro" : "Atencao";
+                                icone.ImageKey = validador.TipoExcecao == TipodeExcecao.Erro ? "Erro" : "Atencao";
                                 icone.SelectedImageKey = icone.ImageKey;
 
                                 TreeNode icone2 = new TreeNode();
@@ -891,7 +891,7 @@ namespace Torvazo.Formularios.Negocios
                                 
                                 #endregion
 
-                                icone2.ImageKey = validador.TipoExcecao == TipodeExcecao.ERRO ? "Erro" : "Atencao";
+                                icone2.ImageKey = validador.TipoExcecao == TipodeExcecao.Erro ? "Erro" : "Atencao";
                                 icone2.SelectedImageKey = icone2.ImageKey;
                                 icone2.Nodes.Add(icone);
 
@@ -1363,7 +1363,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 nodes[j] = new TreeNode();
                 nodes[j].Text = LiteralTraduzida(validador.MensagemExcecao.Trim()).DescricaoLiteral.Trim();
-                nodes[j].ImageKey = validador.TipoExcecao == TipodeExcecao.ERRO ? "Erro" : "Atencao";
+                nodes[j].ImageKey = validador.TipoExcecao == TipodeExcecao.Erro ? "Erro" : "Atencao";
                 nodes[j].SelectedImageKey = nodes[j].ImageKey;
                 // The icon from the document validator is replaced by the worst state of its
                 // detail checks.
@@ -1532,9 +1532,9 @@ namespace Torvazo.Formularios.Negocios
                 // overwritten each time.
                 foreach (Validador validador in validadores)
                 {                   
-                    if (validador.TipoExcecao == TipodeExcecao.ERRO)
+                    if (validador.TipoExcecao == TipodeExcecao.Erro)
                         resultado = "Erro";
-                    else if (validador.TipoExcecao == TipodeExcecao.ALERTA)
+                    else if (validador.TipoExcecao == TipodeExcecao.Aviso)
                         if (resultado != "Erro")
                             resultado = "Atencao";
                     
@@ -1551,7 +1551,7 @@ namespace Torvazo.Formularios.Negocios
                             novoNo.Text = novoNo.Text + " - " + identificacaoRegistroErro.Valor;
                         }
 
-                    novoNo.ImageKey = validador.TipoExcecao == TipodeExcecao.ERRO ? "Erro" : "Atencao";
+                    novoNo.ImageKey = validador.TipoExcecao == TipodeExcecao.Erro ? "Erro" : "Atencao";
                     novoNo.SelectedImageKey = novoNo.ImageKey;
 
                     TreeNode icone2 = new TreeNode();

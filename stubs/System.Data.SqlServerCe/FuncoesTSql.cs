@@ -28,11 +28,13 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>
-        /// Dates are kept as text, written by Mono.Data.Sqlite ("yyyy-MM-dd HH:mm:ss.FFFFFFF").
+        /// Dates are kept as text, written by Mono.Data.Sqlite ("yyyy-MM-dd HH:mm:ss.FFFFFFF"); an
+        /// empty text is 1900-01-01, the date SQL Server makes of it.
         /// </summary>
         private static DateTime Data(object valor)
         {
-            return DateTime.Parse(Texto(valor), CultureInfo.InvariantCulture);
+            string texto = Texto(valor);
+            return texto.Length == 0 ? new DateTime(1900, 1, 1) : DateTime.Parse(texto, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

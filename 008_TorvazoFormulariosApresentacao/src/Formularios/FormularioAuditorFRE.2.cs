@@ -354,7 +354,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             if (rbtPessoaJuridicaNacional.Checked)
             {
-                _auditorFormularioReferenciaGerenciador.AtribuirTipoPessoaAuditorNacional(TipoPessoa.PessoaJuridica);
+                _auditorFormularioReferenciaGerenciador.AtribuirTipoPessoaAuditorNacional(TipoPessoa.Juridica);
                 // Both document fields are cleared when the person type changes, so a value typed
                 // for the other type is not carried over.
                 mtxtCpfNacional.Text = "";

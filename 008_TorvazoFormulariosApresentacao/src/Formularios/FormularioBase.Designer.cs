@@ -339,7 +339,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 			// 
 			// ProvedorErro
 			// 
-			this.ProvedorErro.BlinkRate = 0;
+			// BlinkRate is left at its default: Mono's ErrorProvider.SetError hands it to a Timer, which refuses 0; NeverBlink keeps the icon still.
 			this.ProvedorErro.BlinkStyle = System.Windows.Forms.ErrorBlinkStyle.NeverBlink;
 			this.ProvedorErro.ContainerControl = this;
 			// 

@@ -351,7 +351,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
       {
          try
          {
-            if (this._tipoPessoa != TipoPessoa.Todos)
+            if (this._tipoPessoa != TipoPessoa.Nenhum)
             {
                this._pessoas = new BindingList<Pessoa>(this._pessoaGerenciador.Pessoas(this._tipoPessoa));
             }

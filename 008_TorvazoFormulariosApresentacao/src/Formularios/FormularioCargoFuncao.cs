@@ -1822,7 +1822,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// </summary>
         private void CarregarListaMembros()
         {
-            this.txtNomeAuditor.DataSourceAutoComplete = this._gerenciador.ListarPessoas(TipoPessoa.PESSOA_FISICA);
+            this.txtNomeAuditor.DataSourceAutoComplete = this._gerenciador.ListarPessoas(TipoPessoa.Fisica);
             this.txtNomeAuditor.IndexAutoComplete = 2;
             this.txtNomeAuditor.ColunasAutoComplete = new int[3] { 0, 1, 3 };
             this.txtNomeAuditor.ExibeCabecalhoAutoComplete = false;

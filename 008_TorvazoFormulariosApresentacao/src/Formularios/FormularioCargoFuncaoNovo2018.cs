@@ -1942,7 +1942,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void CarregarListaMembros()
         {
             // Autocomplete offers natural persons only.
-            txtNomeAuditor.DataSourceAutoComplete = _gerenciador.ListarPessoas(TipoPessoa.PessoaFisica);
+            txtNomeAuditor.DataSourceAutoComplete = _gerenciador.ListarPessoas(TipoPessoa.Fisica);
             txtNomeAuditor.IndexAutoComplete = 2;
             txtNomeAuditor.ColunasAutoComplete = new int[] { 0, 1, 3 };
             txtNomeAuditor.ExibeCabecalhoAutoComplete = false;

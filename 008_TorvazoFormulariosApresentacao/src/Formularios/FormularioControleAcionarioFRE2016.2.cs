@@ -119,7 +119,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 					// ExclusaoRecursiva and the name refresh rely on this same key.
 					this.TreeNodeSelecionado.Nodes["item_" + AcionistaSelecionado.NumeroIdentificacaoAcionista.ToString()].Text = AcionistaSelecionado.NomeDoAcionista;
 
-					if ((this.AcionistaSelecionado.TipoRegistro == TipoControleAcionario.AcionistaPai) && (this.AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.PessoaJuridica) )
+					if ((this.AcionistaSelecionado.TipoRegistro == TipoControleAcionario.AcionistaPai) && (this.AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Juridica) )
 					{
 						// The second tree may have no selection, or may not hold this node, so the
 						// node is looked up there first and renamed only when found.
@@ -318,8 +318,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 			txtNomeAcionista.Text = pessoaSelecionada.NomePessoa;
 			// Both radio buttons are set so that the CheckedChanged handler for the chosen type
 			// applies the matching mask before the CPF/CNPJ text is written.
-			rdbPessoaFisica.Checked = pessoaSelecionada.TipoPessoa == TipoPessoa.PessoaFisica;
-			rdbPessoaJuridica.Checked = pessoaSelecionada.TipoPessoa == TipoPessoa.PessoaJuridica;
+			rdbPessoaFisica.Checked = pessoaSelecionada.TipoPessoa == TipoPessoa.Fisica;
+			rdbPessoaJuridica.Checked = pessoaSelecionada.TipoPessoa == TipoPessoa.Juridica;
 			mtxtCpfCnpj.Text = pessoaSelecionada.IdentificacaoPessoa;
 		}
 
@@ -333,8 +333,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 			Pessoa pessoaSelecionada = (Pessoa)sender;
 			//
 			txtNomeRepresentanteOuMandatario.Text = pessoaSelecionada.NomePessoa;
-			rdbPessoaFisicaRepresentante.Checked = pessoaSelecionada.TipoPessoa == TipoPessoa.PessoaFisica;
-			rdbPessoaJuridicaRepresentante.Checked = pessoaSelecionada.TipoPessoa == TipoPessoa.PessoaJuridica;
+			rdbPessoaFisicaRepresentante.Checked = pessoaSelecionada.TipoPessoa == TipoPessoa.Fisica;
+			rdbPessoaJuridicaRepresentante.Checked = pessoaSelecionada.TipoPessoa == TipoPessoa.Juridica;
 			mtxtCpfCnpjRepresentante.Text = pessoaSelecionada.IdentificacaoPessoa;
 		}
 
@@ -383,7 +383,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 					// The person type comes from the radio button, so the document number is
 					// checked against the mask that is active.
 					this.Gerenciador.ValidarCPFCNPJ(
-						rdbPessoaFisica.Checked ? TipoPessoa.PessoaFisica : TipoPessoa.PessoaJuridica,
+						rdbPessoaFisica.Checked ? TipoPessoa.Fisica : TipoPessoa.Juridica,
 						((MaskedTextBox)sender).Text);
 				}
 				catch (Exception ex)
@@ -401,7 +401,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 				{
 					TratarErrorOnLeave((Control)sender, null);
 					this.Gerenciador.ValidarCPFCNPJ(
-						rdbPessoaFisicaRepresentante.Checked ? TipoPessoa.PessoaFisica : TipoPessoa.PessoaJuridica,
+						rdbPessoaFisicaRepresentante.Checked ? TipoPessoa.Fisica : TipoPessoa.Juridica,
 						((MaskedTextBox)sender).Text);
 				}
 				catch (Exception ex)
@@ -508,8 +508,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 					// If neither radio button is checked, the default TipoPessoa value is passed
 					// on.
 					TipoPessoa tipoPessoa = new TipoPessoa();
-					if (rdbPessoaFisica.Checked) tipoPessoa = TipoPessoa.PessoaFisica;
-					else if (rdbPessoaJuridica.Checked) tipoPessoa = TipoPessoa.PessoaJuridica;
+					if (rdbPessoaFisica.Checked) tipoPessoa = TipoPessoa.Fisica;
+					else if (rdbPessoaJuridica.Checked) tipoPessoa = TipoPessoa.Juridica;
 					this.Gerenciador.ValidarDataComposicaoCapitalSocial(tipoPessoa, ((MaskedTextBoxData)sender).DataFormatoUniversal.ToString());
 				}
 				catch (Torvazo.Formularios.Excecoes.CampoObrigatorio ex)
@@ -539,8 +539,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 					this.mtxtDataUltimaAlteracao.Validar(true, false);
 					TratarErrorOnLeave((Control)sender, null);
 					TipoPessoa tipoPessoa = new TipoPessoa();
-					if (rdbPessoaFisica.Checked) tipoPessoa = TipoPessoa.PessoaFisica;
-					else if (rdbPessoaJuridica.Checked) tipoPessoa = TipoPessoa.PessoaJuridica;
+					if (rdbPessoaFisica.Checked) tipoPessoa = TipoPessoa.Fisica;
+					else if (rdbPessoaJuridica.Checked) tipoPessoa = TipoPessoa.Juridica;
 					this.Gerenciador.ValidarDataUltimaAlteracao(tipoPessoa, ((MaskedTextBoxData)sender).DataFormatoUniversal.ToString());
 				}
 				catch (Exception ex)

@@ -32,17 +32,17 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             catch (ValorInvalidoExcecao ex)
             {
-                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.ValorInvalidoAlerta);
+                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.Informacao);
             }
             catch (NullReferenceException)
             {
                 // A null reference during validation, such as an empty selection, is shown as an
                 // invalid-value alert instead of ending the handler with an exception.
-                TratarErrorOnLeave((Control)sender, new ValorInvalidoExcecao("VALOR_INVALIDO"), TipodeExcecao.ValorInvalidoAlerta);
+                TratarErrorOnLeave((Control)sender, new ValorInvalidoExcecao("VALOR_INVALIDO"), TipodeExcecao.Informacao);
             }
             catch
             {
-                TratarErrorOnLeave((Control)sender, new ValorInvalidoExcecao("VALOR_INVALIDO"), TipodeExcecao.ValorInvalidoAlerta);
+                TratarErrorOnLeave((Control)sender, new ValorInvalidoExcecao("VALOR_INVALIDO"), TipodeExcecao.Informacao);
             }
         }
 

@@ -57,7 +57,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // NewId is called again after each Add, so the three new entries get ids based
                     // on the list as it grows.
                     novo.NumeroIdentificacaoAcionista = NewId(treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos);
-                    novo.TipoRegistro = TipoControleAcionario.ControleAcionarioOutros;
+                    novo.TipoRegistro = TipoControleAcionario.Outros;
                     novo.Documento = Documento;
                     novo.IdentificacaoAcionistaRelacionado = treeNodeItem.Acionista.NumeroIdentificacaoAcionista;
                     treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos.Add(novo);
@@ -76,7 +76,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                     novo = new ControleAcionarioAcionista();
                     novo.NumeroIdentificacaoAcionista = NewId(treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos);
-                    novo.TipoRegistro = TipoControleAcionario.ParticipacaoEmConsorcio;
+                    novo.TipoRegistro = TipoControleAcionario.Total;
                     novo.Documento = Documento;
                     novo.IdentificacaoAcionistaRelacionado = treeNodeItem.Acionista.NumeroIdentificacaoAcionista;
                     treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos.Add(novo);
@@ -207,7 +207,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 controladores.AddRange(lista);
                 // This is the same single-duplicate removal, applied to the Outros entries.
-                controladores = controladores.FindAll(member => { return member.TipoRegistro == TipoControleAcionario.ControleAcionarioOutros; });
+                controladores = controladores.FindAll(member => { return member.TipoRegistro == TipoControleAcionario.Outros; });
                 
                 if (controladores.Count > 1)
                 {
@@ -227,8 +227,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 controladores.AddRange(lista);
                 // This is the same single-duplicate removal, applied to the
-                // ParticipacaoEmConsorcio entries.
-                controladores = controladores.FindAll(member => { return member.TipoRegistro == TipoControleAcionario.ParticipacaoEmConsorcio; });
+                // Total entries.
+                controladores = controladores.FindAll(member => { return member.TipoRegistro == TipoControleAcionario.Total; });
 
                 if (controladores.Count > 1)
                 {
@@ -371,7 +371,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     }
                     catch (Exception)
                     {
-                        TratarErrorOnLeave(mtxtCpfCnpj, new ValorInvalidoExcecao("CAMPO_OBRIGATORIO"), TipodeExcecao.Exibir);
+                        TratarErrorOnLeave(mtxtCpfCnpj, new ValorInvalidoExcecao("CAMPO_OBRIGATORIO"), TipodeExcecao.Erro);
                     }
 
                     List<ControleAcionarioPreferencialView> acoes = new List<ControleAcionarioPreferencialView>(this.AcionistaSelecionado.ControlesAcionariosPreferenciais.ConvertAll<ControleAcionarioPreferencialView>(

@@ -45,7 +45,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         var cpfcnpj = mtxtCpfCnpj.Text.Replace("_", "").Replace(".", "").Replace("/", "").Replace("-", "").Trim();
                         try
                         {
-                            var tipoPessoa = rdbPessoaFisica.Checked ? TipoPessoa.PessoaFisica : (rdbPessoaJuridica.Checked ? TipoPessoa.PessoaJuridica : TipoPessoa.Nenhum);
+                            var tipoPessoa = rdbPessoaFisica.Checked ? TipoPessoa.Fisica : (rdbPessoaJuridica.Checked ? TipoPessoa.Juridica : TipoPessoa.Nenhum);
                             // If validation throws, the error is recorded against the field and
                             // the save continues. The error only takes effect through Erros on the
                             // next check.
@@ -53,7 +53,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         }
                         catch (Exception)
                         {
-                            TratarErrorOnLeave(mtxtCpfCnpj, new ValorInvalidoExcecao("CAMPO_OBRIGATORIO"), TipodeExcecao.FatalError);
+                            TratarErrorOnLeave(mtxtCpfCnpj, new ValorInvalidoExcecao("CAMPO_OBRIGATORIO"), TipodeExcecao.Erro);
                         }
                         // Reuses an existing person that matches the name and document. A new
                         // Pessoa is built only when no match is found.
@@ -68,7 +68,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                 AcionistaSelecionado.Pessoa.TipoPessoa = TipoPessoa.Nenhum;
                             }
                             else
-                                AcionistaSelecionado.Pessoa.TipoPessoa = rdbPessoaFisica.Checked ? TipoPessoa.PessoaFisica : TipoPessoa.PessoaJuridica;
+                                AcionistaSelecionado.Pessoa.TipoPessoa = rdbPessoaFisica.Checked ? TipoPessoa.Fisica : TipoPessoa.Juridica;
 
                             AcionistaSelecionado.Pessoa.IdentificacaoPessoa = cpfcnpj;
                         }
@@ -118,7 +118,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                 AcionistaSelecionado.PessoaRepresentanteOuMandatario.TipoPessoa = TipoPessoa.Nenhum;
                             }
                             else
-                                AcionistaSelecionado.PessoaRepresentanteOuMandatario.TipoPessoa = rdbPessoaFisicaRepresentante.Checked ? TipoPessoa.PessoaFisica : TipoPessoa.PessoaJuridica;
+                                AcionistaSelecionado.PessoaRepresentanteOuMandatario.TipoPessoa = rdbPessoaFisicaRepresentante.Checked ? TipoPessoa.Fisica : TipoPessoa.Juridica;
 
                             AcionistaSelecionado.PessoaRepresentanteOuMandatario.IdentificacaoPessoa = cpfcnpj;
                         }
@@ -173,7 +173,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         // A Brazilian legal-entity shareholder also gets a cloned node in the
                         // second tree, under that tree's selected node.
                         if (AcionistaSelecionado.TipoRegistro == TipoControleAcionario.ControleAcionarioAcionistaViewTipoPessoaFisicaOuJuridicaBrasileira
-                            && AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.PessoaJuridica)
+                            && AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Juridica)
                         {
                             TreeNodeItem nodeNovoAcionistaTesoura = (TreeNodeItem)nodeNovoAcionista.Clone();
                             tvwMenu2.SelectedNode.Nodes.Insert(0, nodeNovoAcionistaTesoura);
@@ -311,7 +311,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             ControleAcionarioAcionista acionistaTesouraria = null;
             foreach (ControleAcionarioAcionistaView acionista in (System.ComponentModel.BindingList<ControleAcionarioAcionistaView>)dtgListaAcionistas.DataGridDataSource)
             {
-                if (acionista.TipoRegistro == TipoControleAcionario.ControleAcionarioAcionistaViewTotais)
+                if (acionista.TipoRegistro == TipoControleAcionario.Total)
                 {
                     acionistaTesouraria = acionista;
                     break;
@@ -365,7 +365,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             ControleAcionarioAcionista acionistaTesouraria = null;
             foreach (ControleAcionarioAcionistaView acionista in (System.ComponentModel.BindingList<ControleAcionarioAcionistaView>)dtgListaAcionistas.DataGridDataSource)
             {
-                if (acionista.TipoRegistro == TipoControleAcionario.ControleAcionarioAcionistaViewTotais)
+                if (acionista.TipoRegistro == TipoControleAcionario.Total)
                 {
                     acionistaTesouraria = acionista;
                     break;
@@ -431,7 +431,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private void TratarErrorOnLeave(Control controle, Exception ex)
         {
-            TratarErrorOnLeave(controle, ex, TipodeExcecao.Valida);
+            TratarErrorOnLeave(controle, ex, TipodeExcecao.Aviso);
         }
 
         /// <summary>
@@ -448,7 +448,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             else
             {
-                if (tipoExcecao == TipodeExcecao.FatalError)
+                if (tipoExcecao == TipodeExcecao.Erro)
                 {
                     if (Erros.ContainsKey(controle)) Erros.Remove(controle);
                     Erros.Add(controle, ex);

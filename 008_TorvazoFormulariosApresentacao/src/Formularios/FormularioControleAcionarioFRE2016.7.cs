@@ -150,7 +150,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             #region Campos Amigáveis
 
             /// <summary>
-            /// Entidades Controladoras and Capital Estrangeiro rows show the enum member name.
+            /// Outros and Total rows show the enum member name.
             /// Treasury shares get a fixed label. Any other type reads Pessoa, which must then be
             /// non-null.
             /// </summary>
@@ -160,11 +160,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 {
                     switch (base.TipoRegistro)
                     {
-                        case TipoControleAcionario.EntidadesControladoras:
+                        case TipoControleAcionario.Outros:
                             return base.TipoRegistro.ToString();
                         case TipoControleAcionario.AcoesTesouraria:
                             return "Ações em Tesouraria";
-                        case TipoControleAcionario.CapitalEstrangeiro:
+                        case TipoControleAcionario.Total:
                             return base.TipoRegistro.ToString();
                         default:
                             return base.Pessoa.NomePessoa;
@@ -242,9 +242,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 get
                 {
-                    // An empty string is returned only for the NaoSelecionado type. The string
+                    // An empty string is returned only for the Nenhum type. The string
                     // test never excludes anything.
-                    if (!string.IsNullOrEmpty(base.PessoaRepresentanteOuMandatario.TipoPessoa.ToString()) && TipoPessoa.NaoSelecionado != base.PessoaRepresentanteOuMandatario.TipoPessoa)
+                    if (!string.IsNullOrEmpty(base.PessoaRepresentanteOuMandatario.TipoPessoa.ToString()) && TipoPessoa.Nenhum != base.PessoaRepresentanteOuMandatario.TipoPessoa)
                         return base.PessoaRepresentanteOuMandatario.TipoPessoa.ToString();
                     else return string.Empty;
                 }

@@ -521,8 +521,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                     // The mask characters are removed so only the typed digits are checked.
                     string cpf_cnpj = mtxtCpfCnpj.Text.Replace("_", "").Replace(".", "").Replace("/", "").Replace("-", "").Trim();
-                    // When neither radio button is checked, the person type is passed as Todas.
-                    TipoPessoa tipoPessoa = rdbPessoaFisica.Checked ? TipoPessoa.Fisica : rdbPessoaJuridica.Checked ? TipoPessoa.Juridica : TipoPessoa.Todas;
+                    // When neither radio button is checked, the person type is passed as Nenhum.
+                    TipoPessoa tipoPessoa = rdbPessoaFisica.Checked ? TipoPessoa.Fisica : rdbPessoaJuridica.Checked ? TipoPessoa.Juridica : TipoPessoa.Nenhum;
                     this._gerenciador.ValidarCPFCNPJInformado(cpf_cnpj, ((DetalheDominio)cmbAcionistaResidenteExterior.SelectedItem).Dominio.CodigoOpcao, tipoPessoa);
                  
                 }

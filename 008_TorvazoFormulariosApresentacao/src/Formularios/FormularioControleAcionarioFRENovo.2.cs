@@ -307,7 +307,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             catch (Exception ex)
             {
-                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.ExcecaoTratada);
+                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.Informacao);
             }
         }
 
@@ -423,9 +423,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             try
             {
                 TratarErrorOnLeave((Control)sender, null);
-                // When neither radio button is checked, the type is passed as Desconhecida and the
+                // When neither radio button is checked, the type is passed as Nenhum and the
                 // validator decides what that means.
-                TipoPessoa pes = TipoPessoa.Desconhecida;
+                TipoPessoa pes = TipoPessoa.Nenhum;
                 if (rdbPessoaFisica.Checked == true)
                     pes = TipoPessoa.Fisica;
                 else if (rdbPessoaJuridica.Checked == true)
@@ -437,15 +437,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 // A missing required date is shown as an out-of-domain error, while other failures
                 // are shown as handled errors.
-                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.ExcecaoForaDominio);
+                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.Erro);
             }
             catch (ValorInvalidoExcecao ex)
             {
-                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.ExcecaoTratada);
+                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.Informacao);
             }
             catch (Exception ex)
             {
-                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.ExcecaoTratada);
+                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.Informacao);
             }
         }
         
@@ -460,7 +460,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 mtxtDataUltimaAlteracao.Validar(true, false);
                 TratarErrorOnLeave((Control)sender, null);
 
-                TipoPessoa pes = TipoPessoa.Desconhecida;
+                TipoPessoa pes = TipoPessoa.Nenhum;
                 if (rdbPessoaFisica.Checked == true)
                     pes = TipoPessoa.Fisica;
                 else if (rdbPessoaJuridica.Checked == true)
@@ -470,7 +470,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             catch (Exception ex)
             {
-                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.ExcecaoTratada);
+                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.Informacao);
             }
         }
 
@@ -639,7 +639,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             catch (Exception ex)
             {
-                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.ExcecaoTratada);
+                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.Informacao);
             }
         }
         #endregion
@@ -660,11 +660,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             catch (ValorInvalidoExcecao ex)
             {
-                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.ExcecaoTratada);
+                TratarErrorOnLeave((Control)sender, ex, TipodeExcecao.Informacao);
             }
             catch
             {
-                TratarErrorOnLeave((Control)sender, new ValorInvalidoExcecao("VALOR_INVALIDO"), TipodeExcecao.ExcecaoTratada);
+                TratarErrorOnLeave((Control)sender, new ValorInvalidoExcecao("VALOR_INVALIDO"), TipodeExcecao.Informacao);
             }
         }
 
@@ -772,7 +772,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                         AcionistaParenteSelecionado.Pessoa.TipoPessoa == TipoPessoa.Juridica;
                 // The treasury-shares row is recognised by its fixed name and unknown person type.
                 // Only its last-change date stays editable.
-                if (AcionistaSelecionado.NomeDoAcionista == "Ações em Tesouraria" && AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Desconhecida)
+                if (AcionistaSelecionado.NomeDoAcionista == "Ações em Tesouraria" && AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Nenhum)
                 {
                     grpbAcionista.Enabled = true;
                     foreach (Control c in grpbAcionista.Controls)
@@ -799,7 +799,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // date enabling below follows it.
                 if (rdbPessoaFisica.Checked == false && rdbPessoaJuridica.Checked == false)
                 {
-                    AcionistaSelecionado.Pessoa.TipoPessoa = TipoPessoa.Desconhecida;
+                    AcionistaSelecionado.Pessoa.TipoPessoa = TipoPessoa.Nenhum;
                 }
 
                 // A shareholder that already has Empregado children keeps its name, document and
@@ -812,14 +812,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         );
 
                 txtNomeAcionista.Enabled = (NovoItem(AreaForm.Acionista) || !isFhomApaga) && 
-                                        !(AcionistaSelecionado.NomeDoAcionista == "Ações em Tesouraria" && AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Desconhecida);
+                                        !(AcionistaSelecionado.NomeDoAcionista == "Ações em Tesouraria" && AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Nenhum);
                 grpTipoPessoa.Enabled = NovoItem(AreaForm.Acionista) && !isFhomApaga;
                 grpDetalhamentoAcoes.Enabled = (AcionistaSelecionado.TipoRegistro != TipoControleAcionario.Tesouraria);
                 mtxtCpfCnpj.Enabled = (NovoItem(AreaForm.Acionista) || !isFhomApaga) &&
-                                      !(AcionistaSelecionado.NomeDoAcionista == "Ações em Tesouraria" && AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Desconhecida);
+                                      !(AcionistaSelecionado.NomeDoAcionista == "Ações em Tesouraria" && AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Nenhum);
                 mtxtDataComposicaoCapitalSocial.Enabled = AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Juridica;
                 mtxtDataUltimaAlteracao.Enabled = (AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Fisica || AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Juridica) ||
-                                                  (AcionistaSelecionado.NomeDoAcionista == "Ações em Tesouraria" && AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Desconhecida);
+                                                  (AcionistaSelecionado.NomeDoAcionista == "Ações em Tesouraria" && AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Nenhum);
 
                 HabilitarDesabilitar_DetalhamentoDeAcoes();
 

@@ -350,7 +350,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // just before. Each placeholder is also put in ListaGeral and recorded as an
                     // insertion.
                     fantasma.NumeroIdentificacaoAcionista = NewId(treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos);
-                    fantasma.TipoRegistro = TipoControleAcionario.Fantasma;
+                    fantasma.TipoRegistro = TipoControleAcionario.Outros;
                     fantasma.Documento = Documento;
                     fantasma.IdentificacaoAcionistaRelacionado = treeNodeItem.Acionista.NumeroIdentificacaoAcionista;
                     treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos.Add(fantasma);
@@ -371,7 +371,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     //fantasma preferenciais
                     fantasma = new ControleAcionarioAcionista();
                     fantasma.NumeroIdentificacaoAcionista = NewId(treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos);
-                    fantasma.TipoRegistro = TipoControleAcionario.AcoesPreferenciais;
+                    fantasma.TipoRegistro = TipoControleAcionario.Total;
                     fantasma.Documento = Documento;
                     fantasma.IdentificacaoAcionistaRelacionado = treeNodeItem.Acionista.NumeroIdentificacaoAcionista;
                     treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos.Add(fantasma);

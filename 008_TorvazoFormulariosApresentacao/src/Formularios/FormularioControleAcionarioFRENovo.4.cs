@@ -71,7 +71,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 //         ✗ - REMOVA O REGISTRO ANTERIOR
                 ca60s = new List<ControleAcionarioAcionistaView>();
                 ca60s.AddRange(dataGridViewBindingList);
-                ca60s = ca60s.FindAll(member => member.TipoRegistro == TipoControleAcionario.ControleAcionarioOutrosParticipantes);
+                ca60s = ca60s.FindAll(member => member.TipoRegistro == TipoControleAcionario.Outros);
                 if (ca60s.Count > 1)
                 {
                     int idAcionista = ca60s[ca60s.Count - 1].NumeroIdentificacaoAcionista;
@@ -88,7 +88,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 //         ✗ - REMOVA O REGISTRO ANTERIOR
                 ca60s = new List<ControleAcionarioAcionistaView>();
                 ca60s.AddRange(dataGridViewBindingList);
-                ca60s = ca60s.FindAll(member => member.TipoRegistro == TipoControleAcionario.ControleAcionarioIndicacaoControlador);
+                ca60s = ca60s.FindAll(member => member.TipoRegistro == TipoControleAcionario.Total);
                 if (ca60s.Count > 1)
                 {
                     int idAcionista = ca60s[ca60s.Count - 1].NumeroIdentificacaoAcionista;

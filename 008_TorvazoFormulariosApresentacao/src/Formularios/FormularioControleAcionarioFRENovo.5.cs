@@ -59,11 +59,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                             // Quando não tem off-set, a pessoa como "Ações em Tesouraria" não possui CPF/CNPJ, e deve ser salva como PessoaNaoIdentificada
                             if ((String.IsNullOrEmpty(identificacaoPessoa)) && (!txtNomeAcionista.Enabled) && (txtNomeAcionista.Text == "Ações em Tesouraria"))
                             {
-                                AcionistaSelecionado.Pessoa.TipoPessoa = TipoPessoa.PessoaNaoIdentificada;
+                                AcionistaSelecionado.Pessoa.TipoPessoa = TipoPessoa.Nenhum;
                             }
                             else
                             {
-                                AcionistaSelecionado.Pessoa.TipoPessoa = rdbPessoaFisica.Checked ? TipoPessoa.PessoaFisica : TipoPessoa.PessoaJuridica;
+                                AcionistaSelecionado.Pessoa.TipoPessoa = rdbPessoaFisica.Checked ? TipoPessoa.Fisica : TipoPessoa.Juridica;
                             }
                             AcionistaSelecionado.Pessoa.IdentificacaoPessoa = identificacaoPessoa;
                         }
@@ -148,7 +148,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         // Only legal-entity rows of the spreadsheet type are mirrored into
                         // tvwMenu2. A clone is inserted because a TreeNode can belong to only one
                         // tree at a time.
-                        if ((AcionistaSelecionado.TipoRegistro == (TipoControleAcionario)(int) TipoControleAcionario.LimitacaoVotoPlanilha) && (AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.PessoaJuridica))
+                        if ((AcionistaSelecionado.TipoRegistro == (TipoControleAcionario)(int) TipoControleAcionario.LimitacaoVotoPlanilha) && (AcionistaSelecionado.Pessoa.TipoPessoa == TipoPessoa.Juridica))
                         {
                             TreeNodeItem node_AdicionadoArvoreExibicao = (TreeNodeItem)node_Adicionado.Clone();
                             tvwMenu2.SelectedNode.Nodes.Insert(0, node_AdicionadoArvoreExibicao);
@@ -297,10 +297,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             foreach (ControleAcionarioAcionistaView item in (BindingList<ControleAcionarioAcionistaView>)dtgListaAcionistas.DataGridDataSource)
             {
-                // Rows are summed only until the first TotalGeral row, so that row has to come
+                // Rows are summed only until the first Total row, so that row has to come
                 // after every shareholder it totals. For example, rows of 100 and 50 ordinary
                 // shares followed by the total row give 150.
-                if (item.TipoRegistro == (TipoControleAcionario)((int)TipoControleAcionario.TotalGeral))
+                if (item.TipoRegistro == (TipoControleAcionario)((int)TipoControleAcionario.Total))
                 {
                     c = item;
                     break; // Encontrou o total = Interrompe o laço
@@ -354,7 +354,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             foreach (ControleAcionarioAcionistaView item in (BindingList<ControleAcionarioAcionistaView>)dtgListaAcionistas.DataGridDataSource)
             {
-                if (item.TipoRegistro == (TipoControleAcionario)((int)TipoControleAcionario.TotalGeral))
+                if (item.TipoRegistro == (TipoControleAcionario)((int)TipoControleAcionario.Total))
                 {
                     acionistaTotal = item;
                     break; // Encontrou o total = Interrompe o laço
@@ -462,9 +462,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             else
             {
                 // Each control keeps at most one entry per dictionary, and a newer exception
-                // replaces the older one. Only Bloqueio goes to Erros; everything else is a
+                // replaces the older one. Only Erro goes to Erros; everything else is a
                 // warning in Avisos.
-                if(tipoExcecao == TipodeExcecao.Bloqueio)
+                if(tipoExcecao == TipodeExcecao.Erro)
                 {
                     if (Erros.ContainsKey(controle))
                         Erros.Remove(controle);

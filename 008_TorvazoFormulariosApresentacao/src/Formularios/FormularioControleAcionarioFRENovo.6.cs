@@ -166,16 +166,16 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 get
                 {
-                    // Summary and detail rows for foreign holders show the enum member name, and
+                    // Outros and Total rows show the enum member name, and
                     // treasury rows show a fixed label. Every other type reads Pessoa, so Pessoa
                     // must not be null there.
                     switch (TipoRegistro)
                     {
-                        case TipoControleAcionario.ResumoEstrangeiro:
+                        case TipoControleAcionario.Outros:
                             return TipoRegistro.ToString();
                         case TipoControleAcionario.AcoesTesouraria:
                             return "Ações em Tesouraria";
-                        case TipoControleAcionario.DetalheEstrangeiro:
+                        case TipoControleAcionario.Total:
                             return TipoRegistro.ToString();
                     }
 
@@ -205,7 +205,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         // format pads them back. For example, 12345678901 becomes 123.456.789-01
                         // for a natural person. Any other person type gets the 14-digit company
                         // mask, so 12345678000195 becomes 12.345.678/0001-95.
-                        if (Pessoa.TipoPessoa == TipoPessoa.PessoaFisica)
+                        if (Pessoa.TipoPessoa == TipoPessoa.Fisica)
                             return System.Convert.ToInt64(Pessoa.IdentificacaoPessoa).ToString(@"000\.000\.000\-00");
                         else
                             return System.Convert.ToInt64(Pessoa.IdentificacaoPessoa).ToString(@"00\.000\.000\/0000\-00");

@@ -223,7 +223,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         // The second tree only has nodes for controllers that are legal entities,
                         // so only those are renamed there. tvwMenu_AfterSelect relies on the two
                         // trees sharing node names.
-                        if (acionista.TipoRegistro == TipoControleAcionario.Controlador && acionista.Pessoa.TipoPessoa == TipoPessoa.JURIDICA)
+                        if (acionista.TipoRegistro == TipoControleAcionario.Controlador && acionista.Pessoa.TipoPessoa == TipoPessoa.Juridica)
 						{
 							nodes = tvwMenu2.Nodes.Find("item_" + acionista.NumeroIdentificacaoAcionistaOld.ToString(), true);
 							if (nodes.Length > 0)

@@ -575,8 +575,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                     pag.Paint += new System.Windows.Forms.PaintEventHandler(SelectedTab_Paint);
 
-                    tabControl.SelectedTab = pag;
+                    // Tagged before the tab is selected: under Mono, selecting it activates the child again
+                    // (tabControl_SelectedIndexChanged selects the form), which would build another tab.
                     ActiveMdiChild.Tag = pag;
+                    tabControl.SelectedTab = pag;
 
                     // The close handler is hooked only here, when the tab is created, so each
                     // child disposes its own tab exactly once.

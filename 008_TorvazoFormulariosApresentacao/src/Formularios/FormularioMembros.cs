@@ -1639,7 +1639,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private void CarregarListaMembros()
         {
-            txtNomeAuditor.DataSourceAutoComplete = _gerenciador.ListarPessoas(TipoPessoa.PessoaFisica);
+            txtNomeAuditor.DataSourceAutoComplete = _gerenciador.ListarPessoas(TipoPessoa.Fisica);
             txtNomeAuditor.IndexAutoComplete = 2;
             txtNomeAuditor.ColunasAutoComplete = new int[] { 0 };
             txtNomeAuditor.ExibeCabecalhoAutoComplete = false;

@@ -646,7 +646,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void CarregarListaMembros()
         {
             //Inserir valores no componente autocomplete
-            txtNomeAuditor.DataSourceAutoComplete = _gerenciador.ListarPessoas(TipoPessoa.PessoasCadastradasCompanhiaAberta);
+            txtNomeAuditor.DataSourceAutoComplete = _gerenciador.ListarPessoas(TipoPessoa.Fisica);
             txtNomeAuditor.IndexAutoComplete = 2;
             txtNomeAuditor.ColunasAutoComplete = new int[] { 0, 1, 3 };
             txtNomeAuditor.ExibeCabecalhoAutoComplete = false;

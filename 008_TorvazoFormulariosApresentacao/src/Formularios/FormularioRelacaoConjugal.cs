@@ -1018,7 +1018,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// </summary>
         private void CarregarListaPessoaAdministrador()
         {          
-            txtNomeAdministrador.DataSourceAutoComplete = _relacaoConjugalGerenciador.ListarPessoas(TipoPessoa.PessoaFisica);
+            txtNomeAdministrador.DataSourceAutoComplete = _relacaoConjugalGerenciador.ListarPessoas(TipoPessoa.Fisica);
             txtNomeAdministrador.IndexAutoComplete = 2;
             txtNomeAdministrador.ColunasAutoComplete = new int[1];
             txtNomeAdministrador.ExibeCabecalhoAutoComplete = false;
@@ -1029,7 +1029,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// </summary>
         private void CarregarListaPessoaEmpresaAdministrador()
         {
-            txtRazaoSocialAdministrador.DataSourceAutoComplete = _relacaoConjugalGerenciador.ListarPessoas(TipoPessoa.PessoaJuridica);
+            txtRazaoSocialAdministrador.DataSourceAutoComplete = _relacaoConjugalGerenciador.ListarPessoas(TipoPessoa.Juridica);
             txtRazaoSocialAdministrador.IndexAutoComplete = 2;
             txtRazaoSocialAdministrador.ColunasAutoComplete = new int[1];
             txtRazaoSocialAdministrador.ExibeCabecalhoAutoComplete = false;
@@ -1040,7 +1040,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// </summary>
         private void CarregarListaPessoaRelacionamento()
         {
-            txtNomePessoaRelacionada.DataSourceAutoComplete = _relacaoConjugalGerenciador.ListarPessoas(TipoPessoa.PessoaFisica);
+            txtNomePessoaRelacionada.DataSourceAutoComplete = _relacaoConjugalGerenciador.ListarPessoas(TipoPessoa.Fisica);
             txtNomePessoaRelacionada.IndexAutoComplete = 2;
             txtNomePessoaRelacionada.ColunasAutoComplete = new int[1];
             txtNomePessoaRelacionada.ExibeCabecalhoAutoComplete = false;
@@ -1051,7 +1051,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// </summary>
         private void CarregarListaPessoaEmpresaRelacionamento()
         {
-            txtRazaoSocial.DataSourceAutoComplete = _relacaoConjugalGerenciador.ListarPessoas(TipoPessoa.PessoaJuridica);
+            txtRazaoSocial.DataSourceAutoComplete = _relacaoConjugalGerenciador.ListarPessoas(TipoPessoa.Juridica);
             txtRazaoSocial.IndexAutoComplete = 2;
             txtRazaoSocial.ColunasAutoComplete = new int[1];
             txtRazaoSocial.ExibeCabecalhoAutoComplete = false;

@@ -446,9 +446,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             entidadeEspelho.PessoaSubordinadaNumeroPessoa = historico.PessoaSubordinadaAdministradorCadastroPessoa.NumeroPessoa;
             entidadeEspelho.PessoaSubordinadaNomePessoa = historico.PessoaSubordinadaAdministradorCadastroPessoa.NomePessoa;
             entidadeEspelho.PessoaSubordinadaCodigoTipoPessoa = historico.PessoaSubordinadaAdministradorCadastroPessoa.TipoPessoa;
-            // Any type other than PESSOA_FISICA is shown as a legal entity. These texts are fixed,
+            // Any type other than Fisica is shown as a legal entity. These texts are fixed,
             // not translated literals.
-            if (historico.PessoaSubordinadaAdministradorCadastroPessoa.TipoPessoa == TipoPessoa.PESSOA_FISICA)
+            if (historico.PessoaSubordinadaAdministradorCadastroPessoa.TipoPessoa == TipoPessoa.Fisica)
             {
                 entidadeEspelho.PessoaSubordinadaDescTipoPessoa = "Pessoa Física";
             }
@@ -573,7 +573,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // each clears the other masked box. That is why the identification is written only
             // after both Checked assignments, and why visibility is set again at the end to leave
             // the right box showing.
-            if (_bindingListHistoricoEspelho[indice].PessoaSubordinadaCodigoTipoPessoa == TipoPessoa.PESSOA_FISICA)
+            if (_bindingListHistoricoEspelho[indice].PessoaSubordinadaCodigoTipoPessoa == TipoPessoa.Fisica)
             {
                 rdbPessoaFisica.Checked = true;
                 rdbPessoaJuridica.Checked = false;
@@ -721,7 +721,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 PessoaGerenciador cpg = new PessoaGerenciador();
                 // Only natural persons are offered as administrators, matching the type fixed on
                 // save. The related person list below takes every type.
-                IList<Pessoa> lista = cpg.Pessoas(TipoPessoa.PESSOA_FISICA);
+                IList<Pessoa> lista = cpg.Pessoas(TipoPessoa.Fisica);
                 foreach (Pessoa pessoa in lista)
                 {
                     // Formatted in place so the selection handler can copy it straight into the
@@ -793,7 +793,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // The Checked assignments come before the text for the same reason as when a grid row
             // is shown. Both radio handlers run and each clears a masked box, so writing the
             // identification first would lose it.
-            if (((Pessoa)sender).TipoPessoa == TipoPessoa.PESSOA_FISICA)
+            if (((Pessoa)sender).TipoPessoa == TipoPessoa.Fisica)
             {
                 rdbPessoaFisica.Checked = true;
                 rdbPessoaJuridica.Checked = false;
@@ -1654,7 +1654,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                         // The administrator is always recorded as a natural person; only the
                         // related person can be a legal entity.
-                        _historicoGerenciador.AtribuirAdministradorTipoPessoa(TipoPessoa.PESSOA_FISICA);
+                        _historicoGerenciador.AtribuirAdministradorTipoPessoa(TipoPessoa.Fisica);
 
                         // Replacing the element raises a list change, which redraws that grid row.
                         _bindingListHistoricoEspelho[_linhaSelecionada] = PreparaEntidadeEspelho(entidadeSalvar);
@@ -1669,7 +1669,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                     HistoricoRelacaoSubordinacaoAdministradorEmissor entidadeSalvar = _historicoGerenciador.RetornarEntidadePreenchida();
                     _historicoGerenciador.AtribuirTipoAcaoRealizada(TipoAcaoRealizada.INCLUSAO);
-                    _historicoGerenciador.AtribuirAdministradorTipoPessoa(TipoPessoa.PESSOA_FISICA);
+                    _historicoGerenciador.AtribuirAdministradorTipoPessoa(TipoPessoa.Fisica);
                     _bindingListHistoricoEspelho.Add(PreparaEntidadeEspelho(entidadeSalvar));
                     // A new entry is appended, so its index is the last one. IncluirItem below
                     // uses this index.
@@ -1768,7 +1768,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // The order matches ApresentarHistoricoSelecionado. Both radio handlers run on
                 // each change and clear a masked box, so the identification text must be written
                 // after the Checked assignments or it would be wiped.
-                if (_bindingListHistoricoEspelho[_linhaSelecionada].PessoaSubordinadaCodigoTipoPessoa == TipoPessoa.PESSOA_FISICA)
+                if (_bindingListHistoricoEspelho[_linhaSelecionada].PessoaSubordinadaCodigoTipoPessoa == TipoPessoa.Fisica)
                 {
                     rdbPessoaFisica.Checked = true;
                     rdbPessoaJuridica.Checked = false;
@@ -1924,7 +1924,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // This handler also runs when the button is unchecked, since it does not read Checked.
             if (!_adicionaRegistro)
             {
-                _historicoGerenciador.AtribuirPessoaSubordinadaTipoPessoa(TipoPessoa.PESSOA_FISICA);
+                _historicoGerenciador.AtribuirPessoaSubordinadaTipoPessoa(TipoPessoa.Fisica);
             }
             
         }
@@ -1953,7 +1953,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // unless a new entry is being started.
             if (!_adicionaRegistro)
             {
-                _historicoGerenciador.AtribuirPessoaSubordinadaTipoPessoa(TipoPessoa.PESSOA_JURIDICA);
+                _historicoGerenciador.AtribuirPessoaSubordinadaTipoPessoa(TipoPessoa.Juridica);
             }
         }
 

@@ -1047,7 +1047,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void TratarErrorOnLeave(Control controle, Exception ex)
         {
             // Defaults to an alert, which marks the control without blocking saves.
-            TratarErrorOnLeave(controle, ex, TipodeExcecao.Alerta);
+            TratarErrorOnLeave(controle, ex, TipodeExcecao.Aviso);
         }
 
         /// <summary>

@@ -984,7 +984,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void TratarErrorOnLeave(Control controle, Exception ex)
         {
             // This overload records the problem as an alert, which does not block saving.
-            TratarErrorOnLeave(controle, ex, TipodeExcecao.Alerta);
+            TratarErrorOnLeave(controle, ex, TipodeExcecao.Aviso);
         }
 
         /// <summary>

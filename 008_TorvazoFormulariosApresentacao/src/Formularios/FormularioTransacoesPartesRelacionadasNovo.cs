@@ -343,8 +343,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             Pessoa pessoa = (Pessoa)sender;
             txtRazaoSocial.Text = pessoa.NomePessoa;
             // Both radios are set explicitly so each CheckedChanged handler switches the mask.
-            rdbPessoaFisica.Checked = (pessoa.TipoPessoa == TipoPessoa.PessoaFisica);
-            rdbPessoaJuridica.Checked = (pessoa.TipoPessoa == TipoPessoa.PessoaJuridica);
+            rdbPessoaFisica.Checked = (pessoa.TipoPessoa == TipoPessoa.Fisica);
+            rdbPessoaJuridica.Checked = (pessoa.TipoPessoa == TipoPessoa.Juridica);
             mtxtCpfCnpj.Text = pessoa.IdentificacaoPessoa;
         }
 
@@ -372,7 +372,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             try
             {
                 // Anything but Pessoa física is sent as Pessoa jurídica.
-                Gerenciador.AtribuirCpfCnpj(rdbPessoaFisica.Checked ? TipoPessoa.PessoaFisica : TipoPessoa.PessoaJuridica, ((Control)sender).Text);
+                Gerenciador.AtribuirCpfCnpj(rdbPessoaFisica.Checked ? TipoPessoa.Fisica : TipoPessoa.Juridica, ((Control)sender).Text);
             }
             catch (ValorInvalidoExcecao ex)
             {
@@ -803,7 +803,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 txtRazaoSocial.Text = EntidadeAtual.PessoaCadastrada.NomePessoa;
                 // Pessoa jurídica is set as the complement of Pessoa física, so exactly one is
                 // checked.
-                rdbPessoaFisica.Checked = EntidadeAtual.PessoaCadastrada.TipoPessoa == TipoPessoa.PessoaFisica ? true : false;
+                rdbPessoaFisica.Checked = EntidadeAtual.PessoaCadastrada.TipoPessoa == TipoPessoa.Fisica ? true : false;
                 rdbPessoaJuridica.Checked = rdbPessoaFisica.Checked ? false : true;
                 // IdentificacaoPessoa must not be null here.
                 mtxtCpfCnpj.Text = EntidadeAtual.PessoaCadastrada.IdentificacaoPessoa.Trim();
@@ -926,7 +926,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 EntidadeAtual.PessoaCadastrada = new Pessoa();
                 EntidadeAtual.PessoaCadastrada.NomePessoa = txtRazaoSocial.Text.Trim();
                 EntidadeAtual.PessoaCadastrada.IdentificacaoPessoa = mtxtCpfCnpj.Text.Trim();
-                EntidadeAtual.PessoaCadastrada.TipoPessoa = rdbPessoaFisica.Checked ? TipoPessoa.PessoaFisica : TipoPessoa.PessoaJuridica;
+                EntidadeAtual.PessoaCadastrada.TipoPessoa = rdbPessoaFisica.Checked ? TipoPessoa.Fisica : TipoPessoa.Juridica;
                 EntidadeAtual.DescRelcPateRelcEmss = txtRelacao.Text;
                 // Parsed with the current culture; text that is not a number throws here.
                 EntidadeAtual.ValMontEnvldoNeg = Convert.ToDecimal(mtxtMontante.Text);
@@ -1031,7 +1031,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 	
 		private void TratarErrorOnLeave(Control controle, Exception ex)
 		{
-			TratarErrorOnLeave(controle, ex, TipodeExcecao.Alerta);
+			TratarErrorOnLeave(controle, ex, TipodeExcecao.Aviso);
 		}
 
 		/// <summary>

@@ -273,10 +273,10 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
             ControleAcionarioAcionista membroTotal = null;
             if (listaControleAcionarioAcionista != null)
             {
-                // Looks for the TotalGeral record that shares this row's parent. When none exists,
+                // Looks for the Total record that shares this row's parent. When none exists,
                 // an empty record is used, so every quantity reads as zero and the row is not
                 // grouped.
-                membroTotal = listaControleAcionarioAcionista.Find(member => member.IdentificacaoAcionistaRelacionado == baseClass.IdentificacaoAcionistaRelacionado && member.TipoRegistro == TipoControleAcionario.TotalGeral);
+                membroTotal = listaControleAcionarioAcionista.Find(member => member.IdentificacaoAcionistaRelacionado == baseClass.IdentificacaoAcionistaRelacionado && member.TipoRegistro == TipoControleAcionario.Total);
             }
             if (membroTotal == null)
                 membroTotal = new ControleAcionarioAcionista();
@@ -297,12 +297,12 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
             {
                 retorno.NomePessoa = "OUTROS";
             }
-            else if (baseClass.TipoRegistro == TipoControleAcionario.TotalGeral)
+            else if (baseClass.TipoRegistro == TipoControleAcionario.Total)
             {
                 retorno.NomePessoa = "TOTAL";
             }
             // Pessoa and Estado are read for every record type, including Outros, Tesouraria and
-            // TotalGeral, so those records must carry non-null Pessoa and Estado.
+            // Total, so those records must carry non-null Pessoa and Estado.
             retorno.CpfCnpj = baseClass.Pessoa.IdentificacaoPessoa;
             retorno.TipoPessoa = baseClass.Pessoa.TipoPessoa.ToString();
             retorno.Uf = baseClass.Estado.SiglaEstado;
