@@ -11,28 +11,34 @@ namespace Torvazo.Formularios.Apresentacao.Controles
     public class MaskedTextBoxBase : MaskedTextBox
     {
         private LiteralGerenciador _literalGerenciador = new LiteralGerenciador();
-        private bool _criado;
+        private bool _avisandoAlteracao;
 
         public MaskedTextBoxBase()
             : base()
         {
-            _criado = true;
         }
 
         /// <summary>
-        /// The text as TextMaskFormat gives it. Mono's MaskedTextBox returns the shown text, prompts
-        /// included ("2___"), while a keystroke raises TextChanged; the screens' handlers read Text there.
-        /// While the base constructor runs (it reads Text) there is no provider yet.
+        /// While TextChanged runs, the text as TextMaskFormat gives it: Mono's MaskedTextBox gives there the
+        /// shown text, prompts included ("2___"), when a keystroke raises it, and the screens' handlers read Text.
         /// </summary>
         public override string Text
         {
             get
             {
-                System.ComponentModel.MaskedTextProvider provedor = _criado ? MaskedTextProvider : null;
+                System.ComponentModel.MaskedTextProvider provedor = _avisandoAlteracao ? MaskedTextProvider : null;
                 return provedor == null ? base.Text : provedor.ToString(true, (TextMaskFormat & MaskFormat.IncludePrompt) != 0,
                     (TextMaskFormat & MaskFormat.IncludeLiterals) != 0, 0, provedor.Length);
             }
             set { base.Text = value; }
+        }
+
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            bool avisando = _avisandoAlteracao;
+            _avisandoAlteracao = true;
+            try { base.OnTextChanged(e); }
+            finally { _avisandoAlteracao = avisando; }
         }
 
         #region LiteralTraduzida

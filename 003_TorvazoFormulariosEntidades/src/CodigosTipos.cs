@@ -103,7 +103,8 @@ namespace Torvazo.Formularios.Entidades
         DesmobilizacaoTotalDesmaterializacaoParcial = NovoFormularioReferencia,
         DISPONIBILIZACAODOCUMENTOS = NovoFormularioReferencia,
         DMP = NovoFormularioReferencia,
-        Documentos_de_Referencia = NovoFormularioReferencia,
+        // The document screen keeps the FRE item (2) selected and clears itself when the stored type differs from it.
+        Documentos_de_Referencia = FormularioReferencia,
         DVA = NovoFormularioReferencia,
         EStatutoAumentoCapital = NovoFormularioReferencia,
         FormRefCanc = NovoFormularioReferencia,

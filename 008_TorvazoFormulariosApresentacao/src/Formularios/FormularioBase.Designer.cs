@@ -86,6 +86,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         public virtual void AtualizarDocumentoSelecionado(string nomeformulario)
         {
         }
+
+        /// <summary>
+        /// Mono's Form calls this when it closes and so raises Validated on every child, hidden ones too, which marks a
+        /// screen just saved as changed (Windows does not); the program itself never calls it.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return true;
+        }
         #endregion
         #region: métodos
         /// <summary>

@@ -1,18 +1,23 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
+using UglyToad.PdfPig;
+using UglyToad.PdfPig.DocumentLayoutAnalysis.TextExtractor;
 
 namespace Torvazo.Formularios.Apresentacao.Relatorios
 {
     /// <summary>
     /// Exibe um arquivo PDF (relatório gerado, anexo ou arquivo de ajuda): mostra o caminho do
-    /// arquivo e o abre no leitor de PDF do sistema ao clicar. O PDF recebido em bytes é gravado
-    /// num arquivo temporário, apagado por ClearReport.
+    /// arquivo, que se abre no leitor de PDF do sistema ao clicar, e o texto de cada página. O PDF
+    /// recebido em bytes é gravado num arquivo temporário, apagado por ClearReport.
     /// </summary>
     public class FormularioRelatorioPdf : Form
     {
         private LinkLabel lnkArquivo;
+
+        private TextBox txtConteudo;
 
         private string _caminhoArquivo = string.Empty;
 
@@ -21,9 +26,16 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
         public FormularioRelatorioPdf()
         {
             lnkArquivo = new LinkLabel();
-            lnkArquivo.Dock = DockStyle.Fill;
-            lnkArquivo.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            lnkArquivo.Dock = DockStyle.Top;
             lnkArquivo.LinkClicked += new LinkLabelLinkClickedEventHandler(lnkArquivo_LinkClicked);
+            txtConteudo = new TextBox();
+            txtConteudo.Dock = DockStyle.Fill;
+            txtConteudo.Multiline = true;
+            txtConteudo.ReadOnly = true;
+            txtConteudo.ScrollBars = ScrollBars.Both;
+            txtConteudo.WordWrap = false;
+            txtConteudo.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9);
+            this.Controls.Add(txtConteudo);
             this.Controls.Add(lnkArquivo);
         }
 
@@ -65,6 +77,24 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
         {
             lnkArquivo.Text = _caminhoArquivo;
             lnkArquivo.LinkArea = new LinkArea(0, _caminhoArquivo.Length);
+            txtConteudo.Text = File.Exists(_caminhoArquivo) ? TextoPdf(_caminhoArquivo) : string.Empty;
+        }
+
+        /// <summary>
+        /// O texto de cada página do PDF, na ordem em que está escrito.
+        /// </summary>
+        private static string TextoPdf(string caminhoArquivo)
+        {
+            StringBuilder texto = new StringBuilder();
+            using (PdfDocument documento = PdfDocument.Open(caminhoArquivo))
+            {
+                foreach (UglyToad.PdfPig.Content.Page pagina in documento.GetPages())
+                {
+                    texto.AppendLine(ContentOrderTextExtractor.GetText(pagina).Replace("\n", Environment.NewLine));
+                    texto.AppendLine();
+                }
+            }
+            return texto.ToString();
         }
 
         /// <summary>
@@ -79,6 +109,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
             _arquivoTemporario = false;
             _caminhoArquivo = string.Empty;
             lnkArquivo.Text = string.Empty;
+            txtConteudo.Text = string.Empty;
         }
 
         private void lnkArquivo_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

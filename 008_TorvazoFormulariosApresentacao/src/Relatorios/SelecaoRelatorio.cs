@@ -111,12 +111,16 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
             TipoRelatorio tipoRelatorio = RetornarTipoRelatorio();
 
-            // A raiz leva o nome do tipo de documento; os relatórios contam os níveis abaixo dela.
-            TreeNode raiz = new TreeNode(_documento.DescricaoTipoDocumento);
+            // A raiz leva o nome do tipo de documento, tal como a árvore dos quadros o traz; os
+            // relatórios contam os níveis abaixo dela.
+            TreeNode raiz = new TreeNode();
             tvRelatorio.Nodes.Add(raiz);
 
             if (noDocumento != null && tipoRelatorio != null)
             {
+                if (noDocumento.Nodes.Count > 0)
+                    raiz.Text = ((TreeNodeGrupoQuadroCampoSubCampo)noDocumento.Nodes[0]).Arvore.Documento.DescricaoTipoDocumento;
+
                 foreach (TreeNode no in noDocumento.Nodes)
                 {
                     if (no is TreeNodeGrupoQuadroCampoSubCampo)

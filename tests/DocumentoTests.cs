@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Torvazo.Formularios.Apresentacao.Controles;
+using Torvazo.Formularios.Apresentacao.Formularios;
+using Torvazo.Formularios.Entidades;
+using Torvazo.Formularios.Gerenciador;
+using Xunit;
+
+namespace Torvazo.Formularios.Testes
+{
+    /// <summary>
+    /// The new-document screens (FormularioDocumento, and FormularioDocumentoFSE2 for the securitizadora form) opened by the
+    /// main window as its Formulário → Novo opens them, filled and confirmed, in an AppDomain whose .config is the program's
+    /// settings on a fresh database with one company.
+    /// </summary>
+    public class DocumentoTests : IDisposable
+    {
+        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "DocumentoTests_" + Guid.NewGuid().ToString("N"));
+
+        public DocumentoTests()
+        {
+            Directory.CreateDirectory(_pasta);
+            string banco = BancoDadosDeTeste.Criar(_pasta);
+            XmlDocument configuracao = new XmlDocument();
+            configuracao.Load(Path.Combine(Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location), "EmpresasNet.exe.config"));
+            ((XmlElement)configuracao.SelectSingleNode("/configuration/appSettings/add[@key='SqlCeConnectionString']"))
+                .SetAttribute("value", "Data Source=" + _pasta + "\\" + Path.GetFileName(banco) + ";Max Database Size=2048;");
+            // The installation that files securitizadora documents: a setting naming RegistroDocumento lists the SEC type.
+            XmlElement registroDocumento = configuracao.CreateElement("add");
+            registroDocumento.SetAttribute("key", "RegistroDocumento");
+            registroDocumento.SetAttribute("value", "RegistroDocumento");
+            configuracao.SelectSingleNode("/configuration/appSettings").AppendChild(registroDocumento);
+            configuracao.Save(Path.Combine(_pasta, "EmpresasNet.exe.config"));
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_pasta, true);
+        }
+
+        [Fact]
+        public void NovoDocumento_DeCadaTipo_SalvaEApareceNaArvore()
+        {
+            AppDomain dominio = AppDomain.CreateDomain("EmpresasNet", null, new AppDomainSetup
+            {
+                ApplicationBase = Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location),
+                ConfigurationFile = Path.Combine(_pasta, "EmpresasNet.exe.config")
+            });
+            try
+            {
+                dominio.DoCallBack(CriarDocumentos);
+                Assert.Equal("", dominio.GetData("falha"));
+                Assert.Equal("1 2 3 4 6", dominio.GetData("tipos"));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        private static void CriarDocumentos()
+        {
+            try
+            {
+                int ano = DateTime.Now.Year;
+                CompanhiaAberta companhia = new CompanhiaAberta
+                {
+                    CodigoNorrovio = "01234", NomeRazaoSocialCompanhiaAberta = "COMPANHIA EXEMPLO S.A.", NumeroCnpjCompanhiaAberta = "11222333000181",
+                    CodigoTipoParticipante = 1, CodigoCategoriaEmissor = 1, TipoEmpresa = 1
+                };
+                CompanhiaAbertaGerenciador companhiaGerenciador = new CompanhiaAbertaGerenciador();
+                companhiaGerenciador.AtribuirEntidadeCompanhiaAberta(companhia);
+                int registro = companhiaGerenciador.Salvar();
+
+                AppDomain.CurrentDomain.FirstChanceException += (s, e) => File.AppendAllText("/tmp/h12dbg.log", "FC " + e.Exception.GetType().Name + ": " + e.Exception.Message + "\n");
+                Application.ThreadException += (s, e) => File.AppendAllText("/tmp/h12dbg.log", "EXC " + e.Exception + "\n");
+                FormularioMdi mdi = new FormularioMdi();
+                using (Timer respostas = new Timer { Interval = 200 })
+                {
+                    // Each message box is answered as the user answers it: Yes to the questions, except No to "save before
+                    // leaving" (Salvar) on a screen that closes after its own save.
+                    respostas.Tick += delegate
+                    {
+                        foreach (Form caixa in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        { File.AppendAllText("/tmp/h12dbg.log", "caixa [" + caixa.Text + "] " + "" + " " + string.Join(" | ", caixa.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(c => c.FieldType == typeof(string)).Select(c => (string)c.GetValue(caixa))) + "\n");
+                            caixa.DialogResult = caixa.Text == mdi.LiteralTraduzida("SALVAR").DescricaoLiteral ? DialogResult.No : DialogResult.Yes; }
+                    };
+                    respostas.Start();
+                    mdi.Show();
+                    typeof(FormularioMdi).GetField("_ordenacaoTreeView", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mdi, "C");
+                    typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                    typeof(FormularioMdi).GetMethod("CarregaFormInicial", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, null);
+
+                    string datas = "01/01/" + ano;
+                    Novo(mdi, registro, TipoDocumento.FormularioCadastral, f => Preencher(f, "mtxtAno", ano.ToString()));
+                    Novo(mdi, registro, TipoDocumento.FormularioReferencia, f =>
+                    {
+                        Preencher(f, "mtxtDataTerminoExSoEmCurso", "31/12/" + ano);
+                        Preencher(f, "mtxtDataInicioUltimoExSo", "01/01/" + (ano - 1));
+                        Preencher(f, "mtxtDataTerminoUltimoExSo", "31/12/" + (ano - 1));
+                    });
+                    Novo(mdi, registro, TipoDocumento.InformacoesTrimestrais, f =>
+                    {
+                        Preencher(f, "mtxtDataInicioEmCursoItr", datas);
+                        Preencher(f, "mtxtDataFimEmCursoItr", "31/12/" + ano);
+                        Preencher(f, "mtxtDataInicioTrimestreItr", datas);
+                        Preencher(f, "mtxtDataFimTrimestreItr", "31/03/" + ano);
+                        Preencher(f, "txtNumeroTrimestreItr", "1");
+                        Campo<TreeView>(f, "trvDemonstrativoModalidade").Nodes[0].Checked = true;
+                    });
+                    Novo(mdi, registro, TipoDocumento.DemonstracaoFinanceira, f =>
+                    {
+                        Preencher(f, "mtxtDataInicioUltimoDfp", "01/01/" + (ano - 1));
+                        Preencher(f, "mtxtDataFimUltimoDfp", "31/12/" + (ano - 1));
+                        Campo<TreeView>(f, "trvDemonstrativoModalidade").Nodes[0].Checked = true;
+                    });
+
+                    // The securitizadora form: FormularioDocumento, on that type, opens FormularioDocumentoFSE2 through the main
+                    // window with the company's registration.
+                    mdi.AbrirFormulario("0", "FormularioDocumentoFSE2", mdi.LiteralTraduzida("NOVO_EMISSOR").DescricaoLiteral, registro);
+                    Form fse = mdi.MdiChildren.Single(f => f is FormularioDocumentoFSE2);
+                    Preencher(fse, "mtxtDataInicioExSo", datas);
+                    Preencher(fse, "mtxtDataTerminoExSo", "31/12/" + ano);
+                    Preencher(fse, "mtxtDataInicioTrimestre", datas);
+                    Preencher(fse, "mtxtDataTerminoTrimestre", "31/12/" + ano);
+                    Campo<ComboBox>(fse, "cmbValorMobiliario").SelectedIndex = 0;
+                    Campo<ComboBox>(fse, "cmbRegimeFiduciario").SelectedIndex = 0;
+                    Preencher(fse, "txtEmissao_0", "1");
+                    Preencher(fse, "txtSerie_0", "1");
+                    Invocar(fse, "gdvEmissaoSerie_BotaoSalvarClick");
+                    Invocar(fse, "btnSalvar_Click");
+                    respostas.Stop();
+                }
+
+                // The documents as the main window's tree lists them under the company.
+                List<int> tipos = new List<int>();
+                Listar(mdi.GetTreeViewAccordionMenu(companhia.CodigoNorrovio).Nodes, tipos);
+                AppDomain.CurrentDomain.SetData("tipos", string.Join(" ", tipos.Distinct().OrderBy(t => t)));
+                AppDomain.CurrentDomain.SetData("falha", "");
+                mdi.Dispose();
+            }
+            catch (Exception ex)
+            {
+                // An exception of the program's own types would not cross back to the test's domain.
+                AppDomain.CurrentDomain.SetData("falha", ex.ToString());
+            }
+        }
+
+        /// <summary>Formulário → Novo (btnNovo_Click): the new-document screen, on the company and type, filled and saved.</summary>
+        private static void Novo(FormularioMdi mdi, int registro, TipoDocumento tipo, Action<Form> preencher)
+        {
+            mdi.AbrirFormulario("FormularioDocumento", "FormularioDocumento", mdi.LiteralTraduzida("NOVO_FORMULARIO").DescricaoLiteral);
+            Form formulario = mdi.MdiChildren.Single(f => f is FormularioDocumento);
+            File.AppendAllText("/tmp/h12dbg.log", "filhos " + mdi.MdiChildren.Length + " empresas " + Campo<ComboBox>(formulario, "cmbEmpresas").Items.Count + " tipos " + Campo<ComboBox>(formulario, "cmbTipoDocumento").Items.Count + "\n");
+            ComboBox empresas = Campo<ComboBox>(formulario, "cmbEmpresas");
+            empresas.SelectedItem = empresas.Items.Cast<object>().Single(c => ((CompanhiaAberta)c).NumeroSequencialRegistroNorrovio == registro);
+            ComboBox tipos = Campo<ComboBox>(formulario, "cmbTipoDocumento");
+            tipos.SelectedItem = tipos.Items.Cast<DetalheDominio>().Single(d => d.Dominio.CodigoOpcao == (int)tipo);
+            preencher(formulario);
+            Invocar(formulario, "btnSalvar_Click");
+            Application.DoEvents();
+            if (!formulario.IsDisposed)
+                formulario.Close();
+        }
+
+        /// <summary>Types the text into the control and leaves it, as the user does.</summary>
+        private static void Preencher(Form formulario, string controle, string texto)
+        {
+            Control caixa = Campo<Control>(formulario, controle);
+            caixa.Text = texto;
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(caixa, new object[] { EventArgs.Empty });
+        }
+
+        private static T Campo<T>(Form formulario, string nome)
+        {
+            return (T)formulario.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(formulario);
+        }
+
+        private static void Invocar(Form formulario, string metodo)
+        {
+            formulario.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(formulario, new object[] { null, EventArgs.Empty });
+        }
+
+        private static void Listar(TreeNodeCollection nos, List<int> tipos)
+        {
+            foreach (TreeNodeGrupoQuadroCampoSubCampo no in nos)
+            {
+                if (no.TipoItem == TreeNodeGrupoQuadroCampoSubCampo.Tipo.TipoDocumento)
+                    tipos.Add(no.CodigoTipoDocumento);
+                Listar(no.Nodes, tipos);
+            }
+        }
+    }
+}

@@ -1,0 +1,163 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Torvazo.Formularios.Apresentacao.Controles;
+using Torvazo.Formularios.Apresentacao.Formularios;
+using Torvazo.Formularios.Apresentacao.Relatorios;
+using Torvazo.Formularios.Entidades;
+using Torvazo.Formularios.Gerenciador;
+using Xunit;
+
+namespace Torvazo.Formularios.Testes
+{
+    /// <summary>
+    /// The reports of 008: printing a document from the main window, in an AppDomain whose .config is the program's settings
+    /// on a fresh database.
+    /// </summary>
+    public class RelatoriosTests : IDisposable
+    {
+        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "RelatoriosTests_" + Guid.NewGuid().ToString("N"));
+
+        public RelatoriosTests()
+        {
+            Directory.CreateDirectory(_pasta);
+            string banco = BancoDadosDeTeste.Criar(_pasta);
+            XmlDocument configuracao = new XmlDocument();
+            configuracao.Load(Path.Combine(Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location), "EmpresasNet.exe.config"));
+            ((XmlElement)configuracao.SelectSingleNode("/configuration/appSettings/add[@key='SqlCeConnectionString']"))
+                .SetAttribute("value", "Data Source=" + _pasta + "\\" + Path.GetFileName(banco) + ";Max Database Size=2048;");
+            configuracao.Save(Path.Combine(_pasta, "EmpresasNet.exe.config"));
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_pasta, true);
+        }
+
+        [Fact]
+        public void Imprimir_AbreOQuadroMarcadoComOsDadosDigitados()
+        {
+            AppDomain dominio = AppDomain.CreateDomain("EmpresasNet", null, new AppDomainSetup
+            {
+                ApplicationBase = Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location),
+                ConfigurationFile = Path.Combine(_pasta, "EmpresasNet.exe.config")
+            });
+            try
+            {
+                dominio.DoCallBack(ImprimirDadosGerais);
+                Assert.Equal("", dominio.GetData("falha"));
+                string relatorio = (string)dominio.GetData("relatorio");
+                Assert.Contains("ListaViewRelatorioDadosGerais #1 NomeEmpresarial: COMPANHIA EXEMPLO S.A.", relatorio);
+                Assert.Contains("ListaViewRelatorioDadosGerais #1 NomePaginaWeb: www.exemplo.com.br", relatorio);
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        /// <summary>
+        /// In the program's domain: a company and its FCA saved through the business layer, the web page typed in as the
+        /// general data screen saves it; then, in the main window, the document's version selected, the report button, the
+        /// quadro "Identificação" marked in the selection and its print button; the report screen's text comes back.
+        /// </summary>
+        private static void ImprimirDadosGerais()
+        {
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            System.Windows.Forms.Timer fecharDialogos = new System.Windows.Forms.Timer { Interval = 500 };
+            string dialogos = "";
+            fecharDialogos.Tick += delegate
+            {
+                foreach (Form dialogo in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    dialogos += "diálogo: " + dialogo.Text + " ";
+                    dialogo.Close();
+                }
+            };
+            fecharDialogos.Start();
+            FormularioMdi mdi = null;
+            try
+            {
+                CompanhiaAberta companhia = new CompanhiaAberta();
+                companhia.CodigoNorrovio = "01234";
+                companhia.NomeRazaoSocialCompanhiaAberta = "COMPANHIA EXEMPLO S.A.";
+                companhia.NumeroCnpjCompanhiaAberta = "11222333000181";
+                companhia.CodigoTipoParticipante = 1;
+                companhia.CodigoCategoriaEmissor = 1;
+                CompanhiaAbertaGerenciador companhiaGerenciador = new CompanhiaAbertaGerenciador();
+                companhiaGerenciador.AtribuirEntidadeCompanhiaAberta(companhia);
+                int registro = companhiaGerenciador.Salvar();
+
+                DocumentoGerenciador documentoGerenciador = new DocumentoGerenciador();
+                documentoGerenciador.AtribuirTipoDocumento((int)TipoDocumento.FormularioCadastral);
+                documentoGerenciador.AtribuirRegistroNorrovio(registro);
+                documentoGerenciador.AtribuirDataReferenciaDocumento("31/12/2023", false);
+                documentoGerenciador.AtribuirMoeda(1);
+                documentoGerenciador.AtribuirEscalaMoeda(1);
+                documentoGerenciador.AtribuirEscalaQuantidade(1);
+                documentoGerenciador.AtribuirTipoApresentacao(1);
+                long documento = Convert.ToInt64(documentoGerenciador.Salvar());
+
+                FormularioCadastralGerenciador dadosGerais = new FormularioCadastralGerenciador(documento, registro);
+                dadosGerais.AtribuirNomePaginaWeb("www.exemplo.com.br");
+                dadosGerais.Salvar();
+
+                BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
+                // The main window's Load reads its icons from the folder of Application.ExecutablePath, which under the test
+                // runner is the runner's folder: the window is not shown and its tree is loaded as that Load loads it. Mono
+                // shows no MDI child of a hidden window, so each child gets the Load that showing it raises.
+                mdi = new FormularioMdi();
+                typeof(FormularioMdi).GetField("_ordenacaoTreeView", privado).SetValue(mdi, "C");
+                typeof(FormularioMdi).GetMethod("LoadTreeView", privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                MethodInfo carregar = typeof(Form).GetMethod("OnLoad", privado);
+                TreeView menu = mdi.GetTreeViewAccordionMenu("01234");
+                TreeNodeGrupoQuadroCampoSubCampo versao = Nos(menu.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>()
+                    .Single(n => n.TipoItem == TreeNodeGrupoQuadroCampoSubCampo.Tipo.Versao && n.NumeroSequencialDocumento == documento);
+                typeof(FormularioMdi).GetMethod("tvwMenu_NodeMouseClick", privado).Invoke(mdi, new object[] { menu, new TreeNodeMouseClickEventArgs(versao, MouseButtons.Left, 1, 0, 0) });
+                menu.SelectedNode = versao;
+                typeof(FormularioMdi).GetMethod("tvwMenu_AfterSelect", privado).Invoke(mdi, new object[] { menu, new TreeViewEventArgs(versao) });
+                typeof(FormularioMdi).GetMethod("btnRelatorio_Click", privado).Invoke(mdi, new object[] { null, EventArgs.Empty });
+
+                SelecaoRelatorio selecao = mdi.MdiChildren.OfType<SelecaoRelatorio>().Single();
+                carregar.Invoke(selecao, new object[] { EventArgs.Empty });
+                TreeView quadros = (TreeView)typeof(SelecaoRelatorio).GetField("tvRelatorio", privado).GetValue(selecao);
+                Nos(quadros.Nodes).OfType<TreeNodeRelatorio>().Single(n => n.CodigoGrupoQuadroCampo == 25).Checked = true;
+                typeof(SelecaoRelatorio).GetMethod("btnImprimir_Click", privado).Invoke(selecao, new object[] { null, EventArgs.Empty });
+
+                FormularioRelatorio_ relatorio = mdi.MdiChildren.OfType<FormularioRelatorio_>().Single();
+                carregar.Invoke(relatorio, new object[] { EventArgs.Empty });
+                Form pdf = (Form)typeof(FormularioRelatorio_).GetField("_frmRptPdf", privado).GetValue(relatorio);
+                AppDomain.CurrentDomain.SetData("relatorio", ((TextBox)typeof(FormularioRelatorioPdf).GetField("txtConteudo", privado).GetValue(pdf)).Text);
+                AppDomain.CurrentDomain.SetData("falha", dialogos);
+            }
+            catch (Exception ex)
+            {
+                // An exception of the program's own types would not cross back to the test's domain.
+                AppDomain.CurrentDomain.SetData("falha", dialogos + ex);
+            }
+            finally
+            {
+                fecharDialogos.Dispose();
+                if (mdi != null)
+                    mdi.Dispose();
+                Thread.CurrentThread.CurrentCulture = cultura;
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> Nos(TreeNodeCollection nos)
+        {
+            foreach (TreeNode no in nos)
+            {
+                yield return no;
+                foreach (TreeNode filho in Nos(no.Nodes))
+                    yield return filho;
+            }
+        }
+    }
+}
