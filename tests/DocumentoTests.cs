@@ -77,18 +77,18 @@ namespace Torvazo.Formularios.Testes
                 companhiaGerenciador.AtribuirEntidadeCompanhiaAberta(companhia);
                 int registro = companhiaGerenciador.Salvar();
 
-                AppDomain.CurrentDomain.FirstChanceException += (s, e) => File.AppendAllText("/tmp/h12dbg.log", "FC " + e.Exception.GetType().Name + ": " + e.Exception.Message + "\n");
-                Application.ThreadException += (s, e) => File.AppendAllText("/tmp/h12dbg.log", "EXC " + e.Exception + "\n");
+                // As under Program.Main (TrataEx), an exception on the UI thread does not end the program: the main window's
+                // Load stops at its icons, read beside Application.ExecutablePath (here the test runner); the rest of that Load
+                // (the tree, the start page) is run below.
+                Application.ThreadException += delegate { };
                 FormularioMdi mdi = new FormularioMdi();
                 using (Timer respostas = new Timer { Interval = 200 })
                 {
-                    // Each message box is answered as the user answers it: Yes to the questions, except No to "save before
-                    // leaving" (Salvar) on a screen that closes after its own save.
+                    // The message boxes (saved, confirm the currency scale) are answered Yes, as the user answers them.
                     respostas.Tick += delegate
                     {
                         foreach (Form caixa in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                        { File.AppendAllText("/tmp/h12dbg.log", "caixa [" + caixa.Text + "] " + "" + " " + string.Join(" | ", caixa.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(c => c.FieldType == typeof(string)).Select(c => (string)c.GetValue(caixa))) + "\n");
-                            caixa.DialogResult = caixa.Text == mdi.LiteralTraduzida("SALVAR").DescricaoLiteral ? DialogResult.No : DialogResult.Yes; }
+                            caixa.DialogResult = DialogResult.Yes;
                     };
                     respostas.Start();
                     mdi.Show();
@@ -120,7 +120,7 @@ namespace Torvazo.Formularios.Testes
                         Campo<TreeView>(f, "trvDemonstrativoModalidade").Nodes[0].Checked = true;
                     });
 
-                    // The securitizadora form: FormularioDocumento, on that type, opens FormularioDocumentoFSE2 through the main
+                    // The securitizadora form: the new-document screen, on that type, opens FormularioDocumentoFSE2 through the main
                     // window with the company's registration.
                     mdi.AbrirFormulario("0", "FormularioDocumentoFSE2", mdi.LiteralTraduzida("NOVO_EMISSOR").DescricaoLiteral, registro);
                     Form fse = mdi.MdiChildren.Single(f => f is FormularioDocumentoFSE2);
@@ -156,7 +156,6 @@ namespace Torvazo.Formularios.Testes
         {
             mdi.AbrirFormulario("FormularioDocumento", "FormularioDocumento", mdi.LiteralTraduzida("NOVO_FORMULARIO").DescricaoLiteral);
             Form formulario = mdi.MdiChildren.Single(f => f is FormularioDocumento);
-            File.AppendAllText("/tmp/h12dbg.log", "filhos " + mdi.MdiChildren.Length + " empresas " + Campo<ComboBox>(formulario, "cmbEmpresas").Items.Count + " tipos " + Campo<ComboBox>(formulario, "cmbTipoDocumento").Items.Count + "\n");
             ComboBox empresas = Campo<ComboBox>(formulario, "cmbEmpresas");
             empresas.SelectedItem = empresas.Items.Cast<object>().Single(c => ((CompanhiaAberta)c).NumeroSequencialRegistroNorrovio == registro);
             ComboBox tipos = Campo<ComboBox>(formulario, "cmbTipoDocumento");

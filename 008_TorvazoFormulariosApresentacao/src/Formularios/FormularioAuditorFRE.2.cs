@@ -261,7 +261,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// </summary>
         private void HabilitarDesabilitarControles(Control controles, Boolean valor)
         {
-            foreach (Control controle in controles.Controls)
+            // A copy of the list: under Mono, SetError adds the error icon to the control's parent, the list being walked.
+            foreach (Control controle in controles.Controls.Cast<Control>().ToList())
             {
                 // Each disabled or enabled control also has its error cleared, so stale validation
                 // marks do not remain on locked fields.

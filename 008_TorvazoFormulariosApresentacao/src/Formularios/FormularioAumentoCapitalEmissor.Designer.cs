@@ -520,7 +520,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // 
             // FormularioAumentoCapitalEmissor
             // 
-            this.AutoSize = true;
+            // No AutoSize: under Mono a maximized MDI child that sizes itself to its contents is resized back and forth without end.
             this.ClientSize = new System.Drawing.Size(786, 712);
             this.Controls.Add(this.txtValorTotalEmissao);
             this.Controls.Add(this.gvcAumentoDoCapitalDoEmissor);

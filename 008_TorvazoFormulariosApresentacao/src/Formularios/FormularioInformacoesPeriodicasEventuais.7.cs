@@ -1155,8 +1155,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // 
             // FormularioInformacoesPeriodicasEventuais
             // 
-            this.AutoSize = true;
-            this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            // No AutoSize (was true, GrowAndShrink): the form opens maximized inside the main window, and an auto-sized
+            // maximized MDI child keeps resizing itself without end under Mono.
             this.Caption = "Formulário Envio de Arquivo";
             this.ClientSize = new System.Drawing.Size(818, 750);
             this.Controls.Add(this.textBox1);

@@ -568,6 +568,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // handler draws.
                     pag.Text = nome + "     ";
                     pag.Tag = ActiveMdiChild;
+                    // Tagged before the tab is added or selected: under Mono, adding the only tab selects it, and selecting
+                    // it activates the child again (tabControl_SelectedIndexChanged selects the form), which would build
+                    // another tab.
+                    ActiveMdiChild.Tag = pag;
                     pag.Parent = tabControl;
                     // The tab remembers which company code was selected when the form opened.
                     pag.Value = _codigoNORROVIOSelected;
@@ -575,9 +579,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                     pag.Paint += new System.Windows.Forms.PaintEventHandler(SelectedTab_Paint);
 
-                    // Tagged before the tab is selected: under Mono, selecting it activates the child again
-                    // (tabControl_SelectedIndexChanged selects the form), which would build another tab.
-                    ActiveMdiChild.Tag = pag;
                     tabControl.SelectedTab = pag;
 
                     // The close handler is hooked only here, when the tab is created, so each
