@@ -106,7 +106,7 @@ namespace Torvazo.Formularios.Entidades
         TipoRelatorio = 89,
         /// <summary>
         /// From here the values run on from 92 up to TipoAuditoria at 113, and the lists after it
-        /// from 114 up to SimNao at 122.
+        /// from 114 up to Tipo_de_Classe_de_Acoes at 125.
         /// </summary>
         RegimeFiduciario = 92,
         SeniorSubordinada,
@@ -139,6 +139,10 @@ namespace Torvazo.Formularios.Entidades
         Fator_Cotacao,
         TipoFormularioDemonstracaoFinanceira,
         SimNao,
+        // The buyback plan's lists: the species, under a species-type table, and the classes of the preferred species.
+        Tipo_de_Especie_de_Acoes,
+        Especie_de_Acoes,
+        Tipo_de_Classe_de_Acoes,
         /// <summary>
         /// Set to 255, apart from the counted values.
         /// </summary>
@@ -173,14 +177,12 @@ namespace Torvazo.Formularios.Entidades
         CompanhiaAtivoClasseAcao = EspecieAcao,
         DistribuicaoCapitalSocial = EspecieAcao,
         DominioClasseAcao2 = EspecieAcao,
-        Especie_de_Acoes = EspecieAcao,
         EspecieAcaoPreferencial = EspecieAcao,
         EspecieAcaoTrimestral = EspecieAcao,
         EspecieAcoesFormularioTodo = EspecieAcao,
         EspecieAjustePL = EspecieAcao,
         HideReasonPesquisaAC = EspecieAcao,
         LEGENDA_ESPECIE_ACAO = EspecieAcao,
-        Tipo_de_Especie_de_Acoes = EspecieAcao,
         TipoAcao = EspecieAcao,
         TipoDominioEspecieAcao = EspecieAcao,
         TipoEspecieAcao = EspecieAcao,
@@ -199,7 +201,6 @@ namespace Torvazo.Formularios.Entidades
         GrupoAcao = ClasseAcaoPN,
         IndicadorPreferencial = ClasseAcaoPN,
         ListaAcoes = ClasseAcaoPN,
-        Tipo_de_Classe_de_Acoes = ClasseAcaoPN,
         TipoClasseAcaoPreferencial = ClasseAcaoPN,
         TipoClassesAcao = ClasseAcaoPN,
         TipoDominioClasseAcaoPreferencial = ClasseAcaoPN,

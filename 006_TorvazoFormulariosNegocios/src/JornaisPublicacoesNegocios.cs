@@ -11,7 +11,7 @@ namespace Torvazo.Formularios.Negocios
     public class JornaisPublicacoesNegocios : NegociosBase
     {
         private const string NOME_ARQUIVO_XML = "JornaisPublicacoes.xml";
-        private const string ASSINATURA = "<ASSINATURA>";
+        private const string ASSINATURA = "B3797F6D-CFF5-4f06-ABE4-049D0FD53C9A";
 
         #region ATRIBUTOS
         private JornaisPublicacoes _jornaisPublicacoes;

@@ -488,7 +488,9 @@ namespace Torvazo.Formularios.Negocios
             {
                 if (!this._isDisposed)
                 {
-                    if (Database != null) Database.Close(GuidConnect);
+                    // Read once: on the finalizer thread the shared database may be set to null between a check and its use.
+                    Database database = Database;
+                    if (database != null) database.Close(GuidConnect);
 
                     if (GuidConnect != Guid.Empty)
                         if (canDisposeDataBase == true)

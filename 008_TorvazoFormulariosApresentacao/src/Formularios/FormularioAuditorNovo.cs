@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -983,7 +984,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// <param name="valor">Valor para habilitar</param>
         private void HabilitarDesabilitarControles(Control controles, bool valor)
         {
-            foreach (Control controle in controles.Controls)
+            // A copy of the list: under Mono, SetError adds the error icon to the control's parent, the list being walked.
+            foreach (Control controle in controles.Controls.Cast<Control>().ToList())
             {
                 // The type checks compare exact runtime types. A control of a derived type, such
                 // as the MetroTabControl holding the tabs, is not recursed into: it is enabled or

@@ -1715,7 +1715,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             try
             {
-                _gerenciador.AtribuirTipoAuditoria(((DetalheDominio)cbmTipoAuditoria.SelectedItem).Dominio.CodigoOpcao);
+                // PopulaTipoComiteAuditoria clears the selection (SelectedIndex -1), which raises this event with no item.
+                if (cbmTipoAuditoria.SelectedItem != null)
+                    _gerenciador.AtribuirTipoAuditoria(((DetalheDominio)cbmTipoAuditoria.SelectedItem).Dominio.CodigoOpcao);
             }
             catch (ValorInvalidoExcecao exce)
             {

@@ -6,6 +6,7 @@ using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Utilidades;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -177,7 +178,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
         /// <param name="valor">boolean para indicar se ira habilitar ou desabilitar</param>
         private void HabilitarDesabilitarControles(Control controles, bool valor)
         {
-            foreach (Control c in controles.Controls)
+            // A copy of the list: under Mono, SetError adds the error icon to the control's parent, the list being walked.
+            foreach (Control c in controles.Controls.Cast<Control>().ToList())
             {
                 // Grids, group boxes, tab controls and tab pages are not disabled. Instead they
                 // are walked into, so their children still follow the flag. The controls named

@@ -1,0 +1,466 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Torvazo.Formularios.Apresentacao.Controles;
+using Torvazo.Formularios.Apresentacao.Formularios;
+using Torvazo.Formularios.Entidades;
+using Torvazo.Formularios.FerramentasSQL;
+using Torvazo.Formularios.Gerenciador;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace Torvazo.Formularios.Testes
+{
+    /// <summary>
+    /// The screens of 008 opened from the main window's
+    /// tree, in an AppDomain whose .config is the program's settings on a fresh database with one company and one document of
+    /// each type.
+    /// </summary>
+    public class FormulariosTests : IDisposable
+    {
+        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "FormulariosTests_" + Guid.NewGuid().ToString("N"));
+        private readonly ITestOutputHelper _saida;
+
+        public FormulariosTests(ITestOutputHelper saida)
+        {
+            _saida = saida;
+            Directory.CreateDirectory(_pasta);
+            string banco = BancoDadosDeTeste.Criar(_pasta);
+            // The program's own settings, on this database (a backslash before the file name, as the build writes it).
+            XmlDocument configuracao = new XmlDocument();
+            configuracao.Load(Path.Combine(Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location), "EmpresasNet.exe.config"));
+            ((XmlElement)configuracao.SelectSingleNode("/configuration/appSettings/add[@key='SqlCeConnectionString']"))
+                .SetAttribute("value", "Data Source=" + _pasta + "\\" + Path.GetFileName(banco) + ";Max Database Size=2048;");
+            configuracao.Save(Path.Combine(_pasta, "EmpresasNet.exe.config"));
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_pasta, true);
+        }
+
+        private AppDomain CriarDominio()
+        {
+            AppDomainSetup setup = new AppDomainSetup
+            {
+                ApplicationBase = Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location),
+                ConfigurationFile = Path.Combine(_pasta, "EmpresasNet.exe.config")
+            };
+            return AppDomain.CreateDomain("EmpresasNet", null, setup);
+        }
+
+        /// <summary>Runs the action in the program's domain and returns what it left under "resultado".</summary>
+        private string ExecutarNoDominio(CrossAppDomainDelegate acao)
+        {
+            AppDomain dominio = CriarDominio();
+            try
+            {
+                dominio.DoCallBack(acao);
+                return (string)dominio.GetData("resultado");
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        [Fact]
+        public void Formularios_AbremPelaArvoreDaJanelaPrincipal()
+        {
+            string resultado = ExecutarNoDominio(AbrirFormulariosDaArvore);
+            _saida.WriteLine(resultado);
+            Assert.StartsWith("Falhas:\n\n", resultado);
+        }
+
+        [Fact]
+        public void DadosDaOperacao_SalvaOQueSeDigitaNaTela()
+        {
+            Assert.Equal("BANCO FIDUCIARIO S.A.|Alienação fiduciária de imóveis", ExecutarNoDominio(SalvarDadosDaOperacao));
+        }
+
+        [Fact]
+        public void NivelDeEndividamento_SalvaALinhaIncluidaNaGrade()
+        {
+            Assert.Equal("1|2,5|1500000", ExecutarNoDominio(SalvarNivelDeEndividamento));
+        }
+
+        /// <summary>
+        /// In the program's domain, for each quadro of the tree: opened by a double click on its node as the user opens it,
+        /// and closed. A message box of the program's error kind, or an exception on the UI thread, is a failure; other
+        /// message boxes (notices that data is missing) are listed apart.
+        /// </summary>
+        private static void AbrirFormulariosDaArvore()
+        {
+            List<string> falhas = new List<string>();
+            List<string> abertos = new List<string>();
+            List<string> avisos = new List<string>();
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                foreach (TreeNodeGrupoQuadroCampoSubCampo quadro in quadros)
+                {
+                    string nome = "tipo " + quadro.CodigoTipoDocumento + " v" + quadro.NumeroVersaoGrupoQuadroCampo + " " + quadro.FormularioAbrir + " (" + quadro.Text + ")";
+                    List<string> erros = new List<string>();
+                    try
+                    {
+                        Form tela = Abrir(mdi, menu, quadro, vigia);
+                        erros.AddRange(vigia.Dialogos.Where(EhErro));
+                        avisos.AddRange(vigia.Dialogos.Where(d => !EhErro(d)).Select(d => nome + ": " + d));
+                        if (tela == null)
+                            erros.Add("não abriu");
+                        else
+                            abertos.Add(nome + " -> " + tela.GetType().Name + (tela.Visible ? "" : " (não visível)"));
+                        // On closing, a screen may ask whether to save (answered by closing the question): only errors count.
+                        vigia.Dialogos.Clear();
+                        if (tela != null)
+                        {
+                            tela.Close();
+                            Application.DoEvents();
+                        }
+                        erros.AddRange(vigia.Dialogos.Where(EhErro).Select(d => "ao fechar: " + d));
+                    }
+                    catch (Exception ex)
+                    {
+                        Exception erro = ex is TargetInvocationException ? ex.InnerException : ex;
+                        erros.Add("exceção " + erro.GetType().Name + ": " + erro.Message + " " + PrimeiraLinha(erro.StackTrace));
+                    }
+                    if (erros.Count > 0)
+                        falhas.Add(nome + ": " + string.Join(" / ", erros));
+                }
+            });
+            AppDomain.CurrentDomain.SetData("resultado", "Falhas:\n" + string.Join("\n", falhas)
+                + "\n\nAvisos:\n" + string.Join("\n", avisos)
+                + "\n\nAbertas (" + abertos.Count + "):\n" + string.Join("\n", abertos));
+        }
+
+        /// <summary>
+        /// In the program's domain: the SEC's "Dados da Operação" of the security opened from the tree, two of its text
+        /// fields typed (each left, as the user leaves it), saved with the screen's button and read back through the manager.
+        /// </summary>
+        private static void SalvarDadosDaOperacao()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioCadastroDadosOperacao");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Digitar(tela, "txtAgenteFiduciario", "BANCO FIDUCIARIO S.A.");
+                Digitar(tela, "txtTiposGarantias", "Alienação fiduciária de imóveis");
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                DadosOperacaoSecuritizadoraGerenciador gravado = new DadosOperacaoSecuritizadoraGerenciador(quadro.NumeroSequencialDocumento,
+                    quadro.ValorMobiliarioSecuritizadora.NumeroIdentificacaoValorMobiliario);
+                AppDomain.CurrentDomain.SetData("resultado", gravado.RetornarTextoAgenteFiduciario() + "|" + gravado.RetornarTextoTipoGarantiaCiaSecuritizadora());
+            });
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Nível de Endividamento" opened from the tree, a line included in its grid (the
+        /// last fiscal year, an index and a total), the grid line and the screen saved with their buttons and read back
+        /// through the manager.
+        /// </summary>
+        private static void SalvarNivelDeEndividamento()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioNivelEndividamentoEmissor" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)Campo(tela, "gdvNivelEndividamento");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                ComboBox exercicios = (ComboBox)Campo(tela, "cboExerciciosSociais");
+                exercicios.SelectedIndex = exercicios.Items.Cast<ExSoEspelho>().ToList().FindIndex(e => e.NumeroExercicioSocial == 2);
+                Digitar(tela, "mtxtIndiceEndividamento", "2,50000000");
+                Digitar(tela, "mtxtMontanteTotalDivida", "1.500.000,00");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                List<NivelEndividamentoEmissor> gravados = new NivelEndividamentoEmissorGerenciador(quadro.NumeroSequencialDocumento).RetornarListaPreenchida();
+                AppDomain.CurrentDomain.SetData("resultado", gravados.Count + "|" + gravados[0].IndiceEndividamento.ToString("0.##", Idioma.Cultura)
+                    + "|" + gravados[0].MontanteTotalDivida.ToString("0.##", Idioma.Cultura));
+            });
+        }
+
+        private delegate void AcaoNaJanela(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia);
+
+        /// <summary>
+        /// In the program's domain: a company with one document of each type, the main window shown with its tree loaded, and
+        /// the action run on its quadros; an exception of the program's own types is handed back as text, since
+        /// it would not cross back to the test's domain.
+        /// </summary>
+        private static void Executar(AcaoNaJanela acao)
+        {
+            try
+            {
+                FormularioMdi mdi = new FormularioMdi();
+                using (VigiaDeDialogos vigia = new VigiaDeDialogos())
+                {
+                    string codigo = CadastrarCompanhiaEDocumentos();
+                    // The main window's Load reads its icons from the folder of Application.ExecutablePath, which under the
+                    // test runner is the runner's folder: the window is shown without that handler, and the tree, texts and
+                    // literals are loaded as that Load loads them.
+                    mdi.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mdi, "formularioMdiArvoreGrupoQuadroCampoSubCampo_Load");
+                    mdi.Show();
+                    typeof(FormularioMdi).GetField("_ordenacaoTreeView", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mdi, "C");
+                    foreach (string metodo in new[] { "LoadTreeView", "Globalizacao", "CarregarLiterais" })
+                        typeof(FormularioMdi).GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                    Application.DoEvents();
+
+                    TreeView menu = mdi.GetTreeViewAccordionMenu(codigo);
+                    List<TreeNodeGrupoQuadroCampoSubCampo> quadros = new List<TreeNodeGrupoQuadroCampoSubCampo>();
+                    Expandir(menu.Nodes, quadros);
+                    acao(mdi, menu, quadros, vigia);
+                }
+                mdi.Dispose();
+            }
+            catch (Exception ex)
+            {
+                AppDomain.CurrentDomain.SetData("resultado", ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Opens the quadro as a double click by the user does (a click, the selection, which loads the document, and the
+        /// double click) and returns the screen it opened, or null; the dialogs noted while opening stay in the vigia.
+        /// </summary>
+        private static Form Abrir(FormularioMdi mdi, TreeView menu, TreeNodeGrupoQuadroCampoSubCampo quadro, VigiaDeDialogos vigia)
+        {
+            vigia.Dialogos.Clear();
+            Form[] antes = mdi.MdiChildren;
+            typeof(FormularioMdi).GetMethod("tvwMenu_NodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(mdi, new object[] { menu, new TreeNodeMouseClickEventArgs(quadro, MouseButtons.Left, 1, 0, 0) });
+            menu.SelectedNode = quadro;
+            typeof(FormularioMdi).GetMethod("tvwMenu_NodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(mdi, new object[] { menu, new TreeNodeMouseClickEventArgs(quadro, MouseButtons.Left, 2, 0, 0) });
+            Application.DoEvents();
+            return mdi.MdiChildren.FirstOrDefault(f => !antes.Contains(f));
+        }
+
+        private static object Campo(Control dono, string nome)
+        {
+            return dono.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(dono);
+        }
+
+        /// <summary>Types the text into the screen's field and leaves it, as the user does.</summary>
+        private static void Digitar(Form tela, string campo, string texto)
+        {
+            Control controle = (Control)Campo(tela, campo);
+            controle.Focus();
+            controle.Text = texto;
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controle, new object[] { EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        private static void Clicar(Control botao)
+        {
+            ((IButtonControl)botao).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>An error shown by the screen (the program's error box) or an exception; notices are not errors.</summary>
+        private static bool EhErro(string dialogo)
+        {
+            return dialogo.StartsWith("exceção") || dialogo.Contains("'Erro'") || dialogo.Contains("'ERRO'");
+        }
+
+        private static string PrimeiraLinha(string texto)
+        {
+            return texto == null ? "" : texto.Split('\n')[0].Trim();
+        }
+
+        /// <summary>Expands every node as the user does (loading the documents' quadros) and gathers the quadros.</summary>
+        private static void Expandir(TreeNodeCollection nos, List<TreeNodeGrupoQuadroCampoSubCampo> quadros)
+        {
+            foreach (TreeNode no in nos.Cast<TreeNode>().ToList())
+            {
+                no.Expand();
+                TreeNodeGrupoQuadroCampoSubCampo quadro = no as TreeNodeGrupoQuadroCampoSubCampo;
+                if (quadro != null && quadro.NumeroSequencialDocumento > 0 && !string.IsNullOrEmpty(quadro.FormularioAbrir)
+                    && quadro.TipoItem != TreeNodeGrupoQuadroCampoSubCampo.Tipo.Documento)
+                    quadros.Add(quadro);
+                Expandir(no.Nodes, quadros);
+            }
+        }
+
+        /// <summary>
+        /// A company and its documents, saved through the business layer as the document screen saves them: FCA, FRE, ITR,
+        /// DFP, SEC and the new FRE in its three quadro versions (chosen by the start of the last fiscal year).
+        /// </summary>
+        private static string CadastrarCompanhiaEDocumentos()
+        {
+            CompanhiaAberta companhia = new CompanhiaAberta();
+            companhia.CodigoNorrovio = "01234";
+            companhia.NomeRazaoSocialCompanhiaAberta = "COMPANHIA EXEMPLO S.A.";
+            companhia.NumeroCnpjCompanhiaAberta = "11222333000181";
+            companhia.CodigoTipoParticipante = 1;
+            companhia.CodigoCategoriaEmissor = 1;
+            CompanhiaAbertaGerenciador companhiaGerenciador = new CompanhiaAbertaGerenciador();
+            companhiaGerenciador.AtribuirEntidadeCompanhiaAberta(companhia);
+            int registro = companhiaGerenciador.Salvar();
+
+            SalvarDocumento(registro, TipoDocumento.FormularioCadastral, "31/12/2023", 0);
+            SalvarDocumento(registro, TipoDocumento.FormularioReferencia, "31/12/2015", 2014);
+            CadastrarDemonstracaoFinanceira(SalvarDocumento(registro, TipoDocumento.InformacoesTrimestrais, "31/03/2023", 0), companhia, true);
+            CadastrarDemonstracaoFinanceira(SalvarDocumento(registro, TipoDocumento.DemonstracaoFinanceira, "31/12/2023", 0), companhia, false);
+            CadastrarSecuritizadora(SalvarDocumento(registro, TipoDocumento.SEC, "31/03/2023", 0));
+            SalvarDocumento(registro, TipoDocumento.NovoFormularioReferencia, "31/12/2017", 2016);
+            SalvarDocumento(registro, TipoDocumento.NovoFormularioReferencia, "31/12/2018", 2017);
+            SalvarDocumento(registro, TipoDocumento.NovoFormularioReferencia, "31/12/2019", 2018);
+            return companhia.CodigoNorrovio;
+        }
+
+        /// <summary>
+        /// The financial statements form and periods of an ITR or DFP, saved as the document screen (FormularioDocumento)
+        /// saves them: an industrial company with both individual and consolidated statements.
+        /// </summary>
+        private static void CadastrarDemonstracaoFinanceira(long documento, CompanhiaAberta companhia, bool itr)
+        {
+            FormularioDemonstracaoFinanceiraGerenciador formulario = new FormularioDemonstracaoFinanceiraGerenciador();
+            formulario.AtribuirNumeroSequencialDocumento(documento);
+            formulario.AtribuirNomeRazaoSocialCompanhiaAberta(companhia.NomeRazaoSocialCompanhiaAberta);
+            formulario.AtribuirNumeroCnpjCompanhiaAberta(companhia.NumeroCnpjCompanhiaAberta);
+            formulario.AtribuirTipoEmpresa((int)TipoEmpresa.IndustriaComercio);
+            IList<DetalheDominio> modalidades = formulario.ListarTipoModalidade();
+            formulario.AtribuirCodigoTipoCriterioElaboracao(true, modalidades[0].Dominio.CodigoOpcao);
+            formulario.AtribuirCodigoTipoDemonstrativo(true, modalidades[1].Dominio.CodigoOpcao);
+            formulario.Salvar();
+
+            PeriodoDemonstracaoFinanceiraGerenciador periodos = new PeriodoDemonstracaoFinanceiraGerenciador();
+            if (itr)
+            {
+                periodos.AtribuirNumeroTrimestreItr("1");
+                periodos.AtribuirDataInicioEmCursoItr("01/01/2023");
+                periodos.AtribuirDataFimEmCursoItr("31/12/2023");
+                periodos.AtribuirDataInicioTrimestreItr("01/01/2023");
+                periodos.AtribuirDataFimTrimestreItr("31/03/2023");
+                periodos.AtribuirDataInicioAnteriorItr("01/01/2022");
+                periodos.AtribuirDataFimAnteriorItr("31/12/2022");
+            }
+            else
+            {
+                periodos.AtribuirDataInicioUltimoDfp("01/01/2023");
+                periodos.AtribuirDataFimUltimoDfp("31/12/2023");
+                periodos.AtribuirDataInicioPenultimoDfp("01/01/2022");
+                periodos.AtribuirDataFimPenultimoDfp("31/12/2022");
+                periodos.AtribuirDataInicioAntepenultimoDfp("01/01/2021");
+                periodos.AtribuirDataFimAntepenultimoDf("31/12/2021");
+            }
+            periodos.AtribuirNumeroSequencialDocumento(documento);
+            periodos.Salvar();
+        }
+
+        /// <summary>
+        /// The securitisation filing's own rows, saved as its document screen (FormularioDocumentoFSE2) saves them: the form
+        /// with its period type, the periods, and one security (CRI, with a trustee regime) with one issue and one series.
+        /// </summary>
+        private static void CadastrarSecuritizadora(long documento)
+        {
+            FormularioSecuritizadoraGerenciador formulario = new FormularioSecuritizadoraGerenciador();
+            formulario.AtribuirCodigoTipoPeriodoFormulario((int)TipoPeriodoSecuritizadora.Trimestral);
+            formulario.AtribuirNumeroSequencialDocumento(documento);
+            formulario.Salvar();
+
+            PeriodoFormularioSecuritizadoraGerenciador periodos = new PeriodoFormularioSecuritizadoraGerenciador();
+            periodos.AtribuirDataInicioExercicioInformacao("01/01/2023");
+            periodos.AtribuirDataInicioAcumuladoInformacao("01/01/2023");
+            periodos.AtribuirDataTerminoExercicioInformacao("31/12/2023");
+            periodos.AtribuirDataInicioTrimestreInformacao("01/01/2023");
+            periodos.AtribuirDataTerminoTrimestreInformacao("31/03/2023");
+            periodos.AtribuirDataTerminoAcumuladoInformacao("31/03/2023", (int)TipoPeriodoSecuritizadora.Trimestral);
+            periodos.AtribuirNumeroSequencialDocumento(documento);
+            periodos.Salvar();
+
+            ValorMobiliarioSecuritizadoraGerenciador valores = new ValorMobiliarioSecuritizadoraGerenciador();
+            valores.AtribuirLinhaSelecionada(-1);
+            valores.AtribuirCodigoTipoValorMobiliario((int)ValoresMobiliariosFSE.CRI);
+            valores.AtribuirIndicadorInstituicaoRegimeFiduciario((int)RegimeFiduciario.Sim);
+            valores.AtribuirEmissao("1", 0);
+            valores.AtribuirSerie("1", 0);
+            valores.SalvarItemValorMobiliarioSecuritizadora();
+            valores.AtribuirNumeroSequencialDocumento(documento);
+            valores.Salvar(null);
+        }
+
+        private static long SalvarDocumento(int registro, TipoDocumento tipo, string dataReferencia, int anoUltimoExercicio)
+        {
+            DocumentoGerenciador documentoGerenciador = new DocumentoGerenciador();
+            documentoGerenciador.AtribuirTipoDocumento((int)tipo);
+            documentoGerenciador.AtribuirRegistroNorrovio(registro);
+            documentoGerenciador.AtribuirDataReferenciaDocumento(dataReferencia, false);
+            documentoGerenciador.AtribuirMoeda(1);
+            documentoGerenciador.AtribuirEscalaMoeda(1);
+            documentoGerenciador.AtribuirEscalaQuantidade(1);
+            documentoGerenciador.AtribuirTipoApresentacao(1);
+            if (anoUltimoExercicio > 0)
+                documentoGerenciador.AtribuirPrimeiraDataUltimoExerciciosocial(new DateTime(anoUltimoExercicio, 1, 1));
+            long documento = Convert.ToInt64(documentoGerenciador.Salvar());
+            if (anoUltimoExercicio > 0)
+            {
+                // The reference form and the fiscal years of an FRE, as the document screen (FormularioDocumento) saves them.
+                FormularioReferenciaGerenciador formularioReferencia = new FormularioReferenciaGerenciador(-1);
+                formularioReferencia.AtribuirCodigoCategoriaEmissor(1);
+                formularioReferencia.AtribuirIndicadorExistenciaRegistroDistribuicaoPublica(false);
+                formularioReferencia.AtribuirDocumento(new Documento { NumeroSequencialDocumento = documento });
+                formularioReferencia.Salvar();
+
+                DatasExerciciosSociaisGerenciador exercicios = new DatasExerciciosSociaisGerenciador(-1);
+                exercicios.AtribuirDataInicioEmCurso("01/01/" + (anoUltimoExercicio + 1));
+                exercicios.AtribuirDataFimEmCurso("31/12/" + (anoUltimoExercicio + 1));
+                exercicios.AtribuirDataInicioUltimo("01/01/" + anoUltimoExercicio);
+                exercicios.AtribuirDataFimUltimo("31/12/" + anoUltimoExercicio);
+                exercicios.AtribuirDataInicioPenultimo("01/01/" + (anoUltimoExercicio - 1));
+                exercicios.AtribuirDataFimPenultimo("31/12/" + (anoUltimoExercicio - 1));
+                exercicios.AtribuirDataInicioAntepenultimo("01/01/" + (anoUltimoExercicio - 2));
+                exercicios.AtribuirDataFimAntepenultimo("31/12/" + (anoUltimoExercicio - 2));
+                exercicios.AtribuirNumeroSequencialDocumento((int)documento);
+                exercicios.Salvar();
+            }
+            return documento;
+        }
+
+        /// <summary>
+        /// Closes each modal dialog (message box or form) that comes up on this thread, noting its title and text, so that
+        /// a screen that reports an error does not stop the run.
+        /// </summary>
+        private sealed class VigiaDeDialogos : IDisposable
+        {
+            public readonly List<string> Dialogos = new List<string>();
+            private readonly Timer _timer = new Timer { Interval = 100 };
+
+            public VigiaDeDialogos()
+            {
+                _timer.Tick += Verificar;
+                // As Program.Main does, an exception on the UI thread (such as one thrown by a screen's Load) goes to a
+                // ThreadException handler, which the program shows in a message box: here it is noted.
+                Application.ThreadException += Registrar;
+                _timer.Start();
+            }
+
+            private void Verificar(object sender, EventArgs e)
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.IsDisposed).ToList())
+                {
+                    // The message of a message box is kept in a field of its form.
+                    string texto = string.Join(" ", form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form)).Where(t => !string.IsNullOrEmpty(t)));
+                    Dialogos.Add("diálogo '" + form.Text + "': " + texto);
+                    form.Close();
+                }
+            }
+
+            private void Registrar(object sender, System.Threading.ThreadExceptionEventArgs e)
+            {
+                Dialogos.Add("exceção " + e.Exception.GetType().Name + ": " + e.Exception.Message + " " + PrimeiraLinha(e.Exception.StackTrace));
+            }
+
+            public void Dispose()
+            {
+                Application.ThreadException -= Registrar;
+                _timer.Dispose();
+            }
+        }
+    }
+}
