@@ -88,6 +88,12 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal("1|2,5|1500000", ExecutarNoDominio(SalvarNivelDeEndividamento));
         }
 
+        [Fact]
+        public void Dividas_SalvaALinhaIncluidaNaGrade()
+        {
+            Assert.Equal("1|2|Garantia real|1000000", ExecutarNoDominio(SalvarDividas));
+        }
+
         /// <summary>
         /// In the program's domain, for each quadro of the tree: opened by a double click on its node as the user opens it,
         /// and closed. A message box of the program's error kind, or an exception on the UI thread, is a failure; other
@@ -181,6 +187,32 @@ namespace Torvazo.Formularios.Testes
                 List<NivelEndividamentoEmissor> gravados = new NivelEndividamentoEmissorGerenciador(quadro.NumeroSequencialDocumento).RetornarListaPreenchida();
                 AppDomain.CurrentDomain.SetData("resultado", gravados.Count + "|" + gravados[0].IndiceEndividamento.ToString("0.##", Idioma.Cultura)
                     + "|" + gravados[0].MontanteTotalDivida.ToString("0.##", Idioma.Cultura));
+            });
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Obrigações" opened from the tree (on its last fiscal year), a debt included
+        /// in its grid (its type and the amount due within a year), the grid line and the screen saved with their buttons
+        /// and read back through the manager.
+        /// </summary>
+        private static void SalvarDividas()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioDividasNovo" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)Campo(tela, "gdvDivida");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                ComboBox tipos = (ComboBox)Campo(tela, "cboTipoDivida");
+                tipos.SelectedIndex = tipos.Items.Cast<DetalheDominio>().ToList().FindIndex(t => t.Dominio.CodigoOpcao == 1);
+                Digitar(tela, "mtxtValorInferiorUmAno", "1.000.000,00");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                List<Divida> gravadas = new DividasGerenciador(quadro.NumeroSequencialDocumento).ListarTodasDividas();
+                AppDomain.CurrentDomain.SetData("resultado", gravadas.Count + "|" + gravadas[0].ExercicioSocial.NumeroExercicioSocial + "|"
+                    + gravadas[0].CodigoTipoDivida.DescricaoOpcaoDominio + "|" + gravadas[0].ValorDividaInferiorAUmAno.ToString("0.##", Idioma.Cultura));
             });
         }
 

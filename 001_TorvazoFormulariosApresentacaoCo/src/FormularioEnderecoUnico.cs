@@ -262,11 +262,16 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Valida todos os campos; lança a exceção do primeiro campo inválido, deixando a marca de
+        /// Valida todos os campos, quando algum foi preenchido (a tela vazia, como ao fechá-la sem
+        /// digitar, não tem erro); lança a exceção do primeiro campo inválido, deixando a marca de
         /// erro em cada campo inválido.
         /// </summary>
         public virtual void Validar()
         {
+            if (!CamposPreenchidos())
+            {
+                return;
+            }
             Exception primeiroErro = null;
             foreach (Control campo in CamposValidados())
             {

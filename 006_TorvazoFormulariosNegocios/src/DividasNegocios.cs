@@ -701,7 +701,7 @@ namespace Torvazo.Formularios.Negocios
                
                 StringBuilder sb = new StringBuilder();
                 
-                List<DatasExerciciosSociais> exercicios = dadosDatasExerciciosSociais.Listar(1, false);
+                List<DatasExerciciosSociais> exercicios = dadosDatasExerciciosSociais.Listar();
                 if (exercicios != null)
                 {
 
