@@ -60,12 +60,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // "EMPRESASNET.EXE", so it relies on the executable having that name. For example,
             // C:\App\EmpresasNet.exe gives C:\APP\Imagens\Icones\IC_VAL_ERROR.png. Windows paths
             // ignore case, so the upper-casing does no harm. Image.FromFile throws if an icon file
-            // is missing.
-            tvVerificacao.ImageList.Images.Add("Erro", System.Drawing.Image.FromFile(System.Windows.Forms.Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + @"Imagens\Icones\IC_VAL_ERROR.png"));
-            tvVerificacao.ImageList.Images.Add("Atencao", System.Drawing.Image.FromFile(System.Windows.Forms.Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + @"Imagens\Icones\IC_VAL_WARNING.png"));
-            tvVerificacao.ImageList.Images.Add("Informacao", System.Drawing.Image.FromFile(System.Windows.Forms.Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + @"Imagens\Icones\IC_VAL_INFO.png"));
-            tvVerificacao.ImageList.Images.Add("Sucesso", System.Drawing.Image.FromFile(System.Windows.Forms.Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + @"Imagens\Icones\IC_VAL_CHECK.png"));
-            tvVerificacao.ImageList.Images.Add("Versao", System.Drawing.Image.FromFile(System.Windows.Forms.Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + @"Imagens\Icones\IC_VAL_VERSION.png"));
+            // is missing. Path.GetFullPath hands the native image loader the path with the system's
+            // separators.
+            tvVerificacao.ImageList.Images.Add("Erro", System.Drawing.Image.FromFile(System.IO.Path.GetFullPath(System.Windows.Forms.Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + @"Imagens\Icones\IC_VAL_ERROR.png")));
+            tvVerificacao.ImageList.Images.Add("Atencao", System.Drawing.Image.FromFile(System.IO.Path.GetFullPath(System.Windows.Forms.Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + @"Imagens\Icones\IC_VAL_WARNING.png")));
+            tvVerificacao.ImageList.Images.Add("Informacao", System.Drawing.Image.FromFile(System.IO.Path.GetFullPath(System.Windows.Forms.Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + @"Imagens\Icones\IC_VAL_INFO.png")));
+            tvVerificacao.ImageList.Images.Add("Sucesso", System.Drawing.Image.FromFile(System.IO.Path.GetFullPath(System.Windows.Forms.Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + @"Imagens\Icones\IC_VAL_CHECK.png")));
+            tvVerificacao.ImageList.Images.Add("Versao", System.Drawing.Image.FromFile(System.IO.Path.GetFullPath(System.Windows.Forms.Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + @"Imagens\Icones\IC_VAL_VERSION.png")));
 
             string periodoReferencia = string.Empty;
 

@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Torvazo.Formularios.Apresentacao.Controles;
+using Torvazo.Formularios.Apresentacao.Formularios;
+using Torvazo.Formularios.Entidades;
+using Torvazo.Formularios.Gerenciador;
+using Torvazo.Formularios.Utilidades;
+using Xunit;
+
+namespace Torvazo.Formularios.Testes
+{
+    /// <summary>
+    /// Checking ("Validar"), exporting and importing a document as the main window's menu starts them, in an AppDomain whose
+    /// .config is the program's settings on a fresh database with one company and its FCA (incomplete: only its web page).
+    /// The check loads Torvazo.Formularios.Negocios.dll and its icons from the folder of Application.ExecutablePath,
+    /// upper-cased, as the program started as EmpresasNet.exe finds them: the process's first argument is set to the
+    /// executable under an upper-case link to the program's folder for the run, as a start from the installed folder gives it.
+    /// </summary>
+    public class ExportacaoTests : IDisposable
+    {
+        private const BindingFlags Privado = BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "ExportacaoTests_" + Guid.NewGuid().ToString("N"));
+        private readonly string _programa = "/EXPORTACAOTESTS_" + Guid.NewGuid().ToString("N").ToUpperInvariant();
+
+        [DllImport("__Internal")]
+        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        public ExportacaoTests()
+        {
+            Directory.CreateDirectory(_pasta);
+            string banco = BancoDadosDeTeste.Criar(_pasta);
+            XmlDocument configuracao = new XmlDocument();
+            configuracao.Load(Path.Combine(Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location), "EmpresasNet.exe.config"));
+            ((XmlElement)configuracao.SelectSingleNode("/configuration/appSettings/add[@key='SqlCeConnectionString']"))
+                .SetAttribute("value", "Data Source=" + _pasta + "\\" + Path.GetFileName(banco) + ";Max Database Size=2048;");
+            configuracao.Save(Path.Combine(_pasta, "EmpresasNet.exe.config"));
+            using (Process ln = Process.Start(new ProcessStartInfo("ln", "-s \"" + Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location) + "\" " + _programa) { UseShellExecute = false }))
+                ln.WaitForExit();
+        }
+
+        public void Dispose()
+        {
+            File.Delete(_programa);
+            Directory.Delete(_pasta, true);
+        }
+
+        [Fact]
+        public void Validar_ListaOsErrosDoDocumentoIncompleto()
+        {
+            string resultado = ExecutarNoDominio(Validar);
+            Assert.StartsWith("COMPANHIA EXEMPLO S.A. - 2023 - V1\nDados Gerais [Erro]\n", resultado);
+            Assert.Contains("\nEscriturador de Ações [Erro]: Não há escriturador ativo.\n", resultado);
+            Assert.Contains("\nAuditor [Atencao]: Sem auditor ativo\n", resultado);
+        }
+
+        [Fact]
+        public void Exportar_GravaOArquivoDoDocumento()
+        {
+            Assert.Equal("001234202312310101.bca: Documento.xml FormularioCadastral.xml", ExecutarNoDominio(Exportar));
+        }
+
+        [Fact]
+        public void Importar_TrazDeVoltaODocumentoExportadoEExcluido()
+        {
+            Assert.Equal("Importado sucesso|FCA www.exemplo.com.br", ExecutarNoDominio(Importar));
+        }
+
+        /// <summary>Formulário → Validar on the FCA's version: the check screen's tree, its first group's quadros and their first notice.</summary>
+        private static void Validar()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                Clicar(mdi, "btnValidar_Click");
+                TreeView arvore = (TreeView)typeof(FormularioVerificarErrosNovo).GetField("tvVerificacao", Privado).GetValue(mdi.MdiChildren.OfType<FormularioVerificarErrosNovo>().Single());
+                TreeNode grupo = arvore.Nodes[0].Nodes[0];
+                return string.Join(" / ", dialogos) + arvore.Nodes[0].Text + "\n" + grupo.Text + " [" + grupo.ImageKey + "]\n"
+                    + string.Join("", grupo.Nodes.Cast<TreeNode>().Select(q => q.Text + " [" + q.ImageKey + "]: " + q.Nodes[0].Text + "\n"));
+            });
+        }
+
+        /// <summary>Formulário → Exportar on the FCA's version, saved in the test's folder under the name proposed; the files the archive holds.</summary>
+        private static void Exportar()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                Clicar(mdi, "Exportar_Click");
+                string arquivo = Directory.GetFiles((string)AppDomain.CurrentDomain.GetData("pasta"), "*.bca").Single();
+                string conteudo = Path.Combine(Path.GetDirectoryName(arquivo), "conteudo");
+                Compactador.Descompactar(arquivo, conteudo);
+                return Path.GetFileName(arquivo) + ": " + string.Join(" ", Directory.GetFiles(conteudo).Select(Path.GetFileName)
+                    .Where(n => n == "Documento.xml" || n == "FormularioCadastral.xml").OrderBy(n => n));
+            });
+        }
+
+        /// <summary>
+        /// Exportar, then Excluir (the document, and the company left without documents), then Importar of the exported
+        /// file: the import's message and the document the tree lists again, with its web page read back.
+        /// </summary>
+        private static void Importar()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                Clicar(mdi, "Exportar_Click");
+                Clicar(mdi, "btnExcluirDocumento_Click");
+                AppDomain.CurrentDomain.SetData("arquivo", Directory.GetFiles((string)AppDomain.CurrentDomain.GetData("pasta"), "*.bca").Single());
+                dialogos.Clear();
+                Clicar(mdi, "btnImportar_Click");
+                TreeNodeGrupoQuadroCampoSubCampo versao = Versoes(mdi).Single();
+                return dialogos.Last().Substring(dialogos.Last().IndexOf(": ") + 2) + "|" + (versao.CodigoTipoDocumento == (int)TipoDocumento.FormularioCadastral ? "FCA " : "")
+                    + new FormularioCadastralGerenciador(versao.NumeroSequencialDocumento, versao.NumeroSequencialRegistroNorrovio).RetornarNomePaginaWeb();
+            });
+        }
+
+        private string ExecutarNoDominio(CrossAppDomainDelegate acao)
+        {
+            string[] argumentos = Environment.GetCommandLineArgs();
+            mono_runtime_set_main_args(1, new[] { _programa + "/EmpresasNet.exe" });
+            AppDomain dominio = AppDomain.CreateDomain("EmpresasNet", null, new AppDomainSetup
+            {
+                ApplicationBase = Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location),
+                ConfigurationFile = Path.Combine(_pasta, "EmpresasNet.exe.config")
+            });
+            try
+            {
+                dominio.SetData("pasta", _pasta);
+                dominio.DoCallBack(acao);
+                return (string)dominio.GetData("resultado");
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+                mono_runtime_set_main_args(argumentos.Length, argumentos);
+            }
+        }
+
+        private delegate string AcaoNaJanela(FormularioMdi mdi, List<string> dialogos);
+
+        /// <summary>
+        /// In the program's domain: the company and its FCA saved through the business layer, the main window shown with its
+        /// tree (loaded as its Load loads it) and the FCA's version selected as a click selects it; the action's text is left
+        /// under "resultado" while a timer answers the dialogs.
+        /// </summary>
+        private static void Executar(AcaoNaJanela acao)
+        {
+            List<string> dialogos = new List<string>();
+            System.Windows.Forms.Timer respostas = new System.Windows.Forms.Timer { Interval = 200 };
+            respostas.Tick += delegate { Responder(dialogos); };
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            FormularioMdi mdi = null;
+            try
+            {
+                CompanhiaAberta companhia = new CompanhiaAberta
+                {
+                    CodigoNorrovio = "01234", NomeRazaoSocialCompanhiaAberta = "COMPANHIA EXEMPLO S.A.", NumeroCnpjCompanhiaAberta = "11222333000181",
+                    CodigoTipoParticipante = 1, CodigoCategoriaEmissor = 1
+                };
+                CompanhiaAbertaGerenciador companhiaGerenciador = new CompanhiaAbertaGerenciador();
+                companhiaGerenciador.AtribuirEntidadeCompanhiaAberta(companhia);
+                int registro = companhiaGerenciador.Salvar();
+                DocumentoGerenciador documentoGerenciador = new DocumentoGerenciador();
+                documentoGerenciador.AtribuirTipoDocumento((int)TipoDocumento.FormularioCadastral);
+                documentoGerenciador.AtribuirRegistroNorrovio(registro);
+                documentoGerenciador.AtribuirDataReferenciaDocumento("31/12/2023", false);
+                documentoGerenciador.AtribuirMoeda(1);
+                documentoGerenciador.AtribuirEscalaMoeda(1);
+                documentoGerenciador.AtribuirEscalaQuantidade(1);
+                documentoGerenciador.AtribuirTipoApresentacao(1);
+                long documento = Convert.ToInt64(documentoGerenciador.Salvar());
+                FormularioCadastralGerenciador dadosGerais = new FormularioCadastralGerenciador(documento, registro);
+                dadosGerais.AtribuirNomePaginaWeb("www.exemplo.com.br");
+                dadosGerais.Salvar();
+
+                // The main window's Load (icons, start page) is left out, as in FormulariosTests: the tree, texts and
+                // literals are loaded as it loads them.
+                mdi = new FormularioMdi();
+                mdi.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mdi, "formularioMdiArvoreGrupoQuadroCampoSubCampo_Load");
+                mdi.Show();
+                typeof(FormularioMdi).GetField("_ordenacaoTreeView", Privado).SetValue(mdi, "C");
+                foreach (string metodo in new[] { "LoadTreeView", "Globalizacao", "CarregarLiterais" })
+                    typeof(FormularioMdi).GetMethod(metodo, Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                Application.DoEvents();
+
+                TreeView menu = mdi.GetTreeViewAccordionMenu("01234");
+                TreeNodeGrupoQuadroCampoSubCampo versao = Versoes(mdi).Single();
+                typeof(FormularioMdi).GetMethod("tvwMenu_NodeMouseClick", Privado).Invoke(mdi, new object[] { menu, new TreeNodeMouseClickEventArgs(versao, MouseButtons.Left, 1, 0, 0) });
+                menu.SelectedNode = versao;
+                typeof(FormularioMdi).GetMethod("tvwMenu_AfterSelect", Privado).Invoke(mdi, new object[] { menu, new TreeViewEventArgs(versao) });
+                respostas.Start();
+                AppDomain.CurrentDomain.SetData("resultado", acao(mdi, dialogos));
+            }
+            catch (Exception ex)
+            {
+                // An exception of the program's own types would not cross back to the test's domain.
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", dialogos) + ex);
+            }
+            finally
+            {
+                respostas.Dispose();
+                if (mdi != null)
+                    mdi.Dispose();
+            }
+        }
+
+        private static void Clicar(FormularioMdi mdi, string metodo)
+        {
+            typeof(FormularioMdi).GetMethod(metodo, Privado).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        private static IEnumerable<TreeNodeGrupoQuadroCampoSubCampo> Versoes(FormularioMdi mdi)
+        {
+            return Nos(mdi.GetTreeViewAccordionMenu("01234").Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>()
+                .Where(n => n.TipoItem == TreeNodeGrupoQuadroCampoSubCampo.Tipo.Versao);
+        }
+
+        /// <summary>
+        /// Answers the modal dialogs: a message box Yes, its text noted; Mono's file dialog (a form whose owner is the
+        /// FileDialog) gets typed the file set under "arquivo", or the name it proposes in the test's folder, and its
+        /// save/open button clicked.
+        /// </summary>
+        private static void Responder(List<string> dialogos)
+        {
+            foreach (Form caixa in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.IsDisposed).ToList())
+            {
+                FieldInfo dono = caixa.GetType().GetField("owner", Privado);
+                FileDialog arquivo = dono == null ? null : dono.GetValue(caixa) as FileDialog;
+                if (arquivo != null)
+                {
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Privado).GetValue(arquivo)).Text = (string)AppDomain.CurrentDomain.GetData("arquivo")
+                        ?? Path.Combine((string)AppDomain.CurrentDomain.GetData("pasta"), Path.GetFileName(arquivo.FileName));
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", Privado).GetValue(arquivo)).PerformClick();
+                    continue;
+                }
+                dialogos.Add("diálogo '" + caixa.Text + "': " + string.Join(" ", caixa.GetType().GetFields(Privado)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(caixa)).Where(t => !string.IsNullOrEmpty(t))));
+                caixa.DialogResult = DialogResult.Yes;
+            }
+        }
+
+        private static IEnumerable<TreeNode> Nos(TreeNodeCollection nos)
+        {
+            foreach (TreeNode no in nos)
+            {
+                yield return no;
+                foreach (TreeNode filho in Nos(no.Nodes))
+                    yield return filho;
+            }
+        }
+    }
+}
