@@ -30,11 +30,6 @@ namespace Torvazo.Formularios.Testes
             configuracao.Load(Path.Combine(Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location), "EmpresasNet.exe.config"));
             ((XmlElement)configuracao.SelectSingleNode("/configuration/appSettings/add[@key='SqlCeConnectionString']"))
                 .SetAttribute("value", "Data Source=" + _pasta + "\\" + Path.GetFileName(banco) + ";Max Database Size=2048;");
-            // The installation that files securitizadora documents: a setting naming RegistroDocumento lists the SEC type.
-            XmlElement registroDocumento = configuracao.CreateElement("add");
-            registroDocumento.SetAttribute("key", "RegistroDocumento");
-            registroDocumento.SetAttribute("value", "RegistroDocumento");
-            configuracao.SelectSingleNode("/configuration/appSettings").AppendChild(registroDocumento);
             configuracao.Save(Path.Combine(_pasta, "EmpresasNet.exe.config"));
         }
 
@@ -56,6 +51,8 @@ namespace Torvazo.Formularios.Testes
                 dominio.DoCallBack(CriarDocumentos);
                 Assert.Equal("", dominio.GetData("falha"));
                 Assert.Equal("1 2 3 4 6", dominio.GetData("tipos"));
+                // The securitizadora's security, expanded down to its issue and series.
+                Assert.Equal("Emissão: 1 - Série: 1", dominio.GetData("serie"));
             }
             finally
             {
@@ -120,9 +117,8 @@ namespace Torvazo.Formularios.Testes
                         Campo<TreeView>(f, "trvDemonstrativoModalidade").Nodes[0].Checked = true;
                     });
 
-                    // The securitizadora form: the new-document screen, on that type, opens FormularioDocumentoFSE2 through the main
-                    // window with the company's registration.
-                    mdi.AbrirFormulario("0", "FormularioDocumentoFSE2", mdi.LiteralTraduzida("NOVO_EMISSOR").DescricaoLiteral, registro);
+                    // The securitizadora form: the new-document screen, on that type, closes and opens FormularioDocumentoFSE2.
+                    Abrir(mdi, registro, TipoDocumento.SEC);
                     Form fse = mdi.MdiChildren.Single(f => f is FormularioDocumentoFSE2);
                     Preencher(fse, "mtxtDataInicioExSo", datas);
                     Preencher(fse, "mtxtDataTerminoExSo", "31/12/" + ano);
@@ -134,13 +130,13 @@ namespace Torvazo.Formularios.Testes
                     Preencher(fse, "txtSerie_0", "1");
                     Invocar(fse, "gdvEmissaoSerie_BotaoSalvarClick");
                     Invocar(fse, "btnSalvar_Click");
+
+                    // The documents as the main window's tree lists them under the company, each expanded as the user does.
+                    List<int> tipos = new List<int>();
+                    Listar(mdi.GetTreeViewAccordionMenu(companhia.CodigoNorrovio).Nodes, tipos);
+                    AppDomain.CurrentDomain.SetData("tipos", string.Join(" ", tipos.Distinct().OrderBy(t => t)));
                     respostas.Stop();
                 }
-
-                // The documents as the main window's tree lists them under the company.
-                List<int> tipos = new List<int>();
-                Listar(mdi.GetTreeViewAccordionMenu(companhia.CodigoNorrovio).Nodes, tipos);
-                AppDomain.CurrentDomain.SetData("tipos", string.Join(" ", tipos.Distinct().OrderBy(t => t)));
                 AppDomain.CurrentDomain.SetData("falha", "");
                 mdi.Dispose();
             }
@@ -154,17 +150,24 @@ namespace Torvazo.Formularios.Testes
         /// <summary>Formulário → Novo (btnNovo_Click): the new-document screen, on the company and type, filled and saved.</summary>
         private static void Novo(FormularioMdi mdi, int registro, TipoDocumento tipo, Action<Form> preencher)
         {
+            Form formulario = Abrir(mdi, registro, tipo);
+            preencher(formulario);
+            Invocar(formulario, "btnSalvar_Click");
+            Application.DoEvents();
+            if (!formulario.IsDisposed)
+                formulario.Close();
+        }
+
+        /// <summary>The new-document screen, on the company and type.</summary>
+        private static Form Abrir(FormularioMdi mdi, int registro, TipoDocumento tipo)
+        {
             mdi.AbrirFormulario("FormularioDocumento", "FormularioDocumento", mdi.LiteralTraduzida("NOVO_FORMULARIO").DescricaoLiteral);
             Form formulario = mdi.MdiChildren.Single(f => f is FormularioDocumento);
             ComboBox empresas = Campo<ComboBox>(formulario, "cmbEmpresas");
             empresas.SelectedItem = empresas.Items.Cast<object>().Single(c => ((CompanhiaAberta)c).NumeroSequencialRegistroNorrovio == registro);
             ComboBox tipos = Campo<ComboBox>(formulario, "cmbTipoDocumento");
             tipos.SelectedItem = tipos.Items.Cast<DetalheDominio>().Single(d => d.Dominio.CodigoOpcao == (int)tipo);
-            preencher(formulario);
-            Invocar(formulario, "btnSalvar_Click");
-            Application.DoEvents();
-            if (!formulario.IsDisposed)
-                formulario.Close();
+            return formulario;
         }
 
         /// <summary>Types the text into the control and leaves it, as the user does.</summary>
@@ -187,10 +190,13 @@ namespace Torvazo.Formularios.Testes
 
         private static void Listar(TreeNodeCollection nos, List<int> tipos)
         {
-            foreach (TreeNodeGrupoQuadroCampoSubCampo no in nos)
+            foreach (TreeNodeGrupoQuadroCampoSubCampo no in nos.Cast<TreeNodeGrupoQuadroCampoSubCampo>().ToList())
             {
+                no.Expand();
                 if (no.TipoItem == TreeNodeGrupoQuadroCampoSubCampo.Tipo.TipoDocumento)
                     tipos.Add(no.CodigoTipoDocumento);
+                if (no.SerieEmissaoValorMobiliario != null)
+                    AppDomain.CurrentDomain.SetData("serie", no.Text);
                 Listar(no.Nodes, tipos);
             }
         }

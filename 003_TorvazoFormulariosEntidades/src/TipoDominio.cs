@@ -334,7 +334,7 @@ namespace Torvazo.Formularios.Entidades
         TiposRelatorioRevisaoEspecial = TipoRelatorio,
         ALSTRGFDREGIMEFIDUCIARIO = RegimeFiduciario,
         TipoClasseSeniorSubordinada = SeniorSubordinada,
-        ALSTSCNDSECURITIZADORANEGOCIO = SegmentoCreditosVinculados,
+        ALSTSCNDSECURITIZADORANEGOCIO = TipoPeriodoSecuritizadora,
         ALSTVAMBVALORESMOBILIARIOS = ValoresMobiliariosFSE,
         ValorMobiliarioSecuritizadora = ValoresMobiliariosFSE,
         FSE_DominioEventoEconomicoFinanceiroModificacaoCarteira = EventosModificaramCarteira,

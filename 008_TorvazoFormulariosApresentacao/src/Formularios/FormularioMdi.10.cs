@@ -719,13 +719,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         TreeNodeGrupoQuadroCampoSubCampo
                             .Tipo.DataReferencia;
 
-                    // The date label depends on the document type. ITR shows the year only, DFPS
+                    // The date label depends on the document type. FCA shows the year only, DFPS
                     // and document disclosure show the social-year span, and DFIN, DFINV and ITRT
                     // show the full date. Any other type leaves the label empty.
                     switch (codigoTipoDocumentoOld)
                     {
-                        case (int)TipoDocumento.ITR:
-                            // Example: a reference date of 31/03/2024 is shown as "2024". ToUpper
+                        case (int)TipoDocumento.FormularioCadastroDadosCadastrais:
+                            // Example: a reference date of 01/01/2024 is shown as "2024". ToUpper
                             // does not change a string made of digits.
                             tnDataReferencia.Text =
                                 arvoreGrupoQuadroCampoSubCampo.
@@ -1180,12 +1180,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         TreeNodeGrupoQuadroCampoSubCampo
                             .Tipo.DataReferencia;
 
-                    // The label rules are the same as for a new company: ITR shows the year, DFPS
+                    // The label rules are the same as for a new company: FCA shows the year, DFPS
                     // and disclosure show the social-year span, and DFIN, DFINV and ITRT show the
                     // full date.
                     switch (codigoTipoDocumentoOld)
                     {
-                        case (int)TipoDocumento.ITR:
+                        case (int)TipoDocumento.FormularioCadastroDadosCadastrais:
                             tnDataReferencia.Text =
                                 arvoreGrupoQuadroCampoSubCampo.
                                     Documento.
@@ -1525,12 +1525,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                             TreeNodeGrupoQuadroCampoSubCampo
                                 .Tipo.DataReferencia;
 
-                        // Date label rules: ITR shows the year, DFPS and disclosure show the
+                        // Date label rules: FCA shows the year, DFPS and disclosure show the
                         // social-year span, DFIN, DFINV and ITRT show the full date, and all other
                         // types get no text.
                         switch (codigoTipoDocumentoOld)
                         {
-                            case (int)TipoDocumento.ITR:
+                            case (int)TipoDocumento.FormularioCadastroDadosCadastrais:
                                 tnDataReferencia.Text =
                                     arvoreGrupoQuadroCampoSubCampo.
                                         Documento.
