@@ -50,6 +50,7 @@ namespace Torvazo.Formularios.Testes
             {
                 dominio.DoCallBack(CriarDocumentos);
                 Assert.Equal("", dominio.GetData("falha"));
+                Assert.Equal(0, dominio.GetData("erros"));
                 Assert.Equal("1 2 3 4 6", dominio.GetData("tipos"));
                 // The securitizadora's security, expanded down to its issue and series.
                 Assert.Equal("Emissão: 1 - Série: 1", dominio.GetData("serie"));
@@ -79,13 +80,18 @@ namespace Torvazo.Formularios.Testes
                 // (the tree, the start page) is run below.
                 Application.ThreadException += delegate { };
                 FormularioMdi mdi = new FormularioMdi();
+                int erros = 0;
                 using (Timer respostas = new Timer { Interval = 200 })
                 {
-                    // The message boxes (saved, confirm the currency scale) are answered Yes, as the user answers them.
+                    // The message boxes (saved, confirm the currency scale) are answered Yes, as the user answers them; the
+                    // program's error boxes are counted.
                     respostas.Tick += delegate
                     {
                         foreach (Form caixa in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            erros += caixa.Text == mdi.LiteralTraduzida("ERRO").DescricaoLiteral ? 1 : 0;
                             caixa.DialogResult = DialogResult.Yes;
+                        }
                     };
                     respostas.Start();
                     mdi.Show();
@@ -117,8 +123,12 @@ namespace Torvazo.Formularios.Testes
                         Campo<TreeView>(f, "trvDemonstrativoModalidade").Nodes[0].Checked = true;
                     });
 
-                    // The securitizadora form: the new-document screen, on that type, closes and opens FormularioDocumentoFSE2.
-                    Abrir(mdi, registro, TipoDocumento.SEC);
+                    // The securitizadora form, by Formulário → Novo (btnNovo_Click) as the program's settings have it: the
+                    // periodic/eventual screen, whose type list, on the securitizadora, opens the new-document screen on that type,
+                    // which closes and opens FormularioDocumentoFSE2.
+                    Invocar(mdi, "btnNovo_Click");
+                    Escolher(mdi.MdiChildren.Single(f => f is FormularioInformacoesPeriodicasEventuais), registro, TipoDocumento.SEC);
+                    Application.DoEvents();
                     Form fse = mdi.MdiChildren.Single(f => f is FormularioDocumentoFSE2);
                     Preencher(fse, "mtxtDataInicioExSo", datas);
                     Preencher(fse, "mtxtDataTerminoExSo", "31/12/" + ano);
@@ -136,6 +146,7 @@ namespace Torvazo.Formularios.Testes
                     Listar(mdi.GetTreeViewAccordionMenu(companhia.CodigoNorrovio).Nodes, tipos);
                     AppDomain.CurrentDomain.SetData("tipos", string.Join(" ", tipos.Distinct().OrderBy(t => t)));
                     respostas.Stop();
+                    AppDomain.CurrentDomain.SetData("erros", erros);
                 }
                 AppDomain.CurrentDomain.SetData("falha", "");
                 mdi.Dispose();
@@ -150,7 +161,9 @@ namespace Torvazo.Formularios.Testes
         /// <summary>Formulário → Novo (btnNovo_Click): the new-document screen, on the company and type, filled and saved.</summary>
         private static void Novo(FormularioMdi mdi, int registro, TipoDocumento tipo, Action<Form> preencher)
         {
-            Form formulario = Abrir(mdi, registro, tipo);
+            mdi.AbrirFormulario("FormularioDocumento", "FormularioDocumento", mdi.LiteralTraduzida("NOVO_FORMULARIO").DescricaoLiteral);
+            Form formulario = mdi.MdiChildren.Single(f => f is FormularioDocumento);
+            Escolher(formulario, registro, tipo);
             preencher(formulario);
             Invocar(formulario, "btnSalvar_Click");
             Application.DoEvents();
@@ -158,16 +171,13 @@ namespace Torvazo.Formularios.Testes
                 formulario.Close();
         }
 
-        /// <summary>The new-document screen, on the company and type.</summary>
-        private static Form Abrir(FormularioMdi mdi, int registro, TipoDocumento tipo)
+        /// <summary>The company and the document type chosen in the screen's lists.</summary>
+        private static void Escolher(Form formulario, int registro, TipoDocumento tipo)
         {
-            mdi.AbrirFormulario("FormularioDocumento", "FormularioDocumento", mdi.LiteralTraduzida("NOVO_FORMULARIO").DescricaoLiteral);
-            Form formulario = mdi.MdiChildren.Single(f => f is FormularioDocumento);
             ComboBox empresas = Campo<ComboBox>(formulario, "cmbEmpresas");
             empresas.SelectedItem = empresas.Items.Cast<object>().Single(c => ((CompanhiaAberta)c).NumeroSequencialRegistroNorrovio == registro);
             ComboBox tipos = Campo<ComboBox>(formulario, "cmbTipoDocumento");
             tipos.SelectedItem = tipos.Items.Cast<DetalheDominio>().Single(d => d.Dominio.CodigoOpcao == (int)tipo);
-            return formulario;
         }
 
         /// <summary>Types the text into the control and leaves it, as the user does.</summary>

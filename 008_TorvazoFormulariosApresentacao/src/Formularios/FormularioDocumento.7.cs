@@ -154,8 +154,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                 }
                                 // This form closes as soon as the dedicated form is open, so
                                 // nothing after this branch should rely on the form still being
-                                // shown.
-                                this.Close();
+                                // shown. The close is posted, because this runs inside Load when
+                                // the type comes preset, and Mono's MDI fails on a child closed
+                                // before its Show returns.
+                                this.BeginInvoke(new MethodInvoker(this.Close));
                             }
                             else if (codigoDetalheDominio == (int)TipoDocumento.InformacoesPeriodicasEventuais)
                             {
