@@ -30,11 +30,6 @@ namespace Torvazo.Formularios.Testes
             configuracao.Load(Path.Combine(Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location), "EmpresasNet.exe.config"));
             ((XmlElement)configuracao.SelectSingleNode("/configuration/appSettings/add[@key='SqlCeConnectionString']"))
                 .SetAttribute("value", "Data Source=" + _pasta + "\\" + Path.GetFileName(banco) + ";Max Database Size=2048;");
-            // The installation that files securitizadora documents: a setting naming RegistroDocumento lists the SEC type.
-            XmlElement registroDocumento = configuracao.CreateElement("add");
-            registroDocumento.SetAttribute("key", "RegistroDocumento");
-            registroDocumento.SetAttribute("value", "RegistroDocumento");
-            configuracao.SelectSingleNode("/configuration/appSettings").AppendChild(registroDocumento);
             configuracao.Save(Path.Combine(_pasta, "EmpresasNet.exe.config"));
         }
 
@@ -55,7 +50,10 @@ namespace Torvazo.Formularios.Testes
             {
                 dominio.DoCallBack(CriarDocumentos);
                 Assert.Equal("", dominio.GetData("falha"));
+                Assert.Equal(0, dominio.GetData("erros"));
                 Assert.Equal("1 2 3 4 6", dominio.GetData("tipos"));
+                // The securitizadora's security, expanded down to its issue and series.
+                Assert.Equal("Emissão: 1 - Série: 1", dominio.GetData("serie"));
             }
             finally
             {
@@ -82,13 +80,18 @@ namespace Torvazo.Formularios.Testes
                 // (the tree, the start page) is run below.
                 Application.ThreadException += delegate { };
                 FormularioMdi mdi = new FormularioMdi();
+                int erros = 0;
                 using (Timer respostas = new Timer { Interval = 200 })
                 {
-                    // The message boxes (saved, confirm the currency scale) are answered Yes, as the user answers them.
+                    // The message boxes (saved, confirm the currency scale) are answered Yes, as the user answers them; the
+                    // program's error boxes are counted.
                     respostas.Tick += delegate
                     {
                         foreach (Form caixa in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            erros += caixa.Text == mdi.LiteralTraduzida("ERRO").DescricaoLiteral ? 1 : 0;
                             caixa.DialogResult = DialogResult.Yes;
+                        }
                     };
                     respostas.Start();
                     mdi.Show();
@@ -120,9 +123,12 @@ namespace Torvazo.Formularios.Testes
                         Campo<TreeView>(f, "trvDemonstrativoModalidade").Nodes[0].Checked = true;
                     });
 
-                    // The securitizadora form: the new-document screen, on that type, opens FormularioDocumentoFSE2 through the main
-                    // window with the company's registration.
-                    mdi.AbrirFormulario("0", "FormularioDocumentoFSE2", mdi.LiteralTraduzida("NOVO_EMISSOR").DescricaoLiteral, registro);
+                    // The securitizadora form, by Formulário → Novo (btnNovo_Click) as the program's settings have it: the
+                    // periodic/eventual screen, whose type list, on the securitizadora, opens the new-document screen on that type,
+                    // which closes and opens FormularioDocumentoFSE2.
+                    Invocar(mdi, "btnNovo_Click");
+                    Escolher(mdi.MdiChildren.Single(f => f is FormularioInformacoesPeriodicasEventuais), registro, TipoDocumento.SEC);
+                    Application.DoEvents();
                     Form fse = mdi.MdiChildren.Single(f => f is FormularioDocumentoFSE2);
                     Preencher(fse, "mtxtDataInicioExSo", datas);
                     Preencher(fse, "mtxtDataTerminoExSo", "31/12/" + ano);
@@ -134,13 +140,14 @@ namespace Torvazo.Formularios.Testes
                     Preencher(fse, "txtSerie_0", "1");
                     Invocar(fse, "gdvEmissaoSerie_BotaoSalvarClick");
                     Invocar(fse, "btnSalvar_Click");
-                    respostas.Stop();
-                }
 
-                // The documents as the main window's tree lists them under the company.
-                List<int> tipos = new List<int>();
-                Listar(mdi.GetTreeViewAccordionMenu(companhia.CodigoNorrovio).Nodes, tipos);
-                AppDomain.CurrentDomain.SetData("tipos", string.Join(" ", tipos.Distinct().OrderBy(t => t)));
+                    // The documents as the main window's tree lists them under the company, each expanded as the user does.
+                    List<int> tipos = new List<int>();
+                    Listar(mdi.GetTreeViewAccordionMenu(companhia.CodigoNorrovio).Nodes, tipos);
+                    AppDomain.CurrentDomain.SetData("tipos", string.Join(" ", tipos.Distinct().OrderBy(t => t)));
+                    respostas.Stop();
+                    AppDomain.CurrentDomain.SetData("erros", erros);
+                }
                 AppDomain.CurrentDomain.SetData("falha", "");
                 mdi.Dispose();
             }
@@ -156,15 +163,21 @@ namespace Torvazo.Formularios.Testes
         {
             mdi.AbrirFormulario("FormularioDocumento", "FormularioDocumento", mdi.LiteralTraduzida("NOVO_FORMULARIO").DescricaoLiteral);
             Form formulario = mdi.MdiChildren.Single(f => f is FormularioDocumento);
-            ComboBox empresas = Campo<ComboBox>(formulario, "cmbEmpresas");
-            empresas.SelectedItem = empresas.Items.Cast<object>().Single(c => ((CompanhiaAberta)c).NumeroSequencialRegistroNorrovio == registro);
-            ComboBox tipos = Campo<ComboBox>(formulario, "cmbTipoDocumento");
-            tipos.SelectedItem = tipos.Items.Cast<DetalheDominio>().Single(d => d.Dominio.CodigoOpcao == (int)tipo);
+            Escolher(formulario, registro, tipo);
             preencher(formulario);
             Invocar(formulario, "btnSalvar_Click");
             Application.DoEvents();
             if (!formulario.IsDisposed)
                 formulario.Close();
+        }
+
+        /// <summary>The company and the document type chosen in the screen's lists.</summary>
+        private static void Escolher(Form formulario, int registro, TipoDocumento tipo)
+        {
+            ComboBox empresas = Campo<ComboBox>(formulario, "cmbEmpresas");
+            empresas.SelectedItem = empresas.Items.Cast<object>().Single(c => ((CompanhiaAberta)c).NumeroSequencialRegistroNorrovio == registro);
+            ComboBox tipos = Campo<ComboBox>(formulario, "cmbTipoDocumento");
+            tipos.SelectedItem = tipos.Items.Cast<DetalheDominio>().Single(d => d.Dominio.CodigoOpcao == (int)tipo);
         }
 
         /// <summary>Types the text into the control and leaves it, as the user does.</summary>
@@ -187,10 +200,13 @@ namespace Torvazo.Formularios.Testes
 
         private static void Listar(TreeNodeCollection nos, List<int> tipos)
         {
-            foreach (TreeNodeGrupoQuadroCampoSubCampo no in nos)
+            foreach (TreeNodeGrupoQuadroCampoSubCampo no in nos.Cast<TreeNodeGrupoQuadroCampoSubCampo>().ToList())
             {
+                no.Expand();
                 if (no.TipoItem == TreeNodeGrupoQuadroCampoSubCampo.Tipo.TipoDocumento)
                     tipos.Add(no.CodigoTipoDocumento);
+                if (no.SerieEmissaoValorMobiliario != null)
+                    AppDomain.CurrentDomain.SetData("serie", no.Text);
                 Listar(no.Nodes, tipos);
             }
         }
