@@ -601,7 +601,7 @@ namespace Torvazo.Formularios.Entidades
         // Names the code uses besides those above, most of them for the same values.
         ComRegime = Sim,
         Fiduciario = Sim,
-        NaoInstituído = Sim
+        NaoInstituído = Nao
     }
 
     public enum TipoClasseSeniorSubordinada

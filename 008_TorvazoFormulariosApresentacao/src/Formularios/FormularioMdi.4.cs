@@ -516,7 +516,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // The check is true when either the child or the current node has code 44, so
                 // every child under a group-44 node is disabled too.
                 if ((((TreeNodeGrupoQuadroCampoSubCampo)_node.Nodes[a]).CodigoGrupoQuadroCampo == 44 || _node.CodigoGrupoQuadroCampo == 44) &&
-                    valorMobiliario.IndicadorInstituicaoRegimeFiduciario == RegimeFiduciario.Nao.GetHashCode())
+                    valorMobiliario.IndicadorInstituicaoRegimeFiduciario == RegimeFiduciario.NaoInstituído.GetHashCode())
                 {
                     _node.Nodes[a].ForeColor = Color.Gray;
                     ((TreeNodeGrupoQuadroCampoSubCampo)_node.Nodes[a]).FormularioAbrir = string.Empty;
