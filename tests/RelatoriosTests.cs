@@ -49,11 +49,17 @@ namespace Torvazo.Formularios.Testes
             });
             try
             {
+                // One domain for both documents: PdfPig, which reads the report's PDF, crashes Mono when a second domain of the
+                // process uses it.
                 dominio.DoCallBack(ImprimirDadosGerais);
                 Assert.Equal("", dominio.GetData("falha"));
                 string relatorio = (string)dominio.GetData("relatorio");
                 Assert.Contains("ListaViewRelatorioDadosGerais #1 NomeEmpresarial: COMPANHIA EXEMPLO S.A.", relatorio);
                 Assert.Contains("ListaViewRelatorioDadosGerais #1 NomePaginaWeb: www.exemplo.com.br", relatorio);
+                // The FRE's report goes another way, and also picks the quadro by its code.
+                relatorio = (string)dominio.GetData("relatorioFRE");
+                Assert.Contains("ViewRelatorioDescreverNivelEndividamentoEmissor #1 DataExercicio: 31/12/2014", relatorio);
+                Assert.Contains("ViewRelatorioDescreverNivelEndividamentoEmissor #1 MontanteTotalDividaFormatado: 1.500.000,00", relatorio);
             }
             finally
             {
@@ -63,8 +69,8 @@ namespace Torvazo.Formularios.Testes
 
         /// <summary>
         /// In the program's domain: a company and its FCA saved through the business layer, the web page typed in as the
-        /// general data screen saves it; then, in the main window, the document's version selected, the report button, the
-        /// quadro "Identificação" marked in the selection and its print button; the report screen's text comes back.
+        /// general data screen saves it, and its FRE with the fiscal years and a debt level line as their screens save them;
+        /// then each printed in the main window: the FCA's quadro "Identificação" and the FRE's "Nível de Endividamento".
         /// </summary>
         private static void ImprimirDadosGerais()
         {
@@ -81,7 +87,6 @@ namespace Torvazo.Formularios.Testes
                 }
             };
             fecharDialogos.Start();
-            FormularioMdi mdi = null;
             try
             {
                 CompanhiaAberta companhia = new CompanhiaAberta();
@@ -94,20 +99,51 @@ namespace Torvazo.Formularios.Testes
                 companhiaGerenciador.AtribuirEntidadeCompanhiaAberta(companhia);
                 int registro = companhiaGerenciador.Salvar();
 
-                DocumentoGerenciador documentoGerenciador = new DocumentoGerenciador();
-                documentoGerenciador.AtribuirTipoDocumento((int)TipoDocumento.FormularioCadastral);
-                documentoGerenciador.AtribuirRegistroNorrovio(registro);
-                documentoGerenciador.AtribuirDataReferenciaDocumento("31/12/2023", false);
-                documentoGerenciador.AtribuirMoeda(1);
-                documentoGerenciador.AtribuirEscalaMoeda(1);
-                documentoGerenciador.AtribuirEscalaQuantidade(1);
-                documentoGerenciador.AtribuirTipoApresentacao(1);
-                long documento = Convert.ToInt64(documentoGerenciador.Salvar());
-
+                long documento = SalvarDocumento(registro, TipoDocumento.FormularioCadastral, "31/12/2023");
                 FormularioCadastralGerenciador dadosGerais = new FormularioCadastralGerenciador(documento, registro);
                 dadosGerais.AtribuirNomePaginaWeb("www.exemplo.com.br");
                 dadosGerais.Salvar();
+                AppDomain.CurrentDomain.SetData("relatorio", ImprimirNaJanela(documento, 25));
 
+                documento = SalvarDocumento(registro, TipoDocumento.FormularioReferencia, "31/12/2015");
+                DatasExerciciosSociaisGerenciador exercicios = new DatasExerciciosSociaisGerenciador(-1);
+                exercicios.AtribuirDataInicioEmCurso("01/01/2015");
+                exercicios.AtribuirDataFimEmCurso("31/12/2015");
+                exercicios.AtribuirDataInicioUltimo("01/01/2014");
+                exercicios.AtribuirDataFimUltimo("31/12/2014");
+                exercicios.AtribuirNumeroSequencialDocumento((int)documento);
+                exercicios.Salvar();
+                NivelEndividamentoEmissorGerenciador nivel = new NivelEndividamentoEmissorGerenciador(documento);
+                nivel.AtribuirLinhaSelecionada(-1);
+                nivel.AtribuirExercicioSocial(new DatasExerciciosSociaisGerenciador((int)documento).Listar().Find(e => e.NumeroExercicioSocial == 2));
+                nivel.AtribuirIndiceEndividamento("2,50000000");
+                nivel.AtribuirMontanteTotalDivida("1.500.000,00");
+                nivel.IncluirItem();
+                nivel.Salvar();
+                AppDomain.CurrentDomain.SetData("relatorioFRE", ImprimirNaJanela(documento, 801));
+                AppDomain.CurrentDomain.SetData("falha", dialogos);
+            }
+            catch (Exception ex)
+            {
+                // An exception of the program's own types would not cross back to the test's domain.
+                AppDomain.CurrentDomain.SetData("falha", dialogos + ex);
+            }
+            finally
+            {
+                fecharDialogos.Dispose();
+                Thread.CurrentThread.CurrentCulture = cultura;
+            }
+        }
+
+        /// <summary>
+        /// In the main window: the document's version selected, the report button, the quadro of the code marked in the
+        /// selection and its print button; the report screen's text comes back.
+        /// </summary>
+        private static string ImprimirNaJanela(long documento, int codigoQuadro)
+        {
+            FormularioMdi mdi = null;
+            try
+            {
                 BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
                 // The main window's Load reads its icons from the folder of Application.ExecutablePath, which under the test
                 // runner is the runner's folder: the window is not shown and its tree is loaded as that Load loads it. Mono
@@ -127,27 +163,32 @@ namespace Torvazo.Formularios.Testes
                 SelecaoRelatorio selecao = mdi.MdiChildren.OfType<SelecaoRelatorio>().Single();
                 carregar.Invoke(selecao, new object[] { EventArgs.Empty });
                 TreeView quadros = (TreeView)typeof(SelecaoRelatorio).GetField("tvRelatorio", privado).GetValue(selecao);
-                Nos(quadros.Nodes).OfType<TreeNodeRelatorio>().Single(n => n.CodigoGrupoQuadroCampo == 25).Checked = true;
+                Nos(quadros.Nodes).OfType<TreeNodeRelatorio>().Single(n => n.CodigoGrupoQuadroCampo == codigoQuadro).Checked = true;
                 typeof(SelecaoRelatorio).GetMethod("btnImprimir_Click", privado).Invoke(selecao, new object[] { null, EventArgs.Empty });
 
                 FormularioRelatorio_ relatorio = mdi.MdiChildren.OfType<FormularioRelatorio_>().Single();
                 carregar.Invoke(relatorio, new object[] { EventArgs.Empty });
                 Form pdf = (Form)typeof(FormularioRelatorio_).GetField("_frmRptPdf", privado).GetValue(relatorio);
-                AppDomain.CurrentDomain.SetData("relatorio", ((TextBox)typeof(FormularioRelatorioPdf).GetField("txtConteudo", privado).GetValue(pdf)).Text);
-                AppDomain.CurrentDomain.SetData("falha", dialogos);
-            }
-            catch (Exception ex)
-            {
-                // An exception of the program's own types would not cross back to the test's domain.
-                AppDomain.CurrentDomain.SetData("falha", dialogos + ex);
+                return ((TextBox)typeof(FormularioRelatorioPdf).GetField("txtConteudo", privado).GetValue(pdf)).Text;
             }
             finally
             {
-                fecharDialogos.Dispose();
                 if (mdi != null)
-                    mdi.Dispose();
-                Thread.CurrentThread.CurrentCulture = cultura;
+                mdi.Dispose();
             }
+        }
+
+        private static long SalvarDocumento(int registro, TipoDocumento tipo, string dataReferencia)
+        {
+            DocumentoGerenciador documentoGerenciador = new DocumentoGerenciador();
+            documentoGerenciador.AtribuirTipoDocumento((int)tipo);
+            documentoGerenciador.AtribuirRegistroNorrovio(registro);
+            documentoGerenciador.AtribuirDataReferenciaDocumento(dataReferencia, false);
+            documentoGerenciador.AtribuirMoeda(1);
+            documentoGerenciador.AtribuirEscalaMoeda(1);
+            documentoGerenciador.AtribuirEscalaQuantidade(1);
+            documentoGerenciador.AtribuirTipoApresentacao(1);
+            return Convert.ToInt64(documentoGerenciador.Salvar());
         }
 
         private static System.Collections.Generic.IEnumerable<TreeNode> Nos(TreeNodeCollection nos)
