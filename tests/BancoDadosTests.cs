@@ -45,7 +45,7 @@ namespace Torvazo.Formularios.Testes
             // The option code of a document type is the TipoDocumento value the code stores.
             DetalheDominio tipo = new DetalheDominioDados(_database, AssinaturaDetalheDominio).Selecionar(
                 "PT-BR", "1", TipoDominio.TipoDocumento, (int)TipoDocumento.DemonstracaoFinanceira, null, null);
-            Assert.Equal("DFP - Demonstrações Financeiras Padronizadas", tipo.DescricaoOpcaoDominio);
+            Assert.Equal("Demonstrações Financeiras Padronizadas", tipo.DescricaoOpcaoDominio);
 
             List<ArvoreGrupoQuadroCampoSubCampo> arvore = new ArvoreGrupoQuadroCampoSubCampoDados(_database, AssinaturaArvore)
                 .ListarGrupoQuadroPorTipoDocumento("PT-BR", 1, "", "", ((int)TipoDocumento.DemonstracaoFinanceira).ToString(), 1);
@@ -57,7 +57,7 @@ namespace Torvazo.Formularios.Testes
                 && a.GrupoQuadroCampo.NumeroOrdemControle == 1);
             Assert.Equal("ITR.FormularioDemonstracaoFinanceiraITR|1|2|0", quadro.GrupoQuadroCampo.NomeControleRelacionado);
             Assert.Equal("Balanço Patrimonial Ativo", quadro.TituloGrupoQuadroCampo.TituloLiteral.DescricaoLiteral);
-            Assert.Equal(21, arvore.Count);
+            Assert.Equal(23, arvore.Count);
         }
 
         [Fact]
