@@ -494,5 +494,43 @@ namespace Torvazo.Formularios.Testes
                 _timer.Dispose();
             }
         }
+
+        [Fact]
+        public void ProventosEmDinheiro_SalvaOPagamentoIncluidoNaGrade()
+        {
+            Assert.Equal("1|Dividendo|Assembleia geral ordinária|30/04/2023|0,5", ExecutarNoDominio(SalvarProventoEmDinheiro));
+        }
+
+        /// <summary>
+        /// In the program's domain: the DFP's "Proventos em Dinheiro" opened from the tree, a payment included in its grid
+        /// (event, approval date, kind, start of payment, share species and value per share), the grid line and the screen
+        /// saved with their buttons and read back through the manager.
+        /// </summary>
+        private static void SalvarProventoEmDinheiro()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir.EndsWith("FormularioDadosProventoDinheiroITR") && q.CodigoTipoDocumento == 4);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)Campo(tela, "gdvProvento");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                foreach (string combo in new[] { "cmbEvento", "cmbProvento", "cmbEspecieAcao" })
+                {
+                    ComboBox opcoes = (ComboBox)Campo(tela, combo);
+                    opcoes.SelectedIndex = opcoes.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.Dominio.CodigoOpcao == (combo == "cmbEvento" ? 4 : 1));
+                }
+                Digitar(tela, "mtxtDataAprovacao", "30/04/2023");
+                Digitar(tela, "mtxtInicioPagamento", "15/05/2023");
+                Digitar(tela, "txtValorProventoAcao", "0,50000");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                List<PagamentoProventoDinheiroDemonstracaoFinanceira> gravados = new PagamentoProventoDinheiroDemonstracaoFinanceiraGerenciador(quadro.NumeroSequencialDocumento).Listar();
+                AppDomain.CurrentDomain.SetData("resultado", gravados.Count + "|" + gravados[0].TipoProvento.DescricaoOpcaoDominio + "|"
+                    + gravados[0].EventoOrigemProvento.DescricaoOpcaoDominio + "|" + gravados[0].DataAprovacaoProvento.ToString("dd/MM/yyyy")
+                    + "|" + gravados[0].ValorProventoPorAcao.ToString("0.##", Idioma.Cultura));
+            });
+        }
     }
 }

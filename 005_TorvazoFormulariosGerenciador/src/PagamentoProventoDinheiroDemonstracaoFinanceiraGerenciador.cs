@@ -98,6 +98,7 @@ namespace Torvazo.Formularios.Gerenciador
                 using (TransactionScope t = new TransactionScope(TransactionScopeOption.Required))
                 {
                     _pagamentoProvento.Salvar();
+                    t.Complete();
                 }
             }
         }
