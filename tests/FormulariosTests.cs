@@ -494,5 +494,72 @@ namespace Torvazo.Formularios.Testes
                 _timer.Dispose();
             }
         }
+
+        [Fact]
+        public void DemonstracaoFinanceiraITR_SalvaOValorDigitadoNaGrade()
+        {
+            Assert.Equal("1500", ExecutarNoDominio(SalvarBalancoPatrimonialITR));
+        }
+
+        [Fact]
+        public void DemonstracaoFinanceiraDFP_SalvaOFluxoDeCaixaDoMetodoEscolhido()
+        {
+            Assert.Equal("7|2500", ExecutarNoDominio(SalvarFluxoCaixaDFP));
+        }
+
+        /// <summary>
+        /// In the program's domain: the ITR's individual balance sheet (assets) opened from the tree, a value typed into the
+        /// current quarter column of an account line, saved with the screen's button and read back through the manager.
+        /// </summary>
+        private static void SalvarBalancoPatrimonialITR()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.CodigoTipoDocumento == 3 && q.FormularioAbrir == "ITR.FormularioDemonstracaoFinanceiraITR|1|2|0");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                DigitarNaGrade(tela, "1.01.01", "ValorColuna2", "1500");
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                InfoFinaDFin gravada = new InfoFinaDFinGerenciador(quadro.NumeroSequencialDocumento, false)
+                    .Listar((int)TipoEmpresa.IndustriaComercio, 3, 2, 1, 0).First(i => i.PlanoConta.NumeroConta == "1.01.01");
+                AppDomain.CurrentDomain.SetData("resultado", gravada.ValorConta2.ToString("0.##", Idioma.Cultura));
+            });
+        }
+
+        /// <summary>
+        /// In the program's domain: the DFP's individual cash flow statement opened from the tree, the indirect method
+        /// chosen, a value typed into the last year's column of an account line, saved with the screen's button and read
+        /// back through the manager as the screen reads it when opened again (either method, 99).
+        /// </summary>
+        private static void SalvarFluxoCaixaDFP()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.CodigoTipoDocumento == 4 && q.FormularioAbrir == "ITR.FormularioDemonstracaoFinanceiraITR|1|99|0");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                ((RadioButton)Campo(tela, "rbtIndireto")).Checked = true;
+                Application.DoEvents();
+                DigitarNaGrade(tela, "6.01.01", "ValorColuna1", "2500");
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                InfoFinaDFin gravada = new InfoFinaDFinGerenciador(quadro.NumeroSequencialDocumento, false)
+                    .Listar((int)TipoEmpresa.IndustriaComercio, 4, 99, 1, 0).First(i => i.PlanoConta.NumeroConta == "6.01.01");
+                AppDomain.CurrentDomain.SetData("resultado", gravada.PlanoConta.VersaoPlanoConta.CodigoTipoDemonstracaoFinanceira + "|"
+                    + gravada.ValorConta1.ToString("0.##", Idioma.Cultura));
+            });
+        }
+
+        /// <summary>Types the text into the cell of the account's line in the statement grid, as the user edits a cell.</summary>
+        private static void DigitarNaGrade(Form tela, string conta, string coluna, string texto)
+        {
+            DataGridView dados = (DataGridView)Campo((Control)Campo(tela, "gdvDemonstracaoFinanceira"), "dgvEditavel");
+            dados.CurrentCell = dados.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["CodigoConta"].Value == conta).Cells[coluna];
+            dados.BeginEdit(true);
+            dados.EditingControl.Text = texto;
+            dados.EndEdit();
+            Application.DoEvents();
+        }
     }
 }

@@ -22,6 +22,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 			// bound first. Without it the grid would have no generated columns to name, hide or
 			// size.
 			dgvEditavel.DataSource = _infoFinaDFinEspelhoLista;
+			// Mono makes the columns bound to a List<T> read-only; the settable properties stay editable, as in .NET.
+			foreach (DataGridViewColumn colunaEditavel in dgvEditavel.Columns)
+				colunaEditavel.ReadOnly = false;
 			
 			// Keys are grid column names. Add throws on a duplicate key, so each column name must
 			// be added at most once per call. Every name in _nomearColunas is also put here as
