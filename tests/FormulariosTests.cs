@@ -96,8 +96,9 @@ namespace Torvazo.Formularios.Testes
 
         /// <summary>
         /// In the program's domain, for each quadro of the tree: opened by a double click on its node as the user opens it,
-        /// and closed. A message box of the program's error kind, or an exception on the UI thread, is a failure; other
-        /// message boxes (notices that data is missing) are listed apart.
+        /// saved with its own save button (PerformClick does nothing on a disabled one, as on a screen with no change), and
+        /// closed. A message box of the program's error kind, or an exception on the UI thread, is a failure; other message
+        /// boxes (notices that data is missing) are listed apart.
         /// </summary>
         private static void AbrirFormulariosDaArvore()
         {
@@ -119,6 +120,15 @@ namespace Torvazo.Formularios.Testes
                             erros.Add("não abriu");
                         else
                             abertos.Add(nome + " -> " + tela.GetType().Name + (tela.Visible ? "" : " (não visível)"));
+                        // Saved with the screen's own button, as the user saves it.
+                        vigia.Dialogos.Clear();
+                        Button salvar = tela == null ? null : BotaoSalvar(tela);
+                        if (tela != null)
+                            abertos[abertos.Count - 1] += salvar == null ? " (sem botão salvar)" : salvar.Enabled ? "" : " (salvar desabilitado)";
+                        if (salvar != null)
+                            Clicar(salvar);
+                        erros.AddRange(vigia.Dialogos.Where(EhErro).Select(d => "ao salvar: " + d));
+                        avisos.AddRange(vigia.Dialogos.Where(d => !EhErro(d)).Select(d => nome + " ao salvar: " + d));
                         // On closing, a screen may ask whether to save (answered by closing the question): only errors count.
                         vigia.Dialogos.Clear();
                         if (tela != null)
@@ -274,6 +284,16 @@ namespace Torvazo.Formularios.Testes
         private static object Campo(Control dono, string nome)
         {
             return dono.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(dono);
+        }
+
+        /// <summary>The screen's own save button: a Button field of the screen (or of a base screen) named bttSalvar, btnSalvar, ...</summary>
+        private static Button BotaoSalvar(Form tela)
+        {
+            for (Type tipo = tela.GetType(); tipo != typeof(Form); tipo = tipo.BaseType)
+                foreach (FieldInfo campo in tipo.GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                    if (typeof(Button).IsAssignableFrom(campo.FieldType) && System.Text.RegularExpressions.Regex.IsMatch(campo.Name, "^bt[tn]?Salvar$"))
+                        return (Button)campo.GetValue(tela);
+            return null;
         }
 
         /// <summary>Types the text into the screen's field and leaves it, as the user does.</summary>
