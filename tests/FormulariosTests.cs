@@ -286,12 +286,12 @@ namespace Torvazo.Formularios.Testes
             return dono.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(dono);
         }
 
-        /// <summary>The screen's own save button: a Button field of the screen (or of a base screen) named bttSalvar, btnSalvar, ...</summary>
+        /// <summary>The screen's own save button: a Button field of the screen (or of a base screen) named bttSalvar, btnSalvar, buttonCapitalSocialSalvar, ...</summary>
         private static Button BotaoSalvar(Form tela)
         {
             for (Type tipo = tela.GetType(); tipo != typeof(Form); tipo = tipo.BaseType)
                 foreach (FieldInfo campo in tipo.GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-                    if (typeof(Button).IsAssignableFrom(campo.FieldType) && System.Text.RegularExpressions.Regex.IsMatch(campo.Name, "^bt[tn]?Salvar$"))
+                    if (typeof(Button).IsAssignableFrom(campo.FieldType) && System.Text.RegularExpressions.Regex.IsMatch(campo.Name, "^(bt[tn]?|button)\\w*Salvar$"))
                         return (Button)campo.GetValue(tela);
             return null;
         }
