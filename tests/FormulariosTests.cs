@@ -526,6 +526,28 @@ namespace Torvazo.Formularios.Testes
         /// (event, approval date, kind, start of payment, share species and value per share), the grid line and the screen
         /// saved with their buttons and read back through the manager.
         /// </summary>
+        [Fact]
+        public void DataInexistente_RecusadaComAMensagemDeDataEApagada()
+        {
+            Assert.Equal("1|", ExecutarNoDominio(DigitarDataInexistente));
+        }
+
+        /// <summary>
+        /// In the program's domain: a date that does not exist typed into the DFP's cash dividends screen and left: the date
+        /// box shows its error box on the screen (a parent of this program's product) and empties itself.
+        /// </summary>
+        private static void DigitarDataInexistente()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir.EndsWith("FormularioDadosProventoDinheiroITR") && q.CodigoTipoDocumento == 4), vigia);
+                Clicar((Control)Campo((Control)Campo(tela, "gdvProvento"), "btnIncluir"));
+                Digitar(tela, "mtxtDataAprovacao", "31/02/2023");
+                AppDomain.CurrentDomain.SetData("resultado", vigia.Dialogos.Count(d => d.Contains("01/01/1753")) + "|"
+                    + ((Control)Campo(tela, "mtxtDataAprovacao")).Text.Replace("/", "").Replace("_", "").Trim());
+            });
+        }
+
         private static void SalvarProventoEmDinheiro()
         {
             Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
