@@ -641,5 +641,37 @@ namespace Torvazo.Formularios.Testes
             dados.EndEdit();
             Application.DoEvents();
         }
+
+        [Fact]
+        public void InformacoesFinanceirasFRE_SalvaOValorDigitadoNaLinhaDaConta()
+        {
+            Assert.Equal("1500", ExecutarNoDominio(SalvarInformacaoFinanceiraFRE));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Informações Financeiras" opened from the tree, the line of account "b" chosen
+        /// in its grid, a value typed for the last fiscal year, the line and the screen saved with their buttons and read
+        /// back through the manager.
+        /// </summary>
+        private static void SalvarInformacaoFinanceiraFRE()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioInformacaoFinanceira" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)Campo(tela, "dgvInformacoesFinanceiras");
+                DataGridView dados = (DataGridView)Campo(grade, "dgvCustomizado");
+                dados.CurrentCell = dados.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["CodigoConta"].Value == "b").Cells["Descricao"];
+                Application.DoEvents();
+                Digitar(tela, "mtxtValorUltimoExercicio", "1.500,00");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                InformacoesFinanceiras gravada = new InformacoesFinanceirasGerenciador(quadro.NumeroSequencialDocumento).Listar()
+                    .First(i => i.DetalhePlanoConta.PlanoConta.NumeroConta == "b" && i.DatasExerciciosSociais.NumeroExercicioSocial == 2);
+                AppDomain.CurrentDomain.SetData("resultado", gravada.ValorConta.ToString("0.##", Idioma.Cultura));
+            });
+        }
     }
 }
