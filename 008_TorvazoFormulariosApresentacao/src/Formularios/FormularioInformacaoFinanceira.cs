@@ -734,9 +734,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             else
             {
-                resultado = valor;
+                resultado = Convert.ToDecimal(valor).ToString("0.00000000");
                 // Strips trailing zeros and then a bare trailing comma, so "42,0000" becomes "42".
-                // The trimming expects the text to carry a comma decimal part.
+                // The value is first written with eight decimals (a whole number read back from the
+                // database has none), so the trimming always finds a comma decimal part.
                 while (resultado[resultado.Length - 1] == '0')
                 {
                     resultado = resultado.Substring(0, resultado.Length - 1);
@@ -758,7 +759,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             else
             {
-                resultado = valor;
+                resultado = Convert.ToDecimal(valor).ToString("0.00000000");
                 // Trailing zeros are stripped first so the padding below starts from the last
                 // significant digit.
                 while (resultado[resultado.Length - 1] == '0')
@@ -784,7 +785,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             else
             {
-                resultado = valor;
+                resultado = Convert.ToDecimal(valor).ToString("0.00000000");
                 while (resultado[resultado.Length - 1] == '0')
                 {
                     resultado = resultado.Substring(0, resultado.Length - 1);
