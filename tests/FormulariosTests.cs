@@ -641,5 +641,36 @@ namespace Torvazo.Formularios.Testes
             dados.EndEdit();
             Application.DoEvents();
         }
+
+        [Fact]
+        public void DireitosDasAcoes_SalvaALinhaIncluidaNaGrade()
+        {
+            Assert.Equal("1|1|Dividendo mínimo de 25%", ExecutarNoDominio(SalvarDireitoDasAcoes));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Direitos das Ações" opened from the tree, a line included in its grid (the
+        /// species and the dividend right), the grid line and the screen saved with their buttons and read back through the
+        /// manager.
+        /// </summary>
+        private static void SalvarDireitoDasAcoes()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioDireitoClasseEspecieAcaoNovo2" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)Campo(tela, "dtgDireitos");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                ComboBox especies = (ComboBox)Campo(tela, "cboEspecieAcoesCda");
+                especies.SelectedIndex = especies.Items.Cast<object>().ToList().FindIndex(d => d is DetalheDominio && ((DetalheDominio)d).Dominio.CodigoOpcao == 1);
+                Digitar(tela, "txtTextoDireitoDividendo", "Dividendo mínimo de 25%");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                IList<DireitoClasseEspecieAcao> gravados = new DireitoClasseEspecieAcaoGerenciador(quadro.NumeroSequencialDocumento).RetornarLista();
+                AppDomain.CurrentDomain.SetData("resultado", gravados.Count + "|" + gravados[0].CodigoEspecieAcao + "|" + gravados[0].TextoDireitoDividendo);
+            });
+        }
     }
 }

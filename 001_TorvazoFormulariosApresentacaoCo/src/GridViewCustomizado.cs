@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Torvazo.Formularios.Apresentacao.Controles
@@ -59,6 +60,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         private int _linhaAlteracao = -1;
         private bool _estaCarregando;
         private bool _habilitaExclusao = true;
+        private DataGridViewRow _linhaVistaSelecionada;
 
         /// <summary>
         /// These are resource keys for the delete confirmation, not the text shown to the user.
@@ -128,7 +130,14 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         public object DataGridDataSource
         {
             get { return dgvCustomizado.DataSource; }
-            set { dgvCustomizado.DataSource = value; }
+            set
+            {
+                dgvCustomizado.DataSource = value;
+                if (value is IBindingList)
+                {
+                    ((IBindingList)value).ListChanged += Lista_ListChanged;
+                }
+            }
         }
 
         /// <summary>
@@ -432,7 +441,14 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         /// </summary>
         private void dgvCustomizado_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
         {
-            if (_estadoGrid == EstadoGrid.Nenhum && (e.StateChanged & DataGridViewElementStates.Selected) != 0)
+            // Mono: a selected row's first drawing also comes with its whole state, so the row last seen selected is not forwarded again (.NET raises Displayed alone).
+            bool jaSelecionada = e.Row.Index != -1 && e.Row == _linhaVistaSelecionada && e.Row.Selected;
+            if (e.Row.Index != -1 && (e.Row.Selected || e.Row == _linhaVistaSelecionada))
+            {
+                _linhaVistaSelecionada = e.Row.Selected ? e.Row : null;
+            }
+
+            if (_estadoGrid == EstadoGrid.Nenhum && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
             {
                 // A row with Index -1 is a shared row that is not yet in the collection.
                 if (e.Row.Index == -1)
@@ -447,6 +463,21 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 {
                     DataGridRowSelected(sender, new DataGridViewRowStateChangedEventArgs(e.Row, DataGridViewElementStates.Selected));
                 }
+            }
+        }
+
+        /// <summary>
+        /// Mono: .NET selects the first row that an empty bound list gains (raising RowStateChanged with the shared row, Index
+        /// -1, not forwarded); Mono neither selects it nor raises RowsAdded.
+        /// </summary>
+        private void Lista_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.ItemAdded && sender == dgvCustomizado.DataSource && dgvCustomizado.Rows.Count == 1 && dgvCustomizado.SelectedRows.Count == 0)
+            {
+                EstadoGrid estado = _estadoGrid;
+                _estadoGrid = EstadoGrid.Inclusao;
+                dgvCustomizado.Rows[0].Selected = true;
+                _estadoGrid = estado;
             }
         }
 
