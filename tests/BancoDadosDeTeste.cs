@@ -1,5 +1,8 @@
+using System;
 using System.Diagnostics;
 using System.IO;
+using System.Xml;
+using Torvazo.Formularios.Apresentacao.Formularios;
 using Xunit;
 
 namespace Torvazo.Formularios.Testes
@@ -22,6 +25,30 @@ namespace Torvazo.Formularios.Testes
                 Assert.Equal(0, sqlite.ExitCode);
             }
             return arquivo;
+        }
+
+        /// <summary>
+        /// A fresh database in the folder and, beside it, the program's own settings (EmpresasNet.exe.config) on it, with a
+        /// backslash before the file name as the build writes it.
+        /// </summary>
+        internal static void CriarComConfiguracao(string pasta)
+        {
+            string banco = Criar(pasta);
+            XmlDocument configuracao = new XmlDocument();
+            configuracao.Load(Path.Combine(Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location), "EmpresasNet.exe.config"));
+            ((XmlElement)configuracao.SelectSingleNode("/configuration/appSettings/add[@key='SqlCeConnectionString']"))
+                .SetAttribute("value", "Data Source=" + pasta + "\\" + Path.GetFileName(banco) + ";Max Database Size=2048;");
+            configuracao.Save(Path.Combine(pasta, "EmpresasNet.exe.config"));
+        }
+
+        /// <summary>An AppDomain for the main program, with the settings CriarComConfiguracao left in the folder.</summary>
+        internal static AppDomain CriarDominioDoPrograma(string pasta)
+        {
+            return AppDomain.CreateDomain("EmpresasNet", null, new AppDomainSetup
+            {
+                ApplicationBase = Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location),
+                ConfigurationFile = Path.Combine(pasta, "EmpresasNet.exe.config")
+            });
         }
     }
 }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Formularios;
 using Torvazo.Formularios.Entidades;
@@ -25,12 +24,7 @@ namespace Torvazo.Formularios.Testes
         public DocumentoTests()
         {
             Directory.CreateDirectory(_pasta);
-            string banco = BancoDadosDeTeste.Criar(_pasta);
-            XmlDocument configuracao = new XmlDocument();
-            configuracao.Load(Path.Combine(Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location), "EmpresasNet.exe.config"));
-            ((XmlElement)configuracao.SelectSingleNode("/configuration/appSettings/add[@key='SqlCeConnectionString']"))
-                .SetAttribute("value", "Data Source=" + _pasta + "\\" + Path.GetFileName(banco) + ";Max Database Size=2048;");
-            configuracao.Save(Path.Combine(_pasta, "EmpresasNet.exe.config"));
+            BancoDadosDeTeste.CriarComConfiguracao(_pasta);
         }
 
         public void Dispose()
@@ -41,11 +35,7 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void NovoDocumento_DeCadaTipo_SalvaEApareceNaArvore()
         {
-            AppDomain dominio = AppDomain.CreateDomain("EmpresasNet", null, new AppDomainSetup
-            {
-                ApplicationBase = Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location),
-                ConfigurationFile = Path.Combine(_pasta, "EmpresasNet.exe.config")
-            });
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
             try
             {
                 dominio.DoCallBack(CriarDocumentos);

@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Formularios;
 using Torvazo.Formularios.Entidades;
@@ -37,12 +36,7 @@ namespace Torvazo.Formularios.Testes
         public ExportacaoTests()
         {
             Directory.CreateDirectory(_pasta);
-            string banco = BancoDadosDeTeste.Criar(_pasta);
-            XmlDocument configuracao = new XmlDocument();
-            configuracao.Load(Path.Combine(Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location), "EmpresasNet.exe.config"));
-            ((XmlElement)configuracao.SelectSingleNode("/configuration/appSettings/add[@key='SqlCeConnectionString']"))
-                .SetAttribute("value", "Data Source=" + _pasta + "\\" + Path.GetFileName(banco) + ";Max Database Size=2048;");
-            configuracao.Save(Path.Combine(_pasta, "EmpresasNet.exe.config"));
+            BancoDadosDeTeste.CriarComConfiguracao(_pasta);
             using (Process ln = Process.Start(new ProcessStartInfo("ln", "-s \"" + Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location) + "\" " + _programa) { UseShellExecute = false }))
                 ln.WaitForExit();
         }
@@ -124,11 +118,7 @@ namespace Torvazo.Formularios.Testes
         {
             string[] argumentos = Environment.GetCommandLineArgs();
             mono_runtime_set_main_args(1, new[] { _programa + "/EmpresasNet.exe" });
-            AppDomain dominio = AppDomain.CreateDomain("EmpresasNet", null, new AppDomainSetup
-            {
-                ApplicationBase = Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location),
-                ConfigurationFile = Path.Combine(_pasta, "EmpresasNet.exe.config")
-            });
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
             try
             {
                 dominio.SetData("pasta", _pasta);

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Formularios;
 using Torvazo.Formularios.Entidades;
@@ -29,13 +28,7 @@ namespace Torvazo.Formularios.Testes
         {
             _saida = saida;
             Directory.CreateDirectory(_pasta);
-            string banco = BancoDadosDeTeste.Criar(_pasta);
-            // The program's own settings, on this database (a backslash before the file name, as the build writes it).
-            XmlDocument configuracao = new XmlDocument();
-            configuracao.Load(Path.Combine(Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location), "EmpresasNet.exe.config"));
-            ((XmlElement)configuracao.SelectSingleNode("/configuration/appSettings/add[@key='SqlCeConnectionString']"))
-                .SetAttribute("value", "Data Source=" + _pasta + "\\" + Path.GetFileName(banco) + ";Max Database Size=2048;");
-            configuracao.Save(Path.Combine(_pasta, "EmpresasNet.exe.config"));
+            BancoDadosDeTeste.CriarComConfiguracao(_pasta);
         }
 
         public void Dispose()
@@ -43,20 +36,10 @@ namespace Torvazo.Formularios.Testes
             Directory.Delete(_pasta, true);
         }
 
-        private AppDomain CriarDominio()
-        {
-            AppDomainSetup setup = new AppDomainSetup
-            {
-                ApplicationBase = Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location),
-                ConfigurationFile = Path.Combine(_pasta, "EmpresasNet.exe.config")
-            };
-            return AppDomain.CreateDomain("EmpresasNet", null, setup);
-        }
-
         /// <summary>Runs the action in the program's domain and returns what it left under "resultado".</summary>
         private string ExecutarNoDominio(CrossAppDomainDelegate acao)
         {
-            AppDomain dominio = CriarDominio();
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
             try
             {
                 dominio.DoCallBack(acao);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Formularios;
 using Torvazo.Formularios.Apresentacao.Relatorios;
@@ -26,12 +25,7 @@ namespace Torvazo.Formularios.Testes
         public RelatoriosTests()
         {
             Directory.CreateDirectory(_pasta);
-            string banco = BancoDadosDeTeste.Criar(_pasta);
-            XmlDocument configuracao = new XmlDocument();
-            configuracao.Load(Path.Combine(Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location), "EmpresasNet.exe.config"));
-            ((XmlElement)configuracao.SelectSingleNode("/configuration/appSettings/add[@key='SqlCeConnectionString']"))
-                .SetAttribute("value", "Data Source=" + _pasta + "\\" + Path.GetFileName(banco) + ";Max Database Size=2048;");
-            configuracao.Save(Path.Combine(_pasta, "EmpresasNet.exe.config"));
+            BancoDadosDeTeste.CriarComConfiguracao(_pasta);
         }
 
         public void Dispose()
@@ -42,11 +36,7 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void Imprimir_AbreOQuadroMarcadoComOsDadosDigitados()
         {
-            AppDomain dominio = AppDomain.CreateDomain("EmpresasNet", null, new AppDomainSetup
-            {
-                ApplicationBase = Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location),
-                ConfigurationFile = Path.Combine(_pasta, "EmpresasNet.exe.config")
-            });
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
             try
             {
                 // One domain for both documents: PdfPig, which reads the report's PDF, crashes Mono when a second domain of the
