@@ -209,14 +209,14 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
-        private delegate void AcaoNaJanela(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia);
+        internal delegate void AcaoNaJanela(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia);
 
         /// <summary>
         /// In the program's domain: a company with one document of each type, the main window shown with its tree loaded, and
         /// the action run on its quadros; an exception of the program's own types is handed back as text, since
         /// it would not cross back to the test's domain.
         /// </summary>
-        private static void Executar(AcaoNaJanela acao)
+        internal static void Executar(AcaoNaJanela acao)
         {
             try
             {
@@ -251,7 +251,7 @@ namespace Torvazo.Formularios.Testes
         /// Opens the quadro as a double click by the user does (a click, the selection, which loads the document, and the
         /// double click) and returns the screen it opened, or null; the dialogs noted while opening stay in the vigia.
         /// </summary>
-        private static Form Abrir(FormularioMdi mdi, TreeView menu, TreeNodeGrupoQuadroCampoSubCampo quadro, VigiaDeDialogos vigia)
+        internal static Form Abrir(FormularioMdi mdi, TreeView menu, TreeNodeGrupoQuadroCampoSubCampo quadro, VigiaDeDialogos vigia)
         {
             vigia.Dialogos.Clear();
             Form[] antes = mdi.MdiChildren;
@@ -264,7 +264,7 @@ namespace Torvazo.Formularios.Testes
             return mdi.MdiChildren.FirstOrDefault(f => !antes.Contains(f));
         }
 
-        private static object Campo(Control dono, string nome)
+        internal static object Campo(Control dono, string nome)
         {
             return dono.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(dono);
         }
@@ -289,14 +289,14 @@ namespace Torvazo.Formularios.Testes
             Application.DoEvents();
         }
 
-        private static void Clicar(Control botao)
+        internal static void Clicar(Control botao)
         {
             ((IButtonControl)botao).PerformClick();
             Application.DoEvents();
         }
 
         /// <summary>An error shown by the screen (the program's error box) or an exception; notices are not errors.</summary>
-        private static bool EhErro(string dialogo)
+        internal static bool EhErro(string dialogo)
         {
             return dialogo.StartsWith("exceção") || dialogo.Contains("'Erro'") || dialogo.Contains("'ERRO'");
         }
@@ -460,7 +460,7 @@ namespace Torvazo.Formularios.Testes
         /// Closes each modal dialog (message box or form) that comes up on this thread, noting its title and text, so that
         /// a screen that reports an error does not stop the run.
         /// </summary>
-        private sealed class VigiaDeDialogos : IDisposable
+        internal sealed class VigiaDeDialogos : IDisposable
         {
             public readonly List<string> Dialogos = new List<string>();
             private readonly Timer _timer = new Timer { Interval = 100 };
@@ -615,7 +615,7 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>Types the text into the cell of the account's line in the statement grid, as the user edits a cell.</summary>
-        private static void DigitarNaGrade(Form tela, string conta, string coluna, string texto)
+        internal static void DigitarNaGrade(Form tela, string conta, string coluna, string texto)
         {
             DataGridView dados = (DataGridView)Campo((Control)Campo(tela, "gdvDemonstracaoFinanceira"), "dgvEditavel");
             dados.CurrentCell = dados.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["CodigoConta"].Value == conta).Cells[coluna];

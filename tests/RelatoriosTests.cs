@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -166,6 +167,52 @@ namespace Torvazo.Formularios.Testes
                 if (mdi != null)
                 mdi.Dispose();
             }
+        }
+
+        [Fact]
+        public void ExportarTxt_GravaOsValoresDigitadosNoBalanco()
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.SetData("arquivo", Path.Combine(_pasta, "exportacao.txt"));
+                dominio.DoCallBack(ExportarBalancoITR);
+                Assert.Equal("1.01.01: 1.500 | 1.01.02: 2.500", dominio.GetData("resultado"));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        /// <summary>
+        /// In the program's domain: two values typed into the current quarter of the ITR's individual balance sheet (assets)
+        /// and saved, as the statements test types them; then, in the main window, the Excel/Txt export button, the balance
+        /// sheet marked in the export selection, the file typed into its box and the text button. The file's lines of the two
+        /// accounts come back as account and current quarter value.
+        /// </summary>
+        private static void ExportarBalancoITR()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.CodigoTipoDocumento == 3 && q.FormularioAbrir == "ITR.FormularioDemonstracaoFinanceiraITR|1|2|0");
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                FormulariosTests.DigitarNaGrade(tela, "1.01.01", "ValorColuna2", "1500");
+                FormulariosTests.DigitarNaGrade(tela, "1.01.02", "ValorColuna2", "2500");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
+
+                typeof(FormularioMdi).GetMethod("btnExportarExcelTxt_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                Application.DoEvents();
+                SelecaoExportacaoExcelTxt selecao = mdi.MdiChildren.OfType<SelecaoExportacaoExcelTxt>().Single();
+                Nos(((TreeView)FormulariosTests.Campo(selecao, "tvExportacao")).Nodes).Single(n => (string)n.Tag == quadro.FormularioAbrir).Checked = true;
+                string arquivo = (string)AppDomain.CurrentDomain.GetData("arquivo");
+                ((TextBox)FormulariosTests.Campo(selecao, "txtArquivo")).Text = arquivo;
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(selecao, "btnTxt"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" | ", File.ReadAllLines(arquivo).Select(linha => linha.Split('\t'))
+                    .Where(colunas => colunas[0] == "1.01.01" || colunas[0] == "1.01.02").Select(colunas => colunas[0] + ": " + colunas[3])));
+            });
         }
 
         private static long SalvarDocumento(int registro, TipoDocumento tipo, string dataReferencia)

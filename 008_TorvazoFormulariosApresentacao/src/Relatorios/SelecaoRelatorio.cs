@@ -68,18 +68,18 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
         /// <summary>
         /// O nó da versão do documento na árvore da janela principal, já carregado pelo botão de
-        /// relatório da janela principal.
+        /// relatório (ou de exportação Excel/Txt) da janela principal.
         /// </summary>
-        private TreeNodeGrupoQuadroCampoSubCampo RetornarNoDocumento(TreeNodeCollection nos)
+        internal static TreeNodeGrupoQuadroCampoSubCampo RetornarNoDocumento(TreeNodeCollection nos, long numeroSequencialDocumento)
         {
             foreach (TreeNode no in nos)
             {
                 TreeNodeGrupoQuadroCampoSubCampo noDocumento = no as TreeNodeGrupoQuadroCampoSubCampo;
                 if (noDocumento != null && noDocumento.TipoItem == TreeNodeGrupoQuadroCampoSubCampo.Tipo.Documento
-                    && noDocumento.NumeroSequencialDocumento == _numeroSequencialDocumento)
+                    && noDocumento.NumeroSequencialDocumento == numeroSequencialDocumento)
                     return noDocumento;
 
-                noDocumento = RetornarNoDocumento(no.Nodes);
+                noDocumento = RetornarNoDocumento(no.Nodes, numeroSequencialDocumento);
                 if (noDocumento != null)
                     return noDocumento;
             }
@@ -107,7 +107,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
         {
             FormularioMdi formularioMdi = (FormularioMdi)this.MdiParent;
             TreeView arvoreDocumentos = formularioMdi.GetTreeViewAccordionMenu(formularioMdi._codigoNORROVIOSelected);
-            TreeNodeGrupoQuadroCampoSubCampo noDocumento = RetornarNoDocumento(arvoreDocumentos.Nodes);
+            TreeNodeGrupoQuadroCampoSubCampo noDocumento = RetornarNoDocumento(arvoreDocumentos.Nodes, _numeroSequencialDocumento);
 
             TipoRelatorio tipoRelatorio = RetornarTipoRelatorio();
 
@@ -162,7 +162,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
             }
         }
 
-        private void MarcarFilhos(TreeNode no)
+        internal static void MarcarFilhos(TreeNode no)
         {
             foreach (TreeNode filho in no.Nodes)
             {
