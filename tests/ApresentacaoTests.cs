@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Formularios;
+using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.FerramentasSQL;
 using Xunit;
 
@@ -65,6 +69,84 @@ namespace Torvazo.Formularios.Testes
             {
                 AppDomain.Unload(dominio);
             }
+        }
+
+        [Fact]
+        public void Justificativa_SalvaPeloMenuEVoltaAoReabrir()
+        {
+            // The main window as ExportacaoTests runs it (the program's settings, its folder as Application.ExecutablePath).
+            using (ExportacaoTests programa = new ExportacaoTests())
+            {
+                string resultado = programa.ExecutarNoDominio(Justificar);
+                // Salvar with no group: the screen's own message beside Grupo.
+                Assert.StartsWith("sem grupo: Valor inválido\n", resultado);
+                Assert.Contains("\n2: 870 2 Assembleia sem jornais | 12. Assembleia e Administração | Jornais e Publicações | Assembleia sem jornais\n", resultado);
+                Assert.Contains("\n3: 1017 2 Sem proventos no trimestre | Dados da Empresa | Proventos em Dinheiro | Sem proventos no trimestre\n", resultado);
+                Assert.DoesNotContain("'Erro'", resultado);
+                Assert.DoesNotContain("'ERRO'", resultado);
+            }
+        }
+
+        /// <summary>
+        /// In the program's domain, with the company's FCA: an FRE and an ITR, each selected in the tree; Formulário →
+        /// Justificativa, a group and a quadro chosen, the text typed, the line and the screen saved; then the screen reopened
+        /// from the menu and its saved line, group, quadro and text read.
+        /// </summary>
+        private static void Justificar()
+        {
+            ExportacaoTests.Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                int registro = ExportacaoTests.Versoes(mdi).Single().NumeroSequencialRegistroNorrovio;
+                RelatoriosTests.SalvarDocumento(registro, TipoDocumento.FormularioReferencia, "31/12/2015");
+                RelatoriosTests.SalvarDocumento(registro, TipoDocumento.InformacoesTrimestrais, "31/03/2023");
+                typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
+
+                string resultado = "";
+                foreach (object[] justificativa in new[] { new object[] { TipoDocumento.FormularioReferencia, 838, 870, "Assembleia sem jornais" },
+                                                           new object[] { TipoDocumento.InformacoesTrimestrais, 207, 1017, "Sem proventos no trimestre" } })
+                {
+                    ExportacaoTests.Selecionar(mdi, ExportacaoTests.Versoes(mdi).First(v => v.CodigoTipoDocumento == (int)justificativa[0]));
+                    Form tela = AbrirJustificativa(mdi);
+                    Control grade = (Control)FormulariosTests.Campo(tela, "dgvRem");
+                    ComboBox grupos = (ComboBox)FormulariosTests.Campo(tela, "cbo1");
+                    ComboBox quadros = (ComboBox)FormulariosTests.Campo(tela, "cbo2");
+                    if (resultado == "")
+                    {
+                        ((Button)FormulariosTests.Campo(grade, "btnSalvar")).PerformClick();
+                        resultado = "sem grupo: " + ((FormularioBase)tela).ProvedorErro.GetError(grupos) + "\n";
+                    }
+                    grupos.SelectedItem = grupos.Items.Cast<object>().First(g => Codigo(g) == (int)justificativa[1]);
+                    quadros.SelectedItem = quadros.Items.Cast<object>().First(q => Codigo(q) == (int)justificativa[2]);
+                    Control texto = (Control)FormulariosTests.Campo(tela, "txtDescricaoJustificativa");
+                    texto.Text = (string)justificativa[3];
+                    typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(texto, new object[] { EventArgs.Empty });
+                    ((Button)FormulariosTests.Campo(grade, "btnSalvar")).PerformClick();
+                    ((Button)FormulariosTests.Campo(tela, "btnSalvar")).PerformClick();
+                    Application.DoEvents();
+                    tela.Close();
+
+                    tela = AbrirJustificativa(mdi);
+                    JustificativaFaltaInformacao salva = ((BindingList<JustificativaFaltaInformacao>)((GridViewCustomizado)FormulariosTests.Campo(tela, "dgvRem")).DataGridDataSource).Single();
+                    resultado += (int)justificativa[0] + ": " + salva.CodigoGrupoQuadroCampo + " " + salva.CodigoTipoGrupoQuadroCampo + " "
+                        + salva.DescJustificativaFaltaInfo + " | " + ((ComboBox)FormulariosTests.Campo(tela, "cbo1")).Text + " | " + ((ComboBox)FormulariosTests.Campo(tela, "cbo2")).Text
+                        + " | " + ((Control)FormulariosTests.Campo(tela, "txtDescricaoJustificativa")).Text + "\n";
+                    tela.Close();
+                }
+                return resultado + string.Join(" / ", dialogos);
+            });
+        }
+
+        /// <summary>Formulário → Justificativa on the selected document: the screen it opens.</summary>
+        private static Form AbrirJustificativa(FormularioMdi mdi)
+        {
+            ExportacaoTests.Clicar(mdi, "mnuJustificativa_Click");
+            return mdi.MdiChildren.OfType<FormularioJustificativaFaltaInformacao>().Single();
+        }
+
+        /// <summary>The code of a group or quadro the screen's lists offer (their items are of a class private to the screen).</summary>
+        private static long Codigo(object item)
+        {
+            return (long)item.GetType().GetProperty("CodGrupo").GetValue(item, null);
         }
 
         /// <summary>

@@ -114,7 +114,7 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
-        private string ExecutarNoDominio(CrossAppDomainDelegate acao)
+        internal string ExecutarNoDominio(CrossAppDomainDelegate acao)
         {
             string[] argumentos = Environment.GetCommandLineArgs();
             mono_runtime_set_main_args(1, new[] { _programa + "/EmpresasNet.exe" });
@@ -132,14 +132,14 @@ namespace Torvazo.Formularios.Testes
             }
         }
 
-        private delegate string AcaoNaJanela(FormularioMdi mdi, List<string> dialogos);
+        internal delegate string AcaoNaJanela(FormularioMdi mdi, List<string> dialogos);
 
         /// <summary>
         /// In the program's domain: the company and its FCA saved through the business layer, the main window shown with its
         /// tree (loaded as its Load loads it) and the FCA's version selected as a click selects it; the action's text is left
         /// under "resultado" while a timer answers the dialogs.
         /// </summary>
-        private static void Executar(AcaoNaJanela acao)
+        internal static void Executar(AcaoNaJanela acao)
         {
             List<string> dialogos = new List<string>();
             System.Windows.Forms.Timer respostas = new System.Windows.Forms.Timer { Interval = 200 };
@@ -179,11 +179,7 @@ namespace Torvazo.Formularios.Testes
                     typeof(FormularioMdi).GetMethod(metodo, Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
                 Application.DoEvents();
 
-                TreeView menu = mdi.GetTreeViewAccordionMenu("01234");
-                TreeNodeGrupoQuadroCampoSubCampo versao = Versoes(mdi).Single();
-                typeof(FormularioMdi).GetMethod("tvwMenu_NodeMouseClick", Privado).Invoke(mdi, new object[] { menu, new TreeNodeMouseClickEventArgs(versao, MouseButtons.Left, 1, 0, 0) });
-                menu.SelectedNode = versao;
-                typeof(FormularioMdi).GetMethod("tvwMenu_AfterSelect", Privado).Invoke(mdi, new object[] { menu, new TreeViewEventArgs(versao) });
+                Selecionar(mdi, Versoes(mdi).Single());
                 respostas.Start();
                 AppDomain.CurrentDomain.SetData("resultado", acao(mdi, dialogos));
             }
@@ -200,13 +196,22 @@ namespace Torvazo.Formularios.Testes
             }
         }
 
-        private static void Clicar(FormularioMdi mdi, string metodo)
+        /// <summary>The document's version selected in the main window's tree, as a click selects it.</summary>
+        internal static void Selecionar(FormularioMdi mdi, TreeNodeGrupoQuadroCampoSubCampo versao)
+        {
+            TreeView menu = mdi.GetTreeViewAccordionMenu("01234");
+            typeof(FormularioMdi).GetMethod("tvwMenu_NodeMouseClick", Privado).Invoke(mdi, new object[] { menu, new TreeNodeMouseClickEventArgs(versao, MouseButtons.Left, 1, 0, 0) });
+            menu.SelectedNode = versao;
+            typeof(FormularioMdi).GetMethod("tvwMenu_AfterSelect", Privado).Invoke(mdi, new object[] { menu, new TreeViewEventArgs(versao) });
+        }
+
+        internal static void Clicar(FormularioMdi mdi, string metodo)
         {
             typeof(FormularioMdi).GetMethod(metodo, Privado).Invoke(mdi, new object[] { null, EventArgs.Empty });
             Application.DoEvents();
         }
 
-        private static IEnumerable<TreeNodeGrupoQuadroCampoSubCampo> Versoes(FormularioMdi mdi)
+        internal static IEnumerable<TreeNodeGrupoQuadroCampoSubCampo> Versoes(FormularioMdi mdi)
         {
             return Nos(mdi.GetTreeViewAccordionMenu("01234").Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>()
                 .Where(n => n.TipoItem == TreeNodeGrupoQuadroCampoSubCampo.Tipo.Versao);

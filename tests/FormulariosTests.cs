@@ -264,7 +264,7 @@ namespace Torvazo.Formularios.Testes
             return mdi.MdiChildren.FirstOrDefault(f => !antes.Contains(f));
         }
 
-        private static object Campo(Control dono, string nome)
+        internal static object Campo(Control dono, string nome)
         {
             return dono.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(dono);
         }

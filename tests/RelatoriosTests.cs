@@ -168,7 +168,7 @@ namespace Torvazo.Formularios.Testes
             }
         }
 
-        private static long SalvarDocumento(int registro, TipoDocumento tipo, string dataReferencia)
+        internal static long SalvarDocumento(int registro, TipoDocumento tipo, string dataReferencia)
         {
             DocumentoGerenciador documentoGerenciador = new DocumentoGerenciador();
             documentoGerenciador.AtribuirTipoDocumento((int)tipo);

@@ -683,6 +683,19 @@ namespace Torvazo.Formularios.Negocios
             return _listaProventosDinheiro;
         }
 
+        /// <summary>
+        /// Quantidade de pagamentos de proventos em dinheiro do documento (a justificativa de falta de informação do quadro
+        /// só é aceita sem nenhum)
+        /// </summary>
+        public long BuscarQuantidadeRegistros(long numeroSequencialDocumento)
+        {
+            using (PagamentoProventoDinheiroDemonstracaoFinanceiraDados dados = new
+                                                      PagamentoProventoDinheiroDemonstracaoFinanceiraDados(Database, ASSINATURA_PROVENTO_DINHEIRO))
+            {
+                return dados.Listar(numeroSequencialDocumento).Count;
+            }
+        }
+
         #endregion
 
         #region Métodos de importação e exportação XML

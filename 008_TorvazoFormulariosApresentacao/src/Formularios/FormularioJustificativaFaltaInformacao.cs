@@ -548,8 +548,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     DescricaoGrupo descricao = (DescricaoGrupo)cbo1.SelectedItem;
                   
                     // An empty section is accepted only when the chosen group allows free text;
-                    // otherwise it counts as a validation error.
-                    if (!descricao.IndicadorTextoLivre)
+                    // otherwise, or with no group chosen, it counts as a validation error.
+                    if (descricao == null || !descricao.IndicadorTextoLivre)
                     {
                         throw new ValorInvalidoExcecao("VALOR_INVALIDO");
                     }
