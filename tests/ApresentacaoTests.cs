@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Formularios;
+using Torvazo.Formularios.Apresentacao.Relatorios;
 using Torvazo.Formularios.FerramentasSQL;
 using Xunit;
 
@@ -96,6 +98,43 @@ namespace Torvazo.Formularios.Testes
             {
                 textos.Add(no.Text);
                 Listar(no.Nodes, textos);
+            }
+        }
+
+        [Fact]
+        public void Ajuda_AbreODocumentoDaEntradaComOSeuTexto()
+        {
+            string programa = BancoDadosDeTeste.CriarLinkDoPrograma("ApresentacaoTests");
+            try
+            {
+                Assert.Equal("Formulário de Referência", BancoDadosDeTeste.ExecutarComoPrograma(_pasta, programa, AbrirAjuda).Trim());
+            }
+            finally
+            {
+                File.Delete(programa);
+            }
+        }
+
+        /// <summary>
+        /// In the program's domain: the main window's Ajuda menu, built as its Load builds it, and its entry Preenchimento de
+        /// Formulários > Formulário de Referência clicked; the text of the document screen it opens.
+        /// </summary>
+        private static void AbrirAjuda()
+        {
+            BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
+            FormularioMdi formulario = new FormularioMdi();
+            try
+            {
+                typeof(FormularioMdi).GetMethod("MontarMenuAjuda", privado, null, Type.EmptyTypes, null).Invoke(formulario, null);
+                ToolStripMenuItem ajuda = (ToolStripMenuItem)typeof(FormularioMdi).GetField("mnuAjuda", privado).GetValue(formulario);
+                ToolStripMenuItem preenchimento = ajuda.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Preenchimento de Formulários");
+                preenchimento.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Formulário de Referência").PerformClick();
+                FormularioRelatorioPdf documento = formulario.MdiChildren.OfType<FormularioRelatorioPdf>().Single();
+                AppDomain.CurrentDomain.SetData("resultado", ((TextBox)typeof(FormularioRelatorioPdf).GetField("txtConteudo", privado).GetValue(documento)).Text);
+            }
+            finally
+            {
+                formulario.Dispose();
             }
         }
     }

@@ -81,10 +81,15 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
         }
 
         /// <summary>
-        /// O texto de cada página do PDF, na ordem em que está escrito.
+        /// O texto de cada página do PDF, na ordem em que está escrito; de um arquivo que não é PDF (os modelos em Excel
+        /// do menu Ajuda), o seu texto.
         /// </summary>
         private static string TextoPdf(string caminhoArquivo)
         {
+            if (!Path.GetExtension(caminhoArquivo).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
+            {
+                return File.ReadAllText(caminhoArquivo);
+            }
             StringBuilder texto = new StringBuilder();
             using (PdfDocument documento = PdfDocument.Open(caminhoArquivo))
             {
