@@ -62,6 +62,8 @@ namespace Torvazo.Formularios.Testes
                 string nos = (string)dominio.GetData("nos");
                 Assert.Contains("FCA - Formulário Cadastral", nos);
                 Assert.Contains("Versão 1", nos);
+                // The company's fold, unfolded as a click on its header unfolds it, with its FCA expanded: as tall as the four nodes its tree shows.
+                Assert.InRange((int)dominio.GetData("linhas"), 4, int.MaxValue);
             }
             finally
             {
@@ -70,7 +72,8 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>
-        /// In the program's domain: the main window, built as Program.Main builds it, loads its menu as its Load does.
+        /// In the program's domain: the main window, built as Program.Main builds it, loads its menu as its Load does; then the
+        /// company's fold is unfolded and its FCA expanded.
         /// </summary>
         private static void MontarMenu()
         {
@@ -85,6 +88,13 @@ namespace Torvazo.Formularios.Testes
                 List<string> nos = new List<string>();
                 Listar(menu.Nodes, nos);
                 AppDomain.CurrentDomain.SetData("nos", string.Join("\n", nos));
+
+                OVT.CustomControls.CollapsiblePanel painel = (OVT.CustomControls.CollapsiblePanel)menu.Tag;
+                painel.Collapse = false;
+                TreeNode padronizados = menu.Nodes.Cast<TreeNode>().Single(n => n.Text == "Formulários Padronizados");
+                padronizados.Expand();
+                padronizados.Nodes.Cast<TreeNode>().Single(n => n.Text == "FCA - Formulário Cadastral").Expand();
+                AppDomain.CurrentDomain.SetData("linhas", (painel.Height - painel.HeaderHeight) / menu.ItemHeight);
             }
             finally
             {

@@ -1,6 +1,7 @@
 // Stand-in for OVT.CustomControls (an outside WinForms control library): CollapsiblePanel, one
 // fold of the main window's accordion menu: a header strip that shows HeaderText and folds or
-// unfolds the panel when clicked, above a TreeView (TvwBody) that fills the rest.
+// unfolds the panel when clicked, above a TreeView (TvwBody) that fills the rest; its height fits the
+// nodes the tree shows whenever the tree expands or collapses a node.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -23,6 +24,8 @@ namespace OVT.CustomControls
                 _headerTextColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             _painelHeader.Click += (s, e) => Collapse = !Collapse;
             _tvwBody.Dock = DockStyle.Fill;
+            _tvwBody.AfterExpand += (s, e) => ResizeByAllExpandedNodes();
+            _tvwBody.AfterCollapse += (s, e) => ResizeByAllExpandedNodes();
             Controls.Add(_tvwBody);
             Controls.Add(_painelHeader);
         }
@@ -64,10 +67,14 @@ namespace OVT.CustomControls
             set { _collapse = value; _tvwBody.Visible = !value; ResizeByAllExpandedNodes(); }
         }
 
-        /// <summary>Fits the height to the header plus every node now visible in the tree.</summary>
+        /// <summary>
+        /// Fits the height to the header plus every node now visible in the tree, each as tall as a line of the tree: the text's
+        /// height or its images', the taller (Mono's ItemHeight gives the text's alone).
+        /// </summary>
         public void ResizeByAllExpandedNodes()
         {
-            Height = _collapse ? _headerHeight : _headerHeight + (ContarVisiveis(_tvwBody.Nodes) + 1) * _tvwBody.ItemHeight;
+            int linha = _tvwBody.ImageList == null ? _tvwBody.ItemHeight : System.Math.Max(_tvwBody.ItemHeight, _tvwBody.ImageList.ImageSize.Height);
+            Height = _collapse ? _headerHeight : _headerHeight + (ContarVisiveis(_tvwBody.Nodes) + 1) * linha;
         }
 
         private static int ContarVisiveis(TreeNodeCollection nos)
