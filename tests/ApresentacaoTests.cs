@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Formularios;
+using Torvazo.Formularios.Apresentacao.Relatorios;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.FerramentasSQL;
 using Xunit;
@@ -64,6 +65,8 @@ namespace Torvazo.Formularios.Testes
                 string nos = (string)dominio.GetData("nos");
                 Assert.Contains("FCA - Formulário Cadastral", nos);
                 Assert.Contains("Versão 1", nos);
+                // The company's fold, unfolded as a click on its header unfolds it, with its FCA expanded: as tall as the four nodes its tree shows.
+                Assert.InRange((int)dominio.GetData("linhas"), 4, int.MaxValue);
             }
             finally
             {
@@ -150,7 +153,8 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>
-        /// In the program's domain: the main window, built as Program.Main builds it, loads its menu as its Load does.
+        /// In the program's domain: the main window, built as Program.Main builds it, loads its menu as its Load does; then the
+        /// company's fold is unfolded and its FCA expanded.
         /// </summary>
         private static void MontarMenu()
         {
@@ -165,6 +169,13 @@ namespace Torvazo.Formularios.Testes
                 List<string> nos = new List<string>();
                 Listar(menu.Nodes, nos);
                 AppDomain.CurrentDomain.SetData("nos", string.Join("\n", nos));
+
+                OVT.CustomControls.CollapsiblePanel painel = (OVT.CustomControls.CollapsiblePanel)menu.Tag;
+                painel.Collapse = false;
+                TreeNode padronizados = menu.Nodes.Cast<TreeNode>().Single(n => n.Text == "Formulários Padronizados");
+                padronizados.Expand();
+                padronizados.Nodes.Cast<TreeNode>().Single(n => n.Text == "FCA - Formulário Cadastral").Expand();
+                AppDomain.CurrentDomain.SetData("linhas", (painel.Height - painel.HeaderHeight) / menu.ItemHeight);
             }
             finally
             {
@@ -178,6 +189,43 @@ namespace Torvazo.Formularios.Testes
             {
                 textos.Add(no.Text);
                 Listar(no.Nodes, textos);
+            }
+        }
+
+        [Fact]
+        public void Ajuda_AbreODocumentoDaEntradaComOSeuTexto()
+        {
+            string programa = BancoDadosDeTeste.CriarLinkDoPrograma("ApresentacaoTests");
+            try
+            {
+                Assert.Equal("Formulário de Referência", BancoDadosDeTeste.ExecutarComoPrograma(_pasta, programa, AbrirAjuda).Trim());
+            }
+            finally
+            {
+                File.Delete(programa);
+            }
+        }
+
+        /// <summary>
+        /// In the program's domain: the main window's Ajuda menu, built as its Load builds it, and its entry Preenchimento de
+        /// Formulários > Formulário de Referência clicked; the text of the document screen it opens.
+        /// </summary>
+        private static void AbrirAjuda()
+        {
+            BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
+            FormularioMdi formulario = new FormularioMdi();
+            try
+            {
+                typeof(FormularioMdi).GetMethod("MontarMenuAjuda", privado, null, Type.EmptyTypes, null).Invoke(formulario, null);
+                ToolStripMenuItem ajuda = (ToolStripMenuItem)typeof(FormularioMdi).GetField("mnuAjuda", privado).GetValue(formulario);
+                ToolStripMenuItem preenchimento = ajuda.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Preenchimento de Formulários");
+                preenchimento.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Formulário de Referência").PerformClick();
+                FormularioRelatorioPdf documento = formulario.MdiChildren.OfType<FormularioRelatorioPdf>().Single();
+                AppDomain.CurrentDomain.SetData("resultado", ((TextBox)typeof(FormularioRelatorioPdf).GetField("txtConteudo", privado).GetValue(documento)).Text);
+            }
+            finally
+            {
+                formulario.Dispose();
             }
         }
     }
