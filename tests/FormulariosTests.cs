@@ -687,5 +687,47 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", gravados.Count + "|" + gravados[0].CodigoEspecieAcao + "|" + gravados[0].TextoDireitoDividendo);
             });
         }
+
+        [Fact]
+        public void CadastroDePessoas_SalvaAsPessoasIncluidasNaGrade()
+        {
+            Assert.Equal("2|Maria Silva 52998224725 15/03/1980|Joao Souza 11144477735 20/07/1975", ExecutarNoDominio(SalvarPessoas));
+        }
+
+        /// <summary>
+        /// In the program's domain: "Manutenção cadastro de pessoas" opened from the main window's menu (a document
+        /// selected in the tree), two persons included in its grid one after the other (name, CPF and birth date), each line
+        /// and then the screen saved with their buttons, and the screen opened again from the menu: the persons its grid lists.
+        /// </summary>
+        private static void SalvarPessoas()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                // The menu opens the screen for the company of the document selected in the tree.
+                Abrir(mdi, menu, quadros.First(), vigia).Close();
+                ToolStripMenuItem manutencaoPessoa = (ToolStripMenuItem)Campo(mdi, "mnuManutencaoPessoa");
+                manutencaoPessoa.PerformClick();
+                Form tela = mdi.MdiChildren.OfType<FormularioCadastroPessoa>().Single();
+                Control grade = (Control)Campo(tela, "dgvPessoas");
+                foreach (string[] pessoa in new[] { new[] { "Maria Silva", "52998224725", "15/03/1980" }, new[] { "Joao Souza", "11144477735", "20/07/1975" } })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    ((Control)Campo((Control)Campo(tela, "txtNome"), "txtCustomizado")).Text = pessoa[0];
+                    Digitar(tela, "mtxtCpf", pessoa[1]);
+                    Digitar(tela, "mtxtDtNascimento", pessoa[2]);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                tela.Close();
+                Application.DoEvents();
+
+                manutencaoPessoa.PerformClick();
+                List<Pessoa> lidas = ((GridViewCustomizado)Campo(mdi.MdiChildren.OfType<FormularioCadastroPessoa>().Single(), "dgvPessoas"))
+                    .DataGridView.Rows.Cast<DataGridViewRow>().Select(r => (Pessoa)r.DataBoundItem).ToList();
+                AppDomain.CurrentDomain.SetData("resultado", lidas.Count + "|" + string.Join("|", lidas.Select(p => p.NomePessoa + " "
+                    + p.IdentificacaoPessoa + " " + p.DataNascimento.ToString("dd/MM/yyyy"))));
+            });
+        }
     }
 }

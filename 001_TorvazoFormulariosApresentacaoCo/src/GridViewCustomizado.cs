@@ -331,8 +331,14 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             _estadoGrid = EstadoGrid.Nenhum;
         }
 
+        /// <summary>
+        /// Leaves no line selected (LinhaSelecionada -1), which the forms read as a new line.
+        /// </summary>
         private void btnIncluir_Click(object sender, EventArgs e)
         {
+            dgvCustomizado.ClearSelection();
+            _linhaSelecionada = -1;
+
             if (BotaoIncluirClick != null)
             {
                 BotaoIncluirClick(this, e);

@@ -125,6 +125,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
          btnSelecionar.Hide();
          ConfigurarApresentacao();
          ConfigurarGrid();
+         // CarregarListaMembros runs before PopularGrid: each Pessoas() call replaces the manager's
+         // list, and Salvar saves the last one loaded, which must be the one the grid edits.
+         CarregarListaMembros();
          // PopularGrid must run before ApresentarPessoaTela(0), which reads _pessoas.
          PopularGrid();
          // The combo must be filled before any condemnation row is shown, since RetornaItemEspelho
@@ -133,7 +136,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
          ConfigurarGridCondenacoes();
          AtualizaGridCondenacao();              
          ApresentarPessoaTela(0);
-         CarregarListaMembros(); 
       }
 
       /// <summary>
