@@ -255,13 +255,19 @@ namespace Torvazo.Formularios.Testes
         {
             vigia.Dialogos.Clear();
             Form[] antes = mdi.MdiChildren;
-            typeof(FormularioMdi).GetMethod("tvwMenu_NodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(mdi, new object[] { menu, new TreeNodeMouseClickEventArgs(quadro, MouseButtons.Left, 1, 0, 0) });
-            menu.SelectedNode = quadro;
+            Escolher(mdi, menu, quadro);
             typeof(FormularioMdi).GetMethod("tvwMenu_NodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(mdi, new object[] { menu, new TreeNodeMouseClickEventArgs(quadro, MouseButtons.Left, 2, 0, 0) });
             Application.DoEvents();
             return mdi.MdiChildren.FirstOrDefault(f => !antes.Contains(f));
+        }
+
+        /// <summary>Chooses the quadro in the tree as the user does: a click and the selection, which loads its document.</summary>
+        private static void Escolher(FormularioMdi mdi, TreeView menu, TreeNodeGrupoQuadroCampoSubCampo quadro)
+        {
+            typeof(FormularioMdi).GetMethod("tvwMenu_NodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(mdi, new object[] { menu, new TreeNodeMouseClickEventArgs(quadro, MouseButtons.Left, 1, 0, 0) });
+            menu.SelectedNode = quadro;
         }
 
         private static object Campo(Control dono, string nome)
@@ -465,6 +471,13 @@ namespace Torvazo.Formularios.Testes
             public readonly List<string> Dialogos = new List<string>();
             private readonly Timer _timer = new Timer { Interval = 100 };
 
+            /// <summary>
+            /// A modal screen of this type is left open for the test: once it is the only modal form open (the message boxes
+            /// of its Load closed), it is handed once to Preencher, and closed after it if it is still open.
+            /// </summary>
+            public Type TelaPreenchida;
+            public Action<Form> Preencher;
+
             public VigiaDeDialogos()
             {
                 _timer.Tick += Verificar;
@@ -478,6 +491,23 @@ namespace Torvazo.Formularios.Testes
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.IsDisposed).ToList())
                 {
+                    if (form.GetType() == TelaPreenchida)
+                    {
+                        Action<Form> preencher = Preencher;
+                        if (preencher != null && Application.OpenForms.Cast<Form>().Count(f => f.Modal && !f.IsDisposed) == 1)
+                        {
+                            Preencher = null;
+                            // Run after this tick, so that this timer (not fired again while its tick runs) closes the
+                            // message boxes the screen shows meanwhile.
+                            form.BeginInvoke((MethodInvoker)delegate
+                            {
+                                preencher(form);
+                                if (!form.IsDisposed)
+                                    form.Close();
+                            });
+                        }
+                        continue;
+                    }
                     // The message of a message box is kept in a field of its form.
                     string texto = string.Join(" ", form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
                         .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form)).Where(t => !string.IsNullOrEmpty(t)));
@@ -686,6 +716,63 @@ namespace Torvazo.Formularios.Testes
                 IList<DireitoClasseEspecieAcao> gravados = new DireitoClasseEspecieAcaoGerenciador(quadro.NumeroSequencialDocumento).RetornarLista();
                 AppDomain.CurrentDomain.SetData("resultado", gravados.Count + "|" + gravados[0].CodigoEspecieAcao + "|" + gravados[0].TextoDireitoDividendo);
             });
+        }
+
+        [Fact]
+        public void ManutencaoEntrega_SalvaDataEProtocoloDoDocumentoValidado()
+        {
+            Assert.Equal("012345ITR310320230100000001-70|15/05/2023|usuario|diálogo '': Formulário entregue", ExecutarNoDominio(SalvarDadosDeEntrega));
+        }
+
+        /// <summary>
+        /// In the program's domain: an ITR of a company with a six-digit code (the code a protocol carries), recorded as
+        /// validated as the check screen records a document without errors and chosen in the tree; Formulário > Manutenção
+        /// entrega documento, the delivery date, a protocol of that ITR and the user typed on its screen and saved with its
+        /// button; the document read back, and the menu asked again for the document chosen again (the tree reloaded).
+        /// </summary>
+        private static void SalvarDadosDeEntrega()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                CompanhiaAbertaGerenciador companhia = new CompanhiaAbertaGerenciador();
+                companhia.AtribuirEntidadeCompanhiaAberta(new CompanhiaAberta { CodigoNorrovio = "012345", NomeRazaoSocialCompanhiaAberta = "COMPANHIA ENTREGA S.A.",
+                    NumeroCnpjCompanhiaAberta = "11222333000181", CodigoTipoParticipante = 1, CodigoCategoriaEmissor = 1 });
+                long documento = SalvarDocumento(companhia.Salvar(), TipoDocumento.InformacoesTrimestrais, "31/03/2023", 0);
+                new DocumentoGerenciador().AtualizarPendenciaDocumento(false, true, documento);
+                Form entrega = null;
+                vigia.TelaPreenchida = typeof(FormularioManutencaoDadosEntrega);
+                vigia.Preencher = delegate (Form tela)
+                {
+                    entrega = tela;
+                    Digitar(tela, "mtxtDataFR", "15/05/2023");
+                    Digitar(tela, "txtProtocoloFR", ((FormularioManutencaoDadosEntrega)tela).GerarProtocolo("012345", 3, new DateTime(2023, 3, 31), new DateTime(2023, 3, 31), 1, 1));
+                    Digitar(tela, "txtIdentificacaoUsuario", "usuario");
+                    Clicar((Control)Campo(tela, "btnSalvar"));
+                };
+                PedirManutencaoEntrega(mdi, documento);
+                // A modal screen is only hidden when it closes: disposed while the main window, its owner, is still there.
+                if (entrega != null)
+                    entrega.Dispose();
+                Documento gravado = new DocumentoGerenciador(documento, mdi).RetornarDocumento();
+
+                vigia.Dialogos.Clear();
+                PedirManutencaoEntrega(mdi, documento);
+                AppDomain.CurrentDomain.SetData("resultado", gravado.ProtocoloEntrega + "|" + gravado.DataEntrega.ToString("dd/MM/yyyy") + "|"
+                    + gravado.NomeLoginResponsavelEntrega + "|" + string.Join(" / ", vigia.Dialogos));
+            });
+        }
+
+        /// <summary>The tree reloaded, a quadro of the document chosen in it (a click and the selection) and Formulário > Manutenção entrega documento.</summary>
+        private static void PedirManutencaoEntrega(FormularioMdi mdi, long documento)
+        {
+            typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
+            TreeView menu = mdi.GetTreeViewAccordionMenu("012345");
+            List<TreeNodeGrupoQuadroCampoSubCampo> quadros = new List<TreeNodeGrupoQuadroCampoSubCampo>();
+            Expandir(menu.Nodes, quadros);
+            Escolher(mdi, menu, quadros.First(q => q.NumeroSequencialDocumento == documento));
+            Application.DoEvents();
+            typeof(FormularioMdi).GetMethod("mnuManutencao_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            Application.DoEvents();
         }
     }
 }

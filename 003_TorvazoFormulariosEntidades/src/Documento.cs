@@ -165,7 +165,7 @@ namespace Torvazo.Formularios.Entidades
             _codigoTipoApresentacao = 0;
             _numeroExigenciaReapresentacaoNorrovio = string.Empty;
             _codigoTipoEntregaDocumento = 0;
-            _protocoloEntrega = string.Empty;
+            _protocoloEntrega = null;
             _dataEntrega = DateTime.MinValue;
             _nomeLoginResponsavelEntrega = string.Empty;
             _documentoRelacionado = 0;
