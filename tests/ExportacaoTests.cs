@@ -57,6 +57,13 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void TelaEValidar_MostramALegendaDoCampoECadaGrupoUmaVez()
+        {
+            Assert.Equal("Nome Empresarial:\nDados Gerais\nIdentificação, Endereço, Valores Mobiliários, Auditor, Escriturador de Ações, DRI ou Pessoa Equiparada, "
+                + "Departamento de Acionistas, Jornais e Publicações\nData de Constituição: [Atencao]: Campo obrigatório", ExecutarNoDominio(LegendaEValidar));
+        }
+
+        [Fact]
         public void Exportar_GravaOArquivoDoDocumento()
         {
             Assert.Equal("001234202312310101.bca: Documento.xml FormularioCadastral.xml", ExecutarNoDominio(Exportar));
@@ -78,6 +85,30 @@ namespace Torvazo.Formularios.Testes
                 TreeNode grupo = arvore.Nodes[0].Nodes[0];
                 return string.Join(" / ", dialogos) + arvore.Nodes[0].Text + "\n" + grupo.Text + " [" + grupo.ImageKey + "]\n"
                     + string.Join("", grupo.Nodes.Cast<TreeNode>().Select(q => q.Text + " [" + q.ImageKey + "]: " + q.Nodes[0].Text + "\n"));
+            });
+        }
+
+        /// <summary>
+        /// FCA > Dados Gerais > Identificação opened from the tree: the caption its tagged label (lblNomeEmpresarial, Tag "1")
+        /// shows; then Formulário → Validar: the groups, the group's quadros and the first field noted under Identificação.
+        /// </summary>
+        private static void LegendaEValidar()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                TreeView menu = mdi.GetTreeViewAccordionMenu("01234");
+                Versoes(mdi).Single().Expand();
+                TreeNodeGrupoQuadroCampoSubCampo identificacao = Nos(menu.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>().First(n => n.FormularioAbrir == "FormularioDadosGerais");
+                Form tela;
+                using (FormulariosTests.VigiaDeDialogos vigia = new FormulariosTests.VigiaDeDialogos())
+                    tela = FormulariosTests.Abrir(mdi, menu, identificacao, vigia);
+                string legenda = ((Control)typeof(FormularioDadosGerais).GetField("lblNomeEmpresarial", Privado).GetValue(tela)).Text;
+                tela.Close();
+                Clicar(mdi, "btnValidar_Click");
+                TreeView arvore = (TreeView)typeof(FormularioVerificarErrosNovo).GetField("tvVerificacao", Privado).GetValue(mdi.MdiChildren.OfType<FormularioVerificarErrosNovo>().Single());
+                TreeNode grupo = arvore.Nodes[0].Nodes[0], campo = grupo.Nodes[0].Nodes[0];
+                return string.Join(" / ", dialogos) + legenda + "\n" + string.Join(", ", arvore.Nodes[0].Nodes.Cast<TreeNode>().Select(g => g.Text)) + "\n"
+                    + string.Join(", ", grupo.Nodes.Cast<TreeNode>().Select(q => q.Text)) + "\n" + campo.Text + " [" + campo.ImageKey + "]: " + campo.Nodes[0].Text;
             });
         }
 

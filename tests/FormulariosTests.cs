@@ -251,7 +251,7 @@ namespace Torvazo.Formularios.Testes
         /// Opens the quadro as a double click by the user does (a click, the selection, which loads the document, and the
         /// double click) and returns the screen it opened, or null; the dialogs noted while opening stay in the vigia.
         /// </summary>
-        private static Form Abrir(FormularioMdi mdi, TreeView menu, TreeNodeGrupoQuadroCampoSubCampo quadro, VigiaDeDialogos vigia)
+        internal static Form Abrir(FormularioMdi mdi, TreeView menu, TreeNodeGrupoQuadroCampoSubCampo quadro, VigiaDeDialogos vigia)
         {
             vigia.Dialogos.Clear();
             Form[] antes = mdi.MdiChildren;
@@ -460,7 +460,7 @@ namespace Torvazo.Formularios.Testes
         /// Closes each modal dialog (message box or form) that comes up on this thread, noting its title and text, so that
         /// a screen that reports an error does not stop the run.
         /// </summary>
-        private sealed class VigiaDeDialogos : IDisposable
+        internal sealed class VigiaDeDialogos : IDisposable
         {
             public readonly List<string> Dialogos = new List<string>();
             private readonly Timer _timer = new Timer { Interval = 100 };

@@ -618,8 +618,6 @@ namespace Torvazo.Formularios.Dados
             consulta.Append(" TFREGRUP_QDRO_CAMP.IND_TXT_LIVR, ");
             consulta.Append(" TFRETITU_LITE.NOME_TITU_LITE ");
             consulta.Append(" From TFREGRUP_QDRO_CAMP ");
-            // Titles are joined on all four group keys, but no language is filtered. A group with
-            // titles in two languages appears once per language.
             consulta.Append(" Inner Join TFRETITU_GRUP_QDRO_CAMP On TFRETITU_GRUP_QDRO_CAMP.COD_TIPO_DOCM = TFREGRUP_QDRO_CAMP.COD_TIPO_DOCM ");
             consulta.Append(" And TFRETITU_GRUP_QDRO_CAMP.NUM_VERS_GRUP_QDRO_CAMP = TFREGRUP_QDRO_CAMP.NUM_VERS_GRUP_QDRO_CAMP ");
             consulta.Append(" And TFRETITU_GRUP_QDRO_CAMP.COD_GRUP_QDRO_CAMP = TFREGRUP_QDRO_CAMP.COD_GRUP_QDRO_CAMP ");
@@ -630,6 +628,7 @@ namespace Torvazo.Formularios.Dados
             consulta.Append(" Where TFREGRUP_QDRO_CAMP.COD_TIPO_DOCM = @CodigoTipoDocumento ");
             consulta.Append(" And TFREGRUP_QDRO_CAMP.NUM_VERS_GRUP_QDRO_CAMP = @NumeroVersaoGrupoQuadroCampo ");
             consulta.Append(" And TFREGRUP_QDRO_CAMP.COD_TIPO_GRUP_QDRO_CAMP = @CodigoTipoGrupoQuadroCampo ");
+            consulta.Append(" And TFRETITU_GRUP_QDRO_CAMP.COD_IDIO = (Select COD_IDIO From TFREIDIO Where COD_IDIO_SO = @CodigoIdioma) ");
             consulta.Append(" And TFREGRUP_QDRO_CAMP.IND_ITEM_MENU = 1 ");
             consulta.Append(" Order By TFREGRUP_QDRO_CAMP.NUM_ORDE_CTRL ");
 
@@ -638,6 +637,7 @@ namespace Torvazo.Formularios.Dados
             Database.AddInParameter("@CodigoTipoDocumento", codigoTipoDocumento);
             Database.AddInParameter("@NumeroVersaoGrupoQuadroCampo", numeroVersaoGrupoQuadroCampo);
             Database.AddInParameter("@CodigoTipoGrupoQuadroCampo", codigoTipoGrupoQuadroCampo);
+            Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
             using (IDataReader reader = Database.ExecuteReader())
             {
@@ -696,6 +696,7 @@ namespace Torvazo.Formularios.Dados
             consulta.Append(" And TFREGRUP_QDRO_CAMP.COD_TIPO_GRUP_QDRO_CAMP = @CodigoTipoGrupoQuadroCampo ");
             // Filters on the related-group code. Passing 0 lists the top-level menu items.
             consulta.Append(" And TFREGRUP_QDRO_CAMP.COD_GRUP_QDRO_CAMP_RELC = @CodigoSubGrupoQuadroCampo ");
+            consulta.Append(" And TFRETITU_GRUP_QDRO_CAMP.COD_IDIO = (Select COD_IDIO From TFREIDIO Where COD_IDIO_SO = @CodigoIdioma) ");
             consulta.Append(" And TFREGRUP_QDRO_CAMP.IND_ITEM_MENU = 1 ");
             consulta.Append(" Order By TFREGRUP_QDRO_CAMP.NUM_ORDE_CTRL ");
 
@@ -705,6 +706,7 @@ namespace Torvazo.Formularios.Dados
             Database.AddInParameter("@NumeroVersaoGrupoQuadroCampo", numeroVersaoGrupoQuadroCampo);
             Database.AddInParameter("@CodigoTipoGrupoQuadroCampo", codigoTipoGrupoQuadroCampo);
             Database.AddInParameter("@CodigoSubGrupoQuadroCampo", codigoSubGrupoQuadroCampo);
+            Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
             using (IDataReader reader = Database.ExecuteReader())
             {
