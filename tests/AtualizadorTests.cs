@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using Torvazo.Formularios.Atualizador;
 using Torvazo.Formularios.Atualizador.Dados;
 using Torvazo.Formularios.Atualizador.Entidades;
@@ -15,7 +16,7 @@ namespace Torvazo.Formularios.Testes
     /// <summary>
     /// The updater (ENET.exe) through its own AtualizadorWorker, in an AppDomain whose .config is the updater's (Idioma, and
     /// UrlDownload pointing at a local folder standing for the update site), over a folder standing for the program's folder:
-    /// EmpresasNet.exe.config and a fresh database.
+    /// EmpresasNet.exe.config as the build writes it (SqlCeConnectionString "/…/Programa\FormulariosV7.sdf") and a fresh database.
     /// </summary>
     public class AtualizadorTests : IDisposable
     {
@@ -30,15 +31,13 @@ namespace Torvazo.Formularios.Testes
             _servidor = Path.Combine(_pasta, "Servidor");
             Directory.CreateDirectory(Path.Combine(_programa, "Temp"));
             Directory.CreateDirectory(_servidor);
-            // A rooted path with backslashes, as the installer writes it ("C:\...").
-            _conexao = "Data Source=" + Path.Combine(_programa, "FormulariosV7.sdf").Replace('/', '\\') + "; Max Database Size = 2048; Max Buffer Size = 4096;Mode=Read Write;";
-            File.WriteAllText(Path.Combine(_programa, "EmpresasNet.exe.config"),
-                "<configuration><appSettings><add key=\"SqlCeConnectionString\" value=\"" + _conexao + "\" /><add key=\"VersaoBuild\" value=\"7.0\" /></appSettings></configuration>");
             File.WriteAllText(Path.Combine(_pasta, "ENET.exe.config"),
                 "<configuration><appSettings><add key=\"Idioma\" value=\"pt-BR\" /><add key=\"UrlDownload\" value=\"" + new Uri(_servidor + "/").AbsoluteUri + "\" /></appSettings></configuration>");
 
-            // A fresh database from the schema script, made as the build makes it; its version table holds 7.0.1.1.
-            BancoDadosDeTeste.Criar(_programa);
+            // A fresh database from the schema script and the program's settings on it, made as the build makes them; its
+            // version table holds 7.0.1.1.
+            BancoDadosDeTeste.CriarComConfiguracao(_programa);
+            _conexao = Configuracao("SqlCeConnectionString");
         }
 
         public void Dispose() { Directory.Delete(_pasta, true); }
@@ -71,6 +70,38 @@ namespace Torvazo.Formularios.Testes
 
             Assert.Contains("Não há atualizações disponíveis", mensagens);
             Assert.Equal("7.0.1.1", Dados().Selecionar().ReleaseVersao);
+        }
+
+        [Fact]
+        public void DuasVersoesNumaExecucao_AplicaAsDuas()
+        {
+            // One package for both (a file URL ignores the query), with a file in a folder the program's folder lacks.
+            string pacote = Path.Combine(_pasta, "Pacote");
+            Directory.CreateDirectory(Path.Combine(pacote, "Docs"));
+            File.WriteAllText(Path.Combine(pacote, "LeiaMe.txt"), "versão 7.2");
+            File.WriteAllText(Path.Combine(pacote, "Docs", "Notas.txt"), "notas");
+            Compactador.Compactar(Path.Combine(_servidor, "frmDownloadRelease.aspx"), pacote, true);
+            File.WriteAllText(Path.Combine(_servidor, "frmValidarRelease.aspx"),
+                "<Atualizador><Sistema><Release><Num>7.1.0.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
+                "<OM>N</OM><Nota>Correções</Nota><Tp>V</Tp></Release><Release><Num>7.2.0.0</Num><DtIni>01/03/2024</DtIni>" +
+                "<DtFim>31/12/9999</DtFim><OM>N</OM><Nota>Correções</Nota><Tp>V</Tp></Release></Sistema></Atualizador>");
+
+            Atualizar();
+
+            // The package's files, each once and where the package has it, beside what the program's folder held.
+            Assert.Equal(new[] { "Docs/Notas.txt", "EmpresasNet.exe.config", "FormulariosV7.sdf", "LeiaMe.txt" },
+                Directory.GetFiles(_programa, "*", SearchOption.AllDirectories).Select(f => f.Substring(_programa.Length + 1))
+                    .Where(f => !f.StartsWith("Temp/")).OrderBy(f => f, StringComparer.Ordinal));
+            Assert.Equal("7.2.0.0", Dados().Selecionar().ReleaseVersao);
+            Assert.Equal("7.2", Configuracao("VersaoBuild"));
+        }
+
+        /// <summary>A setting of the program's EmpresasNet.exe.config in its folder.</summary>
+        private string Configuracao(string chave)
+        {
+            XmlDocument configuracao = new XmlDocument();
+            configuracao.Load(Path.Combine(_programa, "EmpresasNet.exe.config"));
+            return configuracao.SelectSingleNode("/configuration/appSettings/add[@key='" + chave + "']/@value").Value;
         }
 
         private VersaoExecutavelSistemaDados Dados()

@@ -29,6 +29,7 @@ namespace Torvazo.Formularios.Atualizador
 		string _pathBaseAtual;
 		List<string> _arquivos;
 		List<string> _dirs;
+		bool _cancelado;
 
 		// ProgressChanged event;
 		public event EventHandler<AtualizadorWorkerEventArgs> ProgressChanged;
@@ -153,6 +154,8 @@ namespace Torvazo.Formularios.Atualizador
                                                     OnProgressChanged("\t - " + atualizador._versaoExecutavelXML[i].ReleaseVersao + ": " + atualizador._versaoExecutavelXML[i].NotaUsuario);
                                                     OnProgressChanged("\nInstalando atualização " + (i + 1));
                                                     AplicarVersao(atualizador._versaoExecutavelXML[i]);
+                                                    if (_cancelado)
+                                                        return;
                                                     Thread.Sleep(1000);
                                                 }
 
@@ -234,8 +237,8 @@ namespace Torvazo.Formularios.Atualizador
 		{
 			bool isLocal = true;
 
-			// Fora do Windows não há letra de unidade: a base partindo da raiz desta máquina ("\" lido como "/") é local.
-			if (Path.DirectorySeparatorChar == '/' && _pathBaseBD.StartsWith(@"\") && !_pathBaseBD.StartsWith(@"\\"))
+			// Fora do Windows não há letra de unidade: a base partindo da raiz desta máquina ("/" ou "\", lido como "/") é local.
+			if (Path.DirectorySeparatorChar == '/' && _pathBaseBD.Replace('/', '\\').StartsWith(@"\") && !_pathBaseBD.Replace('/', '\\').StartsWith(@"\\"))
 				return isLocal;
 
 			if ((_pathBaseBD.Substring(0, 2) == @"\" || _pathBaseBD.Substring(0, 2) == @"\\") || _pathBaseBD.Substring(0, 2) != @"C:")
@@ -442,6 +445,7 @@ namespace Torvazo.Formularios.Atualizador
 				foreach (string atualizacao in _arquivos)
 				{
 					Directory.CreateDirectory(Directory.GetParent(dirContingencia + atualizacao.Replace(tempDir, string.Empty)).ToString());
+					Directory.CreateDirectory(Directory.GetParent(_pathBase + atualizacao.Replace(tempDir, string.Empty)).ToString());
 					if (File.Exists(_pathBase + atualizacao.Replace(tempDir, string.Empty)))
 						File.Move(_pathBase + atualizacao.Replace(tempDir, string.Empty), dirContingencia + atualizacao.Replace(tempDir, string.Empty));
 
@@ -467,6 +471,8 @@ namespace Torvazo.Formularios.Atualizador
 				}
 			}
 
+			_arquivos.Clear();
+			_dirs.Clear();
 			return result;
 		}
 
@@ -788,6 +794,7 @@ namespace Torvazo.Formularios.Atualizador
 				Trata.Trata(excecao);
 
                 OnProgressChanged("\nAs operações de atualização foram canceladas");
+                _cancelado = true;
                 LimparTemp();
                 Thread.Sleep(10000);
                 OnAtualizadorWorkDone();

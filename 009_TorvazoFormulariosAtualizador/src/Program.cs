@@ -62,7 +62,9 @@ namespace Torvazo.Formularios.Atualizador
 
             foreach (Process p in ListaProcesso)
             {
-                sBuffer = p.ProcessName.ToUpper();
+                // A process that has ended since GetProcesses has no name left, and is not a running copy.
+                try { sBuffer = p.ProcessName.ToUpper(); }
+                catch (InvalidOperationException) { continue; }
 
                 // One ENET process is tolerated. Only a second one counts as another copy already
                 // running.
