@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Xml;
 using Torvazo.Formularios.Apresentacao.Formularios;
 using Xunit;
@@ -49,6 +50,43 @@ namespace Torvazo.Formularios.Testes
                 ApplicationBase = Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location),
                 ConfigurationFile = Path.Combine(pasta, "EmpresasNet.exe.config")
             });
+        }
+
+        [DllImport("__Internal")]
+        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        /// <summary>
+        /// An upper-case link to the program's folder (named after the test class), where the code finds its files from its own
+        /// path upper-cased, as a start from the installed folder gives it; the test deletes it.
+        /// </summary>
+        internal static string CriarLinkDoPrograma(string classe)
+        {
+            string programa = "/" + classe.ToUpperInvariant() + "_" + Guid.NewGuid().ToString("N").ToUpperInvariant();
+            using (Process ln = Process.Start(new ProcessStartInfo("ln", "-s \"" + Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location) + "\" " + programa) { UseShellExecute = false }))
+                ln.WaitForExit();
+            return programa;
+        }
+
+        /// <summary>
+        /// Runs the action in the program's domain (CriarDominioDoPrograma, with the folder under "pasta") while the process's first
+        /// argument, which Application.ExecutablePath gives, is EmpresasNet.exe under the link; returns what it left under "resultado".
+        /// </summary>
+        internal static string ExecutarComoPrograma(string pasta, string programa, CrossAppDomainDelegate acao)
+        {
+            string[] argumentos = Environment.GetCommandLineArgs();
+            mono_runtime_set_main_args(1, new[] { programa + "/EmpresasNet.exe" });
+            AppDomain dominio = CriarDominioDoPrograma(pasta);
+            try
+            {
+                dominio.SetData("pasta", pasta);
+                dominio.DoCallBack(acao);
+                return (string)dominio.GetData("resultado");
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+                mono_runtime_set_main_args(argumentos.Length, argumentos);
+            }
         }
     }
 }

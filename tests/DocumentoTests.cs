@@ -13,9 +13,9 @@ using Xunit;
 namespace Torvazo.Formularios.Testes
 {
     /// <summary>
-    /// The new-document screens (FormularioDocumento, and FormularioDocumentoFSE2 for the securitizadora form) opened by the
-    /// main window as its Formulário → Novo opens them, filled and confirmed, in an AppDomain whose .config is the program's
-    /// settings on a fresh database with one company.
+    /// The new-document screens (FormularioDocumento, FormularioDocumentoFSE2 for the securitizadora form, and the
+    /// periodic/eventual screen for an IPE) opened by the main window as its Formulário → Novo opens them, filled and
+    /// confirmed, in an AppDomain whose .config is the program's settings on a fresh database with one company.
     /// </summary>
     public class DocumentoTests : IDisposable
     {
@@ -51,44 +51,26 @@ namespace Torvazo.Formularios.Testes
             }
         }
 
-        private static void CriarDocumentos()
+        [Fact]
+        public void NovoIpe_DeCategoriaComESemTipo_SalvaEApareceNaArvore()
         {
+            // The save checks the IPE at once, loading Torvazo.Formularios.Negocios.dll from the program's folder as the program
+            // started as EmpresasNet.exe finds it.
+            string programa = BancoDadosDeTeste.CriarLinkDoPrograma("DocumentoTests");
             try
             {
-                int ano = DateTime.Now.Year;
-                CompanhiaAberta companhia = new CompanhiaAberta
-                {
-                    CodigoNorrovio = "01234", NomeRazaoSocialCompanhiaAberta = "COMPANHIA EXEMPLO S.A.", NumeroCnpjCompanhiaAberta = "11222333000181",
-                    CodigoTipoParticipante = 1, CodigoCategoriaEmissor = 1, TipoEmpresa = 1
-                };
-                CompanhiaAbertaGerenciador companhiaGerenciador = new CompanhiaAbertaGerenciador();
-                companhiaGerenciador.AtribuirEntidadeCompanhiaAberta(companhia);
-                int registro = companhiaGerenciador.Salvar();
+                Assert.Equal("|0|2|Assembleia/AGO/Edital de Convocação Fato Relevante", BancoDadosDeTeste.ExecutarComoPrograma(_pasta, programa, CriarIpes));
+            }
+            finally
+            {
+                File.Delete(programa);
+            }
+        }
 
-                // As under Program.Main (TrataEx), an exception on the UI thread does not end the program: the main window's
-                // Load stops at its icons, read beside Application.ExecutablePath (here the test runner); the rest of that Load
-                // (the tree, the start page) is run below.
-                Application.ThreadException += delegate { };
-                FormularioMdi mdi = new FormularioMdi();
-                int erros = 0;
-                using (Timer respostas = new Timer { Interval = 200 })
-                {
-                    // The message boxes (saved, confirm the currency scale) are answered Yes, as the user answers them; the
-                    // program's error boxes are counted.
-                    respostas.Tick += delegate
-                    {
-                        foreach (Form caixa in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                        {
-                            erros += caixa.Text == mdi.LiteralTraduzida("ERRO").DescricaoLiteral ? 1 : 0;
-                            caixa.DialogResult = DialogResult.Yes;
-                        }
-                    };
-                    respostas.Start();
-                    mdi.Show();
-                    typeof(FormularioMdi).GetField("_ordenacaoTreeView", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mdi, "C");
-                    typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
-                    typeof(FormularioMdi).GetMethod("CarregaFormInicial", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, null);
-
+        private static void CriarDocumentos()
+        {
+            NaJanelaPrincipal((mdi, registro, ano) =>
+            {
                     string datas = "01/01/" + ano;
                     Novo(mdi, registro, TipoDocumento.FormularioCadastral, f => Preencher(f, "mtxtAno", ano.ToString()));
                     Novo(mdi, registro, TipoDocumento.FormularioReferencia, f =>
@@ -130,13 +112,78 @@ namespace Torvazo.Formularios.Testes
                     Preencher(fse, "txtSerie_0", "1");
                     Invocar(fse, "gdvEmissaoSerie_BotaoSalvarClick");
                     Invocar(fse, "btnSalvar_Click");
+            });
+        }
+
+        private static void CriarIpes()
+        {
+            NaJanelaPrincipal((mdi, registro, ano) =>
+            {
+                // A category with a type and a species, and one whose only type and species are the code-0 entries that the
+                // screen selects and locks by itself.
+                NovoIpe(mdi, registro, "10/03/" + ano, "Assembleia", "AGO", "Edital de Convocação");
+                NovoIpe(mdi, registro, "11/03/" + ano, "Fato Relevante");
+            });
+            AppDomain dominio = AppDomain.CurrentDomain;
+            dominio.SetData("resultado", string.Join("|", dominio.GetData("falha"), dominio.GetData("erros"), dominio.GetData("obrigatorios"), dominio.GetData("ipes")));
+        }
+
+        /// <summary>
+        /// The main window, with one company made as Nova Companhia makes it, and the actions run in it; kept in the domain's
+        /// data: the program's error boxes ("erros") and the IPE screen's box of required fields not filled in ("obrigatorios")
+        /// counted, the types of the documents the tree lists under the company ("tipos") and its IPEs as
+        /// category/type/species ("ipes").
+        /// </summary>
+        private static void NaJanelaPrincipal(Action<FormularioMdi, int, int> acoes)
+        {
+            try
+            {
+                int ano = DateTime.Now.Year;
+                CompanhiaAberta companhia = new CompanhiaAberta
+                {
+                    CodigoNorrovio = "01234", NomeRazaoSocialCompanhiaAberta = "COMPANHIA EXEMPLO S.A.", NumeroCnpjCompanhiaAberta = "11222333000181",
+                    CodigoTipoParticipante = 1, CodigoCategoriaEmissor = 1, TipoEmpresa = 1
+                };
+                CompanhiaAbertaGerenciador companhiaGerenciador = new CompanhiaAbertaGerenciador();
+                companhiaGerenciador.AtribuirEntidadeCompanhiaAberta(companhia);
+                int registro = companhiaGerenciador.Salvar();
+
+                // As under Program.Main (TrataEx), an exception on the UI thread does not end the program: the main window's
+                // Load stops at its icons, read beside Application.ExecutablePath (here the test runner); the rest of that Load
+                // (the tree, the start page) is run below.
+                Application.ThreadException += delegate { };
+                FormularioMdi mdi = new FormularioMdi();
+                int erros = 0, obrigatorios = 0;
+                using (Timer respostas = new Timer { Interval = 200 })
+                {
+                    // The message boxes (saved, confirm the currency scale) are answered Yes, as the user answers them; the
+                    // program's error boxes are counted.
+                    respostas.Tick += delegate
+                    {
+                        foreach (Form caixa in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            erros += caixa.Text == mdi.LiteralTraduzida("ERRO").DescricaoLiteral ? 1 : 0;
+                            obrigatorios += caixa.Text == mdi.LiteralTraduzida("ERRO_IPE").DescricaoLiteral ? 1 : 0;
+                            caixa.DialogResult = DialogResult.Yes;
+                        }
+                    };
+                    respostas.Start();
+                    mdi.Show();
+                    typeof(FormularioMdi).GetField("_ordenacaoTreeView", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mdi, "C");
+                    typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                    typeof(FormularioMdi).GetMethod("CarregaFormInicial", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, null);
+
+                    acoes(mdi, registro, ano);
 
                     // The documents as the main window's tree lists them under the company, each expanded as the user does.
                     List<int> tipos = new List<int>();
-                    Listar(mdi.GetTreeViewAccordionMenu(companhia.CodigoNorrovio).Nodes, tipos);
+                    List<string> ipes = new List<string>();
+                    Listar(mdi.GetTreeViewAccordionMenu(companhia.CodigoNorrovio).Nodes, tipos, ipes);
                     AppDomain.CurrentDomain.SetData("tipos", string.Join(" ", tipos.Distinct().OrderBy(t => t)));
+                    AppDomain.CurrentDomain.SetData("ipes", string.Join(" ", ipes));
                     respostas.Stop();
                     AppDomain.CurrentDomain.SetData("erros", erros);
+                    AppDomain.CurrentDomain.SetData("obrigatorios", obrigatorios);
                 }
                 AppDomain.CurrentDomain.SetData("falha", "");
                 mdi.Dispose();
@@ -159,6 +206,28 @@ namespace Torvazo.Formularios.Testes
             Application.DoEvents();
             if (!formulario.IsDisposed)
                 formulario.Close();
+        }
+
+        /// <summary>
+        /// Formulário → Novo (btnNovo_Click): the periodic/eventual screen, on the company and the IPE type, saved with its
+        /// required fields empty, then with the category, type and species chosen in its lists and the reference date typed.
+        /// </summary>
+        private static void NovoIpe(FormularioMdi mdi, int registro, string data, params string[] classificacao)
+        {
+            Invocar(mdi, "btnNovo_Click");
+            Form ipe = mdi.MdiChildren.Single(f => f is FormularioInformacoesPeriodicasEventuais);
+            Escolher(ipe, registro, TipoDocumento.IPE);
+            Invocar(ipe, "btnSalvar_Click");
+            string[] listas = { "cmbCategoria", "cmbTipo", "cmbEspecie" };
+            for (int i = 0; i < classificacao.Length; i++)
+            {
+                ComboBox lista = Campo<ComboBox>(ipe, listas[i]);
+                lista.SelectedItem = lista.Items.Cast<object>().Single(d => lista.GetItemText(d) == classificacao[i]);
+            }
+            Preencher(ipe, "mtxtDataReferencia", data);
+            Preencher(ipe, "mtxtAno", data.Substring(6));
+            Invocar(ipe, "btnSalvar_Click");
+            Application.DoEvents();
         }
 
         /// <summary>The company and the document type chosen in the screen's lists.</summary>
@@ -188,7 +257,7 @@ namespace Torvazo.Formularios.Testes
             formulario.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(formulario, new object[] { null, EventArgs.Empty });
         }
 
-        private static void Listar(TreeNodeCollection nos, List<int> tipos)
+        private static void Listar(TreeNodeCollection nos, List<int> tipos, List<string> ipes)
         {
             foreach (TreeNodeGrupoQuadroCampoSubCampo no in nos.Cast<TreeNodeGrupoQuadroCampoSubCampo>().ToList())
             {
@@ -197,7 +266,12 @@ namespace Torvazo.Formularios.Testes
                     tipos.Add(no.CodigoTipoDocumento);
                 if (no.SerieEmissaoValorMobiliario != null)
                     AppDomain.CurrentDomain.SetData("serie", no.Text);
-                Listar(no.Nodes, tipos);
+                if (no.TipoItem == TreeNodeGrupoQuadroCampoSubCampo.Tipo.Versao && no.Arvore.Documento.CodigoCategoria > 0)
+                {
+                    Documento ipe = no.Arvore.Documento;
+                    ipes.Add(string.Join("/", new[] { ipe.DescricaoCategoria, ipe.DescricaoTipo, ipe.DescricaoEspecie }.Where(d => d != "")));
+                }
+                Listar(no.Nodes, tipos, ipes);
             }
         }
     }

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
@@ -28,17 +26,12 @@ namespace Torvazo.Formularios.Testes
     {
         private const BindingFlags Privado = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly string _pasta = Path.Combine(Path.GetTempPath(), "ExportacaoTests_" + Guid.NewGuid().ToString("N"));
-        private readonly string _programa = "/EXPORTACAOTESTS_" + Guid.NewGuid().ToString("N").ToUpperInvariant();
-
-        [DllImport("__Internal")]
-        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+        private readonly string _programa = BancoDadosDeTeste.CriarLinkDoPrograma("ExportacaoTests");
 
         public ExportacaoTests()
         {
             Directory.CreateDirectory(_pasta);
             BancoDadosDeTeste.CriarComConfiguracao(_pasta);
-            using (Process ln = Process.Start(new ProcessStartInfo("ln", "-s \"" + Path.GetDirectoryName(typeof(FormularioMdi).Assembly.Location) + "\" " + _programa) { UseShellExecute = false }))
-                ln.WaitForExit();
         }
 
         public void Dispose()
@@ -116,20 +109,7 @@ namespace Torvazo.Formularios.Testes
 
         private string ExecutarNoDominio(CrossAppDomainDelegate acao)
         {
-            string[] argumentos = Environment.GetCommandLineArgs();
-            mono_runtime_set_main_args(1, new[] { _programa + "/EmpresasNet.exe" });
-            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
-            try
-            {
-                dominio.SetData("pasta", _pasta);
-                dominio.DoCallBack(acao);
-                return (string)dominio.GetData("resultado");
-            }
-            finally
-            {
-                AppDomain.Unload(dominio);
-                mono_runtime_set_main_args(argumentos.Length, argumentos);
-            }
+            return BancoDadosDeTeste.ExecutarComoPrograma(_pasta, _programa, acao);
         }
 
         private delegate string AcaoNaJanela(FormularioMdi mdi, List<string> dialogos);

@@ -485,6 +485,9 @@ namespace Torvazo.Formularios.Dados
                 sql.Append(" LEFT JOIN (SELECT DATA_CONTROLE,  MAX(NUM_VERS_DOCM) AS ULTVERSDATACONTROLE FROM TFREDOCM GROUP BY DATA_CONTROLE) AS CRTL ON(CRTL.DATA_CONTROLE = TFREDOCM.DATA_CONTROLE) ");
                 sql.Append(" LEFT JOIN TIPARQ ON TFREDOCM.NUM_SEQ_DOCM = TIPARQ.NUM_SEQ_DOCM ");
                 sql.Append(" WHERE     (TFREVERS_TAB_DOMI.NUM_VERS_DOMI = @NumeroVersaoDominio) AND (TFREDET_DOMI.COD_TAB_DOMI = @CodigoTabelaDominio) ");
+                // The type's description in the requested language only; without it every
+                // document would come once per language that describes its type.
+                sql.Append(" AND TFREDET_DOMI.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE UPPER(COD_IDIO_SO) = UPPER(@Idioma)) ");
 
                 // Filters only for a positive number, so 0 or a negative value lists every
                 // registration. The parameter below is bound under the same condition.

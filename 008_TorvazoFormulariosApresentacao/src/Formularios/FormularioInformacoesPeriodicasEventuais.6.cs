@@ -497,9 +497,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 		/// <returns></returns>
 		public bool ValidarVersaoDocumentoWEB()
 		{
-			// Returns true only when the version is empty, the participant is one of the three
-			// excluded types, or the web check returns no nodes. Every other path returns false,
-			// including the setting being off, any dialog result and any exception.
+			// Returns true when the setting is off (no web check, as the other document screens
+			// skip it), the version is empty, the participant is one of the three excluded types,
+			// or the web check returns no nodes. Every other path returns false, including any
+			// dialog result and any exception.
 			bool teste = false;
 			long regErro = 0;
 
@@ -558,6 +559,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 					}
 					else teste = true;
 				}
+				else teste = true;
 			}
 			catch
 			{
