@@ -169,7 +169,7 @@ namespace Torvazo.Formularios.Entidades
             _dataEntrega = DateTime.MinValue;
             _nomeLoginResponsavelEntrega = string.Empty;
             _documentoRelacionado = 0;
-            _dataControle = string.Empty;
+            _dataControle = null;
             _situacaoArquivo = new SituacaoArquivo();
             _tipoAnalise = 0;
             _tipoArquivo = 0;
