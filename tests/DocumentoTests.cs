@@ -59,7 +59,7 @@ namespace Torvazo.Formularios.Testes
             string programa = BancoDadosDeTeste.CriarLinkDoPrograma("DocumentoTests");
             try
             {
-                Assert.Equal("|0|2|Assembleia/AGO/Edital de Convocação Fato Relevante", BancoDadosDeTeste.ExecutarComoPrograma(_pasta, programa, CriarIpes));
+                Assert.Equal("|0|2|0|Assembleia/AGO/Edital de Convocação Fato Relevante", BancoDadosDeTeste.ExecutarComoPrograma(_pasta, programa, CriarIpes));
             }
             finally
             {
@@ -125,14 +125,14 @@ namespace Torvazo.Formularios.Testes
                 NovoIpe(mdi, registro, "11/03/" + ano, "Fato Relevante");
             });
             AppDomain dominio = AppDomain.CurrentDomain;
-            dominio.SetData("resultado", string.Join("|", dominio.GetData("falha"), dominio.GetData("erros"), dominio.GetData("obrigatorios"), dominio.GetData("ipes")));
+            dominio.SetData("resultado", string.Join("|", dominio.GetData("falha"), dominio.GetData("erros"), dominio.GetData("obrigatorios"), dominio.GetData("semAssunto") ?? 0, dominio.GetData("ipes")));
         }
 
         /// <summary>
         /// The main window, with one company made as Nova Companhia makes it, and the actions run in it; kept in the domain's
         /// data: the program's error boxes ("erros") and the IPE screen's box of required fields not filled in ("obrigatorios")
-        /// counted, the types of the documents the tree lists under the company ("tipos") and its IPEs as
-        /// category/type/species ("ipes").
+        /// counted, an IPE screen asking for a subject it offers none of ("semAssunto"), the types of the documents the tree
+        /// lists under the company ("tipos") and its IPEs as category/type/species ("ipes").
         /// </summary>
         private static void NaJanelaPrincipal(Action<FormularioMdi, int, int> acoes)
         {
@@ -224,6 +224,9 @@ namespace Torvazo.Formularios.Testes
                 ComboBox lista = Campo<ComboBox>(ipe, listas[i]);
                 lista.SelectedItem = lista.Items.Cast<object>().Single(d => lista.GetItemText(d) == classificacao[i]);
             }
+            // A classification whose subject the screen asks for (its error on the subjects group) offers subjects to choose.
+            if (((FormularioBase)ipe).ProvedorErro.GetError(Campo<GroupBox>(ipe, "grpAssuntos")) != "" && Campo<ComboBox>(ipe, "cmbAssunto").Items.Count == 0)
+                AppDomain.CurrentDomain.SetData("semAssunto", 1);
             Preencher(ipe, "mtxtDataReferencia", data);
             Preencher(ipe, "mtxtAno", data.Substring(6));
             Invocar(ipe, "btnSalvar_Click");
