@@ -100,8 +100,8 @@ namespace Torvazo.Formularios.Testes
             ExportacaoTests.Executar(delegate (FormularioMdi mdi, List<string> dialogos)
             {
                 int registro = ExportacaoTests.Versoes(mdi).Single().NumeroSequencialRegistroNorrovio;
-                RelatoriosTests.SalvarDocumento(registro, TipoDocumento.FormularioReferencia, "31/12/2015");
-                RelatoriosTests.SalvarDocumento(registro, TipoDocumento.InformacoesTrimestrais, "31/03/2023");
+                FormulariosTests.SalvarDocumento(registro, TipoDocumento.FormularioReferencia, "31/12/2015", 0);
+                FormulariosTests.SalvarDocumento(registro, TipoDocumento.InformacoesTrimestrais, "31/03/2023", 0);
                 typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
 
                 string resultado = "";

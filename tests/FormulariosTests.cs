@@ -425,7 +425,7 @@ namespace Torvazo.Formularios.Testes
             valores.Salvar(null);
         }
 
-        private static long SalvarDocumento(int registro, TipoDocumento tipo, string dataReferencia, int anoUltimoExercicio)
+        internal static long SalvarDocumento(int registro, TipoDocumento tipo, string dataReferencia, int anoUltimoExercicio)
         {
             DocumentoGerenciador documentoGerenciador = new DocumentoGerenciador();
             documentoGerenciador.AtribuirTipoDocumento((int)tipo);

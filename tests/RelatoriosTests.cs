@@ -90,13 +90,13 @@ namespace Torvazo.Formularios.Testes
                 companhiaGerenciador.AtribuirEntidadeCompanhiaAberta(companhia);
                 int registro = companhiaGerenciador.Salvar();
 
-                long documento = SalvarDocumento(registro, TipoDocumento.FormularioCadastral, "31/12/2023");
+                long documento = FormulariosTests.SalvarDocumento(registro, TipoDocumento.FormularioCadastral, "31/12/2023", 0);
                 FormularioCadastralGerenciador dadosGerais = new FormularioCadastralGerenciador(documento, registro);
                 dadosGerais.AtribuirNomePaginaWeb("www.exemplo.com.br");
                 dadosGerais.Salvar();
                 AppDomain.CurrentDomain.SetData("relatorio", ImprimirNaJanela(documento, 25));
 
-                documento = SalvarDocumento(registro, TipoDocumento.FormularioReferencia, "31/12/2015");
+                documento = FormulariosTests.SalvarDocumento(registro, TipoDocumento.FormularioReferencia, "31/12/2015", 0);
                 DatasExerciciosSociaisGerenciador exercicios = new DatasExerciciosSociaisGerenciador(-1);
                 exercicios.AtribuirDataInicioEmCurso("01/01/2015");
                 exercicios.AtribuirDataFimEmCurso("31/12/2015");
@@ -213,19 +213,6 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", string.Join(" | ", File.ReadAllLines(arquivo).Select(linha => linha.Split('\t'))
                     .Where(colunas => colunas[0] == "1.01.01" || colunas[0] == "1.01.02").Select(colunas => colunas[0] + ": " + colunas[3])));
             });
-        }
-
-        internal static long SalvarDocumento(int registro, TipoDocumento tipo, string dataReferencia)
-        {
-            DocumentoGerenciador documentoGerenciador = new DocumentoGerenciador();
-            documentoGerenciador.AtribuirTipoDocumento((int)tipo);
-            documentoGerenciador.AtribuirRegistroNorrovio(registro);
-            documentoGerenciador.AtribuirDataReferenciaDocumento(dataReferencia, false);
-            documentoGerenciador.AtribuirMoeda(1);
-            documentoGerenciador.AtribuirEscalaMoeda(1);
-            documentoGerenciador.AtribuirEscalaQuantidade(1);
-            documentoGerenciador.AtribuirTipoApresentacao(1);
-            return Convert.ToInt64(documentoGerenciador.Salvar());
         }
 
         private static System.Collections.Generic.IEnumerable<TreeNode> Nos(TreeNodeCollection nos)
