@@ -15,6 +15,7 @@ namespace System.Data.SqlServerCe
         private SqlCeTransaction _transaction;
         private string _commandText;
         private CommandType _commandType = CommandType.Text;
+        private SqliteDataReader _leitor;
 
         public SqlCeCommand()
         {
@@ -125,7 +126,8 @@ namespace System.Data.SqlServerCe
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
-            return Preparar().ExecuteReader(behavior);
+            _leitor = Preparar().ExecuteReader(behavior);
+            return _leitor;
         }
 
         private static readonly string[] FormatosData = { "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd HH:mm", "yyyy-MM-dd" };
@@ -133,6 +135,7 @@ namespace System.Data.SqlServerCe
         private SqliteCommand Preparar()
         {
             _sqlite.Connection = _connection.Sqlite;
+            _connection.Registrar(this);
             _sqlite.Transaction = _transaction == null ? null : _transaction.Sqlite;
             _sqlite.CommandText = TraducaoTSql.Traduzir(_commandText);
             // SQL Server reads a date written as text as a date where it meets a DATETIME column; the
@@ -150,6 +153,20 @@ namespace System.Data.SqlServerCe
                 }
             }
             return _sqlite;
+        }
+
+        /// <summary>
+        /// Closes the reader of the last run, when still open, and frees the SQLite statements;
+        /// the text and parameters stay for the next run.
+        /// </summary>
+        internal void LiberarInstrucoes()
+        {
+            if (_leitor != null)
+            {
+                _leitor.Close();
+                _leitor = null;
+            }
+            _sqlite.Connection = null;
         }
 
         protected override void Dispose(bool disposing)

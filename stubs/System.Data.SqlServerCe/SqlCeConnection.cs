@@ -3,6 +3,7 @@
 // string is the SQL Compact one ("Data Source=...sdf; Max Database Size=...; ..."): only the Data
 // Source is used, |DataDirectory| stands for the program's folder and backslashes become '/'.
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Text.RegularExpressions;
@@ -14,6 +15,10 @@ namespace System.Data.SqlServerCe
     {
         private readonly SqliteConnection _sqlite = new SqliteConnection();
         private string _connectionString;
+        // The commands run on this connection since it opened: Close frees their SQLite statements
+        // first. Left to the garbage collector, they were freed on its thread after the file had
+        // closed, and Mono aborted there (double free in sqlite3_finalize).
+        private readonly HashSet<SqlCeCommand> _comandos = new HashSet<SqlCeCommand>();
 
         static SqlCeConnection()
         {
@@ -77,7 +82,17 @@ namespace System.Data.SqlServerCe
 
         public override void Close()
         {
+            foreach (SqlCeCommand comando in _comandos)
+            {
+                comando.LiberarInstrucoes();
+            }
+            _comandos.Clear();
             _sqlite.Close();
+        }
+
+        internal void Registrar(SqlCeCommand comando)
+        {
+            _comandos.Add(comando);
         }
 
         public override void ChangeDatabase(string databaseName)
@@ -99,6 +114,7 @@ namespace System.Data.SqlServerCe
         {
             if (disposing)
             {
+                Close();
                 _sqlite.Dispose();
             }
             base.Dispose(disposing);
