@@ -96,6 +96,30 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal("7.2", Configuracao("VersaoBuild"));
         }
 
+        [Fact]
+        public void VersaoDeBanco_CopiaAsVersoesDaBaseAntigaParaANova()
+        {
+            // The old database holds 7.0.1.1 and 7.1.0.0; the package, a new database file whose version table is empty.
+            Dados().Salvar(new VersaoExecutavelSistema
+                { NumeroVersaoExecutavelSistema = "7", NumeroVersaoFixSistema = "1", NumeroVersaoBancoDadosSistema = "0", NumeroVersaoScriptSistema = "0" });
+            string pacote = Path.Combine(_pasta, "Pacote");
+            Directory.CreateDirectory(pacote);
+            string banco = Path.Combine(pacote, "FormulariosV7B1.sdf");
+            File.Move(BancoDadosDeTeste.Criar(pacote), banco);
+            new VersaoExecutavelSistemaDados(new Database("Data Source=" + banco), "").ExecutarScript("DELETE FROM TFRECTRL_VERS_SIST", out _);
+            Compactador.Compactar(Path.Combine(_servidor, "frmDownloadRelease.aspx"), pacote, true);
+            File.WriteAllText(Path.Combine(_servidor, "frmValidarRelease.aspx"),
+                "<Atualizador><Sistema><Release><Num>7.1.1.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
+                "<OM>N</OM><Nota>Correções</Nota><Tp>B</Tp></Release></Sistema></Atualizador>");
+
+            Atualizar();
+
+            // The program now on the new database, which holds the old database's rows once each and the new release's.
+            string novoBanco = Configuracao("SqlCeConnectionString");
+            Assert.Contains("FormulariosV7B1.sdf", novoBanco);
+            Assert.Equal(new[] { "7.1.1.0", "7.1.0.0", "7.0.1.1" }, Dados().SelecionarTodos(novoBanco).Select(v => v.ReleaseVersao));
+        }
+
         /// <summary>A setting of the program's EmpresasNet.exe.config in its folder.</summary>
         private string Configuracao(string chave)
         {

@@ -313,12 +313,12 @@ namespace Torvazo.Formularios.Atualizador.Dados
         }
 
         internal List<VersaoExecutavelSistema> SelecionarTodos() {
-            return this.SelecionarTodos(string.Empty);
+            return this.SelecionarTodos(this.Database.ConnectionString);
         }
 
         /// <summary>
-        /// Uses the same aliases, order and mapping as Selecionar. The reader is disposed before
-        /// finally closes the connection.
+        /// Reads the database of connString, with the same aliases, order and mapping as Selecionar.
+        /// The reader is disposed before finally closes the connection.
         /// </summary>
         public List<VersaoExecutavelSistema> SelecionarTodos(string connString)
         {
@@ -352,12 +352,13 @@ namespace Torvazo.Formularios.Atualizador.Dados
                 sb.Append("NUM_VERS_BANC_DADO DESC, ");
                 sb.Append("NUM_VERS_SCRP DESC ");
 
-                
-                this.Database.CreateSqlStringCommand(sb.ToString());
+                Database database = new Database(connString);
+                _conexao = database.Connection;
+                database.CreateSqlStringCommand(sb.ToString());
 
-                using (IDataReader dr = this.Database.ExecuteReader())
+                using (IDataReader dr = database.ExecuteReader())
                 {
-                    if (dr.Read())
+                    while (dr.Read())
                     {
                         entidade = new VersaoExecutavelSistema();
                         
