@@ -85,13 +85,14 @@ namespace Torvazo.Formularios.Testes
                 Assert.StartsWith("sem grupo: Valor inválido\n", resultado);
                 Assert.Contains("\n2: 870 2 Assembleia sem jornais | 12. Assembleia e Administração | Jornais e Publicações | Assembleia sem jornais\n", resultado);
                 Assert.Contains("\n3: 1017 2 Sem proventos no trimestre | Dados da Empresa | Proventos em Dinheiro | Sem proventos no trimestre\n", resultado);
+                Assert.Contains("\n4: 870 2 Sem proventos no exercício | Dados da Empresa | Proventos em Dinheiro | Sem proventos no exercício\n", resultado);
                 Assert.DoesNotContain("'Erro'", resultado);
                 Assert.DoesNotContain("'ERRO'", resultado);
             }
         }
 
         /// <summary>
-        /// In the program's domain, with the company's FCA: an FRE and an ITR, each selected in the tree; Formulário →
+        /// In the program's domain, with the company's FCA: an FRE, an ITR and a DFP, each selected in the tree; Formulário →
         /// Justificativa, a group and a quadro chosen, the text typed, the line and the screen saved; then the screen reopened
         /// from the menu and its saved line, group, quadro and text read.
         /// </summary>
@@ -102,11 +103,13 @@ namespace Torvazo.Formularios.Testes
                 int registro = ExportacaoTests.Versoes(mdi).Single().NumeroSequencialRegistroNorrovio;
                 FormulariosTests.SalvarDocumento(registro, TipoDocumento.FormularioReferencia, "31/12/2015", 0);
                 FormulariosTests.SalvarDocumento(registro, TipoDocumento.InformacoesTrimestrais, "31/03/2023", 0);
+                FormulariosTests.SalvarDocumento(registro, TipoDocumento.DemonstracaoFinanceira, "31/12/2025", 0);
                 typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
 
                 string resultado = "";
                 foreach (object[] justificativa in new[] { new object[] { TipoDocumento.FormularioReferencia, 838, 870, "Assembleia sem jornais" },
-                                                           new object[] { TipoDocumento.InformacoesTrimestrais, 207, 1017, "Sem proventos no trimestre" } })
+                                                           new object[] { TipoDocumento.InformacoesTrimestrais, 207, 1017, "Sem proventos no trimestre" },
+                                                           new object[] { TipoDocumento.DemonstracaoFinanceira, 1654, 870, "Sem proventos no exercício" } })
                 {
                     ExportacaoTests.Selecionar(mdi, ExportacaoTests.Versoes(mdi).First(v => v.CodigoTipoDocumento == (int)justificativa[0]));
                     Form tela = AbrirJustificativa(mdi);
