@@ -556,7 +556,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 					if (node.CodigoGrupoQuadroCampo == 252)
 						bytes = PrepararRelatorio(node, new RelatorioDemonstracoesFinanceirasPadronizadas.DadosDaEmpresa.Partes.CaracteristicasDaEmpresa());
 
-					if (node.CodigoGrupoQuadroCampo == 263)
+					if (node.CodigoGrupoQuadroCampo == 870)
 						bytes = PrepararRelatorio(node, new RelatorioDemonstracoesFinanceirasPadronizadas.DadosDaEmpresa.Partes.ProventosEmDinheiro());
 
 					if (node.CodigoGrupoQuadroCampo == 279)
