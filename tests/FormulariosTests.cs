@@ -357,7 +357,7 @@ namespace Torvazo.Formularios.Testes
         /// The financial statements form and periods of an ITR or DFP, saved as the document screen (FormularioDocumento)
         /// saves them: an industrial company with both individual and consolidated statements.
         /// </summary>
-        private static void CadastrarDemonstracaoFinanceira(long documento, CompanhiaAberta companhia, bool itr)
+        internal static void CadastrarDemonstracaoFinanceira(long documento, CompanhiaAberta companhia, bool itr)
         {
             FormularioDemonstracaoFinanceiraGerenciador formulario = new FormularioDemonstracaoFinanceiraGerenciador();
             formulario.AtribuirNumeroSequencialDocumento(documento);

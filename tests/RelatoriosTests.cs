@@ -37,31 +37,35 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void Imprimir_AbreOQuadroMarcadoComOsDadosDigitados()
         {
-            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            // The statements' report reads its template from the program's folder (Application.StartupPath): run as the program.
+            string programa = BancoDadosDeTeste.CriarLinkDoPrograma("RelatoriosTests");
             try
             {
-                // One domain for both documents: PdfPig, which reads the report's PDF, crashes Mono when a second domain of the
+                // One domain for all documents: PdfPig, which reads the report's PDF, crashes Mono when a second domain of the
                 // process uses it.
-                dominio.DoCallBack(ImprimirDadosGerais);
-                Assert.Equal("", dominio.GetData("falha"));
-                string relatorio = (string)dominio.GetData("relatorio");
-                Assert.Contains("ListaViewRelatorioDadosGerais #1 NomeEmpresarial: COMPANHIA EXEMPLO S.A.", relatorio);
-                Assert.Contains("ListaViewRelatorioDadosGerais #1 NomePaginaWeb: www.exemplo.com.br", relatorio);
+                string[] relatorios = BancoDadosDeTeste.ExecutarComoPrograma(_pasta, programa, ImprimirDadosGerais).Split('\f');
+                Assert.Equal("", relatorios[0]);
+                Assert.Contains("ListaViewRelatorioDadosGerais #1 NomeEmpresarial: COMPANHIA EXEMPLO S.A.", relatorios[1]);
+                Assert.Contains("ListaViewRelatorioDadosGerais #1 NomePaginaWeb: www.exemplo.com.br", relatorios[1]);
                 // The FRE's report goes another way, and also picks the quadro by its code.
-                relatorio = (string)dominio.GetData("relatorioFRE");
-                Assert.Contains("ViewRelatorioDescreverNivelEndividamentoEmissor #1 DataExercicio: 31/12/2014", relatorio);
-                Assert.Contains("ViewRelatorioDescreverNivelEndividamentoEmissor #1 MontanteTotalDividaFormatado: 1.500.000,00", relatorio);
+                Assert.Contains("ViewRelatorioDescreverNivelEndividamentoEmissor #1 DataExercicio: 31/12/2014", relatorios[2]);
+                Assert.Contains("ViewRelatorioDescreverNivelEndividamentoEmissor #1 MontanteTotalDividaFormatado: 1.500.000,00", relatorios[2]);
+                // The ITR's balance sheet goes through the statements' report, which edits its template.
+                Assert.Contains("lista #1 Conta: 1.01.01", relatorios[3]);
+                Assert.Contains("lista #1 Coluna1: 1.500", relatorios[3]);
             }
             finally
             {
-                AppDomain.Unload(dominio);
+                File.Delete(programa);
             }
         }
 
         /// <summary>
         /// In the program's domain: a company and its FCA saved through the business layer, the web page typed in as the
-        /// general data screen saves it, and its FRE with the fiscal years and a debt level line as their screens save them;
-        /// then each printed in the main window: the FCA's quadro "Identificação" and the FRE's "Nível de Endividamento".
+        /// general data screen saves it, its FRE with the fiscal years and a debt level line as their screens save them, and
+        /// its ITR with a value in the balance sheet as its screen saves it; then each printed in the main window: the FCA's
+        /// quadro "Identificação", the FRE's "Nível de Endividamento" and the ITR's "Balanço Patrimonial Ativo". The dialogs
+        /// and the three reports' texts come back, split by form feeds.
         /// </summary>
         private static void ImprimirDadosGerais()
         {
@@ -94,7 +98,7 @@ namespace Torvazo.Formularios.Testes
                 FormularioCadastralGerenciador dadosGerais = new FormularioCadastralGerenciador(documento, registro);
                 dadosGerais.AtribuirNomePaginaWeb("www.exemplo.com.br");
                 dadosGerais.Salvar();
-                AppDomain.CurrentDomain.SetData("relatorio", ImprimirNaJanela(documento, 25));
+                string relatorios = "\f" + ImprimirNaJanela(documento, 25);
 
                 documento = FormulariosTests.SalvarDocumento(registro, TipoDocumento.FormularioReferencia, "31/12/2015", 0);
                 DatasExerciciosSociaisGerenciador exercicios = new DatasExerciciosSociaisGerenciador(-1);
@@ -111,13 +115,21 @@ namespace Torvazo.Formularios.Testes
                 nivel.AtribuirMontanteTotalDivida("1.500.000,00");
                 nivel.IncluirItem();
                 nivel.Salvar();
-                AppDomain.CurrentDomain.SetData("relatorioFRE", ImprimirNaJanela(documento, 801));
-                AppDomain.CurrentDomain.SetData("falha", dialogos);
+                relatorios += "\f" + ImprimirNaJanela(documento, 801);
+
+                documento = FormulariosTests.SalvarDocumento(registro, TipoDocumento.InformacoesTrimestrais, "31/03/2023", 0);
+                FormulariosTests.CadastrarDemonstracaoFinanceira(documento, companhia, true);
+                InfoFinaDFinGerenciador contas = new InfoFinaDFinGerenciador(documento, false);
+                List<InfoFinaDFin> balanco = contas.Listar((int)TipoEmpresa.IndustriaComercio, 3, 2, 1, 0).ToList();
+                balanco.First(c => c.PlanoConta.NumeroConta == "1.01.01").ValorConta2 = 1500;
+                contas.SalvarValoresPlanoConta(balanco, 0);
+                relatorios += "\f" + ImprimirNaJanela(documento, 79);
+                AppDomain.CurrentDomain.SetData("resultado", dialogos + relatorios);
             }
             catch (Exception ex)
             {
                 // An exception of the program's own types would not cross back to the test's domain.
-                AppDomain.CurrentDomain.SetData("falha", dialogos + ex);
+                AppDomain.CurrentDomain.SetData("resultado", dialogos + ex);
             }
             finally
             {
