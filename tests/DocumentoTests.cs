@@ -67,6 +67,52 @@ namespace Torvazo.Formularios.Testes
             }
         }
 
+        [Fact]
+        public void Idioma_TrocadoDepoisDeFecharONovoDocumento_TraduzArvoreETelaAberta()
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(TrocarIdioma);
+                Assert.Equal("", dominio.GetData("falha"));
+                Assert.Equal(0, dominio.GetData("erros"));
+                Assert.Equal("Save Name corporate FCA - Registration Form | Salvar Razão social FCA - Formulário Cadastral | ", dominio.GetData("textos"));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        /// <summary>
+        /// The new-document screen (an FCA saved) closed, Nova Companhia left open, then Ajuda → Configuração: Inglês and Salvar,
+        /// then Português and Salvar; after each, the texts of the dialog's button, the open screen's label and the tree's FCA.
+        /// </summary>
+        private static void TrocarIdioma()
+        {
+            NaJanelaPrincipal((mdi, registro, ano) =>
+            {
+                string textos = "";
+                Novo(mdi, registro, TipoDocumento.FormularioCadastral, f => Preencher(f, "mtxtAno", ano.ToString()));
+                mdi.AbrirFormulario("FormularioCompanhia", "FormularioCompanhia", "");
+                foreach (string idioma in new[] { "rdbIngles", "rdbPortugues" })
+                {
+                    // Run by the dialog's own loop, before the timer answers it.
+                    mdi.BeginInvoke((MethodInvoker)delegate
+                    {
+                        Form configuracao = Application.OpenForms.OfType<FormularioConfiguracoes>().Single();
+                        Campo<RadioButton>(configuracao, idioma).Checked = true;
+                        Campo<Button>(configuracao, "btnSalvar").PerformClick();
+                        textos += Campo<Button>(configuracao, "btnSalvar").Text + " ";
+                        configuracao.Close();
+                    });
+                    Invocar(mdi, "mnuConfiguracao_Click");
+                    textos += Campo<Label>(mdi.MdiChildren.OfType<FormularioCompanhia>().Single(), "lblRazaoSocial").Text + " " + mdi.GetTreeViewAccordionMenu("01234").Nodes[1].Nodes[0].Text + " | ";
+                }
+                AppDomain.CurrentDomain.SetData("textos", textos);
+            });
+        }
+
         private static void CriarDocumentos()
         {
             NaJanelaPrincipal((mdi, registro, ano) =>

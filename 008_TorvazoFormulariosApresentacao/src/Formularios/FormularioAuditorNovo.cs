@@ -2473,6 +2473,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            LiteralGerenciador.IdiomaAlterado -= LiteralGerenciador_IdiomaAlterado;
             // Releases the designer components, then the base form.
             if (disposing && (components != null))
             {

@@ -6,6 +6,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         protected override void Dispose(bool disposing)
         {
+            Gerenciador.LiteralGerenciador.IdiomaAlterado -= LiteralGerenciador_IdiomaAlterado;
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -582,6 +582,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            LiteralGerenciador.IdiomaAlterado -= LiteralGerenciador_IdiomaAlterado;
             if (disposing && (components != null))
                 components.Dispose();
 

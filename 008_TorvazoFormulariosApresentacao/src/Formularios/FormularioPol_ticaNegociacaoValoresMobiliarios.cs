@@ -838,6 +838,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         #region Dispose
         protected override void Dispose(Boolean disposing)
         {
+            LiteralGerenciador.IdiomaAlterado -= LiteralGerenciador_IdiomaAlterado;
             if (disposing && (components != null))
             {
                 components.Dispose();

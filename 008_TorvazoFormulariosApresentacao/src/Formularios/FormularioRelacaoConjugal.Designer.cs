@@ -13,6 +13,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            Gerenciador.LiteralGerenciador.IdiomaAlterado -= LiteralGerenciador_IdiomaAlterado;
             if (disposing && (components != null))
             {
                 components.Dispose();
