@@ -176,13 +176,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this.tvVerificacao.ImageList = new ImageList();
             // Icon paths are built by removing the executable name from the upper-cased path. A
             // missing file throws from Image.FromFile. "Atencao" and "Aviso" share the same
-            // warning icon.
-            this.tvVerificacao.ImageList.Images.Add("Erro", Image.FromFile(Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + "Imagens\\Icones\\IC_VAL_ERROR.png"));
-            this.tvVerificacao.ImageList.Images.Add("Atencao", Image.FromFile(Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + "Imagens\\Icones\\IC_VAL_WARNING.png"));
-            this.tvVerificacao.ImageList.Images.Add("Aviso", Image.FromFile(Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + "Imagens\\Icones\\IC_VAL_WARNING.png"));
-            this.tvVerificacao.ImageList.Images.Add("Informacao", Image.FromFile(Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + "Imagens\\Icones\\IC_VAL_INFO.png"));
-            this.tvVerificacao.ImageList.Images.Add("Sucesso", Image.FromFile(Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + "Imagens\\Icones\\IC_VAL_CHECK.png"));
-            this.tvVerificacao.ImageList.Images.Add("Versao", Image.FromFile(Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + "Imagens\\Icones\\IC_VAL_VERSION.png"));
+            // warning icon. Path.GetFullPath hands the native image loader the path with the
+            // system's separators.
+            this.tvVerificacao.ImageList.Images.Add("Erro", Image.FromFile(System.IO.Path.GetFullPath(Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + "Imagens\\Icones\\IC_VAL_ERROR.png")));
+            this.tvVerificacao.ImageList.Images.Add("Atencao", Image.FromFile(System.IO.Path.GetFullPath(Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + "Imagens\\Icones\\IC_VAL_WARNING.png")));
+            this.tvVerificacao.ImageList.Images.Add("Aviso", Image.FromFile(System.IO.Path.GetFullPath(Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + "Imagens\\Icones\\IC_VAL_WARNING.png")));
+            this.tvVerificacao.ImageList.Images.Add("Informacao", Image.FromFile(System.IO.Path.GetFullPath(Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + "Imagens\\Icones\\IC_VAL_INFO.png")));
+            this.tvVerificacao.ImageList.Images.Add("Sucesso", Image.FromFile(System.IO.Path.GetFullPath(Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + "Imagens\\Icones\\IC_VAL_CHECK.png")));
+            this.tvVerificacao.ImageList.Images.Add("Versao", Image.FromFile(System.IO.Path.GetFullPath(Application.ExecutablePath.ToUpper().Replace("EMPRESASNET.EXE", "") + "Imagens\\Icones\\IC_VAL_VERSION.png")));
 
             string referencia = string.Empty;
             referencia = Funcoes.FormatarDataDDMMAAAA(_documento.DataReferenciaDocumento);
