@@ -68,6 +68,50 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal("Importado sucesso|FCA www.exemplo.com.br", ExecutarNoDominio(Importar));
         }
 
+        [Fact]
+        public void Validar_ItrDfpESec_AbremATelaDeVerificacaoComSeusGrupos()
+        {
+            Assert.Equal("COMPANHIA EXEMPLO S.A. - 31/03/2026 - V1: Dados da Empresa, DFs Individuais, DFs Consolidadas; "
+                + "Demonstração das Mutações do Patrimônio Líquido [Sucesso]\n"
+                + "COMPANHIA EXEMPLO S.A. - 31/12/2025 - V1: Dados da Empresa, DFs Individuais, DFs Consolidadas; "
+                + "Demonstração das Mutações do Patrimônio Líquido [Sucesso]\n"
+                + "COMPANHIA EXEMPLO S.A. - SEC - 31/03/2026 - V1: Características Gerais, Dados da Securitizadora; Dados da Operação []\n",
+                ExecutarNoDominio(ValidarItrDfpESec));
+        }
+
+        /// <summary>
+        /// A new ITR, DFP and SEC of the company (the SEC with the checks its document screen saves, built from the main
+        /// window's tree as Validar builds them), each selected in the tree; Formulário → Validar: the check screen's root, its
+        /// groups, and the last quadro of the DFs Individuais (the DMPL) or the SEC's first quadro.
+        /// </summary>
+        private static void ValidarItrDfpESec()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                int registro = Versoes(mdi).Single().NumeroSequencialRegistroNorrovio;
+                FormulariosTests.SalvarDocumento(registro, TipoDocumento.InformacoesTrimestrais, "31/03/2026", 0);
+                FormulariosTests.SalvarDocumento(registro, TipoDocumento.DemonstracaoFinanceira, "31/12/2025", 0);
+                long sec = FormulariosTests.SalvarDocumento(registro, TipoDocumento.SEC, "31/03/2026", 0);
+                FormulariosTests.CadastrarSecuritizadora(sec);
+                typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                new ValidacaoSecGerenciador().Salvar((List<Validacao>)typeof(FormularioMdi).GetMethod("CarregarValidacao", Privado).Invoke(mdi, new object[] { mdi.RetornarNodeSec(), sec }));
+
+                string resultado = "";
+                foreach (TipoDocumento tipo in new[] { TipoDocumento.InformacoesTrimestrais, TipoDocumento.DemonstracaoFinanceira, TipoDocumento.SEC })
+                {
+                    Selecionar(mdi, Versoes(mdi).First(v => v.CodigoTipoDocumento == (int)tipo));
+                    Clicar(mdi, "btnValidar_Click");
+                    Form verificacao = mdi.MdiChildren.Single();
+                    TreeNode raiz = ((TreeView)verificacao.GetType().GetField("tvVerificacao", Privado).GetValue(verificacao)).Nodes[0];
+                    TreeNode quadro = tipo == TipoDocumento.SEC ? raiz.Nodes[0].Nodes[0] : raiz.Nodes[1].LastNode;
+                    resultado += string.Join(" / ", dialogos) + raiz.Text + ": " + string.Join(", ", raiz.Nodes.Cast<TreeNode>().Select(g => g.Text)) + "; "
+                        + quadro.Text + " [" + quadro.ImageKey + "]\n";
+                    verificacao.Close();
+                }
+                return resultado;
+            });
+        }
+
         /// <summary>Formulário → Validar on the FCA's version: the check screen's tree, its first group's quadros and their first notice.</summary>
         private static void Validar()
         {

@@ -312,7 +312,10 @@ namespace Torvazo.Formularios.Testes
             return texto == null ? "" : texto.Split('\n')[0].Trim();
         }
 
-        /// <summary>Expands every node as the user does (loading the documents' quadros) and gathers the quadros.</summary>
+        /// <summary>
+        /// Expands every node as the user does (loading the documents' quadros) and gathers the quadros; the ITR's and DFP's
+        /// DMPL (named 0|1|0|0 or 0|2|0|0) opens no screen itself, its periods do.
+        /// </summary>
         private static void Expandir(TreeNodeCollection nos, List<TreeNodeGrupoQuadroCampoSubCampo> quadros)
         {
             foreach (TreeNode no in nos.Cast<TreeNode>().ToList())
@@ -320,7 +323,7 @@ namespace Torvazo.Formularios.Testes
                 no.Expand();
                 TreeNodeGrupoQuadroCampoSubCampo quadro = no as TreeNodeGrupoQuadroCampoSubCampo;
                 if (quadro != null && quadro.NumeroSequencialDocumento > 0 && !string.IsNullOrEmpty(quadro.FormularioAbrir)
-                    && quadro.TipoItem != TreeNodeGrupoQuadroCampoSubCampo.Tipo.Documento)
+                    && quadro.TipoItem != TreeNodeGrupoQuadroCampoSubCampo.Tipo.Documento && !quadro.FormularioAbrir.StartsWith("0|"))
                     quadros.Add(quadro);
                 Expandir(no.Nodes, quadros);
             }
@@ -397,7 +400,7 @@ namespace Torvazo.Formularios.Testes
         /// The securitisation filing's own rows, saved as its document screen (FormularioDocumentoFSE2) saves them: the form
         /// with its period type, the periods, and one security (CRI, with a trustee regime) with one issue and one series.
         /// </summary>
-        private static void CadastrarSecuritizadora(long documento)
+        internal static void CadastrarSecuritizadora(long documento)
         {
             FormularioSecuritizadoraGerenciador formulario = new FormularioSecuritizadoraGerenciador();
             formulario.AtribuirCodigoTipoPeriodoFormulario((int)TipoPeriodoSecuritizadora.Trimestral);
