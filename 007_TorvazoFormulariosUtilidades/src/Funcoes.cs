@@ -609,13 +609,13 @@ namespace Torvazo.Formularios.Utilidades
             string[] saida = new string[2];
             string[] strSeparador;
 
-            strSeparador = caminhoCompletoArquivo.Trim().Split(Convert.ToChar("\\"));
+            strSeparador = caminhoCompletoArquivo.Trim().Split(Convert.ToChar("\\"), Path.DirectorySeparatorChar);
             saida[0] = string.Empty;
             saida[1] = string.Empty;
 
-            // Every segment before the last backslash is rejoined with backslashes. "D:\x\y.xml"
-            // gives "D:\x\" and "y.xml". A path with no backslash gives an empty folder and the
-            // whole string as the name.
+            // Every segment before the last backslash (or the system's separator) is rejoined with
+            // backslashes. "D:\x\y.xml" gives "D:\x\" and "y.xml". A path with no separator gives an
+            // empty folder and the whole string as the name.
             for (int cont = 0; cont < strSeparador.Length - 1; cont++)
             {
                 saida[0] = saida[0].Trim() + strSeparador[cont].Trim() + "\\";
