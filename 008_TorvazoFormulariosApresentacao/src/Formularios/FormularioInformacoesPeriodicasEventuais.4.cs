@@ -107,10 +107,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this.mtbHoraMinutoAssociacao.Enabled = true;
 			cmbAssunto.Enabled = true;
 			dgvAssuntos.Enabled = true;
-			dgvAssuntos.DesabilitarBotoes( true );
+			dgvAssuntos.DesabilitarBotoes( false );
 			cmbPublicacao.Enabled = true;
 			dgvPublicacoes.Enabled = true;
-			dgvPublicacoes.DesabilitarBotoes( true );
+			dgvPublicacoes.DesabilitarBotoes( false );
 			btnBrowse.Enabled = true;
 			btnSalvar.Enabled = true;
 
@@ -284,10 +284,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     this.mtbHoraMinutoAssociacao.Enabled = false;
 					cmbAssunto.Enabled = false;
 					dgvAssuntos.Enabled = false;
-					dgvAssuntos.DesabilitarBotoes( false );
+					dgvAssuntos.DesabilitarBotoes( true );
 					cmbPublicacao.Enabled = false;
 					dgvPublicacoes.Enabled = false;
-					dgvPublicacoes.DesabilitarBotoes( false );
+					dgvPublicacoes.DesabilitarBotoes( true );
 					// The browse button stays enabled on a closed version while saving is blocked.
 					btnBrowse.Enabled = true;
 					btnSalvar.Enabled = false;
