@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Torvazo.Formularios.Apresentacao.Controles
@@ -456,8 +457,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
             if (_estadoGrid == EstadoGrid.Nenhum && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
             {
-                // A row with Index -1 is a shared row that is not yet in the collection.
-                if (e.Row.Index == -1)
+                // A row with Index -1 is a shared row that is not yet in the collection. Mono: Rows.Add(values) selects the
+                // first row of an empty grid before it sets the row's values (.NET sets them first): a row with no value yet.
+                if (e.Row.Index == -1 || (dgvCustomizado.DataSource == null && e.Row.Cells.Cast<DataGridViewCell>().All(c => c.Value == null)))
                 {
                     return;
                 }
