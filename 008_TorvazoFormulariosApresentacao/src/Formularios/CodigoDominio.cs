@@ -1,12 +1,13 @@
 namespace Torvazo.Formularios.Apresentacao.Formularios
 {
     /// <summary>
-    /// Opções Sim (1) e Não (2) dos domínios de sim/não, usadas pela tela de IPE para marcar um
-    /// assunto ou publicação "outro" informado pelo usuário.
+    /// Marca, na coluna de ordem das grades de assuntos e publicações da tela de IPE, um assunto ou
+    /// publicação "outro" informado pelo usuário (SIM, ordem 2) ou um do cadastro (NAO, ordem 1),
+    /// como a leitura e a gravação dos assuntos e publicações do documento os ordenam.
     /// </summary>
     public enum CodigoDominio
     {
-        SIM = 1,
-        NAO = 2
+        SIM = 2,
+        NAO = 1
     }
 }
