@@ -82,11 +82,11 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
         /// <summary>
         /// O texto de cada página do PDF, na ordem em que está escrito; de um arquivo que não é PDF (os modelos em Excel
-        /// do menu Ajuda), o seu texto.
+        /// do menu Ajuda, o anexo que os substitutos do Word e do Excel gravam como texto), o seu texto.
         /// </summary>
         private static string TextoPdf(string caminhoArquivo)
         {
-            if (!Path.GetExtension(caminhoArquivo).Equals(".pdf", StringComparison.OrdinalIgnoreCase))
+            if (!File.ReadAllText(caminhoArquivo).StartsWith("%PDF"))
             {
                 return File.ReadAllText(caminhoArquivo);
             }
