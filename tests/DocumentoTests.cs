@@ -67,6 +67,45 @@ namespace Torvazo.Formularios.Testes
             }
         }
 
+        [Fact]
+        public void NovoIpe_ComArquivoAssuntoEPublicacao_SalvoEValido()
+        {
+            string programa = BancoDadosDeTeste.CriarLinkDoPrograma("DocumentoTests");
+            try
+            {
+                Assert.Equal("|0|fato.pdf %PDF-1.4 True 1 1", BancoDadosDeTeste.ExecutarComoPrograma(_pasta, programa, CriarIpeComArquivo));
+            }
+            finally
+            {
+                File.Delete(programa);
+            }
+        }
+
+        /// <summary>
+        /// A Fato Relevante whose file the "Arquivo IPE" dialog hands over by its full path, with a subject and a publication
+        /// of the screen's lists included by their grids' Salvar; read back: the file's name and content, whether the IPE is
+        /// valid and the subject's and publication's order (1, of the lists).
+        /// </summary>
+        private static void CriarIpeComArquivo()
+        {
+            string arquivo = Path.Combine((string)AppDomain.CurrentDomain.GetData("pasta"), "fato.pdf");
+            File.WriteAllText(arquivo, "%PDF-1.4");
+            NaJanelaPrincipal((mdi, registro, ano) => NovoIpe(mdi, registro, "11/03/" + ano, ipe =>
+            {
+                ipe.GetType().GetMethod("ofDialog_FileOk", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(ipe, new object[] { new OpenFileDialog { FileName = arquivo }, new System.ComponentModel.CancelEventArgs() });
+                Campo<ComboBox>(ipe, "cmbAssunto").SelectedIndex = 0;
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(Campo<Control>(ipe, "dgvAssuntos"), "btnSalvar"));
+                Campo<ComboBox>(ipe, "cmbPublicacao").SelectedIndex = 1;
+                Preencher(ipe, "mtbDataPublicacao", "12/03/" + ano);
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(Campo<Control>(ipe, "dgvPublicacoes"), "btnSalvar"));
+            }, "Fato Relevante"));
+            Documento salvo = new DocumentoGerenciador(1, (int)TipoDocumento.IpeExibicao, null).RetornarDocumento();
+            AppDomain.CurrentDomain.SetData("resultado", AppDomain.CurrentDomain.GetData("falha") + "|" + AppDomain.CurrentDomain.GetData("erros") + "|" + string.Join(" ",
+                salvo.NomeArquivoAnexo, System.Text.Encoding.ASCII.GetString(salvo.ImagemArquivoPdf), salvo.IndicadorArquivoValido,
+                salvo.AssuntoDocumento.Single().Ordem, salvo.PublicacaoDocumento.Single().Ordem));
+        }
+
         private static void CriarDocumentos()
         {
             NaJanelaPrincipal((mdi, registro, ano) =>
@@ -121,8 +160,8 @@ namespace Torvazo.Formularios.Testes
             {
                 // A category with a type and a species, and one whose only type and species are the code-0 entries that the
                 // screen selects and locks by itself.
-                NovoIpe(mdi, registro, "10/03/" + ano, "Assembleia", "AGO", "Edital de Convocação");
-                NovoIpe(mdi, registro, "11/03/" + ano, "Fato Relevante");
+                NovoIpe(mdi, registro, "10/03/" + ano, null, "Assembleia", "AGO", "Edital de Convocação");
+                NovoIpe(mdi, registro, "11/03/" + ano, null, "Fato Relevante");
             });
             AppDomain dominio = AppDomain.CurrentDomain;
             dominio.SetData("resultado", string.Join("|", dominio.GetData("falha"), dominio.GetData("erros"), dominio.GetData("obrigatorios"), dominio.GetData("semAssunto") ?? 0, dominio.GetData("ipes")));
@@ -210,9 +249,10 @@ namespace Torvazo.Formularios.Testes
 
         /// <summary>
         /// Formulário → Novo (btnNovo_Click): the periodic/eventual screen, on the company and the IPE type, saved with its
-        /// required fields empty, then with the category, type and species chosen in its lists and the reference date typed.
+        /// required fields empty, then with the category, type and species chosen in its lists, the reference date typed and
+        /// what "preencher" (if any) fills.
         /// </summary>
-        private static void NovoIpe(FormularioMdi mdi, int registro, string data, params string[] classificacao)
+        private static void NovoIpe(FormularioMdi mdi, int registro, string data, Action<Form> preencher, params string[] classificacao)
         {
             Invocar(mdi, "btnNovo_Click");
             Form ipe = mdi.MdiChildren.Single(f => f is FormularioInformacoesPeriodicasEventuais);
@@ -229,6 +269,8 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("semAssunto", 1);
             Preencher(ipe, "mtxtDataReferencia", data);
             Preencher(ipe, "mtxtAno", data.Substring(6));
+            if (preencher != null)
+                preencher(ipe);
             Invocar(ipe, "btnSalvar_Click");
             Application.DoEvents();
         }
