@@ -71,8 +71,9 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void Validar_ItrDfpESec_AbremATelaDeVerificacaoComSeusGrupos()
         {
-            Assert.Equal("COMPANHIA EXEMPLO S.A. - 31/03/2026 - V1: Dados da Empresa, DFs Individuais, DFs Consolidadas; "
+            Assert.Equal("COMPANHIA EXEMPLO S.A. - 31/03/2023 - V1: Dados da Empresa, DFs Individuais, DFs Consolidadas; "
                 + "Demonstração das Mutações do Patrimônio Líquido [Sucesso]\n"
+                + "Balanço Patrimonial Ativo [Atencao]: Dados período não preenchido; DMPL - Exercício Atual: DMPL - Exercício Atual\n"
                 + "COMPANHIA EXEMPLO S.A. - 31/12/2025 - V1: Dados da Empresa, DFs Individuais, DFs Consolidadas; "
                 + "Demonstração das Mutações do Patrimônio Líquido [Sucesso]\n"
                 + "COMPANHIA EXEMPLO S.A. - SEC - 31/03/2026 - V1: Características Gerais, Dados da Securitizadora; Dados da Operação []\n",
@@ -80,32 +81,52 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>
-        /// A new ITR, DFP and SEC of the company (the SEC with the checks its document screen saves, built from the main
-        /// window's tree as Validar builds them), each selected in the tree; Formulário → Validar: the check screen's root, its
-        /// groups, and the last quadro of the DFs Individuais (the DMPL) or the SEC's first quadro.
+        /// A new ITR, DFP and SEC of the company (the ITR with its statements' criteria and periods, the SEC with the checks its
+        /// document screen saves, built from the main window's tree as Validar builds them); 1000 typed in 1.01.01 of the ITR's
+        /// individual balance sheet (assets) and saved; each selected in the tree; Formulário → Validar: the check screen's
+        /// root, its groups, and the last quadro of the DFs Individuais (the DMPL) or the SEC's first quadro; for the ITR, the
+        /// balance sheet's note (the value read, the previous year's period empty) and the DMPL's first period.
         /// </summary>
         private static void ValidarItrDfpESec()
         {
             Executar(delegate (FormularioMdi mdi, List<string> dialogos)
             {
                 int registro = Versoes(mdi).Single().NumeroSequencialRegistroNorrovio;
-                FormulariosTests.SalvarDocumento(registro, TipoDocumento.InformacoesTrimestrais, "31/03/2026", 0);
+                long itr = FormulariosTests.SalvarDocumento(registro, TipoDocumento.InformacoesTrimestrais, "31/03/2023", 0);
+                FormulariosTests.CadastrarDemonstracaoFinanceira(itr, new CompanhiaAberta { NomeRazaoSocialCompanhiaAberta = "COMPANHIA EXEMPLO S.A.", NumeroCnpjCompanhiaAberta = "11222333000181" }, true);
                 FormulariosTests.SalvarDocumento(registro, TipoDocumento.DemonstracaoFinanceira, "31/12/2025", 0);
                 long sec = FormulariosTests.SalvarDocumento(registro, TipoDocumento.SEC, "31/03/2026", 0);
                 FormulariosTests.CadastrarSecuritizadora(sec);
                 typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
                 new ValidacaoSecGerenciador().Salvar((List<Validacao>)typeof(FormularioMdi).GetMethod("CarregarValidacao", Privado).Invoke(mdi, new object[] { mdi.RetornarNodeSec(), sec }));
 
+                TreeView menu = mdi.GetTreeViewAccordionMenu("01234");
+                TreeNodeGrupoQuadroCampoSubCampo versao = Versoes(mdi).First(v => v.CodigoTipoDocumento == 3);
+                Selecionar(mdi, versao);
+                versao.Expand();
+                using (FormulariosTests.VigiaDeDialogos vigia = new FormulariosTests.VigiaDeDialogos())
+                {
+                    Form tela = FormulariosTests.Abrir(mdi, menu, Nos(menu.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>().First(n => n.CodigoTipoDocumento == 3 && n.FormularioAbrir == "ITR.FormularioDemonstracaoFinanceiraITR|1|2|0"), vigia);
+                    FormulariosTests.DigitarNaGrade(tela, "1.01.01", "ValorColuna2", "1000");
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
+                    tela.Close();
+                }
+
                 string resultado = "";
                 foreach (TipoDocumento tipo in new[] { TipoDocumento.InformacoesTrimestrais, TipoDocumento.DemonstracaoFinanceira, TipoDocumento.SEC })
                 {
-                    Selecionar(mdi, Versoes(mdi).First(v => v.CodigoTipoDocumento == (int)tipo));
+                    Selecionar(mdi, Nos(menu.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>().First(v => v.CodigoTipoDocumento == (int)tipo && v.Text == "Versão 1"));
                     Clicar(mdi, "btnValidar_Click");
                     Form verificacao = mdi.MdiChildren.Single();
                     TreeNode raiz = ((TreeView)verificacao.GetType().GetField("tvVerificacao", Privado).GetValue(verificacao)).Nodes[0];
                     TreeNode quadro = tipo == TipoDocumento.SEC ? raiz.Nodes[0].Nodes[0] : raiz.Nodes[1].LastNode;
                     resultado += string.Join(" / ", dialogos) + raiz.Text + ": " + string.Join(", ", raiz.Nodes.Cast<TreeNode>().Select(g => g.Text)) + "; "
                         + quadro.Text + " [" + quadro.ImageKey + "]\n";
+                    if (tipo == TipoDocumento.InformacoesTrimestrais)
+                    {
+                        TreeNode ativo = raiz.Nodes[1].FirstNode, dmpl = raiz.Nodes[1].LastNode.FirstNode;
+                        resultado += ativo.Text + " [" + ativo.ImageKey + "]: " + ativo.FirstNode.Text + "; " + dmpl.Text + ": " + dmpl.FirstNode.Text + "\n";
+                    }
                     verificacao.Close();
                 }
                 return resultado;
