@@ -138,13 +138,16 @@ namespace System.Data.SqlServerCe
             _connection.Registrar(this);
             _sqlite.Transaction = _transaction == null ? null : _transaction.Sqlite;
             _sqlite.CommandText = TraducaoTSql.Traduzir(_commandText);
-            // SQL Server reads a date written as text as a date where it meets a DATETIME column; the
-            // program passes some dates as "yyyy-MM-dd[ HH:mm[:ss]]" text, so these go to SQLite as dates.
+            // SQL Server reads a date written as text as a date where it meets a DATETIME column, in
+            // the program's culture too; the program passes some dates as "yyyy-MM-dd[ HH:mm[:ss]]" text
+            // and the IPE control date in its culture's form ("dd/MM/yyyy HH:mm:ss"), so these go to
+            // SQLite as dates.
             foreach (SqliteParameter parametro in _sqlite.Parameters)
             {
                 DateTime data;
-                if (parametro.Value is string && DateTime.TryParseExact((string)parametro.Value, FormatosData,
-                    CultureInfo.InvariantCulture, DateTimeStyles.None, out data))
+                if (parametro.Value is string && (DateTime.TryParseExact((string)parametro.Value, FormatosData,
+                    CultureInfo.InvariantCulture, DateTimeStyles.None, out data) || DateTime.TryParseExact((string)parametro.Value,
+                    "G", CultureInfo.CurrentCulture, DateTimeStyles.None, out data)))
                 {
                     // The parameter took DbType String from its first value; left so, the date would be
                     // bound as text in the current culture.
