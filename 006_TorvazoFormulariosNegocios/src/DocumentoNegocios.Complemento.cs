@@ -127,9 +127,12 @@ namespace Torvazo.Formularios.Negocios
             }
         }
 
+        /// <summary>
+        /// A data de controle em yyyyMMddHHmmss, os 14 digitos que o nome do arquivo exportado do IPE leva.
+        /// </summary>
         public string RetornarDataControle()
         {
-            return this._documento.DataControle;
+            return DateTime.Parse(this._documento.DataControle, Idioma.Cultura).ToString("yyyyMMddHHmmss");
         }
 
         #endregion
