@@ -8,6 +8,7 @@ using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Formularios;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;
+using Torvazo.Formularios.Utilidades;
 using Xunit;
 
 namespace Torvazo.Formularios.Testes
@@ -65,6 +66,101 @@ namespace Torvazo.Formularios.Testes
             {
                 File.Delete(programa);
             }
+        }
+
+        [Fact]
+        public void Ipe_EntregueEReapresentado_VoltaComoVersao2()
+        {
+            string programa = BancoDadosDeTeste.CriarLinkDoPrograma("DocumentoTests");
+            try
+            {
+                Assert.Equal("2 ata2.pdf Ata corrigida|Versão 1 Versão 2|", BancoDadosDeTeste.ExecutarComoPrograma(_pasta, programa, Reapresentar));
+            }
+            finally
+            {
+                File.Delete(programa);
+            }
+        }
+
+        /// <summary>
+        /// In the program's domain, for a company with a six-digit code (the code a protocol carries): an AGO Ata IPE made, its
+        /// version opened from the tree with a file attached and saved (valid), then delivered by Formulário > Manutenção entrega
+        /// documento with its protocol; its Reapresentação node opened, a reason typed, a new file attached and saved; the tree
+        /// loaded again as the program's start loads it. The version 2 read back (version, file, reason), the versions the tree
+        /// lists and the program's errors shown.
+        /// </summary>
+        private static void Reapresentar()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                CompanhiaAbertaGerenciador companhia = new CompanhiaAbertaGerenciador();
+                companhia.AtribuirEntidadeCompanhiaAberta(new CompanhiaAberta { CodigoNorrovio = "012345", NomeRazaoSocialCompanhiaAberta = "COMPANHIA ENTREGA S.A.",
+                    NumeroCnpjCompanhiaAberta = "11222333000181", CodigoTipoParticipante = 1, CodigoCategoriaEmissor = 1 });
+                NovoIpe(mdi, companhia.Salvar(), "11/03/2024", "Assembleia", "AGO", "Ata");
+                Anexar(Abrir(mdi, vigia, "Versão 1"), "ata.pdf");
+
+                ExportacaoTests.Selecionar(mdi, No(mdi, "Versão 1"));
+                string protocolo = "012345IPE1103202401" + Funcoes.EncodeDataControleProtocolo(FormularioMetroBase.DocumentoSelecionadoBase.DataControle);
+                Form entrega = null;
+                vigia.TelaPreenchida = typeof(FormularioManutencaoDadosEntrega);
+                vigia.Preencher = delegate (Form tela)
+                {
+                    entrega = tela;
+                    Preencher(tela, "mtxtDataFR", "12/03/2024");
+                    Preencher(tela, "txtProtocoloFR", protocolo);
+                    Preencher(tela, "txtIdentificacaoUsuario", "usuario");
+                    Invocar(tela, "btnSalvar_Click");
+                };
+                ExportacaoTests.Clicar(mdi, "mnuManutencao_Click");
+                // A modal screen is only hidden when it closes: disposed while the main window, its owner, is still there.
+                entrega.Dispose();
+
+                Form reapresentacao = Abrir(mdi, vigia, "Reapresentação");
+                Preencher(reapresentacao, "txtMotivoReapresentacao", "Ata corrigida");
+                Anexar(reapresentacao, "ata2.pdf");
+
+                typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                TreeNodeGrupoQuadroCampoSubCampo versao = No(mdi, "Versão 2");
+                Documento lido = new DocumentoGerenciador(versao.NumeroSequencialDocumento, versao.CodigoTipoDocumento, mdi).RetornarDocumento();
+                AppDomain.CurrentDomain.SetData("resultado", lido.NumeroVersaoDocumento + " " + lido.NomeArquivoAnexo + " " + lido.MotivosReapresentacaoDocumento.Single().Descricao + "|"
+                    + string.Join(" ", versao.Parent.Nodes.Cast<TreeNode>().Select(n => n.Text)) + "|" + string.Join(" / ", vigia.Dialogos.Where(FormulariosTests.EhErro)));
+            });
+        }
+
+        /// <summary>The file, made in the test's folder, chosen on the IPE screen (its file dialog's FileOk) and the screen saved.</summary>
+        private static void Anexar(Form ipe, string nome)
+        {
+            string pasta = (string)AppDomain.CurrentDomain.GetData("pasta");
+            File.WriteAllText(Path.Combine(pasta, nome), "%PDF-1.4\n%%EOF\n");
+            typeof(FormularioInformacoesPeriodicasEventuais).GetMethod("ofDialog_FileOk", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(ipe, new object[] { new OpenFileDialog { FileName = pasta + "\\" + nome }, new System.ComponentModel.CancelEventArgs() });
+            Invocar(ipe, "btnSalvar_Click");
+            Application.DoEvents();
+        }
+
+        /// <summary>The node opened from the tree as the user does (FormulariosTests.Abrir): the IPE screen it opens.</summary>
+        private static Form Abrir(FormularioMdi mdi, FormulariosTests.VigiaDeDialogos vigia, string texto)
+        {
+            TreeNodeGrupoQuadroCampoSubCampo no = No(mdi, texto);
+            return FormulariosTests.Abrir(mdi, no.TreeView, no, vigia);
+        }
+
+        /// <summary>The first node of the company 012345 with the text, its tree expanded down to it as the user does.</summary>
+        private static TreeNodeGrupoQuadroCampoSubCampo No(FormularioMdi mdi, string texto)
+        {
+            return No(mdi.GetTreeViewAccordionMenu("012345").Nodes, texto);
+        }
+
+        private static TreeNodeGrupoQuadroCampoSubCampo No(TreeNodeCollection nos, string texto)
+        {
+            foreach (TreeNodeGrupoQuadroCampoSubCampo no in nos)
+            {
+                no.Expand();
+                TreeNodeGrupoQuadroCampoSubCampo achado = no.Text == texto ? no : No(no.Nodes, texto);
+                if (achado != null)
+                    return achado;
+            }
+            return null;
         }
 
         private static void CriarDocumentos()
@@ -252,7 +348,7 @@ namespace Torvazo.Formularios.Testes
 
         private static T Campo<T>(Form formulario, string nome)
         {
-            return (T)formulario.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(formulario);
+            return (T)formulario.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(formulario);
         }
 
         private static void Invocar(Form formulario, string metodo)

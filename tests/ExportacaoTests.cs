@@ -210,7 +210,7 @@ namespace Torvazo.Formularios.Testes
         /// <summary>The document's version selected in the main window's tree, as a click selects it.</summary>
         internal static void Selecionar(FormularioMdi mdi, TreeNodeGrupoQuadroCampoSubCampo versao)
         {
-            TreeView menu = mdi.GetTreeViewAccordionMenu("01234");
+            TreeView menu = versao.TreeView;
             typeof(FormularioMdi).GetMethod("tvwMenu_NodeMouseClick", Privado).Invoke(mdi, new object[] { menu, new TreeNodeMouseClickEventArgs(versao, MouseButtons.Left, 1, 0, 0) });
             menu.SelectedNode = versao;
             typeof(FormularioMdi).GetMethod("tvwMenu_AfterSelect", Privado).Invoke(mdi, new object[] { menu, new TreeViewEventArgs(versao) });

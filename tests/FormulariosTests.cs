@@ -218,9 +218,9 @@ namespace Torvazo.Formularios.Testes
         /// </summary>
         internal static void Executar(AcaoNaJanela acao)
         {
+            FormularioMdi mdi = new FormularioMdi();
             try
             {
-                FormularioMdi mdi = new FormularioMdi();
                 using (VigiaDeDialogos vigia = new VigiaDeDialogos())
                 {
                     string codigo = CadastrarCompanhiaEDocumentos();
@@ -239,12 +239,13 @@ namespace Torvazo.Formularios.Testes
                     Expandir(menu.Nodes, quadros);
                     acao(mdi, menu, quadros, vigia);
                 }
-                mdi.Dispose();
             }
             catch (Exception ex)
             {
                 AppDomain.CurrentDomain.SetData("resultado", ex.ToString());
             }
+            // After a failure too: left to the finalizers, the window's controls failed at the domain's unload, which ended the run.
+            mdi.Dispose();
         }
 
         /// <summary>
