@@ -130,8 +130,8 @@ namespace Torvazo.Formularios.Testes
 
         /// <summary>
         /// A Fato Relevante whose file the "Arquivo IPE" dialog hands over by its full path, with a subject and a publication
-        /// of the screen's lists included by their grids' Salvar; read back: the file's name and content, whether the IPE is
-        /// valid and the subject's and publication's order (1, of the lists).
+        /// of the screen's lists included by their grids' Salvar; read back as the screen reopens it: the file's name and
+        /// content, whether the IPE is valid and the subject's and publication's order (1, of the lists).
         /// </summary>
         private static void CriarIpeComArquivo()
         {
@@ -147,7 +147,7 @@ namespace Torvazo.Formularios.Testes
                 Preencher(ipe, "mtbDataPublicacao", "12/03/" + ano);
                 FormulariosTests.Clicar((Control)FormulariosTests.Campo(Campo<Control>(ipe, "dgvPublicacoes"), "btnSalvar"));
             }, "Fato Relevante"));
-            Documento salvo = new DocumentoGerenciador(1, (int)TipoDocumento.IpeExibicao, null).RetornarDocumento();
+            Documento salvo = new DocumentoGerenciador().RecuperarDocumento(1);
             AppDomain.CurrentDomain.SetData("resultado", AppDomain.CurrentDomain.GetData("falha") + "|" + AppDomain.CurrentDomain.GetData("erros") + "|" + string.Join(" ",
                 salvo.NomeArquivoAnexo, System.Text.Encoding.ASCII.GetString(salvo.ImagemArquivoPdf), salvo.IndicadorArquivoValido,
                 salvo.AssuntoDocumento.Single().Ordem, salvo.PublicacaoDocumento.Single().Ordem));

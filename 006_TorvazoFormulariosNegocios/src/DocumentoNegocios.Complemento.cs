@@ -92,11 +92,14 @@ namespace Torvazo.Formularios.Negocios
 
         #region Selecao
 
+        /// <summary>
+        /// O documento como o construtor o carrega, com os seus assuntos, publicações e motivos de reapresentação.
+        /// </summary>
         public Documento RecuperarDocumento(long numeroSequencialDocumento)
         {
-            using (DocumentoDados documentoDados = new DocumentoDados(Database, ASSINATURA_DOCUMENTO))
+            using (DocumentoNegocios negocios = new DocumentoNegocios(numeroSequencialDocumento, 0))
             {
-                return documentoDados.RecuperarDocumento(numeroSequencialDocumento);
+                return negocios._documento;
             }
         }
 
