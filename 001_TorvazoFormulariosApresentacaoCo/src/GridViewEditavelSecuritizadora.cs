@@ -724,6 +724,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             // the code addresses those columns by name and, elsewhere, by their position in this
             // generated order.
             dgvEditavel.DataSource = _infoFinaDFinEspelhoLista;
+            // Mono makes the columns bound to a List<T> read-only; the settable properties stay editable, as in .NET.
+            foreach (DataGridViewColumn colunaEditavel in dgvEditavel.Columns)
+                colunaEditavel.ReadOnly = false;
 
             Dictionary<string, bool> configuracaoColunas = new Dictionary<string, bool>();
             Dictionary<string, string> descricaoColunas = new Dictionary<string, string>();
