@@ -53,6 +53,9 @@ namespace Torvazo.Formularios.Testes
                 // The ITR's balance sheet goes through the statements' report, which edits its template.
                 Assert.Contains("lista #1 Conta: 1.01.01", relatorios[3]);
                 Assert.Contains("lista #1 Coluna1: 1.500", relatorios[3]);
+                // The SEC's too, with its own accounts, each once.
+                Assert.Contains("#2 Conta: 1.01", relatorios[4]);
+                Assert.Contains("#2 Coluna1: 2.500", relatorios[4]);
             }
             finally
             {
@@ -63,9 +66,9 @@ namespace Torvazo.Formularios.Testes
         /// <summary>
         /// In the program's domain: a company and its FCA saved through the business layer, the web page typed in as the
         /// general data screen saves it, its FRE with the fiscal years and a debt level line as their screens save them, and
-        /// its ITR with a value in the balance sheet as its screen saves it; then each printed in the main window: the FCA's
-        /// quadro "Identificação", the FRE's "Nível de Endividamento" and the ITR's "Balanço Patrimonial Ativo". The dialogs
-        /// and the three reports' texts come back, split by form feeds.
+        /// its ITR and its SEC with a value in the balance sheet as their screens save it; then each printed in the main window:
+        /// the FCA's quadro "Identificação", the FRE's "Nível de Endividamento" and the ITR's and SEC's "Balanço Patrimonial
+        /// Ativo". The dialogs and the four reports' texts come back, split by form feeds.
         /// </summary>
         private static void ImprimirDadosGerais()
         {
@@ -124,6 +127,14 @@ namespace Torvazo.Formularios.Testes
                 balanco.First(c => c.PlanoConta.NumeroConta == "1.01.01").ValorConta2 = 1500;
                 contas.SalvarValoresPlanoConta(balanco, 0);
                 relatorios += "\f" + ImprimirNaJanela(documento, 79);
+                documento = FormulariosTests.SalvarDocumento(registro, TipoDocumento.SEC, "31/03/2023", 0);
+                FormulariosTests.CadastrarSecuritizadora(documento);
+                InfoFinaDfinSecAuxiliarGerenciador contasSec = new InfoFinaDfinSecAuxiliarGerenciador(documento,
+                    new ValorMobiliarioSecuritizadoraGerenciador().Listar(documento, false)[0].NumeroIdentificacaoValorMobiliario, false);
+                List<InfoFinaDfinSecAuxiliar> ativo = contasSec.Listar((int)TipoEmpresa.Securitizadora, (int)TipoDocumento.SEC, 2, 3, 0).ToList();
+                ativo.First(c => c.PlanoConta.NumeroConta == "1.01").ValorConta1 = 2500;
+                contasSec.SalvarValoresPlanoConta(ativo, 0);
+                relatorios += "\f" + ImprimirNaJanela(documento, 45);
                 AppDomain.CurrentDomain.SetData("resultado", dialogos + relatorios);
             }
             catch (Exception ex)
