@@ -112,6 +112,8 @@ namespace Torvazo.Formularios.Testes
                     tela.Close();
                 }
 
+                // The save's "Sucesso" box is answered by whichever watcher's timer comes first: only Validar's boxes count.
+                dialogos.Clear();
                 string resultado = "";
                 foreach (TipoDocumento tipo in new[] { TipoDocumento.InformacoesTrimestrais, TipoDocumento.DemonstracaoFinanceira, TipoDocumento.SEC })
                 {
