@@ -98,19 +98,63 @@ namespace Torvazo.Formularios.Testes
                 mdi.AbrirFormulario("FormularioCompanhia", "FormularioCompanhia", "");
                 foreach (string idioma in new[] { "rdbIngles", "rdbPortugues" })
                 {
-                    // Run by the dialog's own loop, before the timer answers it.
-                    mdi.BeginInvoke((MethodInvoker)delegate
-                    {
-                        Form configuracao = Application.OpenForms.OfType<FormularioConfiguracoes>().Single();
-                        Campo<RadioButton>(configuracao, idioma).Checked = true;
-                        Campo<Button>(configuracao, "btnSalvar").PerformClick();
-                        textos += Campo<Button>(configuracao, "btnSalvar").Text + " ";
-                        configuracao.Close();
-                    });
-                    Invocar(mdi, "mnuConfiguracao_Click");
+                    textos += Configurar(mdi, idioma) + " ";
                     textos += Campo<Label>(mdi.MdiChildren.OfType<FormularioCompanhia>().Single(), "lblRazaoSocial").Text + " " + mdi.GetTreeViewAccordionMenu("01234").Nodes[1].Nodes[0].Text + " | ";
                 }
                 AppDomain.CurrentDomain.SetData("textos", textos);
+            });
+        }
+
+        /// <summary>Ajuda → Configuração: the language chosen and Salvar; the text of the dialog's Salvar after it.</summary>
+        private static string Configurar(FormularioMdi mdi, string idioma)
+        {
+            string salvar = null;
+            // Run by the dialog's own loop, before the timer answers it.
+            mdi.BeginInvoke((MethodInvoker)delegate
+            {
+                Form configuracao = Application.OpenForms.OfType<FormularioConfiguracoes>().Single();
+                Campo<RadioButton>(configuracao, idioma).Checked = true;
+                Campo<Button>(configuracao, "btnSalvar").PerformClick();
+                salvar = Campo<Button>(configuracao, "btnSalvar").Text;
+                configuracao.Close();
+            });
+            Invocar(mdi, "mnuConfiguracao_Click");
+            return salvar;
+        }
+
+        [Fact]
+        public void Idioma_TrocadoComUmDocumentoSelecionado_AbreAVersaoDeOutroDocumento()
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(TrocarIdiomaComDocumentoSelecionado);
+                Assert.Equal("", dominio.GetData("falha"));
+                Assert.Equal(0, dominio.GetData("erros"));
+                Assert.Equal("General Data", dominio.GetData("textos"));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        /// <summary>
+        /// An FCA and an FRE; the FRE's version selected in the tree, then Ajuda → Configuração: Inglês and Salvar; then the
+        /// FCA's version, not opened before, expanded: its groups.
+        /// </summary>
+        private static void TrocarIdiomaComDocumentoSelecionado()
+        {
+            NaJanelaPrincipal((mdi, registro, ano) =>
+            {
+                FormulariosTests.SalvarDocumento(registro, TipoDocumento.FormularioCadastral, "31/12/2023", 0);
+                FormulariosTests.SalvarDocumento(registro, TipoDocumento.FormularioReferencia, "31/12/2015", 2014);
+                typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                ExportacaoTests.Selecionar(mdi, ExportacaoTests.Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.FormularioReferencia));
+                Configurar(mdi, "rdbIngles");
+                TreeNodeGrupoQuadroCampoSubCampo fca = ExportacaoTests.Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.FormularioCadastral);
+                fca.Expand();
+                AppDomain.CurrentDomain.SetData("textos", string.Join(", ", fca.Nodes.Cast<TreeNode>().Select(n => n.Text)));
             });
         }
 

@@ -418,7 +418,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             nodeITR = null;
             nodeDFP = null;
             nodeSEC = null;
-            LoadTreeView();
+            LoadTreeView(0);
         }
 
         private void mnuSobre_Click(object sender, EventArgs e)
