@@ -205,6 +205,48 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void ImportarSec_TrazAArvoreDeVerificacaoUmaVez()
+        {
+            Assert.Equal("Importado sucesso|0|Características Gerais, Dados da Securitizadora", ExecutarNoDominio(ImportarSec));
+        }
+
+        /// <summary>
+        /// A SEC (with the checks its document screen saves) selected and exported, then Excluir and Importar of its file: the
+        /// import's message and Validar's groups on the imported SEC; the check rows it has more than the exported SEC had.
+        /// </summary>
+        private static void ImportarSec()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                long sec = FormulariosTests.SalvarDocumento(Versoes(mdi).Single().NumeroSequencialRegistroNorrovio, TipoDocumento.SEC, "31/03/2026", 0);
+                FormulariosTests.CadastrarSecuritizadora(sec);
+                typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                new ValidacaoSecGerenciador().Salvar((List<Validacao>)typeof(FormularioMdi).GetMethod("CarregarValidacao", Privado).Invoke(mdi, new object[] { mdi.RetornarNodeSec(), sec }));
+                int exportadas = Contar(new ValidacaoSecGerenciador().Listar(sec));
+
+                Selecionar(mdi, Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.SEC));
+                Clicar(mdi, "Exportar_Click");
+                Clicar(mdi, "btnExcluirDocumento_Click");
+                AppDomain.CurrentDomain.SetData("arquivo", Directory.GetFiles((string)AppDomain.CurrentDomain.GetData("pasta"), "*.bec").Single());
+                dialogos.Clear();
+                Clicar(mdi, "btnImportar_Click");
+                string importacao = dialogos.Last().Substring(dialogos.Last().IndexOf(": ") + 2);
+                TreeNodeGrupoQuadroCampoSubCampo versao = Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.SEC);
+                int importadas = Contar(new ValidacaoSecGerenciador().Listar(versao.NumeroSequencialDocumento));
+                Selecionar(mdi, versao);
+                Clicar(mdi, "btnValidar_Click");
+                Form verificacao = mdi.MdiChildren.Single();
+                TreeNode raiz = ((TreeView)verificacao.GetType().GetField("tvVerificacao", Privado).GetValue(verificacao)).Nodes[0];
+                return importacao + "|" + (importadas - exportadas) + "|" + string.Join(", ", raiz.Nodes.Cast<TreeNode>().Select(g => g.Text));
+            });
+        }
+
+        private static int Contar(List<Validacao> validacoes)
+        {
+            return validacoes.Sum(v => 1 + Contar(v.Filhos));
+        }
+
         internal string ExecutarNoDominio(CrossAppDomainDelegate acao)
         {
             return BancoDadosDeTeste.ExecutarComoPrograma(_pasta, _programa, acao);

@@ -567,9 +567,6 @@ namespace Torvazo.Formularios.Negocios
             AnexoTextoNegocios anexoTextoNegocios = new AnexoTextoNegocios();
             anexoTextoNegocios.ImportarXml(caminhoTemporarios, documentoId);
 
-            ValidacaoSECNegocios validacaoSECNegocios = new ValidacaoSECNegocios();
-            validacaoSECNegocios.ImportarXml(caminhoTemporarios, documentoId);
-
             AtualizarPendenciaDocumentoEntregue(_documento.IndicadorPendenciaDocumento, _documento.IndicadorArquivoValido, Convert.ToInt64(documentoId));
         }
 
