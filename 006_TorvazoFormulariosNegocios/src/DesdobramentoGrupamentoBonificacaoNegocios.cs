@@ -58,7 +58,7 @@ namespace Torvazo.Formularios.Negocios
             _numeroSequencialDocumento = numeroSequencialDocumento;
             // The domain lists must be loaded before ListarDadosCompletos, because that method
             // resolves every description from them.
-            _detalhesDominioHistoricoEventoSocietario = ListarDominios(0, TipoDominio.TipoSubscricao, TipoDominio.Nenhum, 0);
+            _detalhesDominioHistoricoEventoSocietario = ListarDominios(0, TipoDominio.EventoSocietario, TipoDominio.Nenhum, 0);
             _detalhesDominioHistoricoEventoSocietarioClasse = ListarDominios(1, TipoDominio.Classe, TipoDominio.ClasseAcao, 2);
             using (DocumentoDados documentoDados = new DocumentoDados(Database, ASSINATURA_DOCUMENTOS))
                 _documento = documentoDados.Selecionar(_numeroSequencialDocumento);
@@ -76,7 +76,7 @@ namespace Torvazo.Formularios.Negocios
         {
             _numeroSequencialDocumento = numeroSequencialDocumento;
             _onlyEnet = onlyEnet;
-            _detalhesDominioHistoricoEventoSocietario = ListarDominios(0, TipoDominio.TipoSubscricao, TipoDominio.Nenhum, 0);
+            _detalhesDominioHistoricoEventoSocietario = ListarDominios(0, TipoDominio.EventoSocietario, TipoDominio.Nenhum, 0);
             _detalhesDominioHistoricoEventoSocietarioClasse = ListarDominios(1, TipoDominio.Classe, TipoDominio.ClasseAcao, 2);
             using (DocumentoDados documentoDados = new DocumentoDados(Database, ASSINATURA_DOCUMENTOS))
                 _documento = documentoDados.Selecionar(_numeroSequencialDocumento, onlyEnet);
@@ -1399,7 +1399,7 @@ namespace Torvazo.Formularios.Negocios
 
             // The domain lists are reloaded for the target document, because ImportarXml can run
             // on an instance whose constructor did not load them.
-            _detalhesDominioHistoricoEventoSocietario = ListarDominios(0, TipoDominio.TipoSubscricao, TipoDominio.Nenhum, 0);
+            _detalhesDominioHistoricoEventoSocietario = ListarDominios(0, TipoDominio.EventoSocietario, TipoDominio.Nenhum, 0);
             _detalhesDominioHistoricoEventoSocietarioClasse = ListarDominios(1, TipoDominio.Classe, TipoDominio.ClasseAcao, 2);
 
             try
