@@ -100,7 +100,8 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
         /// <summary>
         /// Grava na lista o endereço digitado (quando há algum campo preenchido) e entrega a lista
-        /// em RecuperarEnderecos. Um campo inválido interrompe com a sua exceção.
+        /// em RecuperarEnderecos; depois disso não há alteração a salvar. Um campo inválido
+        /// interrompe com a sua exceção.
         /// </summary>
         public void Salvar()
         {
@@ -114,6 +115,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             {
                 RecuperarEnderecos(RetornarListaEnderecos(), EventArgs.Empty);
             }
+            MarcarAlteracao(false);
         }
 
         /// <summary>

@@ -405,11 +405,12 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Marca que o usuário alterou o endereço e avisa quem hospeda o controle.
+        /// Marca que o usuário alterou o endereço (false: que o endereço foi salvo) e avisa quem
+        /// hospeda o controle.
         /// </summary>
-        protected void MarcarAlteracao()
+        protected void MarcarAlteracao(bool houveAlteracao = true)
         {
-            _houveAlteracao = true;
+            _houveAlteracao = houveAlteracao;
             if (HouveAlteracao != null)
             {
                 HouveAlteracao(_houveAlteracao, EventArgs.Empty);
