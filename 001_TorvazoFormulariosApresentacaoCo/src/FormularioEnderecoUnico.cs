@@ -457,7 +457,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 else if (campo == mtxtDDDFax && mtxtDDDFax.Text.Trim().Length > 0) _enderecoGerenciador.AtribuirDDDFax(mtxtDDDFax.Text);
                 else if (campo == mtxtFax && mtxtFax.Text.Trim().Length > 0) _enderecoGerenciador.AtribuirFax(mtxtFax.Text);
                 else if (campo == mtxtCep && !exterior) _enderecoGerenciador.AtribuirCEP(mtxtCep.Text);
-                else if (campo == cboPais) _enderecoGerenciador.AtribuirPais(cboPais.SelectedItem as Pais ?? new Pais(), TipoEndereco, Documento);
+                else if (campo == cboPais) _enderecoGerenciador.AtribuirPais(cboPais.SelectedItem as Pais ?? new Pais());
                 else if (campo == cboUF) _enderecoGerenciador.AtribuirUF(cboUF.SelectedItem as Estado ?? new Estado(), exterior);
                 else if (campo == cboMunicipio) _enderecoGerenciador.AtribuirMunicipio(cboMunicipio.SelectedItem as Municipio ?? new Municipio(), exterior);
                 return null;
