@@ -976,7 +976,7 @@ namespace Torvazo.Formularios.Dados
             sql.AppendLine(" , DSC_CONDENACAO ");
             sql.AppendLine(" , DESC_OPC_DOMI AS TIPOCONDENACAO");
             sql.AppendLine(" FROM TFREADM_MEMB_CNS_FISCAL_CONDENACAO COND ");
-            sql.AppendLine(" INNER JOIN TFREDET_DOMI DOMI ON COND.COD_TIPO_CONDENACAO = DOMI.COD_OPC_DOMI ");
+            sql.AppendLine(" INNER JOIN TFREDET_DOMI DOMI ON COND.COD_TIPO_CONDENACAO = DOMI.COD_OPC_DOMI AND DOMI.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
             sql.AppendLine(" WHERE NUM_SEQ_DOCM = @NumeroSequencialDocumento ");
             sql.AppendLine("   AND NUM_IDT_ADM_MEMB_CNS_FISCAL = @NumeroIdentificador ");
             sql.AppendLine("   AND DOMI.COD_TAB_DOMI = @DominioCondenacao ");
@@ -985,6 +985,7 @@ namespace Torvazo.Formularios.Dados
             Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
             Database.AddInParameter("@NumeroIdentificador", numero);
             Database.AddInParameter("@DominioCondenacao", TipoDominio.DominioCondenacaoAdministradores);
+            Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
             using (IDataReader dr = Database.ExecuteReader())
             {

@@ -326,15 +326,16 @@ namespace Torvazo.Formularios.Dados
                 // supply the name, and the CASE above picks it by the indicator. Filtering
                 // TFREDET_DOMI by COD_TAB_DOMI keeps a country code from matching a state or city
                 // option with the same number.
-                sql.AppendLine(" LEFT   JOIN TFREDET_DOMI              AS DETALHEPAIS  ON BEM.COD_PAIS = DETALHEPAIS.COD_OPC_DOMI AND DETALHEPAIS.COD_TAB_DOMI = @DominioPais");
-                sql.AppendLine(" LEFT   JOIN TFREDET_DOMI              AS DETALHEUF    ON BEM.COD_UF   = DETALHEUF.COD_OPC_DOMI   AND DETALHEUF.COD_TAB_DOMI   = @DominioEstado");
-                sql.AppendLine(" LEFT   JOIN TFREDET_DOMI              AS DETALHECID   ON BEM.COD_CID  = DETALHECID.COD_OPC_DOMI  AND DETALHECID.COD_TAB_DOMI  = @DominioMunicipio");
+                sql.AppendLine(" LEFT   JOIN TFREDET_DOMI              AS DETALHEPAIS  ON BEM.COD_PAIS = DETALHEPAIS.COD_OPC_DOMI AND DETALHEPAIS.COD_TAB_DOMI = @DominioPais AND DETALHEPAIS.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
+                sql.AppendLine(" LEFT   JOIN TFREDET_DOMI              AS DETALHEUF    ON BEM.COD_UF   = DETALHEUF.COD_OPC_DOMI   AND DETALHEUF.COD_TAB_DOMI   = @DominioEstado AND DETALHEUF.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
+                sql.AppendLine(" LEFT   JOIN TFREDET_DOMI              AS DETALHECID   ON BEM.COD_CID  = DETALHECID.COD_OPC_DOMI  AND DETALHECID.COD_TAB_DOMI  = @DominioMunicipio AND DETALHECID.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
                 sql.AppendLine(" WHERE  BEM.NUM_SEQ_DOCM = @SequencialDocumento");
 
                 Database.CreateSqlStringCommand(sql.ToString());
                 Database.AddInParameter("@DominioPais", TipoDominio.Pais);
                 Database.AddInParameter("@DominioEstado", TipoDominio.Estado);
                 Database.AddInParameter("@DominioMunicipio", TipoDominio.Municipio);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
                 Database.AddInParameter("@SequencialDocumento", numeroSequencialDocumento);
 
                 using (IDataReader reader = Database.ExecuteReader())

@@ -276,6 +276,7 @@ namespace Torvazo.Formularios.Dados
 
                 this.Database.CreateSqlStringCommand(query.ToString());
                 this.Database.AddInParameter("@NumeroSequencialCotacaoValorMobiliario", cotacao.CodigoCotacao);
+                this.Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader reader = this.Database.ExecuteReader())
                     if (reader.Read())
@@ -316,6 +317,7 @@ namespace Torvazo.Formularios.Dados
 
                 this.Database.CreateSqlStringCommand(query.ToString());
                 this.Database.AddInParameter("@NumeroExercicioSocial", exercicio.NumeroSequencialExercicioSocial);
+                this.Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
                 using (var reader = this.Database.ExecuteReader())
                 {
                     while (reader.Read())
@@ -350,6 +352,7 @@ namespace Torvazo.Formularios.Dados
                 CriarQueryBase(query);
 
                 this.Database.CreateSqlStringCommand(query.ToString());
+                this.Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader reader = this.Database.ExecuteReader())
                 {
@@ -404,15 +407,16 @@ namespace Torvazo.Formularios.Dados
                 query.Append(", VLMO.NUM_SEQ_COT_VLMO");
                 query.Append(", VLMO.VAL_MED_COT_VLMO");
                 query.Append(" FROM HFREHIST_COT_VLMO VLMO");
-                query.Append(" LEFT JOIN TFREDET_DOMI DOM_VLMO ON DOM_VLMO.COD_OPC_DOMI = VLMO.COD_VLMO AND DOM_VLMO.COD_TAB_DOMI = 17");
-                query.Append(" LEFT JOIN TFREDET_DOMI DOM_MERC ON DOM_MERC.COD_OPC_DOMI = VLMO.COD_MERC_VLMO AND DOM_MERC.COD_TAB_DOMI = 18");
-                query.Append(" LEFT JOIN TFREDET_DOMI DOM_ENTD ON DOM_ENTD.COD_OPC_DOMI = VLMO.COD_ENTD_ADM AND DOM_ENTD.COD_TAB_DOMI = 59");
-                query.Append(" LEFT JOIN TFREDET_DOMI DOM_ESPE ON DOM_ESPE.COD_OPC_DOMI = VLMO.COD_ESPE_ACAO AND DOM_ESPE.COD_TAB_DOMI = 10");
-                query.Append(" LEFT JOIN TFREDET_DOMI DOM_CLAS ON DOM_CLAS.COD_OPC_DOMI = VLMO.COD_CLAS_APRF AND DOM_CLAS.COD_TAB_DOMI = 11");
+                query.Append(" LEFT JOIN TFREDET_DOMI DOM_VLMO ON DOM_VLMO.COD_OPC_DOMI = VLMO.COD_VLMO AND DOM_VLMO.COD_TAB_DOMI = 17 AND DOM_VLMO.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
+                query.Append(" LEFT JOIN TFREDET_DOMI DOM_MERC ON DOM_MERC.COD_OPC_DOMI = VLMO.COD_MERC_VLMO AND DOM_MERC.COD_TAB_DOMI = 18 AND DOM_MERC.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
+                query.Append(" LEFT JOIN TFREDET_DOMI DOM_ENTD ON DOM_ENTD.COD_OPC_DOMI = VLMO.COD_ENTD_ADM AND DOM_ENTD.COD_TAB_DOMI = 59 AND DOM_ENTD.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
+                query.Append(" LEFT JOIN TFREDET_DOMI DOM_ESPE ON DOM_ESPE.COD_OPC_DOMI = VLMO.COD_ESPE_ACAO AND DOM_ESPE.COD_TAB_DOMI = 10 AND DOM_ESPE.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
+                query.Append(" LEFT JOIN TFREDET_DOMI DOM_CLAS ON DOM_CLAS.COD_OPC_DOMI = VLMO.COD_CLAS_APRF AND DOM_CLAS.COD_TAB_DOMI = 11 AND DOM_CLAS.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
                 query.Append(" WHERE VLMO.NUM_SEQ_DOCM = @NumeroSequencialDocumento ");
 
                 this.Database.CreateSqlStringCommand(query.ToString());
                 this.Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
+                this.Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader reader = this.Database.ExecuteReader())
                 {
@@ -453,6 +457,7 @@ namespace Torvazo.Formularios.Dados
                 CriarQueryBase(query);
 
                 this.Database.CreateSqlStringCommand(query.ToString());
+                this.Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
                 using (IDataReader leitor = this.Database.ExecuteReader())
                 {
                     // This placeholder has sequence number 0, so the "> 0" tests treat it as "no
@@ -592,11 +597,11 @@ namespace Torvazo.Formularios.Dados
             query.Append(", VLMO.NUM_SEQ_COT_VLMO");
             query.Append(", VLMO.VAL_MED_COT_VLMO");
             query.Append(" FROM HFREHIST_COT_VLMO VLMO");
-            query.Append(" INNER JOIN TFREDET_DOMI DOM_VLMO ON DOM_VLMO.COD_OPC_DOMI = VLMO.COD_VLMO AND DOM_VLMO.COD_TAB_DOMI = 17");
-            query.Append(" INNER JOIN TFREDET_DOMI DOM_MERC ON DOM_MERC.COD_OPC_DOMI = VLMO.COD_MERC_VLMO AND DOM_MERC.COD_TAB_DOMI = 18");
-            query.Append(" LEFT JOIN TFREDET_DOMI DOM_ENTD ON DOM_ENTD.COD_OPC_DOMI = VLMO.COD_ENTD_ADM AND DOM_ENTD.COD_TAB_DOMI = 59");
-            query.Append(" LEFT JOIN TFREDET_DOMI DOM_ESPE ON DOM_ESPE.COD_OPC_DOMI = VLMO.COD_ESPE_ACAO AND DOM_ESPE.COD_TAB_DOMI = 10");
-            query.Append(" LEFT JOIN TFREDET_DOMI DOM_CLAS ON DOM_CLAS.COD_OPC_DOMI = VLMO.COD_CLAS_APRF AND DOM_CLAS.COD_TAB_DOMI = 11");
+            query.Append(" INNER JOIN TFREDET_DOMI DOM_VLMO ON DOM_VLMO.COD_OPC_DOMI = VLMO.COD_VLMO AND DOM_VLMO.COD_TAB_DOMI = 17 AND DOM_VLMO.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
+            query.Append(" INNER JOIN TFREDET_DOMI DOM_MERC ON DOM_MERC.COD_OPC_DOMI = VLMO.COD_MERC_VLMO AND DOM_MERC.COD_TAB_DOMI = 18 AND DOM_MERC.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
+            query.Append(" LEFT JOIN TFREDET_DOMI DOM_ENTD ON DOM_ENTD.COD_OPC_DOMI = VLMO.COD_ENTD_ADM AND DOM_ENTD.COD_TAB_DOMI = 59 AND DOM_ENTD.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
+            query.Append(" LEFT JOIN TFREDET_DOMI DOM_ESPE ON DOM_ESPE.COD_OPC_DOMI = VLMO.COD_ESPE_ACAO AND DOM_ESPE.COD_TAB_DOMI = 10 AND DOM_ESPE.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
+            query.Append(" LEFT JOIN TFREDET_DOMI DOM_CLAS ON DOM_CLAS.COD_OPC_DOMI = VLMO.COD_CLAS_APRF AND DOM_CLAS.COD_TAB_DOMI = 11 AND DOM_CLAS.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
         }
 
         /// <summary>

@@ -243,7 +243,7 @@ namespace Torvazo.Formularios.Dados
                 // @DOMINIO chooses which domain table supplies DESC_OPC_DOMI; the inner joins drop
                 // any publication whose type code has no description in that domain.
                 sql.AppendLine(" INNER JOIN TFRETAB_DOMI ON TFRETAB_DOMI.COD_TAB_DOMI	= @DOMINIO ");
-                sql.AppendLine(" INNER JOIN TFREDET_DOMI ON TFREDET_DOMI.COD_TAB_DOMI	= TFRETAB_DOMI.COD_TAB_DOMI AND TFREDET_DOMI.COD_OPC_DOMI	= HFREHIST_PUBL.COD_TIPO_PUBL ");
+                sql.AppendLine(" INNER JOIN TFREDET_DOMI ON TFREDET_DOMI.COD_TAB_DOMI	= TFRETAB_DOMI.COD_TAB_DOMI AND TFREDET_DOMI.COD_OPC_DOMI	= HFREHIST_PUBL.COD_TIPO_PUBL AND TFREDET_DOMI.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 sql.AppendLine(" WHERE HFREHIST_PUBL.NUM_SEQ_DOCM = @NUM_SEQ_DOCM ");
                 Database.CreateSqlStringCommand(sql.ToString());
 
@@ -251,6 +251,7 @@ namespace Torvazo.Formularios.Dados
                 // GetHashCode on an enum value returns its underlying integer, so the enum
                 // member's numeric value becomes the domain code.
                 Database.AddInParameter("@DOMINIO", TipoDominio.DscPublicacoesItr.GetHashCode());
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader dr = Database.ExecuteReader())
                 {

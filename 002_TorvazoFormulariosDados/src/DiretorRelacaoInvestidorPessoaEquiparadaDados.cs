@@ -617,6 +617,7 @@ namespace Torvazo.Formularios.Dados
                 sql.Append( "INNER JOIN TFREDET_DOMI On TFREDET_DOMI.COD_OPC_DOMI = TFREDOMI.COD_OPC_DOMI " );
                 sql.Append( "AND TFREDET_DOMI.NUM_VERS_DOMI = TFREDOMI.NUM_VERS_DOMI " );
                 sql.Append( "AND TFREDET_DOMI.COD_TAB_DOMI = TFREDOMI.COD_TAB_DOMI " );
+                sql.Append( "AND TFREDET_DOMI.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) " );
 
                 // This line ties the domain option to the director's responsibility code. Without
                 // it, every option of the table would repeat for each director.
@@ -630,6 +631,7 @@ namespace Torvazo.Formularios.Dados
 
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
                 Database.AddInParameter("@CodigoTabelaDominio", codigoTabelaDominio);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
                 
                 using (IDataReader reader = Database.ExecuteReader())
                 {

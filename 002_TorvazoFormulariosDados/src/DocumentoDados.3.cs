@@ -167,7 +167,7 @@ namespace Torvazo.Formularios.Dados
                 query.Append(" INNER JOIN TFREDET_DOMI DetalheDominio ON");
                 query.Append(" Dominio.COD_TAB_DOMI = DetalheDominio.COD_TAB_DOMI AND ");
                 query.Append(" Dominio.NUM_VERS_DOMI = DetalheDominio.NUM_VERS_DOMI AND ");
-                query.Append(" Dominio.COD_OPC_DOMI = DetalheDominio.COD_OPC_DOMI");
+                query.Append(" Dominio.COD_OPC_DOMI = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
 
                 // This join is added only when an administrative situation is requested. It can
                 // produce several rows per document, one per matching action, which is why the
@@ -328,6 +328,7 @@ namespace Torvazo.Formularios.Dados
 
                 Database.AddInParameter("@CodigoTabelaDominio", (int)TipoDominio.TipoDocumento);
                 Database.AddInParameter("@NumeroVersaoDominio", numeroVersaoDominio);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
                 if (situacaoAdministrativa != 0)
                 {
                     // This is the same institution code, bound a second time under the name used
@@ -629,7 +630,7 @@ namespace Torvazo.Formularios.Dados
                 query.Append(" INNER JOIN TFREDET_DOMI DetalheDominio ON");
                 query.Append(" Dominio.COD_TAB_DOMI = DetalheDominio.COD_TAB_DOMI AND ");
                 query.Append(" Dominio.NUM_VERS_DOMI = DetalheDominio.NUM_VERS_DOMI AND ");
-                query.Append(" Dominio.COD_OPC_DOMI = DetalheDominio.COD_OPC_DOMI");
+                query.Append(" Dominio.COD_OPC_DOMI = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
 
                 StringBuilder clausulaWhere = new StringBuilder();
                 clausulaWhere.Append(" WHERE");
@@ -676,6 +677,7 @@ namespace Torvazo.Formularios.Dados
                 // are always written.
                 Database.AddInParameter("@CodigoTabelaDominio", (int)TipoDominio.TipoDocumento);
                 Database.AddInParameter("@NumeroVersaoDominio", numeroVersaoDominio);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader dataReader = Database.ExecuteReader())
                 {

@@ -176,7 +176,7 @@ namespace Torvazo.Formularios.Dados
                     .AppendLine(" INNER JOIN TFREDOCM	DOCM ")
                     .AppendLine(" 	ON REG.NUM_SEQ_REG_NORROVIO = DOCM.NUM_SEQ_REG_NORROVIO ")
                     .AppendLine(" LEFT JOIN TFREDET_DOMI ")
-                    .AppendLine(" ON TFREDET_DOMI.COD_OPC_DOMI = CASE WHEN EXISTS(SELECT 1 FROM TIPARQ AS X WHERE X.COD_CLAS = DOCM.COD_TIPO_DOCM) THEN 7 ELSE DOCM.COD_TIPO_DOCM END ")
+                    .AppendLine(" ON TFREDET_DOMI.COD_OPC_DOMI = CASE WHEN EXISTS(SELECT 1 FROM TIPARQ AS X WHERE X.COD_CLAS = DOCM.COD_TIPO_DOCM) THEN 7 ELSE DOCM.COD_TIPO_DOCM END AND TFREDET_DOMI.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ")
                     .AppendLine(" INNER JOIN	TIPCATG_ARQ			C_ARQ	 ")
                     .AppendLine(" 	ON DOCM.COD_CATG = C_ARQ.COD_CATG ")
                     .AppendLine(" INNER JOIN 	TIPTIPO_ARQ			T_ARQ	 ")
@@ -218,6 +218,7 @@ namespace Torvazo.Formularios.Dados
                 // code from another domain table could add rows, and only the first row would be
                 // read.
                 Database.AddInParameter("@CodigoTabelaDominio", (int)Torvazo.Formularios.Entidades.TipoDominio.TipoDocumento);
+                Database.AddInParameter("@CodigoIdioma", Torvazo.Formularios.Entidades.Idioma.IdiomaConfigurado);
 
                 // Only the first row is consumed. If the joins produce more than one row, for
                 // example several TIPARQ records matching the same classification, document and

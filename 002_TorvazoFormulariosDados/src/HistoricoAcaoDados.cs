@@ -252,7 +252,7 @@ namespace Torvazo.Formularios.Dados
                 // This is an inner join, so an action whose code has no entry in the domain table
                 // is dropped from the result, and the method returns null or leaves it out of the
                 // list.
-                consulta.Append(" HistoricoAcao.COD_TIPO_ACAO_DOCM = DetalheDominio.COD_OPC_DOMI)");
+                consulta.Append(" HistoricoAcao.COD_TIPO_ACAO_DOCM = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma))");
                 consulta.Append(" WHERE HistoricoAcao.COD_TIPO_ACAO_DOCM = @CodigoTipoAcaoDocumento ");
                 consulta.Append(" AND HistoricoAcao.COD_INST = @CodigoInstituicao ");
                 consulta.Append(" AND HistoricoAcao.NUM_SEQ_DOCM = @NumeroSequencialDocumento ");
@@ -269,6 +269,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
                 Database.AddInParameter("@NumeroSequencialRegistroNorrovio", NumeroSequencialRegistroNorrovio);
                 Database.AddInParameter("@TabelaDominio", TipoDominio.TipoAcaoDocumento);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
                 using (var dr = Database.ExecuteReader())
                 {
                     // The date of the action is not part of the filter, so several rows can match.
@@ -327,7 +328,7 @@ namespace Torvazo.Formularios.Dados
                 consulta.Append(" HistoricoAcao.NOME_LOGN_ANLS_EXCT NomeLoginAnalistaExecutor ");
                 consulta.Append(" FROM TFREHIST_ACAO HistoricoAcao");
                 consulta.Append(" INNER JOIN TFREDET_DOMI DetalheDominio ON (");
-                consulta.Append(" HistoricoAcao.COD_TIPO_ACAO_DOCM = DetalheDominio.COD_OPC_DOMI)");
+                consulta.Append(" HistoricoAcao.COD_TIPO_ACAO_DOCM = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma))");
                 consulta.Append(" WHERE HistoricoAcao.COD_TIPO_ACAO_DOCM = @CodigoTipoAcaoDocumento ");
                 consulta.Append(" AND HistoricoAcao.COD_INST = @CodigoInstituicao ");
                 consulta.Append(" AND HistoricoAcao.NUM_SEQ_DOCM = @NumeroSequencialDocumento ");
@@ -344,6 +345,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
                 Database.AddInParameter("@NumeroSequencialRegistroNorrovio", NumeroSequencialRegistroNorrovio);
                 Database.AddInParameter("@TabelaDominio", TipoDominio.TipoAcaoDocumento);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
                 using (var dr = Database.ExecuteReader())
                 {
                     if (dr.Read())
@@ -446,7 +448,7 @@ namespace Torvazo.Formularios.Dados
                 consulta.Append(" HistoricoAcao.NOME_LOGN_ANLS_EXCT NomeLoginAnalistaExecutor ");
                 consulta.Append(" FROM TFREHIST_ACAO HistoricoAcao");
                 consulta.Append(" INNER JOIN TFREDET_DOMI DetalheDominio ON (");
-                consulta.Append(" HistoricoAcao.COD_TIPO_ACAO_DOCM = DetalheDominio.COD_OPC_DOMI)");
+                consulta.Append(" HistoricoAcao.COD_TIPO_ACAO_DOCM = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma))");
                 consulta.Append(" WHERE ");
                 consulta.Append(" HistoricoAcao.COD_INST = @CodigoInstituicao ");
                 consulta.Append(" AND HistoricoAcao.NUM_SEQ_DOCM = @NumeroSequencialDocumento ");
@@ -460,6 +462,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@CodigoInstituicao", codigoInstituicao);
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
                 Database.AddInParameter("@TabelaDominio", TipoDominio.TipoAcaoDocumento);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader dr = Database.ExecuteReader())
                 {
@@ -509,7 +512,7 @@ namespace Torvazo.Formularios.Dados
                 consulta.Append(" HistoricoAcao.NOME_LOGN_ANLS_EXCT NomeLoginAnalistaExecutor ");
                 consulta.Append(" FROM TFREHIST_ACAO HistoricoAcao");
                 consulta.Append(" INNER JOIN TFREDET_DOMI DetalheDominio ON (");
-                consulta.Append(" HistoricoAcao.COD_TIPO_ACAO_DOCM = DetalheDominio.COD_OPC_DOMI)");
+                consulta.Append(" HistoricoAcao.COD_TIPO_ACAO_DOCM = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma))");
                 consulta.Append(" WHERE ");
                 consulta.Append(" HistoricoAcao.COD_INST = @CodigoInstituicao AND");
                 // Only action types 5, 7 and 9 appear in the analyst history. The codes are fixed
@@ -526,6 +529,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@CodigoInstituicao", codigoInstituicao);
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
                 Database.AddInParameter("@TabelaDominio", TipoDominio.TipoAcaoDocumento);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader dr = Database.ExecuteReader())
                 {
@@ -575,7 +579,7 @@ namespace Torvazo.Formularios.Dados
                 consulta.Append(" HistoricoAcao.NOME_LOGN_ANLS_EXCT NomeLoginAnalistaExecutor ");
                 consulta.Append(" FROM TFREHIST_ACAO HistoricoAcao");
                 consulta.Append(" INNER JOIN TFREDET_DOMI DetalheDominio ON (");
-                consulta.Append(" HistoricoAcao.COD_TIPO_ACAO_DOCM = DetalheDominio.COD_OPC_DOMI)");
+                consulta.Append(" HistoricoAcao.COD_TIPO_ACAO_DOCM = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma))");
                 consulta.Append(" WHERE ");
                 consulta.Append(" HistoricoAcao.COD_INST = @CodigoInstituicao AND");
                 // Every action type except 2 is listed. If the list is empty, no action other than
@@ -590,6 +594,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@CodigoInstituicao", codigoInstituicao);
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
                 Database.AddInParameter("@TabelaDominio", TipoDominio.TipoAcaoDocumento);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader dr = Database.ExecuteReader())
                 {

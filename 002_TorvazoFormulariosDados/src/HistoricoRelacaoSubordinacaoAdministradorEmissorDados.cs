@@ -271,7 +271,7 @@ namespace Torvazo.Formularios.Dados
                 // A record whose code matches domain rows only under another table code or version
                 // fails the WHERE test and is not returned.
                 sql.Append(" LEFT JOIN TFREDET_DOMI DetalheDominio ON ");
-                sql.Append(" Historico.COD_SUBD = DetalheDominio.COD_OPC_DOMI ");
+                sql.Append(" Historico.COD_SUBD = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 sql.Append(" WHERE Historico.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
                 sql.Append(" Historico.NUM_IDT_RELC_SUBD = @NumeroIdentificacaoRelacaoSubordinacaoAnterior AND ");
                 // The table code restricts the join to the subordination domain, because
@@ -284,6 +284,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@NumeroIdentificacaoRelacaoSubordinacaoAnterior", numeroIdentificacaoRelacaoSubordinacao);
                 Database.AddInParameter("@CodigoTabelaDominio", (int)TipoDominio.RelacaoSubordinacao);
                 Database.AddInParameter("@NumeroVersaoDominio", numeroVersaoDominio);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader reader = Database.ExecuteReader())
                 {
@@ -384,7 +385,7 @@ namespace Torvazo.Formularios.Dados
                 sql.Append(" Historico.COD_RELC CodigoTipoRelacao ");
                 sql.Append(" FROM HFREHIST_RELC_SUBD_ADM_EMSS Historico ");
                 sql.Append(" LEFT JOIN TFREDET_DOMI DetalheDominio ON ");
-                sql.Append(" Historico.COD_SUBD = DetalheDominio.COD_OPC_DOMI ");
+                sql.Append(" Historico.COD_SUBD = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 sql.Append(" WHERE Historico.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
                 sql.Append(" (DetalheDominio.COD_TAB_DOMI = @CodigoTabelaDominio OR DetalheDominio.COD_TAB_DOMI IS NULL) AND ");
                 sql.Append(" (DetalheDominio.NUM_VERS_DOMI = @NumeroVersaoDominio OR DetalheDominio.NUM_VERS_DOMI IS NULL) ");
@@ -393,6 +394,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
                 Database.AddInParameter("@CodigoTabelaDominio", (int)TipoDominio.RelacaoSubordinacao);
                 Database.AddInParameter("@NumeroVersaoDominio", numeroVersaoDominio);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader reader = Database.ExecuteReader())
                 {

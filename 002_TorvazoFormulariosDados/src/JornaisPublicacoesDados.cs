@@ -355,17 +355,17 @@ namespace Torvazo.Formularios.Dados
                     sql.Append(" INNER JOIN TFREDET_DOMI DetalheDominio ON  ");
                     sql.Append(" Dominio.COD_TAB_DOMI = DetalheDominio.COD_TAB_DOMI AND  ");
                     sql.Append(" Dominio.NUM_VERS_DOMI = DetalheDominio.NUM_VERS_DOMI AND  ");
-                    sql.Append(" Dominio.COD_OPC_DOMI = DetalheDominio.COD_OPC_DOMI  ");                    
+                    sql.Append(" Dominio.COD_OPC_DOMI = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)  ");                    
                     sql.Append(" inner join TFREDOMI estadodominio on ");
                     sql.Append(" HFREHIST_JORN_PUBL.COD_UF = estadodominio.COD_OPC_DOMI ");
                     sql.Append(" inner join TFREDET_DOMI estadoDetalheDominio on ");
                     sql.Append(" estadodominio.COD_TAB_DOMI = estadoDetalheDominio.COD_TAB_DOMI AND  ");
                     sql.Append(" estadodominio.NUM_VERS_DOMI = estadoDetalheDominio.NUM_VERS_DOMI AND  ");
-                    sql.Append(" estadodominio.COD_OPC_DOMI = estadoDetalheDominio.COD_OPC_DOMI  ");
+                    sql.Append(" estadodominio.COD_OPC_DOMI = estadoDetalheDominio.COD_OPC_DOMI AND estadoDetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)  ");
                     // The publication type description is joined by table code and option only,
                     // with no version condition.
                     sql.AppendLine(" INNER JOIN TFRETAB_DOMI tipoPublicacaoDominio ON tipoPublicacaoDominio.COD_TAB_DOMI	= @DominioTipoPublicacao ");
-                    sql.AppendLine(" INNER JOIN TFREDET_DOMI tipoPublicacaoDetalheDominio ON tipoPublicacaoDetalheDominio.COD_TAB_DOMI	= tipoPublicacaoDominio.COD_TAB_DOMI AND tipoPublicacaoDetalheDominio.COD_OPC_DOMI	= HFREHIST_JORN_PUBL.COD_TIPO_PUBL ");
+                    sql.AppendLine(" INNER JOIN TFREDET_DOMI tipoPublicacaoDetalheDominio ON tipoPublicacaoDetalheDominio.COD_TAB_DOMI	= tipoPublicacaoDominio.COD_TAB_DOMI AND tipoPublicacaoDetalheDominio.COD_OPC_DOMI	= HFREHIST_JORN_PUBL.COD_TIPO_PUBL AND tipoPublicacaoDetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 sql.Append(" WHERE  ");
                     sql.Append(" Dominio.COD_TAB_DOMI = @codTabelaDominio AND  ");
                     sql.Append(" estadodominio.COD_TAB_DOMI = @codTabelaDominioUF and	 ");
@@ -401,9 +401,9 @@ namespace Torvazo.Formularios.Dados
                     sql.Append(" inner join TFREDET_DOMI estadoDetalheDominio on ");
                     sql.Append(" estadodominio.COD_TAB_DOMI = estadoDetalheDominio.COD_TAB_DOMI AND  ");
                     sql.Append(" estadodominio.NUM_VERS_DOMI = estadoDetalheDominio.NUM_VERS_DOMI AND  ");
-                    sql.Append(" estadodominio.COD_OPC_DOMI = estadoDetalheDominio.COD_OPC_DOMI  ");
+                    sql.Append(" estadodominio.COD_OPC_DOMI = estadoDetalheDominio.COD_OPC_DOMI AND estadoDetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)  ");
                     sql.AppendLine(" INNER JOIN TFRETAB_DOMI tipoPublicacaoDominio ON tipoPublicacaoDominio.COD_TAB_DOMI	= @DominioTipoPublicacao1 ");
-                    sql.AppendLine(" INNER JOIN TFREDET_DOMI tipoPublicacaoDetalheDominio ON tipoPublicacaoDetalheDominio.COD_TAB_DOMI	= tipoPublicacaoDominio.COD_TAB_DOMI AND tipoPublicacaoDetalheDominio.COD_OPC_DOMI	= HFREHIST_JORN_PUBL.COD_TIPO_PUBL ");
+                    sql.AppendLine(" INNER JOIN TFREDET_DOMI tipoPublicacaoDetalheDominio ON tipoPublicacaoDetalheDominio.COD_TAB_DOMI	= tipoPublicacaoDominio.COD_TAB_DOMI AND tipoPublicacaoDetalheDominio.COD_OPC_DOMI	= HFREHIST_JORN_PUBL.COD_TIPO_PUBL AND tipoPublicacaoDetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 sql.Append(" WHERE  ");
                     sql.Append(" estadodominio.COD_TAB_DOMI = @codTabelaDominioUF1 and ");
                     sql.Append(" estadodominio.NUM_VERS_DOMI = @numVersaoDominioUF1 AND  ");
@@ -431,13 +431,13 @@ namespace Torvazo.Formularios.Dados
                     sql.Append(" INNER JOIN TFREDET_DOMI DetalheDominio ON  ");
                     sql.Append(" Dominio.COD_TAB_DOMI = DetalheDominio.COD_TAB_DOMI AND  ");
                     sql.Append(" Dominio.NUM_VERS_DOMI = DetalheDominio.NUM_VERS_DOMI AND  ");
-                    sql.Append(" Dominio.COD_OPC_DOMI = DetalheDominio.COD_OPC_DOMI  ");                    
+                    sql.Append(" Dominio.COD_OPC_DOMI = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)  ");                    
                     // In this branch the state name and abbreviation come from the user-added
                     // state table, so only the newspaper domain is filtered.
                     sql.Append(" inner join AFREOUTR_UF estadoauxiliar on ");
                     sql.Append(" HFREHIST_JORN_PUBL.COD_UF = estadoauxiliar.COD_OUTR_UF ");
                     sql.AppendLine(" INNER JOIN TFRETAB_DOMI tipoPublicacaoDominio ON tipoPublicacaoDominio.COD_TAB_DOMI	= @DominioTipoPublicacao2 ");
-                    sql.AppendLine(" INNER JOIN TFREDET_DOMI tipoPublicacaoDetalheDominio ON tipoPublicacaoDetalheDominio.COD_TAB_DOMI	= tipoPublicacaoDominio.COD_TAB_DOMI AND tipoPublicacaoDetalheDominio.COD_OPC_DOMI	= HFREHIST_JORN_PUBL.COD_TIPO_PUBL ");
+                    sql.AppendLine(" INNER JOIN TFREDET_DOMI tipoPublicacaoDetalheDominio ON tipoPublicacaoDetalheDominio.COD_TAB_DOMI	= tipoPublicacaoDominio.COD_TAB_DOMI AND tipoPublicacaoDetalheDominio.COD_OPC_DOMI	= HFREHIST_JORN_PUBL.COD_TIPO_PUBL AND tipoPublicacaoDetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 sql.Append(" WHERE ");
                     sql.Append(" Dominio.COD_TAB_DOMI = @codTabelaDominio1 AND 	 ");
                     sql.Append(" Dominio.NUM_VERS_DOMI = @numVersaoDominio1 AND ");
@@ -468,7 +468,7 @@ namespace Torvazo.Formularios.Dados
                     sql.Append(" inner join AFREOUTR_UF estadoauxiliar on");
                     sql.Append(" HFREHIST_JORN_PUBL.COD_UF = estadoauxiliar.COD_OUTR_UF");
                     sql.AppendLine(" INNER JOIN TFRETAB_DOMI tipoPublicacaoDominio ON tipoPublicacaoDominio.COD_TAB_DOMI	= @DominioTipoPublicacao3 ");
-                    sql.AppendLine(" INNER JOIN TFREDET_DOMI tipoPublicacaoDetalheDominio ON tipoPublicacaoDetalheDominio.COD_TAB_DOMI	= tipoPublicacaoDominio.COD_TAB_DOMI AND tipoPublicacaoDetalheDominio.COD_OPC_DOMI	= HFREHIST_JORN_PUBL.COD_TIPO_PUBL ");
+                    sql.AppendLine(" INNER JOIN TFREDET_DOMI tipoPublicacaoDetalheDominio ON tipoPublicacaoDetalheDominio.COD_TAB_DOMI	= tipoPublicacaoDominio.COD_TAB_DOMI AND tipoPublicacaoDetalheDominio.COD_OPC_DOMI	= HFREHIST_JORN_PUBL.COD_TIPO_PUBL AND tipoPublicacaoDetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 sql.Append(" WHERE ");
                     sql.Append(" HFREHIST_JORN_PUBL.NUM_SEQ_DOCM = @num_Seq_docm3 AND ");
                     sql.Append(" HFREHIST_JORN_PUBL.IND_UTIL_TAB_OUTR_JORN = 1 and");
@@ -509,6 +509,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@DominioTipoPublicacao2", TipoDominio.TipoPublicacao);
                 Database.AddInParameter("@DominioTipoPublicacao1", TipoDominio.TipoPublicacao);
                 Database.AddInParameter("@DominioTipoPublicacao", TipoDominio.TipoPublicacao);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader reader = (IDataReader)Database.ExecuteReader())
                 {

@@ -454,7 +454,7 @@ namespace Torvazo.Formularios.Dados
                 SqlComando.Append(" INNER JOIN TFREDET_DOMI DetalheDominio ON");
                 SqlComando.Append(" Dominio.COD_TAB_DOMI = DetalheDominio.COD_TAB_DOMI AND");
                 SqlComando.Append(" Dominio.NUM_VERS_DOMI = DetalheDominio.NUM_VERS_DOMI AND");
-                SqlComando.Append(" Dominio.COD_OPC_DOMI = DetalheDominio.COD_OPC_DOMI");
+                SqlComando.Append(" Dominio.COD_OPC_DOMI = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
 
                 SqlComando.Append(" WHERE");
 
@@ -488,6 +488,7 @@ namespace Torvazo.Formularios.Dados
                 }
                 
                 Database.AddInParameter("@TipoDominio", TipoDominio.Jornal);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader data = Database.ExecuteReader())
                 {
@@ -633,7 +634,7 @@ namespace Torvazo.Formularios.Dados
                 SqlComando.Append(" INNER JOIN TFREDET_DOMI DetalheDominio ON");
                 SqlComando.Append(" Dominio.COD_TAB_DOMI = DetalheDominio.COD_TAB_DOMI AND");
                 SqlComando.Append(" Dominio.NUM_VERS_DOMI = DetalheDominio.NUM_VERS_DOMI AND");
-                SqlComando.Append(" Dominio.COD_OPC_DOMI = DetalheDominio.COD_OPC_DOMI");
+                SqlComando.Append(" Dominio.COD_OPC_DOMI = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma)");
                 SqlComando.Append(" WHERE");
                 SqlComando.Append(" Dominio.COD_TAB_DOMI = @TipoDominio AND");
                 SqlComando.Append(" Dominio.NUM_VERS_DOMI = @NumeroVersaoDominio AND");
@@ -673,6 +674,7 @@ namespace Torvazo.Formularios.Dados
                 // each branch of the union.
                 Database.AddInParameter("@NumeroSequencialDocumentoDominio", NumeroSequencialDocumento);
                 Database.AddInParameter("@NumeroSequencialDocumentoAuxiliar", NumeroSequencialDocumento);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 
                 using (IDataReader data = Database.ExecuteReader())

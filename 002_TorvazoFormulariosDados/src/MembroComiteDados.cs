@@ -1042,7 +1042,7 @@ namespace Torvazo.Formularios.Dados
             sql.AppendLine(" FROM TFREMEMB_CMTE_CONDENACAO COND ");
             // The inner join drops convictions whose type code has no matching entry in the
             // conviction domain.
-            sql.AppendLine(" INNER JOIN TFREDET_DOMI DOMI ON COND.COD_TIPO_CONDENACAO = DOMI.COD_OPC_DOMI ");
+            sql.AppendLine(" INNER JOIN TFREDET_DOMI DOMI ON COND.COD_TIPO_CONDENACAO = DOMI.COD_OPC_DOMI AND DOMI.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
             sql.AppendLine(" WHERE NUM_IDT_MEMB_CMTE = @NumeroIdentificador ");
             sql.AppendLine("   AND DOMI.COD_TAB_DOMI = @DominioCondenacao ");
             if (numeroSequencialDocumento != 0)
@@ -1054,6 +1054,7 @@ namespace Torvazo.Formularios.Dados
             Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
             Database.AddInParameter("@NumeroIdentificador", numero);
             Database.AddInParameter("@DominioCondenacao", TipoDominio.DominioCondenacao);
+            Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
             #endregion
 
             using (IDataReader reader = Database.ExecuteReader())

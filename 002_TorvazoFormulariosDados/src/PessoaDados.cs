@@ -740,7 +740,7 @@ namespace Torvazo.Formularios.Dados
                 strSql.Append(" FROM TFREPESS_CONDENACAO COND");
                 // The inner join drops any conviction whose type code has no entry in the
                 // Condenacao domain, so those rows are never returned.
-                strSql.Append(" INNER JOIN TFREDET_DOMI DOMI ON COND.COD_TIPO_CONDENACAO = DOMI.COD_OPC_DOMI ");
+                strSql.Append(" INNER JOIN TFREDET_DOMI DOMI ON COND.COD_TIPO_CONDENACAO = DOMI.COD_OPC_DOMI AND DOMI.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 // Despite the parameter name, this filters on the person's key. The value passed
                 // is NumeroPessoa, not a document number.
                 strSql.Append(" WHERE NUM_IDT_PESS = @IdentificacaoPessoa");
@@ -751,6 +751,7 @@ namespace Torvazo.Formularios.Dados
                 // The domain filter keeps codes from other domain tables from matching the same
                 // COD_OPC_DOMI value.
                 Database.AddInParameter("@DominioCondenacao", TipoDominio.Condenacao);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 lstCondenacao = new List<Condenacao>();
 

@@ -264,7 +264,7 @@ namespace Torvazo.Formularios.Dados
                 sbComando.Append(" Processo.VAL_PRVS ValorProvisionado ");
                 sbComando.Append(" FROM TFREPROS_JUDI Processo ");
                 sbComando.Append(" LEFT JOIN TFREDET_DOMI DetalheDominio ON ");
-                sbComando.Append(" Processo.COD_CHAN_PERD = DetalheDominio.COD_OPC_DOMI ");
+                sbComando.Append(" Processo.COD_CHAN_PERD = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 sbComando.Append(" WHERE Processo.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
                 sbComando.Append(" Processo.NUM_IDT_PRCN_JUDI = @NumeroIdentificacaoProcedimentoJudicial AND ");
                 // The domain filters sit in the WHERE clause with IS NULL alternatives. A case
@@ -282,6 +282,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@NumeroIdentificacaoProcedimentoJudicial", numeroIdentificacaoProcedimentoJudicial);
                 Database.AddInParameter("@CodigoTabelaDominio", (int)TipoDominio.PROCESSO_JUDICIAL);
                 Database.AddInParameter("@NumeroVersaoDominio", numeroVersaoDominio);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 // The reader is disposed when this block ends, before FecharConexao runs in the
                 // finally.
@@ -458,7 +459,7 @@ namespace Torvazo.Formularios.Dados
                 sbComando.Append(" Processo.VAL_PRVS ValorProvisionado ");
                 sbComando.Append(" FROM TFREPROS_JUDI Processo ");
                 sbComando.Append(" LEFT JOIN TFREDET_DOMI DetalheDominio ON ");
-                sbComando.Append(" Processo.COD_CHAN_PERD = DetalheDominio.COD_OPC_DOMI ");
+                sbComando.Append(" Processo.COD_CHAN_PERD = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 sbComando.Append(" WHERE Processo.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
                 sbComando.Append(" (DetalheDominio.COD_TAB_DOMI = @CodigoTabelaDominio OR DetalheDominio.COD_TAB_DOMI IS NULL) AND ");
                 sbComando.Append(" (DetalheDominio.NUM_VERS_DOMI = @NumeroVersaoDominio OR DetalheDominio.NUM_VERS_DOMI IS NULL) ");
@@ -469,6 +470,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
                 Database.AddInParameter("@CodigoTabelaDominio", (int)TipoDominio.PROCESSO_JUDICIAL);
                 Database.AddInParameter("@NumeroVersaoDominio", numeroVersaoDominio);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader reader = Database.ExecuteReader())
                 {

@@ -288,7 +288,7 @@ namespace Torvazo.Formularios.Dados
                 // in WHERE, with IS NULL branches, so a case row with no matching domain row is
                 // still returned. Its DescricaoChancePerda then comes back as DBNull.
                 texto.Append(" LEFT JOIN TFREDET_DOMI DetalheDominio ON ");
-                texto.Append(" Processo.COD_CHAN_PERD = DetalheDominio.COD_OPC_DOMI ");
+                texto.Append(" Processo.COD_CHAN_PERD = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 texto.Append(" WHERE Processo.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
                 texto.Append(" Processo.NUM_IDT_PROS_PATE_CNTR = @NumeroIdentificacaoProcessoParteContraria AND ");
                 // This condition and the next one refer to the joined domain row. When no domain
@@ -308,6 +308,7 @@ namespace Torvazo.Formularios.Dados
                 // their own domain tables.
                 Database.AddInParameter("@CodigoTabelaDominio", (int)TipoDominio.ProcessoJudicialParteContrariaAdministrador);
                 Database.AddInParameter("@NumeroVersaoDominio", numeroVersaoDominio);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader reader = Database.ExecuteReader())
                 {
@@ -517,7 +518,7 @@ namespace Torvazo.Formularios.Dados
                 // the WHERE clause, where the IS NULL branches keep case rows that joined no
                 // domain row at all. Those rows come back with DescricaoChancePerda as DBNull.
                 texto.Append(" LEFT JOIN TFREDET_DOMI DetalheDominio ON ");
-                texto.Append(" Processo.COD_CHAN_PERD = DetalheDominio.COD_OPC_DOMI ");
+                texto.Append(" Processo.COD_CHAN_PERD = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 texto.Append(" WHERE Processo.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
                 // This condition and the next one refer to the joined domain row. When no domain
                 // row joined, both columns are NULL and the case row passes.
@@ -533,6 +534,7 @@ namespace Torvazo.Formularios.Dados
                 // loop below.
                 Database.AddInParameter("@CodigoTabelaDominio", (int)TipoDominio.ProcessoJudicialParteContrariaAdministrador);
                 Database.AddInParameter("@NumeroVersaoDominio", numeroVersaoDominio);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
                 using (IDataReader reader = Database.ExecuteReader())
                 {
