@@ -235,7 +235,7 @@ namespace Torvazo.Formularios.Entidades
         DominioJornaisPublicacoes = TipoPublicacao,
         DominioTipoPublicacao = TipoPublicacao,
         DscPublicacoesItr = TipoPublicacao,
-        JornaisPublicacao = TipoPublicacao,
+        JornaisPublicacao = TipoJornal,
         PDDetProcJudAdm = ChancePerda,
         PROCESSO_JUDICIAL = ChancePerda,
         ProcessoJudicialParteContrariaAdministrador = ChancePerda,
