@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Torvazo.Formularios.Apresentacao.Controles;
+using Torvazo.Formularios.Apresentacao.Formularios;
+using Torvazo.Formularios.Entidades;
+using Xunit;
+
+namespace Torvazo.Formularios.Testes
+{
+    /// <summary>
+    /// Quadros of the FRE and FCA filled, saved and opened again from the main window's tree, in an AppDomain whose .config is
+    /// the program's settings on a fresh database with one company and one document of each type (FormulariosTests.Executar).
+    /// </summary>
+    public class QuadrosTests : IDisposable
+    {
+        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "QuadrosTests_" + Guid.NewGuid().ToString("N"));
+
+        public QuadrosTests()
+        {
+            Directory.CreateDirectory(_pasta);
+            BancoDadosDeTeste.CriarComConfiguracao(_pasta);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_pasta, true);
+        }
+
+        /// <summary>Runs the action in the program's domain and returns what it left under "resultado".</summary>
+        private string ExecutarNoDominio(CrossAppDomainDelegate acao)
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(acao);
+                return (string)dominio.GetData("resultado");
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        [Fact]
+        public void Desdobramentos_ReabertoMostraOTipoDoEventoSalvo()
+        {
+            Assert.Equal("Bonificação|Bonificação", ExecutarNoDominio(SalvarBonificacao));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Desdobramentos, Grupamentos e Bonificações" opened from the tree, a bonus
+        /// issue included in its grid (date, type and the share counts before and after), the grid line and the screen saved
+        /// with their buttons, the screen closed and opened again: the event type its grid line and its combo show.
+        /// </summary>
+        private static void SalvarBonificacao()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioDesdobramentoGrupamentoBonificacao" && q.CodigoTipoDocumento == 2);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)FormulariosTests.Campo(tela, "gvcDesdobramento");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                FormulariosTests.Digitar(tela, "txtDataAprovacao", "15/03/2015");
+                ComboBox tipos = (ComboBox)FormulariosTests.Campo(tela, "cboTipoEvento");
+                tipos.SelectedIndex = tipos.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.Dominio.CodigoOpcao == 3);
+                FormulariosTests.Digitar(tela, "cboTipoEvento", tipos.Text);
+                foreach (string[] campo in new[] { new[] { "txtQuantidadeAcaoOrdinariaAntesAprovacao", "1000" }, new[] { "txtQuantidadeAcaoPreferencialAntesAprovacao", "0" },
+                    new[] { "txtQuantidadeTotalAcoesAntesAprovacao", "1000" }, new[] { "txtQuantidadeAcaoOrdinariaDepoisAprovacao", "1100" },
+                    new[] { "txtQuantidadeAcaoPreferencialDepoisAprovacao", "0" }, new[] { "txtQuantidadeTotalAcoesDepoisAprovacao", "1100" } })
+                    FormulariosTests.Digitar(tela, campo[0], campo[1]);
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+                tela.Close();
+                Application.DoEvents();
+
+                tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                IEnumerable<DataGridViewRow> linhas = ((GridViewCustomizado)FormulariosTests.Campo(tela, "gvcDesdobramento")).DataGridView.Rows.Cast<DataGridViewRow>();
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", linhas.Select(l => l.Cells["TipoEvento"].Value)) + "|"
+                    + ((ComboBox)FormulariosTests.Campo(tela, "cboTipoEvento")).Text);
+            });
+        }
+
+        [Fact]
+        public void JornaisEPublicacoes_LinhaSalvaApareceUmaVez()
+        {
+            Assert.Equal("PT-BR: 31/12/2014 Demonstrações financeiras Diário oficial SP 15/03/2015\n"
+                + "EN-US: 31/12/2014 Financial statements Official gazette SP 15/03/2015\n", ExecutarNoDominio(SalvarPublicacao));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Jornais e Publicações" opened from the tree, a publication included in its
+        /// grid (the last fiscal year, type, newspaper, state and date), the grid line and the screen saved with their buttons,
+        /// the screen closed and opened again, in Portuguese and in English: the lines its grid shows.
+        /// </summary>
+        private static void SalvarPublicacao()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioJornaisPublicacoes" && q.CodigoTipoDocumento == 2);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)FormulariosTests.Campo(tela, "dgvJornaisPublicacoes");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                ComboBox exercicios = (ComboBox)FormulariosTests.Campo(tela, "cboExercicioSocial");
+                exercicios.SelectedIndex = exercicios.Items.Cast<ExSoEspelho>().ToList().FindIndex(e => e.NumeroExercicioSocial == 2);
+                ComboBox tipos = (ComboBox)FormulariosTests.Campo(tela, "cmbTipoPublicacaoUltimoExercicio");
+                tipos.SelectedIndex = tipos.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.Dominio.CodigoOpcao == 1);
+                DigitarCustomizado(tela, "txtJornal", "Diário oficial");
+                DigitarCustomizado(tela, "txtUF", "SP");
+                FormulariosTests.Digitar(tela, "mtxtDataPublicacao", "15/03/2015");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+                tela.Close();
+                Application.DoEvents();
+
+                string resultado = "";
+                foreach (string idioma in new[] { "PT-BR", "EN-US" })
+                {
+                    Idioma.IdiomaConfigurado = idioma;
+                    tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                    IEnumerable<DataGridViewRow> linhas = ((GridViewCustomizado)FormulariosTests.Campo(tela, "dgvJornaisPublicacoes")).DataGridView.Rows.Cast<DataGridViewRow>();
+                    resultado += idioma + ": " + string.Join(",", linhas.Select(l => l.Cells["Periodo"].Value + " " + l.Cells["TipoPublicacao"].Value + " "
+                        + l.Cells["NomeJornal"].Value + " " + l.Cells["Uf"].Value + " " + l.Cells["DataPublicacao"].Value)) + "\n";
+                    tela.Close();
+                    Application.DoEvents();
+                }
+                AppDomain.CurrentDomain.SetData("resultado", resultado);
+            });
+        }
+
+        [Fact]
+        public void Endereco_SalvoFechaSemPerguntarEAlteradoPergunta()
+        {
+            Assert.Equal("diálogo 'Sucesso': Endereço Salvo sucesso||diálogo 'Salvar': Salvar antes de sair", ExecutarNoDominio(SalvarEnderecoSede));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FCA's "Endereço" opened from the tree, an address in Brazil typed and saved with the
+        /// screen's button and the screen closed; opened again, a field changed and the screen closed: the dialogs of the save
+        /// and of each close (the question whether to save before closing).
+        /// </summary>
+        private static void SalvarEnderecoSede()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioEnderecoSede" && q.CodigoTipoDocumento == 1);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                Control endereco = (Control)FormulariosTests.Campo(tela, "formularioEndereco");
+                PreencherEndereco(endereco);
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
+                string salvo = string.Join(" / ", vigia.Dialogos);
+                vigia.Dialogos.Clear();
+                tela.Close();
+                Application.DoEvents();
+                string fechado = string.Join(" / ", vigia.Dialogos);
+
+                tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                CampoEndereco((Control)FormulariosTests.Campo(tela, "formularioEndereco"), "txtBairro").Text = "Sé";
+                vigia.Dialogos.Clear();
+                tela.Close();
+                Application.DoEvents();
+                AppDomain.CurrentDomain.SetData("resultado", salvo + "|" + fechado + "|" + string.Join(" / ", vigia.Dialogos));
+            });
+        }
+
+        [Fact]
+        public void Dri_ComEnderecoNoBrasilSalvoELido()
+        {
+            Assert.Equal("JOAO DRI|Rua A 100 Brasil SP", ExecutarNoDominio(SalvarDri));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FCA's "DRI ou Pessoa Equiparada" opened from the tree, a director included in its grid
+        /// (name, CPF, start date and an address in Brazil), the grid line and the screen saved with their buttons, the screen
+        /// closed and opened again: the directors its grid lists and the address of the one it shows.
+        /// </summary>
+        private static void SalvarDri()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioDRI" && q.CodigoTipoDocumento == 1);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                DigitarCustomizado(tela, "txtNome", "JOAO DRI");
+                FormulariosTests.Digitar(tela, "txtCPF", "52998224725");
+                FormulariosTests.Digitar(tela, "txtData", "01/01/2023");
+                PreencherEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+                tela.Close();
+                Application.DoEvents();
+
+                tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                IEnumerable<DataGridViewRow> linhas = ((GridViewCustomizado)FormulariosTests.Campo(tela, "dgvCustomizadoDRI")).DataGridView.Rows.Cast<DataGridViewRow>();
+                FormularioEndereco lido = (FormularioEndereco)FormulariosTests.Campo(tela, "objEndereco");
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", linhas.Select(l => l.Cells["Nome"].Value)) + "|"
+                    + string.Join(",", lido.RetornarListaEnderecos().Select(e => e.NomeLogradouro + " " + e.CodigoPais.NomePais + " " + e.SiglaUnidadeFederativa.SiglaEstado)));
+            });
+        }
+
+        /// <summary>A field of the address control (declared in FormularioEnderecoUnico).</summary>
+        private static Control CampoEndereco(Control endereco, string nome)
+        {
+            return (Control)typeof(FormularioEnderecoUnico).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(endereco);
+        }
+
+        /// <summary>Types an address in São Paulo, Brazil, into the address control, its country, state and city chosen from their lists.</summary>
+        private static void PreencherEndereco(Control endereco)
+        {
+            foreach (string[] campo in new[] { new[] { "txtLogradouro", "Rua A 100" }, new[] { "txtBairro", "Centro" }, new[] { "mtxtCep", "01001000" },
+                new[] { "mtxtDDDTelefone", "11" }, new[] { "mtxtTelefone", "33334444" }, new[] { "txtEmail", "ri@exemplo.com.br" } })
+                CampoEndereco(endereco, campo[0]).Text = campo[1];
+            ComboBox pais = (ComboBox)CampoEndereco(endereco, "cboPais");
+            pais.SelectedIndex = pais.Items.Cast<Pais>().ToList().FindIndex(p => p.CodigoPais == 31);
+            ComboBox uf = (ComboBox)CampoEndereco(endereco, "cboUF");
+            uf.SelectedIndex = uf.Items.Cast<Estado>().ToList().FindIndex(e => e.SiglaEstado == "SP");
+            ComboBox municipio = (ComboBox)CampoEndereco(endereco, "cboMunicipio");
+            municipio.SelectedIndex = 0;
+            Application.DoEvents();
+        }
+
+        /// <summary>Types into a TextBoxCustomizado (its own Text is its inner box's) and leaves it, as the user does.</summary>
+        private static void DigitarCustomizado(Form tela, string campo, string texto)
+        {
+            ((TextBoxCustomizado)FormulariosTests.Campo(tela, campo)).Text = texto;
+            FormulariosTests.Digitar(tela, campo, texto);
+        }
+    }
+}
