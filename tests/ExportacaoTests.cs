@@ -53,7 +53,7 @@ namespace Torvazo.Formularios.Testes
         public void TelaEValidar_MostramALegendaDoCampoECadaGrupoUmaVez()
         {
             Assert.Equal("Nome Empresarial:\nDados Gerais\nIdentificação, Endereço, Valores Mobiliários, Auditor, Escriturador de Ações, DRI ou Pessoa Equiparada, "
-                + "Departamento de Acionistas, Jornais e Publicações\nData de Constituição: [Atencao]: Campo obrigatório", ExecutarNoDominio(LegendaEValidar));
+                + "Departamento de Acionistas\nData de Constituição: [Atencao]: Campo obrigatório", ExecutarNoDominio(LegendaEValidar));
         }
 
         [Fact]
