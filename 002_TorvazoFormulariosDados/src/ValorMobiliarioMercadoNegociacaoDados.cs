@@ -364,7 +364,7 @@ namespace Torvazo.Formularios.Dados
                 // MercadoNegociadoDescricao is then DBNull, which is not null, so the block below
                 // still runs.
                 _sql.Append("  LEFT JOIN TFREDET_DOMI DetMercadoNegociado	ON DetMercadoNegociado.COD_TAB_DOMI	= TabMercadoNegociado.COD_TAB_DOMI AND DetMercadoNegociado.COD_OPC_DOMI	 = ValorMobiliaro.COD_CLAS_ANEG_VLMO ");
-                _sql.Append("  LEFT JOIN TFREIDIO Idioma on Idioma.COD_IDIO_SO = @idioma and DetValor.COD_IDIO = Idioma.COD_IDIO and DetMercadoNegociado.COD_IDIO = Idioma.COD_IDIO ");
+                _sql.Append("  JOIN TFREIDIO Idioma on Idioma.COD_IDIO_SO = @idioma and DetValor.COD_IDIO = Idioma.COD_IDIO and (DetMercadoNegociado.COD_IDIO IS NULL OR DetMercadoNegociado.COD_IDIO = Idioma.COD_IDIO) ");
                 if (visualizaCamposNovos)
                     _sql.Append("  LEFT JOIN TFREDET_DOMI DetClasse ON DetClasse.COD_TAB_DOMI = @CLASSE_ACAO AND DetClasse.COD_OPC_DOMI = ValorMobiliaro.COD_ESP ");
                 _sql.Append("WHERE ");
