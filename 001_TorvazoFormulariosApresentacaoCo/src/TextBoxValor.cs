@@ -181,18 +181,26 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Formata o valor ao sair do campo, antes dos tratadores de Leave dos formulários lerem o
-        /// texto. Texto vazio ou que não é número fica como está.
+        /// Ao sair do campo, os tratadores de Leave dos formulários leem o valor com as casas
+        /// decimais completas e sem separador de milhares (as regras de negócio que trocam "." por
+        /// "," o leem assim); depois o valor é exibido com o separador de milhares. Texto vazio ou
+        /// que não é número fica como está.
         /// </summary>
         protected override void OnLeave(EventArgs e)
+        {
+            Formatar("F");
+            base.OnLeave(e);
+            Formatar("N");
+        }
+
+        private void Formatar(string formato)
         {
             decimal valor;
             if (!string.IsNullOrEmpty(this.Text.Trim())
                 && decimal.TryParse(this.Text, NumberStyles.Number, Idioma.Cultura, out valor))
             {
-                this.Text = valor.ToString("N" + _casasDecimais, Idioma.Cultura);
+                this.Text = valor.ToString(formato + _casasDecimais, Idioma.Cultura);
             }
-            base.OnLeave(e);
         }
 
         #endregion
