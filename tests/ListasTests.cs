@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Torvazo.Formularios.Apresentacao.Controles;
+using Torvazo.Formularios.Apresentacao.Formularios;
+using Torvazo.Formularios.Entidades;
+using Torvazo.Formularios.Gerenciador;
+using Xunit;
+using static Torvazo.Formularios.Testes.FormulariosTests;
+
+namespace Torvazo.Formularios.Testes
+{
+    /// <summary>
+    /// Screens whose lists offer the options linked to an option of another list (the issuer's category, the chosen
+    /// management body), opened from the main window's tree on a fresh database (FormulariosTests.Executar: a company of
+    /// category A, an FCA and an FRE), a line typed, saved with the screen's buttons and read back.
+    /// </summary>
+    public class ListasTests : IDisposable
+    {
+        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "ListasTests_" + Guid.NewGuid().ToString("N"));
+
+        public ListasTests()
+        {
+            Directory.CreateDirectory(_pasta);
+            BancoDadosDeTeste.CriarComConfiguracao(_pasta);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_pasta, true);
+        }
+
+        private string ExecutarNoDominio(CrossAppDomainDelegate acao)
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(acao);
+                return (string)dominio.GetData("resultado");
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        [Fact]
+        public void ValoresMobiliariosFCA_SalvaALinhaIncluidaNaGrade()
+        {
+            Assert.Equal("1:Ações,2:Debêntures|1|1|Ações Balcão organizado Entidade Administradora Exemplo S.A. OTC 02/01/2020",
+                ExecutarNoDominio(SalvarValorMobiliarioFCA));
+        }
+
+        [Fact]
+        public void OutrosValoresMobiliariosEmitidos_GuardaValorDeMilOuMais()
+        {
+            Assert.Equal("1|Debêntures 1ª emissão 1500 1000", ExecutarNoDominio(SalvarOutroValorMobiliario));
+        }
+
+        [Fact]
+        public void ComposicaoDaAdministracao_OfereceOsCargosDoOrgaoEMostraSeusRotulos()
+        {
+            Assert.Equal("Administrador|Nome|Cargo eletivo ocupado|Salvar|2:Membro,9:Outros,1:Presidente|1|Maria Silva 3 1",
+                ExecutarNoDominio(SalvarAdministrador));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FCA's "Valores Mobiliários" (a document of 2023) opened from the tree, shares
+        /// chosen among the securities of the issuer's category, traded on the organized OTC market of its entity and
+        /// segment, the line and the screen saved; the screen opened again (its grid's lines) and the line read back
+        /// through the manager.
+        /// </summary>
+        private static void SalvarValorMobiliarioFCA()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioValorMobiliarioMercadoNegociacaoNovo");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                ComboBox valores = (ComboBox)Campo(tela, "cboValorMobiliario");
+                string oferecidos = string.Join(",", valores.Items.Cast<DetalheDominio>().Skip(1).Select(d => d.Dominio.CodigoOpcao + ":" + d.DescricaoOpcaoDominio));
+                Control grade = (Control)Campo(tela, "dgvListaValorMercado");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                Escolher(tela, "cboValorMobiliario", 1);
+                Escolher(tela, "cboMercadoNegociados", 2);
+                Escolher(tela, "cboEntidadeAdministradora", 75);
+                Escolher(tela, "cboSegmentoMercado", 4);
+                Digitar(tela, "txtCodigoNegociacao", "EXMP3");
+                Digitar(tela, "mtxtDataInicioRelacionamento", "02/01/2020");
+                Digitar(tela, "mtxtInicioNegociacao", "02/01/2020");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                tela.Close();
+                Application.DoEvents();
+
+                int linhas = ((GridViewCustomizado)Campo(Abrir(mdi, menu, quadro, vigia), "dgvListaValorMercado")).DataGridView.Rows.Count;
+                List<ValorMobiliario> lidos = new ValorMobiliarioMercadoNegociacaoGerenciador(quadro.NumeroSequencialDocumento).ListaValoresMobiliarios;
+                AppDomain.CurrentDomain.SetData("resultado", oferecidos + "|" + linhas + "|" + lidos.Count + "|" + string.Join(" / ", lidos.SelectMany(v => v.MercadosNegociacao.Select(m =>
+                    v.ValorMobiliarioNegociado.DescricaoOpcaoDominio + " " + v.MercadoNegociacao.DescricaoOpcaoDominio + " " + m.EntidadeAdministradora.DescricaoOpcaoDominio
+                    + " " + m.Segmento.DescricaoOpcaoDominio + " " + m.DataInicioNeg.ToString("dd/MM/yyyy")))));
+            });
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Outros Valores Mobiliários Emitidos" opened from the tree, debentures
+        /// (among the securities of the issuer's category) of a value of 1500 typed as the user types it, the line and
+        /// the screen saved and read back through the manager.
+        /// </summary>
+        private static void SalvarOutroValorMobiliario()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioOutroValorMobiliarioEmitidoNovo");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)Campo(tela, "gdvOutrosValoresMobiliariosEmitidos");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                Escolher(tela, "cboValorMobiliario", 2);
+                Digitar(tela, "txtDescricaoValores", "Debêntures 1ª emissão");
+                Digitar(tela, "mtxtDataEmissao", "01/02/2014");
+                Digitar(tela, "mtxtDataVencimento", "01/02/2019");
+                Digitar(tela, "mtxtQuantidade", "1000");
+                Digitar(tela, "mtxtValor", "1500");
+                Escolher(tela, "cboRestricaoCirculacao", 2);
+                Escolher(tela, "cboConversibilidade", 2);
+                Escolher(tela, "cboPossibilidadeResgate", 2);
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                IList<OutrosValoresMobiliariosEmitidos> lidos = new OutrosValoresMobiliariosEmitidosGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento })
+                    .Listar(quadro.NumeroSequencialDocumento);
+                AppDomain.CurrentDomain.SetData("resultado", lidos.Count + "|" + string.Join(" / ", lidos.Select(o => o.DescricaoValor + " "
+                    + o.ValorMobiliario.ToString("0.##", Idioma.Cultura) + " " + o.QuantidadeValor.ToString("0.##", Idioma.Cultura))));
+            });
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Composição da Administração" opened from the tree: the titles of its group,
+        /// its name and elective position labels and its save button; the Conselho Fiscal chosen and the positions it
+        /// offers; a member with a position included, the line and the screen saved and read back through the manager.
+        /// </summary>
+        private static void SalvarAdministrador()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioCargoFuncao");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                string rotulos = string.Join("|", new[] { "grpAdministrador", "lblNomeMembro", "lblCargoEletivoOcupado", "bttSalvar" }.Select(n => ((Control)Campo(tela, n)).Text));
+                Control grade = (Control)Campo(tela, "gvAdministrador");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                Control nome = (Control)Campo(tela, "txtNomeAuditor");
+                ((Control)Campo(nome, "txtCustomizado")).Text = "Maria Silva";
+                typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(nome, new object[] { EventArgs.Empty });
+                Digitar(tela, "mtxtCpf", "52998224725");
+                Digitar(tela, "mtxtIdadeMembro", "45");
+                Digitar(tela, "txtProfissaoMembro", "Contadora");
+                EscolherItem(tela, "cmbOrgaoAdministrativo", 3);
+                ComboBox cargos = (ComboBox)Campo(tela, "cmbCargoEletivo");
+                string oferecidos = string.Join(",", cargos.Items.Cast<object>().Select(i => Numero(i) + ":" + i.GetType().GetProperty("Descricao").GetValue(i)));
+                EscolherItem(tela, "cmbCargoEletivo", 1);
+                Digitar(tela, "mtxtDataEleicao", "30/04/2014");
+                Digitar(tela, "mtxtDataPosse", "02/05/2014");
+                Digitar(tela, "txtPrazoMandato", "1 ano");
+                EscolherItem(tela, "cmbEleitoPelo", 2);
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                IList<AdministradorMembroConselhoFiscal> lidos = new AdministradorMembroConselhoFiscalGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento })
+                    .Listar(quadro.NumeroSequencialDocumento);
+                AppDomain.CurrentDomain.SetData("resultado", rotulos + "|" + oferecidos + "|" + lidos.Count + "|" + string.Join(" / ", lidos.Select(a =>
+                    a.PessoaMembro.NomePessoa + " " + a.CodTipoOrgaoAdministracao + " " + a.CodTipoOrgaoFuncaoExercida)));
+            });
+        }
+
+        /// <summary>Chooses the option of the code in the screen's combo of domain options, as the user picks it.</summary>
+        private static void Escolher(Form tela, string combo, int codigo)
+        {
+            ComboBox lista = (ComboBox)Campo(tela, combo);
+            lista.SelectedIndex = lista.Items.Cast<object>().ToList().FindIndex(i => i is DetalheDominio && ((DetalheDominio)i).Dominio.CodigoOpcao == codigo);
+            Application.DoEvents();
+        }
+
+        /// <summary>Chooses the item of the number in a combo of the screen's own items (Descricao, Numero).</summary>
+        private static void EscolherItem(Form tela, string combo, int numero)
+        {
+            ComboBox lista = (ComboBox)Campo(tela, combo);
+            lista.SelectedIndex = lista.Items.Cast<object>().ToList().FindIndex(i => Numero(i) == numero);
+            Application.DoEvents();
+        }
+
+        private static int Numero(object item)
+        {
+            return (int)item.GetType().GetProperty("Numero").GetValue(item);
+        }
+    }
+}
