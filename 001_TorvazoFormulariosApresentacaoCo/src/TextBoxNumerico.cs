@@ -1,4 +1,7 @@
+using System;
+using System.Globalization;
 using System.Windows.Forms;
+using Torvazo.Formularios.Entidades;
 
 namespace Torvazo.Formularios.Apresentacao.Controles
 {
@@ -46,6 +49,23 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 }
             }
             base.OnKeyPress(e);
+        }
+
+        /// <summary>
+        /// Um número que a tela mostra com separador de milhares (por exemplo "1.000") é lido pelos
+        /// tratadores de Leave dos formulários sem o separador (as regras de negócio que trocam "."
+        /// por "," o leem assim) e depois volta a ser exibido com ele.
+        /// </summary>
+        protected override void OnLeave(EventArgs e)
+        {
+            decimal valor = 0;
+            bool agrupado = this.Text.Contains(Idioma.Cultura.NumberFormat.NumberGroupSeparator)
+                && decimal.TryParse(this.Text, NumberStyles.AllowThousands | NumberStyles.AllowLeadingSign, Idioma.Cultura, out valor);
+            if (agrupado)
+                this.Text = valor.ToString(Idioma.Cultura);
+            base.OnLeave(e);
+            if (agrupado)
+                this.Text = valor.ToString("N0", Idioma.Cultura);
         }
     }
 }
