@@ -62,7 +62,7 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void ComposicaoDaAdministracao_OfereceOsCargosDoOrgaoEMostraSeusRotulos()
         {
-            Assert.Equal("Administrador|Nome|Cargo eletivo ocupado|Salvar|2:Membro,9:Outros,1:Presidente|1|Maria Silva 3 1",
+            Assert.Equal("Administrador|Nome|Cargo eletivo ocupado|Salvar|2:Membro,39:Outros,1:Presidente|1|Maria Silva 3 39 Secretária",
                 ExecutarNoDominio(SalvarAdministrador));
         }
 
@@ -139,7 +139,8 @@ namespace Torvazo.Formularios.Testes
         /// <summary>
         /// In the program's domain: the FRE's "Composição da Administração" opened from the tree: the titles of its group,
         /// its name and elective position labels and its save button; the Conselho Fiscal chosen and the positions it
-        /// offers; a member with a position included, the line and the screen saved and read back through the manager.
+        /// offers; a member with its "Outros" position and that position's description included, the line and the screen
+        /// saved and read back through the manager.
         /// </summary>
         private static void SalvarAdministrador()
         {
@@ -159,7 +160,8 @@ namespace Torvazo.Formularios.Testes
                 EscolherItem(tela, "cmbOrgaoAdministrativo", 3);
                 ComboBox cargos = (ComboBox)Campo(tela, "cmbCargoEletivo");
                 string oferecidos = string.Join(",", cargos.Items.Cast<object>().Select(i => Numero(i) + ":" + i.GetType().GetProperty("Descricao").GetValue(i)));
-                EscolherItem(tela, "cmbCargoEletivo", 1);
+                EscolherItem(tela, "cmbCargoEletivo", 39);
+                Digitar(tela, "txtCargoFuncao", "Secretária");
                 Digitar(tela, "mtxtDataEleicao", "30/04/2014");
                 Digitar(tela, "mtxtDataPosse", "02/05/2014");
                 Digitar(tela, "txtPrazoMandato", "1 ano");
@@ -171,7 +173,7 @@ namespace Torvazo.Formularios.Testes
                 IList<AdministradorMembroConselhoFiscal> lidos = new AdministradorMembroConselhoFiscalGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento })
                     .Listar(quadro.NumeroSequencialDocumento);
                 AppDomain.CurrentDomain.SetData("resultado", rotulos + "|" + oferecidos + "|" + lidos.Count + "|" + string.Join(" / ", lidos.Select(a =>
-                    a.PessoaMembro.NomePessoa + " " + a.CodTipoOrgaoAdministracao + " " + a.CodTipoOrgaoFuncaoExercida)));
+                    a.PessoaMembro.NomePessoa + " " + a.CodTipoOrgaoAdministracao + " " + a.CodTipoOrgaoFuncaoExercida + " " + a.DescricaoCargoFuncaoExercida)));
             });
         }
 
@@ -194,6 +196,105 @@ namespace Torvazo.Formularios.Testes
         private static int Numero(object item)
         {
             return (int)item.GetType().GetProperty("Numero").GetValue(item);
+        }
+
+        [Fact]
+        public void VolumeDeNegociacao_SalvaALinhaComMercadoEEntidade()
+        {
+            Assert.Equal("Ações:2:Balcão organizado,3:Bolsa|Debêntures:2:Balcão organizado,3:Bolsa|1:B3 S.A.,2:Outra entidade|1|Ações Bolsa B3 S.A. 1.000|1|Ações Bolsa B3 S.A. 1000",
+                ExecutarNoDominio(SalvarVolumeDeNegociacao));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Volume de Negociação e Cotações" opened from the tree: the markets it offers
+        /// for debentures and for shares and the entities it offers for the exchange; a line of shares traded on the exchange
+        /// through an entity, with a volume of 1000, saved; the screen opened again (its grid's lines and the line shown), the
+        /// volume shown left as the user leaves it and the screen saved again; the lines read back through the manager.
+        /// </summary>
+        private static void SalvarVolumeDeNegociacao()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioCotacoesValoresMobiliariosNovo");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)Campo(tela, "gdvCotacoes");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                Func<string, string> opcoes = combo => string.Join(",", ((ComboBox)Campo(tela, combo)).Items.OfType<DetalheDominio>()
+                    .Select(d => d.Dominio.CodigoOpcao + ":" + d.DescricaoOpcaoDominio));
+                Escolher(tela, "cboValorMobiliario", 2);
+                string oferecidos = "Debêntures:" + opcoes("cboMercadoNegociados");
+                Escolher(tela, "cboValorMobiliario", 1);
+                oferecidos = "Ações:" + opcoes("cboMercadoNegociados") + "|" + oferecidos;
+                Escolher(tela, "cboMercadoNegociados", 3);
+                oferecidos += "|" + opcoes("cboEntidadeAdministradora");
+                Escolher(tela, "cboEntidadeAdministradora", 1);
+                Escolher(tela, "cboEspecieAcao", 1);
+                Digitar(tela, "mtxtDataTerminoTrimestre", ((ExercicioSocial)((ComboBox)Campo(tela, "cboExercicioSocial")).SelectedItem).DataFimExercicioSocial.ToString("dd/MM/yyyy"));
+                Digitar(tela, "txtQuantidade", "1000");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                tela.Close();
+                Application.DoEvents();
+
+                tela = Abrir(mdi, menu, quadro, vigia);
+                grade = (Control)Campo(tela, "gdvCotacoes");
+                int linhas = ((GridViewCustomizado)grade).DataGridView.Rows.Count;
+                string mostrada = string.Join(" ", new[] { "cboValorMobiliario", "cboMercadoNegociados", "cboEntidadeAdministradora", "txtQuantidade" }.Select(n => ((Control)Campo(tela, n)).Text));
+                Digitar(tela, "txtQuantidade", ((Control)Campo(tela, "txtQuantidade")).Text);
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                List<CotacaoValoresMobiliarios> lidos = new CotacaoValoresMobiliariosNovoGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento }).RetornarLista();
+                AppDomain.CurrentDomain.SetData("resultado", oferecidos + "|" + linhas + "|" + mostrada + "|" + lidos.Count + "|" + string.Join(" / ", lidos.Select(c =>
+                    c.ValorMobiliarioDescricao + " " + c.MercadoValMobiliarioDescricao + " " + c.EntidadeAdministradoraDescricao + " " + c.VolumeNegociado.ToString("0.##", Idioma.Cultura))));
+            });
+        }
+
+        [Fact]
+        public void OutrosValoresMobiliariosEmitidos_LinhaReabertaGuardaSuaQuantidade()
+        {
+            Assert.Equal("1.000|1|1000", ExecutarNoDominio(SalvarOutroValorMobiliarioReaberto));
+        }
+
+        /// <summary>
+        /// In the program's domain: a line of the FRE's "Outros Valores Mobiliários Emitidos" with a quantity of 1000
+        /// saved; the screen opened again, the quantity shown left as the user leaves it, the line and the screen saved
+        /// again and read back through the manager.
+        /// </summary>
+        private static void SalvarOutroValorMobiliarioReaberto()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioOutroValorMobiliarioEmitidoNovo");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Clicar((Control)Campo((Control)Campo(tela, "gdvOutrosValoresMobiliariosEmitidos"), "btnIncluir"));
+                Escolher(tela, "cboValorMobiliario", 2);
+                Digitar(tela, "txtDescricaoValores", "Debêntures 1ª emissão");
+                Digitar(tela, "mtxtDataEmissao", "01/02/2014");
+                Digitar(tela, "mtxtDataVencimento", "01/02/2019");
+                Digitar(tela, "mtxtQuantidade", "1000");
+                Digitar(tela, "mtxtValor", "1500");
+                foreach (string combo in new[] { "cboRestricaoCirculacao", "cboConversibilidade", "cboPossibilidadeResgate" })
+                    Escolher(tela, combo, 2);
+                string quantidade = "";
+                for (int vez = 0; vez < 2; vez++)
+                {
+                    Control grade = (Control)Campo(tela, "gdvOutrosValoresMobiliariosEmitidos");
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                    Clicar((Control)Campo(tela, "btnSalvar"));
+                    tela.Close();
+                    Application.DoEvents();
+                    tela = Abrir(mdi, menu, quadro, vigia);
+                    quantidade = ((Control)Campo(tela, "mtxtQuantidade")).Text;
+                    Digitar(tela, "mtxtQuantidade", quantidade);
+                }
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                IList<OutrosValoresMobiliariosEmitidos> lidos = new OutrosValoresMobiliariosEmitidosGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento })
+                    .Listar(quadro.NumeroSequencialDocumento);
+                AppDomain.CurrentDomain.SetData("resultado", quantidade + "|" + lidos.Count + "|" + string.Join(" / ", lidos.Select(o => o.QuantidadeValor.ToString("0.##", Idioma.Cultura))));
+            });
         }
     }
 }
