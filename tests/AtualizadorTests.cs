@@ -35,7 +35,7 @@ namespace Torvazo.Formularios.Testes
                 "<configuration><appSettings><add key=\"Idioma\" value=\"pt-BR\" /><add key=\"UrlDownload\" value=\"" + new Uri(_servidor + "/").AbsoluteUri + "\" /></appSettings></configuration>");
 
             // A fresh database from the schema script and the program's settings on it, made as the build makes them; its
-            // version table holds 7.0.1.1.
+            // version table holds 13.0.1.1.
             BancoDadosDeTeste.CriarComConfiguracao(_programa);
             _conexao = Configuracao("SqlCeConnectionString");
         }
@@ -47,17 +47,17 @@ namespace Torvazo.Formularios.Testes
         {
             string pacote = Path.Combine(_pasta, "Pacote");
             Directory.CreateDirectory(pacote);
-            File.WriteAllText(Path.Combine(pacote, "LeiaMe.txt"), "versão 7.1");
+            File.WriteAllText(Path.Combine(pacote, "LeiaMe.txt"), "versão 13.1");
             Compactador.Compactar(Path.Combine(_servidor, "frmDownloadRelease.aspx"), pacote, true);
             File.WriteAllText(Path.Combine(_servidor, "frmValidarRelease.aspx"),
-                "<Atualizador><Sistema><Release><Num>7.1.0.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
+                "<Atualizador><Sistema><Release><Num>13.1.0.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
                 "<OM>N</OM><Nota>Correções</Nota><Tp>V</Tp></Release></Sistema></Atualizador>");
 
             string mensagens = Atualizar();
 
             Assert.Contains("1 atualizações disponíveis", mensagens);
-            Assert.Equal("versão 7.1", File.ReadAllText(Path.Combine(_programa, "LeiaMe.txt")));
-            Assert.Equal("7.1.0.0", Dados().Selecionar().ReleaseVersao);
+            Assert.Equal("versão 13.1", File.ReadAllText(Path.Combine(_programa, "LeiaMe.txt")));
+            Assert.Equal("13.1.0.0", Dados().Selecionar().ReleaseVersao);
         }
 
         [Fact]
@@ -69,7 +69,7 @@ namespace Torvazo.Formularios.Testes
             string mensagens = Atualizar();
 
             Assert.Contains("Não há atualizações disponíveis", mensagens);
-            Assert.Equal("7.0.1.1", Dados().Selecionar().ReleaseVersao);
+            Assert.Equal("13.0.1.1", Dados().Selecionar().ReleaseVersao);
         }
 
         [Fact]
@@ -78,12 +78,12 @@ namespace Torvazo.Formularios.Testes
             // One package for both (a file URL ignores the query), with a file in a folder the program's folder lacks.
             string pacote = Path.Combine(_pasta, "Pacote");
             Directory.CreateDirectory(Path.Combine(pacote, "Docs"));
-            File.WriteAllText(Path.Combine(pacote, "LeiaMe.txt"), "versão 7.2");
+            File.WriteAllText(Path.Combine(pacote, "LeiaMe.txt"), "versão 13.2");
             File.WriteAllText(Path.Combine(pacote, "Docs", "Notas.txt"), "notas");
             Compactador.Compactar(Path.Combine(_servidor, "frmDownloadRelease.aspx"), pacote, true);
             File.WriteAllText(Path.Combine(_servidor, "frmValidarRelease.aspx"),
-                "<Atualizador><Sistema><Release><Num>7.1.0.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
-                "<OM>N</OM><Nota>Correções</Nota><Tp>V</Tp></Release><Release><Num>7.2.0.0</Num><DtIni>01/03/2024</DtIni>" +
+                "<Atualizador><Sistema><Release><Num>13.1.0.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
+                "<OM>N</OM><Nota>Correções</Nota><Tp>V</Tp></Release><Release><Num>13.2.0.0</Num><DtIni>01/03/2024</DtIni>" +
                 "<DtFim>31/12/9999</DtFim><OM>N</OM><Nota>Correções</Nota><Tp>V</Tp></Release></Sistema></Atualizador>");
 
             Atualizar();
@@ -92,32 +92,32 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal(new[] { "Docs/Notas.txt", "EmpresasNet.exe.config", "FormulariosV7.sdf", "LeiaMe.txt" },
                 Directory.GetFiles(_programa, "*", SearchOption.AllDirectories).Select(f => f.Substring(_programa.Length + 1))
                     .Where(f => !f.StartsWith("Temp/")).OrderBy(f => f, StringComparer.Ordinal));
-            Assert.Equal("7.2.0.0", Dados().Selecionar().ReleaseVersao);
-            Assert.Equal("7.2", Configuracao("VersaoBuild"));
+            Assert.Equal("13.2.0.0", Dados().Selecionar().ReleaseVersao);
+            Assert.Equal("13.2", Configuracao("VersaoBuild"));
         }
 
         [Fact]
         public void VersaoDeBanco_CopiaAsVersoesDaBaseAntigaParaANova()
         {
-            // The old database holds 7.0.1.1 and 7.1.0.0; the package, a new database file whose version table is empty.
+            // The old database holds 13.0.1.1 and 13.1.0.0; the package, a new database file whose version table is empty.
             Dados().Salvar(new VersaoExecutavelSistema
-                { NumeroVersaoExecutavelSistema = "7", NumeroVersaoFixSistema = "1", NumeroVersaoBancoDadosSistema = "0", NumeroVersaoScriptSistema = "0" });
+                { NumeroVersaoExecutavelSistema = "13", NumeroVersaoFixSistema = "1", NumeroVersaoBancoDadosSistema = "0", NumeroVersaoScriptSistema = "0" });
             string pacote = Path.Combine(_pasta, "Pacote");
             Directory.CreateDirectory(pacote);
-            string banco = Path.Combine(pacote, "FormulariosV7B1.sdf");
+            string banco = Path.Combine(pacote, "FormulariosV13B1.sdf");
             File.Move(BancoDadosDeTeste.Criar(pacote), banco);
             new VersaoExecutavelSistemaDados(new Database("Data Source=" + banco), "").ExecutarScript("DELETE FROM TFRECTRL_VERS_SIST", out _);
             Compactador.Compactar(Path.Combine(_servidor, "frmDownloadRelease.aspx"), pacote, true);
             File.WriteAllText(Path.Combine(_servidor, "frmValidarRelease.aspx"),
-                "<Atualizador><Sistema><Release><Num>7.1.1.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
+                "<Atualizador><Sistema><Release><Num>13.1.1.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
                 "<OM>N</OM><Nota>Correções</Nota><Tp>B</Tp></Release></Sistema></Atualizador>");
 
             Atualizar();
 
             // The program now on the new database, which holds the old database's rows once each and the new release's.
             string novoBanco = Configuracao("SqlCeConnectionString");
-            Assert.Contains("FormulariosV7B1.sdf", novoBanco);
-            Assert.Equal(new[] { "7.1.1.0", "7.1.0.0", "7.0.1.1" }, Dados().SelecionarTodos(novoBanco).Select(v => v.ReleaseVersao));
+            Assert.Contains("FormulariosV13B1.sdf", novoBanco);
+            Assert.Equal(new[] { "13.1.1.0", "13.1.0.0", "13.0.1.1" }, Dados().SelecionarTodos(novoBanco).Select(v => v.ReleaseVersao));
         }
 
         /// <summary>A setting of the program's EmpresasNet.exe.config in its folder.</summary>
