@@ -49,7 +49,7 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void ValoresMobiliariosFCA_SalvaALinhaIncluidaNaGrade()
         {
-            Assert.Equal("1:Ações,2:Debêntures|1|1|Ações Balcão organizado Entidade Administradora Exemplo S.A. OTC 02/01/2020",
+            Assert.Equal("1:Ações,2:Debêntures|1|1|Ações EXMP3 Balcão organizado Entidade Administradora Exemplo S.A. OTC 02/01/2020",
                 ExecutarNoDominio(SalvarValorMobiliarioFCA));
         }
 
@@ -57,6 +57,13 @@ namespace Torvazo.Formularios.Testes
         public void OutrosValoresMobiliariosEmitidos_GuardaValorDeMilOuMais()
         {
             Assert.Equal("1|Debêntures 1ª emissão 1500 1000", ExecutarNoDominio(SalvarOutroValorMobiliario));
+        }
+
+        [Fact]
+        public void OutrosValoresMobiliariosEmitidos_LinhaNaoEditadaGuardaSuasCaracteristicas()
+        {
+            Assert.Equal("Debêntures 1ª emissão: Garantia real / Debêntures 2ª emissão, série única: Garantia flutuante",
+                ExecutarNoDominio(EditarOutroValorMobiliario));
         }
 
         [Fact]
@@ -70,7 +77,7 @@ namespace Torvazo.Formularios.Testes
         /// In the program's domain: the FCA's "Valores Mobiliários" (a document of 2023) opened from the tree, shares
         /// chosen among the securities of the issuer's category, traded on the organized OTC market of its entity and
         /// segment, the line and the screen saved; the screen opened again (its grid's lines) and the line read back
-        /// through the manager.
+        /// through the manager, with its trading code.
         /// </summary>
         private static void SalvarValorMobiliarioFCA()
         {
@@ -98,7 +105,7 @@ namespace Torvazo.Formularios.Testes
                 int linhas = ((GridViewCustomizado)Campo(Abrir(mdi, menu, quadro, vigia), "dgvListaValorMercado")).DataGridView.Rows.Count;
                 List<ValorMobiliario> lidos = new ValorMobiliarioMercadoNegociacaoGerenciador(quadro.NumeroSequencialDocumento).ListaValoresMobiliarios;
                 AppDomain.CurrentDomain.SetData("resultado", oferecidos + "|" + linhas + "|" + lidos.Count + "|" + string.Join(" / ", lidos.SelectMany(v => v.MercadosNegociacao.Select(m =>
-                    v.ValorMobiliarioNegociado.DescricaoOpcaoDominio + " " + v.MercadoNegociacao.DescricaoOpcaoDominio + " " + m.EntidadeAdministradora.DescricaoOpcaoDominio
+                    v.ValorMobiliarioNegociado.DescricaoOpcaoDominio + " " + v.CodigoNegociacao + " " + v.MercadoNegociacao.DescricaoOpcaoDominio + " " + m.EntidadeAdministradora.DescricaoOpcaoDominio
                     + " " + m.Segmento.DescricaoOpcaoDominio + " " + m.DataInicioNeg.ToString("dd/MM/yyyy")))));
             });
         }
@@ -133,6 +140,53 @@ namespace Torvazo.Formularios.Testes
                     .Listar(quadro.NumeroSequencialDocumento);
                 AppDomain.CurrentDomain.SetData("resultado", lidos.Count + "|" + string.Join(" / ", lidos.Select(o => o.DescricaoValor + " "
                     + o.ValorMobiliario.ToString("0.##", Idioma.Cultura) + " " + o.QuantidadeValor.ToString("0.##", Idioma.Cultura))));
+            });
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Outros Valores Mobiliários Emitidos" opened from the tree, two debentures
+        /// with their debt characteristics included and saved; the screen opened again, the second line chosen in the
+        /// grid, its description changed, the line and the screen saved: the lines read back through the manager.
+        /// </summary>
+        private static void EditarOutroValorMobiliario()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioOutroValorMobiliarioEmitidoNovo");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gdvOutrosValoresMobiliariosEmitidos");
+                foreach (string[] linha in new[] { new[] { "Debêntures 1ª emissão", "Garantia real" }, new[] { "Debêntures 2ª emissão", "Garantia flutuante" } })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    Escolher(tela, "cboValorMobiliario", 2);
+                    Digitar(tela, "txtDescricaoValores", linha[0]);
+                    Digitar(tela, "mtxtDataEmissao", "01/02/2014");
+                    Digitar(tela, "mtxtDataVencimento", "01/02/2019");
+                    Digitar(tela, "mtxtQuantidade", "100");
+                    Digitar(tela, "mtxtValor", "500");
+                    Escolher(tela, "cboRestricaoCirculacao", 2);
+                    Escolher(tela, "cboConversibilidade", 2);
+                    Escolher(tela, "cboPossibilidadeResgate", 2);
+                    Digitar(tela, "txtIdentificacaoCaracteristicasValoresMobiliariosDivida", linha[1]);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                tela.Close();
+                Application.DoEvents();
+
+                tela = Abrir(mdi, menu, quadro, vigia);
+                grade = (GridViewCustomizado)Campo(tela, "gdvOutrosValoresMobiliariosEmitidos");
+                grade.DataGridView.ClearSelection();
+                grade.DataGridView.Rows[1].Selected = true;
+                Application.DoEvents();
+                Digitar(tela, "txtDescricaoValores", "Debêntures 2ª emissão, série única");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                IList<OutrosValoresMobiliariosEmitidos> lidos = new OutrosValoresMobiliariosEmitidosGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento })
+                    .Listar(quadro.NumeroSequencialDocumento);
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", lidos.Select(o => o.DescricaoValor + ": " + o.IdentificacaoCaracteristicasValores)));
             });
         }
 
