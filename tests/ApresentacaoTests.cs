@@ -29,7 +29,7 @@ namespace Torvazo.Formularios.Testes
             string conexao = "Data Source=" + _pasta + "\\" + Path.GetFileName(banco) + ";Max Database Size=2048;";
             File.WriteAllText(Path.Combine(_pasta, "EmpresasNet.exe.config"),
                 "<configuration><appSettings><add key=\"SqlCeConnectionString\" value=\"" + conexao + "\" />" +
-                "<add key=\"Idioma\" value=\"PT-BR\" /><add key=\"TreeViewNew\" value=\"1\" /><add key=\"VersaoBuild\" value=\"7.0\" />" +
+                "<add key=\"Idioma\" value=\"PT-BR\" /><add key=\"TreeViewNew\" value=\"1\" /><add key=\"VersaoBuild\" value=\"13.0\" />" +
                 "<add key=\"CodigoGrupoQuadroCampoEndereco\" value=\"3\" /></appSettings></configuration>");
 
             Database database = new Database(conexao);
