@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -7,10 +8,10 @@ using System.Windows.Forms;
 namespace Torvazo.Formularios.Apresentacao.Controles
 {
     /// <summary>
-    /// Lista dos registros de um quadro, com os botões Incluir, Excluir e Salvar. O grid não altera
-    /// a lista: o formulário recebe os cliques dos botões (BotaoIncluirClick, BotaoExcluirClick,
-    /// BotaoSalvarClick), altera a sua lista e a liga de novo em DataGridDataSource. A seleção de
-    /// uma linha chega ao formulário por DataGridRowSelected e DataGridCellClick.
+    /// Lista dos registros de um quadro, com os botões Incluir, Excluir e Salvar. O formulário
+    /// recebe os cliques dos botões (BotaoIncluirClick, BotaoExcluirClick, BotaoSalvarClick) e
+    /// altera a sua lista; só a linha excluída o grid retira ele mesmo. A seleção de uma linha
+    /// chega ao formulário por DataGridRowSelected e DataGridCellClick.
     /// </summary>
     public partial class GridViewCustomizado : UserControlBase
     {
@@ -240,7 +241,8 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Método que habilita ou desabilita a exclusão pelo botão na tela
+        /// Método que habilita ou desabilita a exclusão pelo botão na tela: desabilitada, o botão
+        /// Excluir não retira a linha do grid, mas o formulário ainda recebe BotaoExcluirClick.
         /// </summary>
         public void HabilitarExclusao(bool valor)
         {
@@ -356,12 +358,13 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
         /// <summary>
         /// Pede a confirmação (as literais TituloMensagemErro e MensagemErro), deixa o formulário
-        /// cancelar em OnBeforeDelete e então entrega a linha em ObjetoExcluido e dispara
-        /// BotaoExcluirClick. Sem linha selecionada, ou com a exclusão desabilitada, nada acontece.
+        /// cancelar em OnBeforeDelete e então retira a linha do grid (da lista ligada, quando há,
+        /// senão das linhas; não com a exclusão desabilitada), a entrega em ObjetoExcluido e
+        /// LinhaAlteracao e dispara BotaoExcluirClick. Sem linha selecionada, nada acontece.
         /// </summary>
         private void btnExcluir_Click(object sender, EventArgs e)
         {
-            if (!_habilitaExclusao || dgvCustomizado.SelectedRows.Count == 0)
+            if (dgvCustomizado.SelectedRows.Count == 0)
             {
                 return;
             }
@@ -384,9 +387,37 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             _linhaAlteracao = dgvCustomizado.SelectedRows[0].Index;
             ObjetoExcluido = dgvCustomizado.SelectedRows[0].DataBoundItem;
 
+            if (_habilitaExclusao)
+            {
+                // The row then selected is not forwarded as a selection: the form reads LinhaSelecionada in BotaoExcluirClick.
+                EstadoGrid estado = _estadoGrid;
+                _estadoGrid = EstadoGrid.Exclusao;
+                IList lista = dgvCustomizado.DataSource as IList;
+                if (lista != null)
+                {
+                    lista.RemoveAt(_linhaAlteracao);
+                    if (!(lista is IBindingList))
+                    {
+                        ((CurrencyManager)dgvCustomizado.BindingContext[lista]).Refresh();
+                    }
+                }
+                else if (dgvCustomizado.DataSource == null)
+                {
+                    dgvCustomizado.Rows.RemoveAt(_linhaAlteracao);
+                }
+                _estadoGrid = estado;
+            }
+
+            int linhaExcluida = _linhaAlteracao;
             if (BotaoExcluirClick != null)
             {
                 BotaoExcluirClick(this, e);
+            }
+
+            // The line taken out is no longer under edit; the selected one (if any) is, unless the form chose another.
+            if (_habilitaExclusao && _linhaAlteracao == linhaExcluida)
+            {
+                _linhaAlteracao = _linhaSelecionada;
             }
         }
 
