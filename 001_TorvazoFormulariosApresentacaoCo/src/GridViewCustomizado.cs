@@ -335,12 +335,13 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Leaves no line selected (LinhaSelecionada -1), which the forms read as a new line.
+        /// Leaves no line selected nor under edit (LinhaSelecionada and LinhaAlteracao -1), which the forms read as a new line.
         /// </summary>
         private void btnIncluir_Click(object sender, EventArgs e)
         {
             dgvCustomizado.ClearSelection();
             _linhaSelecionada = -1;
+            _linhaAlteracao = -1;
 
             if (BotaoIncluirClick != null)
             {
