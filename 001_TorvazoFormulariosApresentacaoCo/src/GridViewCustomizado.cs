@@ -434,13 +434,21 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Outside the Nenhum state, the added row is selected and then row 0.
+        /// Outside the Nenhum state, the added row is selected and then row 0. A row added to the unbound grid while none
+        /// is selected is selected, not forwarded as a selection, as a line added to the bound list (Lista_ListChanged).
         /// </summary>
         private void dgvCustomizado_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
             if (dgvCustomizado.Rows.Count > 0 && e.RowIndex > -1 && _estadoGrid != EstadoGrid.Nenhum)
             {
                 dgvCustomizado.Rows[e.RowIndex].Selected = true;
+            }
+            else if (dgvCustomizado.DataSource == null && e.RowIndex > -1 && dgvCustomizado.SelectedRows.Count == 0)
+            {
+                EstadoGrid estado = _estadoGrid;
+                _estadoGrid = EstadoGrid.Inclusao;
+                dgvCustomizado.Rows[e.RowIndex].Selected = true;
+                _estadoGrid = estado;
             }
 
             if (dgvCustomizado.Rows.Count > 0 && _estadoGrid != EstadoGrid.Nenhum)
@@ -507,16 +515,18 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Mono: .NET selects the first row that an empty bound list gains (raising RowStateChanged with the shared row, Index
-        /// -1, not forwarded); Mono neither selects it nor raises RowsAdded.
+        /// A line added to the bound list while no line is selected (an empty list, or after Incluir) is selected, not
+        /// forwarded as a selection: the forms read its index back from LinhaSelecionada. Mono: .NET selects the first row
+        /// that an empty bound list gains (raising RowStateChanged with the shared row, Index -1, not forwarded); Mono
+        /// neither selects it nor raises RowsAdded.
         /// </summary>
         private void Lista_ListChanged(object sender, ListChangedEventArgs e)
         {
-            if (e.ListChangedType == ListChangedType.ItemAdded && sender == dgvCustomizado.DataSource && dgvCustomizado.Rows.Count == 1 && dgvCustomizado.SelectedRows.Count == 0)
+            if (e.ListChangedType == ListChangedType.ItemAdded && sender == dgvCustomizado.DataSource && e.NewIndex < dgvCustomizado.Rows.Count && dgvCustomizado.SelectedRows.Count == 0)
             {
                 EstadoGrid estado = _estadoGrid;
                 _estadoGrid = EstadoGrid.Inclusao;
-                dgvCustomizado.Rows[0].Selected = true;
+                dgvCustomizado.Rows[e.NewIndex].Selected = true;
                 _estadoGrid = estado;
             }
         }
