@@ -29,9 +29,10 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         /// </summary>
         public int TamanhoMaximoAutoComplete { get { return tamanhoMaximoAutoComplete; } set { tamanhoMaximoAutoComplete = value; txtCustomizado.MaxLength = tamanhoMaximoAutoComplete; } }
         /// <summary>
-        /// Fonte de dados que preencherão a grid auxiliar.
+        /// Fonte de dados que preencherão a grid auxiliar. Uma fonte que não é lista (como "") não liga nada, como no .NET
+        /// (o DataGridView do Mono a recusa: "Type cannot be bound.").
         /// </summary>
-        public object DataSourceAutoComplete { get { return dgvAuxiliar.DataSource; } set { dgvAuxiliar.DataSource = value; } }
+        public object DataSourceAutoComplete { get { return dgvAuxiliar.DataSource; } set { dgvAuxiliar.DataSource = value is System.Collections.IList || value is System.ComponentModel.IListSource ? value : null; } }
 
         public Dictionary<string, string> ConfiguracaoColunasAutoComplete { get { return configuracaoColunasAutoComplete; } set { configuracaoColunasAutoComplete = value; } }
 
