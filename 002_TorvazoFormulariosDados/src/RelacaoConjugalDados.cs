@@ -168,14 +168,16 @@ namespace Torvazo.Formularios.Dados
                 psqlCommand.Append("LEFT JOIN TFREPESS PessoaEmpresaRelacaoConjugal ");
                 psqlCommand.Append("ON Parentesco.COD_IDT_EMP_PESS_PRTE_CAD_PESS = PessoaEmpresaRelacaoConjugal.COD_IDT_PESS ");
                 // The INNER JOIN drops any link whose type code has no entry in domain table 57,
-                // so every saved type must exist there.
+                // so every saved type must exist there; its description in the current language only.
                 psqlCommand.Append("INNER JOIN TFREDET_DOMI Dominio ");
                 psqlCommand.Append("ON Parentesco.COD_TIPO_PRTE = Dominio.COD_OPC_DOMI ");
                 psqlCommand.Append("AND COD_TAB_DOMI = 57 ");
+                psqlCommand.Append("AND Dominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE UPPER(COD_IDIO_SO) = UPPER(@Idioma)) ");
                 psqlCommand.Append("WHERE Parentesco.NUM_SEQ_DOCM = @NUM_SEQ_DOCM ");
                 #endregion
 
                 Database.CreateSqlStringCommand(psqlCommand.ToString());
+                Database.AddInParameter("@Idioma", Idioma.IdiomaConfigurado);
                 Database.AddInParameter("@NUM_SEQ_DOCM", numeroSequencialDocumento);
                 using (IDataReader reader = Database.ExecuteReader())
                 {
