@@ -1187,9 +1187,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             try
             {
                 // The whole in-memory list is translated and saved in one call. The button is
-                // disabled only when the save succeeds.
+                // disabled, and the change flag cleared, only when the save succeeds.
                 _relacaoConjugalGerenciador.Salvar(_relacaoConjugalEspelho.TraduzirEntidadeOut(_lstRelacaoConjugalEspelho));
                 btnSalvar.Enabled = false;
+                HouveAlteracao = false;
             }
             catch (Exception ex)
             {
