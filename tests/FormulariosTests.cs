@@ -287,7 +287,7 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>Types the text into the screen's field and leaves it, as the user does.</summary>
-        private static void Digitar(Form tela, string campo, string texto)
+        internal static void Digitar(Form tela, string campo, string texto)
         {
             Control controle = (Control)Campo(tela, campo);
             controle.Focus();

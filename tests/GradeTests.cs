@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Torvazo.Formularios.Apresentacao.Controles;
+using Torvazo.Formularios.Apresentacao.Formularios;
+using Torvazo.Formularios.Entidades;
+using Torvazo.Formularios.Gerenciador;
+using Xunit;
+using static Torvazo.Formularios.Testes.FormulariosTests;
+
+namespace Torvazo.Formularios.Testes
+{
+    /// <summary>
+    /// Lines of the quadros' grids (GridViewCustomizado) included, deleted and saved through the main window, each test on a
+    /// fresh database with one company and one document of each type (as FormulariosTests).
+    /// </summary>
+    public class GradeTests : IDisposable
+    {
+        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "GradeTests_" + Guid.NewGuid().ToString("N"));
+
+        public GradeTests()
+        {
+            Directory.CreateDirectory(_pasta);
+            BancoDadosDeTeste.CriarComConfiguracao(_pasta);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_pasta, true);
+        }
+
+        private string ExecutarNoDominio(CrossAppDomainDelegate acao)
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(acao);
+                return (string)dominio.GetData("resultado");
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        [Fact]
+        public void RelacaoConjugal_DuasLinhasUmaExcluidaSalvaELidaUmaVez()
+        {
+            Assert.Equal("1|CARLA LIMA DANIEL ROCHA|1|", ExecutarNoDominio(RelacaoConjugal));
+        }
+
+        /// <summary>
+        /// The FRE's "Relação Conjugal": two lines included (each by Incluir and the grid's Salvar), the first deleted,
+        /// the screen saved and closed, and opened again: the lines of its grid, the rows read back, and the error boxes
+        /// and save questions met on the way.
+        /// </summary>
+        private static void RelacaoConjugal()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioRelacaoConjugal" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dgvRelacaoConjugal");
+                // Names of five letters or more, and each side's company (the screen refuses a shorter or empty one).
+                foreach (string[] linha in new[] { new[] { "ANA SILVA", "52998224725", "BRUNO SOUZA", "11144477735" },
+                    new[] { "CARLA LIMA", "39053344705", "DANIEL ROCHA", "15350946056" } })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    string[] campos = { "txtNomeAdministrador", "txtNomePessoaRelacionada", "txtRazaoSocialAdministrador", "txtRazaoSocial" };
+                    string[] textos = { linha[0], linha[2], "EMPRESA ALFA S.A.", "EMPRESA BETA S.A." };
+                    for (int i = 0; i < campos.Length; i++)
+                        ((Control)Campo((Control)Campo(tela, campos[i]), "txtCustomizado")).Text = textos[i];
+                    Digitar(tela, "mtxtCpfAdministrador", linha[1]);
+                    Digitar(tela, "mtxtCpfPessoaRelacionada", linha[3]);
+                    Digitar(tela, "mtxtCnpjAdministrador", "11444777000161");
+                    Digitar(tela, "mtxtCnpj", "11222333000181");
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Excluir(grade, 0, vigia);
+                int linhas = grade.DataGridView.Rows.Count;
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                tela.Close();
+                Application.DoEvents();
+                string dialogos = string.Join(" / ", vigia.Dialogos.Where(d => EhErro(d) || d.Contains("Salvar antes de sair")));
+
+                IList<RelacaoConjugal> gravadas = new RelacaoConjugalGerenciador().Listar(quadro.NumeroSequencialDocumento);
+                tela = Abrir(mdi, menu, quadro, vigia);
+                AppDomain.CurrentDomain.SetData("resultado", linhas + "|" + string.Join(" / ", gravadas.Select(r => r.PessoaAdministrador.NomePessoa + " "
+                    + r.PessoaRelacaoConjugal.NomePessoa)) + "|" + ((GridViewCustomizado)Campo(tela, "dgvRelacaoConjugal")).DataGridView.Rows.Count + "|" + dialogos);
+            });
+        }
+
+        [Fact]
+        public void NivelDeEndividamento_LinhaExcluidaSaiDaGradeEDoBanco()
+        {
+            Assert.Equal("1|Dívida líquida sobre EBITDA", ExecutarNoDominio(NivelDeEndividamento));
+        }
+
+        /// <summary>
+        /// The FRE's "Nível de Endividamento" (a screen whose manager removes the deleted item itself): two lines included,
+        /// the first deleted and the screen saved: the lines of its grid, and the lines read back (their other index).
+        /// </summary>
+        private static void NivelDeEndividamento()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioNivelEndividamentoEmissor" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gdvNivelEndividamento");
+                // Both on the last fiscal year (the one the combo offers): the ratio with total debt, then another index.
+                foreach (string outroIndice in new[] { "", "Dívida líquida sobre EBITDA" })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    ComboBox exercicios = (ComboBox)Campo(tela, "cboExerciciosSociais");
+                    exercicios.SelectedIndex = exercicios.Items.Cast<ExSoEspelho>().ToList().FindIndex(e => e.NumeroExercicioSocial == 2);
+                    ((ComboBox)Campo(tela, "cboTipoDeIndice")).SelectedIndex = outroIndice == "" ? 0 : 1;
+                    Digitar(tela, "mtxtIndiceEndividamento", "2,50000000");
+                    Digitar(tela, outroIndice == "" ? "mtxtMontanteTotalDivida" : "textJustificativaSubstituicao", outroIndice == "" ? "1.500.000,00" : outroIndice);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Excluir(grade, 0, vigia);
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                List<NivelEndividamentoEmissor> gravados = new NivelEndividamentoEmissorGerenciador(quadro.NumeroSequencialDocumento).RetornarListaPreenchida();
+                AppDomain.CurrentDomain.SetData("resultado", grade.DataGridView.Rows.Count + "|" + string.Join(" / ", gravados.Select(n => n.OutrosIndicesEndividamento)));
+            });
+        }
+
+        [Fact]
+        public void SegundaLinha_IncluidaESalva_NoEscrituradorENosProcessosJudiciais()
+        {
+            Assert.Equal("ESCRIT ALFA 11444777000161 01/01/2025 / ESCRIT BETA 22333444000181 01/01/2024|Vara 1 01/02/2014 / Vara 2 01/03/2014",
+                ExecutarNoDominio(IncluirDuasLinhas));
+        }
+
+        private static void IncluirDuasLinhas()
+        {
+            Executar((mdi, menu, quadros, vigia) => AppDomain.CurrentDomain.SetData("resultado",
+                Escriturador(mdi, menu, quadros, vigia) + "|" + ProcessosJudiciais(mdi, menu, quadros, vigia)));
+        }
+
+        /// <summary>The FCA's "Escriturador de Ações": two lines included (each with its address) and saved, and read back.</summary>
+        private static string Escriturador(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+        {
+            TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioPrestadorServicoEscrituracaoAcao");
+            Form tela = Abrir(mdi, menu, quadro, vigia);
+            ((RadioButton)Campo(tela, "rdbSim")).PerformClick();
+            GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gridPrestador");
+            foreach (string[] linha in new[] { new[] { "ESCRIT ALFA", "11444777000161", "01/01/2025", "31/12/2025" },
+                new[] { "ESCRIT BETA", "22333444000181", "01/01/2024", "31/12/2024" } })
+            {
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                ((Control)Campo((Control)Campo(tela, "txtNome"), "txtCustomizado")).Text = linha[0];
+                Digitar(tela, "txtCNPJ", linha[1]);
+                Digitar(tela, "txtDataIni", linha[2]);
+                Digitar(tela, "txtDataFim", linha[3]);
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                // Its address (one is required), saved by the address grid's Salvar.
+                Control endereco = (Control)Campo(tela, "objEndereco");
+                string[] campos = { "txtLogradouro", "txtBairro", "mtxtCep", "mtxtDDDTelefone", "mtxtTelefone" };
+                string[] textos = { "Rua A 100", "Centro", "01001000", "11", "33334444" };
+                for (int i = 0; i < campos.Length; i++)
+                    ((Control)Campo(endereco, campos[i])).Text = textos[i];
+                Escolher((ComboBox)Campo(endereco, "cboPais"), "NomePais", "Brasil");
+                Escolher((ComboBox)Campo(endereco, "cboUF"), "SiglaEstado", "SP");
+                Escolher((ComboBox)Campo(endereco, "cboMunicipio"), "NomeMunicipio", "São Paulo");
+                Clicar((Control)Campo((Control)Campo(tela, "gdvEndereco"), "btnSalvar"));
+            }
+            Clicar((Control)Campo(tela, "bttSalvar"));
+            Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+            IList<PrestadorServicoEscrituracaoAcao> gravados = new PrestadorServicoEscrituracaoAcaoGerenciador(quadro.NumeroSequencialDocumento)
+                .CarregarListaTela(quadro.NumeroSequencialDocumento);
+            return string.Join(" / ", gravados.Select(p => p.Pessoa.NomePessoa + " " + p.Pessoa.IdentificacaoPessoa
+                + " " + p.DataInicioPrestacaoServicoEscrituracaoAcao.ToString("dd/MM/yyyy")).OrderBy(p => p));
+        }
+
+        /// <summary>The FRE's "Processos Judiciais, Administrativos ou Arbitrais": two processes included and saved, and read back.</summary>
+        private static string ProcessosJudiciais(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+        {
+            TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioProcessoJudicial" && q.CodigoTipoDocumento == 2);
+            Form tela = Abrir(mdi, menu, quadro, vigia);
+            GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgProcessosJudiciais");
+            foreach (string[] linha in new[] { new[] { "Vara 1", "01/02/2014" }, new[] { "Vara 2", "01/03/2014" } })
+            {
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                foreach (string combo in new[] { "cboEspecieProcesso", "cboParteProcessoJudicial", "cboTipoProcesso", "cmbChancePerda" })
+                    ((ComboBox)Campo(tela, combo)).SelectedIndex = 1;
+                Digitar(tela, "txtJuizoInstancia", linha[0]);
+                Digitar(tela, "mtxtDataInstauracao", linha[1]);
+                Clicar((Control)Campo(grade, "btnSalvar"));
+            }
+            Clicar((Control)Campo(tela, "btnSalvar"));
+            Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+            IList<ProcessoJudicial> gravados = new ProcessoJudicialGerenciador(quadro.NumeroSequencialDocumento).Listar(quadro.NumeroSequencialDocumento);
+            // Each process once and in order (the list query joins the domain descriptions of every language).
+            return string.Join(" / ", gravados.Select(p => p.TextoIdentificacaoJuizoInstancia + " "
+                + p.DataInstauracaoProcesso.ToString("dd/MM/yyyy")).Distinct().OrderBy(p => p));
+        }
+
+        private static void Escolher(ComboBox combo, string propriedade, string valor)
+        {
+            combo.SelectedItem = combo.Items.Cast<object>().First(i => valor.Equals(i.GetType().GetProperty(propriedade).GetValue(i, null)));
+            Application.DoEvents();
+        }
+
+        /// <summary>The line clicked as the user clicks it, and Excluir with its question answered Yes.</summary>
+        private static void Excluir(GridViewCustomizado grade, int linha, VigiaDeDialogos vigia)
+        {
+            DataGridView dados = grade.DataGridView;
+            DataGridViewCell celula = dados.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            dados.CurrentCell = celula;
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(dados, new object[] { new DataGridViewCellEventArgs(celula.ColumnIndex, linha) });
+            Application.DoEvents();
+            vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+            vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
+            Clicar((Control)Campo(grade, "btnExcluir"));
+            vigia.TelaPreenchida = null;
+        }
+    }
+}
