@@ -172,12 +172,12 @@ namespace Torvazo.Formularios.Dados
                 psqlCommand.Append("INNER JOIN TFREDET_DOMI Dominio ");
                 psqlCommand.Append("ON Parentesco.COD_TIPO_PRTE = Dominio.COD_OPC_DOMI ");
                 psqlCommand.Append("AND COD_TAB_DOMI = 57 ");
-                psqlCommand.Append("AND Dominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE UPPER(COD_IDIO_SO) = UPPER(@Idioma)) ");
+                psqlCommand.Append("AND Dominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
                 psqlCommand.Append("WHERE Parentesco.NUM_SEQ_DOCM = @NUM_SEQ_DOCM ");
                 #endregion
 
                 Database.CreateSqlStringCommand(psqlCommand.ToString());
-                Database.AddInParameter("@Idioma", Idioma.IdiomaConfigurado);
+                Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
                 Database.AddInParameter("@NUM_SEQ_DOCM", numeroSequencialDocumento);
                 using (IDataReader reader = Database.ExecuteReader())
                 {
