@@ -89,4 +89,40 @@ namespace Torvazo.Formularios.Testes
             }
         }
     }
+
+    /// <summary>
+    /// Tests that run the main program in its own AppDomain (CriarDominioDoPrograma), each on a fresh database and the
+    /// program's settings in a folder of its own (CriarComConfiguracao).
+    /// </summary>
+    public abstract class TesteNoDominioDoPrograma : IDisposable
+    {
+        protected readonly string _pasta;
+
+        protected TesteNoDominioDoPrograma()
+        {
+            _pasta = Path.Combine(Path.GetTempPath(), GetType().Name + "_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_pasta);
+            BancoDadosDeTeste.CriarComConfiguracao(_pasta);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_pasta, true);
+        }
+
+        /// <summary>Runs the action in the program's domain and returns what it left under "resultado".</summary>
+        protected string ExecutarNoDominio(CrossAppDomainDelegate acao)
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(acao);
+                return (string)dominio.GetData("resultado");
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+    }
 }

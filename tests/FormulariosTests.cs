@@ -19,36 +19,13 @@ namespace Torvazo.Formularios.Testes
     /// tree, in an AppDomain whose .config is the program's settings on a fresh database with one company and one document of
     /// each type.
     /// </summary>
-    public class FormulariosTests : IDisposable
+    public class FormulariosTests : TesteNoDominioDoPrograma
     {
-        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "FormulariosTests_" + Guid.NewGuid().ToString("N"));
         private readonly ITestOutputHelper _saida;
 
         public FormulariosTests(ITestOutputHelper saida)
         {
             _saida = saida;
-            Directory.CreateDirectory(_pasta);
-            BancoDadosDeTeste.CriarComConfiguracao(_pasta);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(_pasta, true);
-        }
-
-        /// <summary>Runs the action in the program's domain and returns what it left under "resultado".</summary>
-        private string ExecutarNoDominio(CrossAppDomainDelegate acao)
-        {
-            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
-            try
-            {
-                dominio.DoCallBack(acao);
-                return (string)dominio.GetData("resultado");
-            }
-            finally
-            {
-                AppDomain.Unload(dominio);
-            }
         }
 
         [Fact]

@@ -17,35 +17,8 @@ namespace Torvazo.Formularios.Testes
     /// Lines of the quadros' grids (GridViewCustomizado) included, deleted and saved through the main window, each test on a
     /// fresh database with one company and one document of each type (as FormulariosTests).
     /// </summary>
-    public class GradeTests : IDisposable
+    public class GradeTests : TesteNoDominioDoPrograma
     {
-        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "GradeTests_" + Guid.NewGuid().ToString("N"));
-
-        public GradeTests()
-        {
-            Directory.CreateDirectory(_pasta);
-            BancoDadosDeTeste.CriarComConfiguracao(_pasta);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(_pasta, true);
-        }
-
-        private string ExecutarNoDominio(CrossAppDomainDelegate acao)
-        {
-            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
-            try
-            {
-                dominio.DoCallBack(acao);
-                return (string)dominio.GetData("resultado");
-            }
-            finally
-            {
-                AppDomain.Unload(dominio);
-            }
-        }
-
         [Fact]
         public void RelacaoConjugal_DuasLinhasUmaExcluidaSalvaELidaUmaVez()
         {

@@ -17,35 +17,8 @@ namespace Torvazo.Formularios.Testes
     /// management body), opened from the main window's tree on a fresh database (FormulariosTests.Executar: a company of
     /// category A, an FCA and an FRE), a line typed, saved with the screen's buttons and read back.
     /// </summary>
-    public class ListasTests : IDisposable
+    public class ListasTests : TesteNoDominioDoPrograma
     {
-        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "ListasTests_" + Guid.NewGuid().ToString("N"));
-
-        public ListasTests()
-        {
-            Directory.CreateDirectory(_pasta);
-            BancoDadosDeTeste.CriarComConfiguracao(_pasta);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(_pasta, true);
-        }
-
-        private string ExecutarNoDominio(CrossAppDomainDelegate acao)
-        {
-            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
-            try
-            {
-                dominio.DoCallBack(acao);
-                return (string)dominio.GetData("resultado");
-            }
-            finally
-            {
-                AppDomain.Unload(dominio);
-            }
-        }
-
         [Fact]
         public void ValoresMobiliariosFCA_SalvaALinhaIncluidaNaGrade()
         {

@@ -15,36 +15,8 @@ namespace Torvazo.Formularios.Testes
     /// Quadros of the FRE and FCA filled, saved and opened again from the main window's tree, in an AppDomain whose .config is
     /// the program's settings on a fresh database with one company and one document of each type (FormulariosTests.Executar).
     /// </summary>
-    public class QuadrosTests : IDisposable
+    public class QuadrosTests : TesteNoDominioDoPrograma
     {
-        private readonly string _pasta = Path.Combine(Path.GetTempPath(), "QuadrosTests_" + Guid.NewGuid().ToString("N"));
-
-        public QuadrosTests()
-        {
-            Directory.CreateDirectory(_pasta);
-            BancoDadosDeTeste.CriarComConfiguracao(_pasta);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(_pasta, true);
-        }
-
-        /// <summary>Runs the action in the program's domain and returns what it left under "resultado".</summary>
-        private string ExecutarNoDominio(CrossAppDomainDelegate acao)
-        {
-            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
-            try
-            {
-                dominio.DoCallBack(acao);
-                return (string)dominio.GetData("resultado");
-            }
-            finally
-            {
-                AppDomain.Unload(dominio);
-            }
-        }
-
         [Fact]
         public void Desdobramentos_ReabertoMostraOTipoDoEventoSalvo()
         {
