@@ -171,9 +171,8 @@ namespace Torvazo.Formularios.Testes
             Assert.Empty(vigia.Dialogos.Where(EhErro));
 
             IList<ProcessoJudicial> gravados = new ProcessoJudicialGerenciador(quadro.NumeroSequencialDocumento).Listar(quadro.NumeroSequencialDocumento);
-            // Each process once and in order (the list query joins the domain descriptions of every language).
             return string.Join(" / ", gravados.Select(p => p.TextoIdentificacaoJuizoInstancia + " "
-                + p.DataInstauracaoProcesso.ToString("dd/MM/yyyy")).Distinct().OrderBy(p => p));
+                + p.DataInstauracaoProcesso.ToString("dd/MM/yyyy")).OrderBy(p => p));
         }
 
         private static void Escolher(ComboBox combo, string propriedade, string valor)
