@@ -242,6 +242,101 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void ItrCriadoDeArquivoDeValores_TrazOValorDaConta()
+        {
+            Assert.Equal("1500", ExecutarNoDominio(ImportarValoresItr));
+        }
+
+        /// <summary>
+        /// Formulário → Novo: an ITR (2024, first quarter, individual statements) saved, then the screen's import of a values
+        /// file, the cash flow method confirmed: 1.01.01 in the current quarter's column of the individual balance sheet
+        /// (assets), read as its screen reads it.
+        /// </summary>
+        private static void ImportarValoresItr()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                Form novo = Novo(mdi, TipoDocumento.InformacoesTrimestrais);
+                FormulariosTests.Digitar(novo, "mtxtDataInicioEmCursoItr", "01/01/2024");
+                FormulariosTests.Digitar(novo, "mtxtDataFimEmCursoItr", "31/12/2024");
+                FormulariosTests.Digitar(novo, "mtxtDataInicioTrimestreItr", "01/01/2024");
+                FormulariosTests.Digitar(novo, "mtxtDataFimTrimestreItr", "31/03/2024");
+                FormulariosTests.Digitar(novo, "txtNumeroTrimestreItr", "1");
+                ((TreeView)FormulariosTests.Campo(novo, "trvDemonstrativoModalidade")).Nodes[0].Checked = true;
+                Invocar(novo, "btnSalvar_Click");
+                AppDomain.CurrentDomain.SetData("arquivo", Arquivo("itr.csv", "Demonstracao;Conta;Descricao;Trimestre Atual;Exercicio Anterior",
+                    "DF Ind. - Ativo;1.01.01;Caixa e Equivalentes de Caixa;1500;1200"));
+                Invocar(novo, "btnImportacaoArquivoItrDfp_Click");
+                long itr = Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.InformacoesTrimestrais).NumeroSequencialDocumento;
+                return new InfoFinaDFinGerenciador(itr, false).Listar((int)TipoEmpresa.IndustriaComercio, 3, 2, 1, 0)
+                    .Single(c => c.PlanoConta.NumeroConta == "1.01.01").ValorConta2.ToString("0.##", Idioma.Cultura);
+            });
+        }
+
+        [Fact]
+        public void SecCriadoDeArquivoDeValores_TrazOValorDaConta()
+        {
+            Assert.Equal("150000", ExecutarNoDominio(ImportarValoresSec));
+        }
+
+        /// <summary>
+        /// Formulário → Novo: a SEC (first quarter of 2024) whose security, issue, series and balance sheet come from a values
+        /// file imported on its screen, then saved: account 1 of the security's balance sheet (assets), read as its screen reads it.
+        /// </summary>
+        private static void ImportarValoresSec()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                Form novo = Novo(mdi, TipoDocumento.SEC);
+                ComboBox periodos = (ComboBox)FormulariosTests.Campo(novo, "cmbPeriodoSecuritizadora");
+                periodos.SelectedItem = periodos.Items.Cast<DetalheDominio>().Single(d => d.Dominio.CodigoOpcao == (int)TipoPeriodoSecuritizadora.Trimestral);
+                FormulariosTests.Digitar(novo, "mtxtDataInicioExSo", "01/01/2024");
+                FormulariosTests.Digitar(novo, "mtxtDataTerminoExSo", "31/12/2024");
+                FormulariosTests.Digitar(novo, "mtxtDataInicioTrimestre", "01/01/2024");
+                FormulariosTests.Digitar(novo, "mtxtDataTerminoTrimestre", "31/03/2024");
+                AppDomain.CurrentDomain.SetData("arquivo", Arquivo("sec.csv", "VALOR_MOBILIARIO;EMISSAO;SERIE;REGIME_FIDUCIARIO;DATA_REFERENCIA;NUM_CONTA;DESCRICAO_CONTA;VALOR_CONTA",
+                    "CRI;1;1;S;31/03/2024;1;Ativo Total;150000"));
+                Invocar(novo, "btnImportacaoArquivoSec_Click");
+                Invocar(novo, "btnSalvar_Click");
+                long sec = Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.SEC).NumeroSequencialDocumento;
+                return new InfoFinaDfinSecAuxiliarGerenciador(sec, new ValorMobiliarioSecuritizadoraGerenciador().Listar(sec, false).Single().NumeroIdentificacaoValorMobiliario, false)
+                    .Listar((int)TipoEmpresa.Securitizadora, (int)TipoDocumento.SEC, 2, 3, 0).Single(c => c.PlanoConta.NumeroConta == "1").ValorConta1.ToString("0.##", Idioma.Cultura);
+            });
+        }
+
+        /// <summary>
+        /// Formulário → Novo on the company, an industrial one as Nova Companhia saves it: the company and the document type
+        /// chosen in the first screen's lists, which opens the type's new-document screen.
+        /// </summary>
+        private static Form Novo(FormularioMdi mdi, TipoDocumento tipo)
+        {
+            CompanhiaAbertaGerenciador companhia = new CompanhiaAbertaGerenciador(1);
+            companhia.AtribuirTipoEmpresa((int)TipoEmpresa.IndustriaComercio);
+            companhia.Salvar();
+            Clicar(mdi, "btnNovo_Click");
+            Form primeira = mdi.MdiChildren.Single(f => f is FormularioInformacoesPeriodicasEventuais);
+            ComboBox empresas = (ComboBox)FormulariosTests.Campo(primeira, "cmbEmpresas"), tipos = (ComboBox)FormulariosTests.Campo(primeira, "cmbTipoDocumento");
+            empresas.SelectedIndex = empresas.Items.Count - 1;
+            tipos.SelectedItem = tipos.Items.Cast<DetalheDominio>().Single(d => d.Dominio.CodigoOpcao == (int)tipo);
+            Application.DoEvents();
+            return mdi.MdiChildren.Single(f => f is FormularioDocumento || f is FormularioDocumentoFSE2);
+        }
+
+        private static void Invocar(Form tela, string metodo)
+        {
+            tela.GetType().GetMethod(metodo, Privado).Invoke(tela, new object[] { null, EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        /// <summary>A values file with the lines, in the test's folder.</summary>
+        private static string Arquivo(string nome, params string[] linhas)
+        {
+            string arquivo = Path.Combine((string)AppDomain.CurrentDomain.GetData("pasta"), nome);
+            File.WriteAllLines(arquivo, linhas);
+            return arquivo;
+        }
+
         private static int Contar(List<Validacao> validacoes)
         {
             return validacoes.Sum(v => 1 + Contar(v.Filhos));
