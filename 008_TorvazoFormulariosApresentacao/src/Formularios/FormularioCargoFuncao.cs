@@ -1545,12 +1545,16 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 if (!this._isListFoiLimpa) OnGridAdministradorBotaoSalvarClick(this.gvAdministrador, EventArgs.Empty);
 
                 // Persists when the editor was accepted, or when the list was emptied so the
-                // deletions still reach the store. The list is then reloaded from the store.
+                // deletions still reach the store. The list is then reloaded from the store (in the list query's order,
+                // by management body) and the grid rebuilt from it, so that each grid row stays the list item of its index;
+                // the editor holds no item of the new list until the selected row is loaded into it again.
                 if (this._isFormValido || this._isListFoiLimpa)
                 {
                     this._gerenciador.Salvar(this._lstAdministrador, this._documento.NumeroSequencialDocumento);
                     this.HouveAlteracao = false;
                     this.PopulaCampos();
+                    this._linhaSelecionada = -1;
+                    this.AtualizaGrid();
                     // Tells the MDI parent whether the save went through, so it knows whether to
                     // show its own message.
                     FormularioMdi._exibirMensagem = true;

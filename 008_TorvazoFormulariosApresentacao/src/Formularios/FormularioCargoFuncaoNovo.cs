@@ -1759,11 +1759,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 					OnGridAdministradorBotaoSalvarClick(gvAdministrador, EventArgs.Empty);
 				if (_isFormValido || _isListFoiLimpa)
 				{
-					// After persisting, the list is reloaded from the manager. A null reload keeps
-					// the list already in memory.
+					// After persisting, the list is reloaded from the manager (in the list query's order, by management
+					// body) and the grid rebuilt from it; the editor holds no item of the new list until the selected row
+					// is loaded into it again. A null reload keeps the list already in memory.
 					_gerenciador.Salvar(_lstAdministrador, _documento.NumeroSequencialDocumento);
 					HouveAlteracao = false;
 					PopulaCampos();
+					_linhaSelecionada = -1;
+					AtualizaGrid();
 					// Tells the MDI parent whether a completion message should follow this save.
 					FormularioMdi._exibirMensagem = true;
 				}

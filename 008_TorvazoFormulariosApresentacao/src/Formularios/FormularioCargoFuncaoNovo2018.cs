@@ -1879,10 +1879,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 if (_isFormValido || _isListFoiLimpa)
                 {
                     // Persists the whole list for the document, then reloads it from the database
-                    // so the list matches what was saved.
+                    // so the list matches what was saved (in the list query's order, by management body), and
+                    // rebuilds the grid from it; the editor holds no item of the new list until the selected row is
+                    // loaded into it again.
                     _gerenciador.Salvar(_lstAdministrador, _documento.NumeroSequencialDocumento);
                     HouveAlteracao = false;
                     PopulaCampos();
+                    _linhaSelecionada = -1;
+                    AtualizaGrid();
                     // _exibirMensagem is static on FormularioMdi and records whether this save
                     // went through.
                     FormularioMdi._exibirMensagem = true;

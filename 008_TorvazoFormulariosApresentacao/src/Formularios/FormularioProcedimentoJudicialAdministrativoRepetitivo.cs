@@ -980,8 +980,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // The whole list is stored for the document, replacing what was saved before.
                     _gerenciador.Salvar(_lstProcedimentoResp, _documento.NumeroSequencialDocumento);
                     _houveAlteracao = false;
-                    // The list is reloaded from storage after saving.
+                    // The list is reloaded from storage after saving (in the list query's order, by kind), and the grid
+                    // rebuilt from it, so that each grid row stays the list item of its index.
                     PopulaCampos();
+                    AtualizaGrid();
                     // This tells FormularioMdi whether the save happened.
                     FormularioMdi._exibirMensagem = true;
                 }
