@@ -59,11 +59,12 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
         public override void CarregarInformacoes()
         {
-            base.CarregarInformacoes();
+            // As Tags dos botões antes do carregamento, que as tira com as dos rótulos conforme o TipoDocumento.
             btnIncluir.Tag = TituloIncluir;
             btnAlterar.Tag = TituloAlterar;
             btnExcluir.Tag = TituloExcluir;
             btnLimpar.Tag = TituloLimpar;
+            base.CarregarInformacoes();
             ReceberEnderecos();
         }
 

@@ -191,6 +191,21 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
                 cboPais.DataSource = new PaisGerenciador().ListaPais();
                 cboPais.DisplayMember = "NomePais";
+
+                // TipoDocumento 1: os títulos são campos do quadro de endereço do FCA, que as telas do FCA não traduzem
+                // e para os quais o script não tem linhas. Uma tela de outro documento que passa esse tipo (o auditor
+                // do FRE) traduz pela Tag os rótulos dos seus próprios campos: os do endereço ficam sem Tag e com as
+                // suas legendas, como nos quadros de endereço do FCA.
+                if (TipoDocumento == (int)Entidades.TipoDocumento.FormularioCadastral)
+                {
+                    foreach (Control controle in Controls)
+                    {
+                        if (controle is Label || controle is Button)
+                        {
+                            controle.Tag = null;
+                        }
+                    }
+                }
             }
             finally
             {
