@@ -316,7 +316,7 @@ namespace Torvazo.Formularios.Entidades
         DeclaracaoConselheiro = OrgaoAdministracao,
         Especifico07 = OrgaoAdministracao,
         TipoOrgaoAdministracao = OrgaoAdministracao,
-        RelacaoSubordinacao = TipoRelacao,
+        RelacaoSubordinacao = Subordinacao,
         TiposDeRelacoes = TipoRelacao,
         CargosFuncoes = CargoFuncao,
         CARGOXFUNCAO = CargoFuncao,
