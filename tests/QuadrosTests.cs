@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Formularios;
 using Torvazo.Formularios.Entidades;
+using Torvazo.Formularios.Gerenciador;
 using Xunit;
 
 namespace Torvazo.Formularios.Testes
@@ -174,6 +175,92 @@ namespace Torvazo.Formularios.Testes
                 FormularioEndereco lido = (FormularioEndereco)FormulariosTests.Campo(tela, "objEndereco");
                 AppDomain.CurrentDomain.SetData("resultado", string.Join(",", linhas.Select(l => l.Cells["Nome"].Value)) + "|"
                     + string.Join(",", lido.RetornarListaEnderecos().Select(e => e.NomeLogradouro + " " + e.CodigoPais.NomePais + " " + e.SiglaUnidadeFederativa.SiglaEstado)));
+            });
+        }
+
+        [Fact]
+        public void ProcessosRepetitivos_LinhaClicadaDepoisDeSalvarEAEditada()
+        {
+            Assert.Equal("Cível: Motivo cível / Tributário: Motivo tributário revisto", ExecutarNoDominio(EditarProcessoRepetitivo));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Processos Repetitivos ou Conexos" opened from the tree, a Tributário line and
+        /// then a Cível one included (the list query gives them back in the order of their kind) and the screen saved; the
+        /// grid's Tributário line clicked, its reason changed and the screen saved: the lines read back, kind and reason.
+        /// </summary>
+        private static void EditarProcessoRepetitivo()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioProcedimentoJudicialAdministrativoRepetitivo" && q.CodigoTipoDocumento == 2);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)FormulariosTests.Campo(tela, "gvProcessosJudiciais");
+                foreach (string especie in new[] { "Tributário", "Cível" })
+                {
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                    ComboBox especies = (ComboBox)FormulariosTests.Campo(tela, "cboEspecieProcesso");
+                    especies.SelectedIndex = especies.FindStringExact(especie);
+                    ((ComboBox)FormulariosTests.Campo(tela, "cboParteNoProcessoJudicial")).SelectedIndex = 0;
+                    ((ComboBox)FormulariosTests.Campo(tela, "cboTipoProcesso")).SelectedIndex = 0;
+                    FormulariosTests.Digitar(tela, "txtDescricaoMotivo", "Motivo " + especie.ToLowerInvariant());
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                }
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+
+                DataGridViewRow tributario = grade.DataGridView.Rows.Cast<DataGridViewRow>().First(l => "Tributário".Equals(l.Cells["DescricaoEspecieProcesso"].Value));
+                grade.DataGridView.CurrentCell = tributario.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Application.DoEvents();
+                FormulariosTests.Digitar(tela, "txtDescricaoMotivo", "Motivo tributário revisto");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+
+                IList<ProcedimentoJudicialAdministrativoRespectivo> gravados = new ProcedimentoJudicialAdministrativoRespectivoGerenciador()
+                    .Listar(quadro.NumeroSequencialDocumento);
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", gravados.Select(p => (p.CodEspecieProcesso == 1 ? "Cível" : "Tributário")
+                    + ": " + p.DescricaoMotivoProcesso)));
+            });
+        }
+
+        [Fact]
+        public void AuditorDoFre_RotuloDoEnderecoMostraASuaLegenda()
+        {
+            Assert.Equal("Logradouro:|Incluir", ExecutarNoDominio(RotulosDoEnderecoDoAuditor));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Identificação e Remuneração dos Auditores" opened from the tree: the text of
+        /// its address control's street label and of its Incluir button.
+        /// </summary>
+        private static void RotulosDoEnderecoDoAuditor()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioAuditorFRE" && q.CodigoTipoDocumento == 2);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                Control endereco = (Control)FormulariosTests.Campo(tela, "formularioEndereco");
+                AppDomain.CurrentDomain.SetData("resultado", CampoEndereco(endereco, "lblLogradouro").Text + "|" + ((Control)FormulariosTests.Campo(endereco, "btnIncluir")).Text);
+            });
+        }
+
+        [Fact]
+        public void RelacoesDeSubordinacao_CadaListaOfereceAsSuasOpcoes()
+        {
+            Assert.Equal("Controle, Prestação de serviço, Subordinação|Controle, Subordinação", ExecutarNoDominio(ListasDaRelacaoDeSubordinacao));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Relações de Subordinação" opened from the tree: the options of its
+        /// subordination list and of its relation type list.
+        /// </summary>
+        private static void ListasDaRelacaoDeSubordinacao()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioRelacaoSubordinacao" && q.CodigoTipoDocumento == 2);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                AppDomain.CurrentDomain.SetData("resultado", string.Join("|", new[] { "cmbSubordinacao", "cmbTipoRelacao" }.Select(lista => string.Join(", ",
+                    ((ComboBox)FormulariosTests.Campo(tela, lista)).Items.OfType<DetalheDominio>().Select(d => d.DescricaoOpcaoDominio)))));
             });
         }
 
