@@ -50,7 +50,7 @@ namespace Torvazo.Formularios.Testes
                 Assert.Equal("1234,56", valor.Text);
 
                 Sair(valor);
-                Assert.Equal("1.234,56", valor.Text);
+                Assert.Equal("1234,56", valor.Text);
                 Assert.Equal(1234.56m, decimal.Parse(valor.Text, Idioma.Cultura));
                 valor.Validar(false);
 

@@ -228,7 +228,7 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void VolumeDeNegociacao_SalvaALinhaComMercadoEEntidade()
         {
-            Assert.Equal("Ações:2:Balcão organizado,3:Bolsa|Debêntures:2:Balcão organizado,3:Bolsa|1:B3 S.A.,2:Outra entidade|1|Ações Bolsa B3 S.A. 1.000|1|Ações Bolsa B3 S.A. 1000",
+            Assert.Equal("Ações:2:Balcão organizado,3:Bolsa|Debêntures:2:Balcão organizado,3:Bolsa|1:B3 S.A.,2:Outra entidade|1|Ações Bolsa B3 S.A. 1000,00|1|Ações Bolsa B3 S.A. 1000",
                 ExecutarNoDominio(SalvarVolumeDeNegociacao));
         }
 
@@ -281,7 +281,7 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void OutrosValoresMobiliariosEmitidos_LinhaReabertaGuardaSuaQuantidade()
         {
-            Assert.Equal("1.000|1|1000", ExecutarNoDominio(SalvarOutroValorMobiliarioReaberto));
+            Assert.Equal("1000|1|1000", ExecutarNoDominio(SalvarOutroValorMobiliarioReaberto));
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using System.Windows.Forms;
 using Torvazo.Formularios.Entidades;
@@ -52,20 +51,21 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Um número que a tela mostra com separador de milhares (por exemplo "1.000") é lido pelos
-        /// tratadores de Leave dos formulários sem o separador (as regras de negócio que trocam "."
-        /// por "," o leem assim) e depois volta a ser exibido com ele.
+        /// Um número que a tela escreve com separador de milhares (por exemplo a quantidade "1.000"
+        /// de uma linha mostrada de novo) fica sem ele: assim o leem os tratadores de Leave dos
+        /// formulários (as regras de negócio que trocam "." por ",") e as telas que usam long.Parse
+        /// ou long.TryParse.
         /// </summary>
-        protected override void OnLeave(EventArgs e)
+        public override string Text
         {
-            decimal valor = 0;
-            bool agrupado = this.Text.Contains(Idioma.Cultura.NumberFormat.NumberGroupSeparator)
-                && decimal.TryParse(this.Text, NumberStyles.AllowThousands | NumberStyles.AllowLeadingSign, Idioma.Cultura, out valor);
-            if (agrupado)
-                this.Text = valor.ToString(Idioma.Cultura);
-            base.OnLeave(e);
-            if (agrupado)
-                this.Text = valor.ToString("N0", Idioma.Cultura);
+            get { return base.Text; }
+            set
+            {
+                decimal valor = 0;
+                bool agrupado = value != null && value.Contains(Idioma.Cultura.NumberFormat.NumberGroupSeparator)
+                    && decimal.TryParse(value, NumberStyles.AllowThousands | NumberStyles.AllowLeadingSign, Idioma.Cultura, out valor);
+                base.Text = agrupado ? valor.ToString(Idioma.Cultura) : value;
+            }
         }
     }
 }

@@ -11,8 +11,8 @@ namespace Torvazo.Formularios.Apresentacao.Controles
     /// <summary>
     /// Caixa de valores (moeda, percentuais, quantidades com decimais). Aceita só dígitos e o
     /// separador decimal do idioma configurado, com no máximo CasasDecimais casas e sem passar de
-    /// ValorMaximo; ao sair do campo o valor é formatado com separador de milhares e as casas
-    /// decimais completas, por exemplo "1234,5" com duas casas vira "1.234,50".
+    /// ValorMaximo; ao sair do campo o valor fica com as casas decimais completas e sem separador
+    /// de milhares, por exemplo "1234,5" com duas casas vira "1234,50".
     /// </summary>
     public class TextBoxValor : TextBoxPadrao
     {
@@ -64,6 +64,26 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         {
             get { return _textBoxValorModo; }
             set { _textBoxValorModo = value; }
+        }
+
+        /// <summary>
+        /// Um valor que a tela escreve com separador de milhares (a quantidade "1.000" ou a reserva
+        /// "2.000,00" de uma linha mostrada de novo) fica sem ele, com as casas decimais da caixa:
+        /// as telas leem o texto com Convert.ToInt64 ou NumberStyles.AllowDecimalPoint.
+        /// </summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                base.Text = value;
+                if (!_formatando && base.Text.Contains(Idioma.Cultura.NumberFormat.NumberGroupSeparator))
+                {
+                    _formatando = true;
+                    Formatar("F");
+                    _formatando = false;
+                }
+            }
         }
 
         /// <summary>
@@ -181,16 +201,15 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Ao sair do campo, os tratadores de Leave dos formulários leem o valor com as casas
-        /// decimais completas e sem separador de milhares (as regras de negócio que trocam "." por
-        /// "," o leem assim); depois o valor é exibido com o separador de milhares. Texto vazio ou
-        /// que não é número fica como está.
+        /// Ao sair do campo, o valor fica com as casas decimais completas e sem separador de
+        /// milhares, e assim o leem os tratadores de Leave dos formulários (as regras de negócio que
+        /// trocam "." por ",") e as telas ao salvar a linha. Texto vazio ou que não é número fica
+        /// como está.
         /// </summary>
         protected override void OnLeave(EventArgs e)
         {
             Formatar("F");
             base.OnLeave(e);
-            Formatar("N");
         }
 
         private void Formatar(string formato)
