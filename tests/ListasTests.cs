@@ -323,5 +323,82 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", quantidade + "|" + lidos.Count + "|" + string.Join(" / ", lidos.Select(o => o.QuantidadeValor.ToString("0.##", Idioma.Cultura))));
             });
         }
+
+        [Fact]
+        public void ValoresMantidosEmTesouraria_LinhaDeMilOuMaisSalvaEAlteradaDeNovo()
+        {
+            Assert.Equal("1|1000 13,00", ExecutarNoDominio(SalvarValorMantidoEmTesouraria));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Valores Mobiliários Mantidos em Tesouraria" opened from the tree, a line of
+        /// ordinary shares with a quantity of 1000 typed as the user types it, the line and the screen saved; the screen
+        /// opened again (its line shown), the price changed, the line and the screen saved; the lines read back through
+        /// the manager.
+        /// </summary>
+        private static void SalvarValorMantidoEmTesouraria()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                // The screen lists the securities of the document that its business class shares with the others (set by
+                // the screens opened before it, such as Outros Valores Mobiliários Emitidos).
+                Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioOutroValorMobiliarioEmitidoNovo"), vigia).Close();
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioValoresMobiliariosMantidosTesourariaNovo");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Clicar((Control)Campo((Control)Campo(tela, "gdvValorMobiliarioMantidoTesouraria"), "btnIncluir"));
+                Escolher(tela, "cboValorMobiliario", 1);
+                Escolher(tela, "cboEspecieAcao", 1);
+                Digitar(tela, "mtxtQuantidade", "1000");
+                Digitar(tela, "mtxtPrecoMedio", "12,50");
+                Digitar(tela, "mtxtDataDeliberacao", "02/01/2020");
+                Digitar(tela, "mtxtPorcentagemRelacaoAcoesCirculacao", "0,5");
+                for (int vez = 0; vez < 2; vez++)
+                {
+                    Clicar((Control)Campo((Control)Campo(tela, "gdvValorMobiliarioMantidoTesouraria"), "btnSalvar"));
+                    Clicar((Control)Campo(tela, "btnSalvar"));
+                    Assert.Empty(vigia.Dialogos.Where(EhErro));
+                    tela.Close();
+                    Application.DoEvents();
+                    tela = Abrir(mdi, menu, quadro, vigia);
+                    Digitar(tela, "mtxtPrecoMedio", "13,00");
+                }
+
+                IList<ValorMobiliarioMantidoTesouraria> lidos = new ValorMobiliarioMantidoTesourariaGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento })
+                    .RetornarLista();
+                AppDomain.CurrentDomain.SetData("resultado", lidos.Count + "|" + string.Join(" / ", lidos.Select(v =>
+                    v.QuantidadeValorMantido + " " + v.ValorPrecoMedioMantido.ToString("0.00", Idioma.Cultura))));
+            });
+        }
+
+        [Fact]
+        public void PlanosDeRecompra_GuardaReservaDeMilOuMais()
+        {
+            Assert.Equal("1|2000", ExecutarNoDominio(SalvarPlanoDeRecompra));
+        }
+
+        /// <summary>
+        /// In the program's domain: a buyback plan of the FRE saved as its manager saves it (the screen's first plan on an
+        /// empty grid fails in the grid's selection, issue 46), the FRE's "Planos de Recompra" opened from the tree (the
+        /// plan shown), its reserve changed to 2.000,00, the line and the screen saved and read back through the manager.
+        /// </summary>
+        private static void SalvarPlanoDeRecompra()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioPlanoRecompraNovo");
+                PlanoRecompraGerenciador plano = new PlanoRecompraGerenciador(quadro.NumeroSequencialDocumento);
+                plano.AtribuirListaHistorico(new List<HistoricoPlanoRecompra> { new HistoricoPlanoRecompra { NumeroIdentificacaoPlanoRecompra = 1,
+                    DataDeliberacao = new DateTime(2020, 1, 2), ReservaLucrosParaRecompraAprovado = 500 } });
+                plano.Salvar();
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Digitar(tela, "mtxtReservaLucros", "2.000,00");
+                Clicar((Control)Campo((Control)Campo(tela, "dtgPlanoRecompra"), "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                IList<HistoricoPlanoRecompra> lidos = new PlanoRecompraGerenciador(quadro.NumeroSequencialDocumento).ListarPlanosRecompra();
+                AppDomain.CurrentDomain.SetData("resultado", lidos.Count + "|" + string.Join(" / ", lidos.Select(p => p.ReservaLucrosParaRecompraAprovado.ToString("0.##", Idioma.Cultura))));
+            });
+        }
     }
 }
