@@ -63,6 +63,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         private bool _estaCarregando;
         private bool _habilitaExclusao = true;
         private DataGridViewRow _linhaVistaSelecionada;
+        private bool _ligando;
 
         /// <summary>
         /// These are resource keys for the delete confirmation, not the text shown to the user.
@@ -127,14 +128,34 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Define/Retorna a fonte de dados do DataGridView.
+        /// Define/Retorna a fonte de dados do DataGridView. As on .NET, the columns generated for a property keep what the form
+        /// set on them (header, hint, visibility, style, order) across a new data source, and the selection that binding
+        /// makes is not forwarded (.NET raises it with the shared row, Index -1). Mono generates the columns again and
+        /// selects row 0.
         /// </summary>
         public object DataGridDataSource
         {
             get { return dgvCustomizado.DataSource; }
             set
             {
+                List<DataGridViewColumn> anteriores = dgvCustomizado.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).ToList();
+                _ligando = true;
                 dgvCustomizado.DataSource = value;
+                _ligando = false;
+                foreach (DataGridViewColumn anterior in anteriores)
+                {
+                    DataGridViewColumn coluna = dgvCustomizado.Columns[anterior.Name];
+                    if (coluna != null && coluna != anterior && coluna.DataPropertyName == anterior.DataPropertyName)
+                    {
+                        coluna.HeaderText = anterior.HeaderText;
+                        coluna.ToolTipText = anterior.ToolTipText;
+                        coluna.Visible = anterior.Visible;
+                        coluna.DefaultCellStyle = anterior.DefaultCellStyle;
+                        // Mono sorts the columns by DisplayIndex at each change, equal ones in no set order, and takes one
+                        // past the last: each goes to the end, in the old order.
+                        coluna.DisplayIndex = dgvCustomizado.Columns.Count;
+                    }
+                }
                 if (value is IBindingList)
                 {
                     ((IBindingList)value).ListChanged += Lista_ListChanged;
@@ -481,10 +502,10 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Row selection is forwarded only in the Nenhum state. Mono reports in StateChanged the
-        /// row's whole state (Displayed, Selected, Visible) instead of the one state that
-        /// changed, so the Selected flag is tested and the event goes on with StateChanged =
-        /// Selected, as the forms expect.
+        /// Row selection is forwarded only in the Nenhum state, and not while a data source is
+        /// bound. Mono reports in StateChanged the row's whole state (Displayed, Selected,
+        /// Visible) instead of the one state that changed, so the Selected flag is tested and the
+        /// event goes on with StateChanged = Selected, as the forms expect.
         /// </summary>
         private void dgvCustomizado_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
         {
@@ -495,7 +516,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 _linhaVistaSelecionada = e.Row.Selected ? e.Row : null;
             }
 
-            if (_estadoGrid == EstadoGrid.Nenhum && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
+            if (_estadoGrid == EstadoGrid.Nenhum && !_ligando && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
             {
                 // A row with Index -1 is a shared row that is not yet in the collection. Mono: Rows.Add(values) selects the
                 // first row of an empty grid before it sets the row's values (.NET sets them first): a row with no value yet.
