@@ -175,6 +175,77 @@ namespace Torvazo.Formularios.Testes
                 + p.DataInstauracaoProcesso.ToString("dd/MM/yyyy")).OrderBy(p => p));
         }
 
+        [Fact]
+        public void ValoresMobiliarios_LinhaIncluidaMantemOsTitulosEAsColunasOcultas()
+        {
+            Assert.Equal("Classe de ação preferencial,Composição dos BDRs/Units,Código de negociação,Data de início da listagem,Data de início da negociação,"
+                + "Data fim da listagem,Data fim da negociação,Entidade administradora do mercado,Mercado no qual os valores mobiliários de capital são negociados,"
+                + "Segmento de negociação do mercado organizado,Valor mobiliário negociado",
+                ExecutarNoDominio(ValoresMobiliarios));
+        }
+
+        /// <summary>
+        /// The FCA's "Valores Mobiliários" (a document of 2023): a line included by Incluir and the grid's Salvar (the screen
+        /// binds a new list): the headers of its grid's visible columns, in alphabetical order.
+        /// </summary>
+        private static void ValoresMobiliarios()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioValorMobiliarioMercadoNegociacaoNovo"), vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dgvListaValorMercado");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                foreach (KeyValuePair<string, int> opcao in new Dictionary<string, int> { { "cboValorMobiliario", 1 }, { "cboMercadoNegociados", 2 },
+                    { "cboEntidadeAdministradora", 75 }, { "cboSegmentoMercado", 4 } })
+                {
+                    ComboBox lista = (ComboBox)Campo(tela, opcao.Key);
+                    lista.SelectedIndex = lista.Items.Cast<object>().ToList().FindIndex(i => i is DetalheDominio && ((DetalheDominio)i).Dominio.CodigoOpcao == opcao.Value);
+                    Application.DoEvents();
+                }
+                Digitar(tela, "txtCodigoNegociacao", "EXMP3");
+                Digitar(tela, "mtxtDataInicioRelacionamento", "02/01/2020");
+                Digitar(tela, "mtxtInicioNegociacao", "02/01/2020");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                Assert.Equal(1, grade.DataGridView.Rows.Count);
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", grade.DataGridView.Columns.Cast<DataGridViewColumn>()
+                    .Where(c => c.Visible).Select(c => c.HeaderText).OrderBy(h => h, StringComparer.Ordinal)));
+            });
+        }
+
+        [Fact]
+        public void PlanosDeRecompra_PrimeiroPlanoIncluidoSemErroESalvo()
+        {
+            Assert.Equal("1|Plano 1 30/04/2014 01/05/2014 30/04/2015|", ExecutarNoDominio(PlanosDeRecompra));
+        }
+
+        /// <summary>
+        /// The FRE's "Planos de Recompra" with no plan: the first plan included by Incluir and the grid's Salvar, and the
+        /// screen saved: the plan grid's lines, the plans read back, and the error boxes met on the way.
+        /// </summary>
+        private static void PlanosDeRecompra()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioPlanoRecompraNovo" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgPlanoRecompra");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                Digitar(tela, "mtxtDataDeliberacao", "30/04/2014");
+                Digitar(tela, "mtxtDataInicialPeriodo", "01/05/2014");
+                Digitar(tela, "mtxtDataFinalPeriodo", "30/04/2015");
+                Digitar(tela, "txtCaracteristica", "Plano 1");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                int linhas = grade.DataGridView.Rows.Count;
+                Clicar((Control)Campo(tela, "bttSalvar"));
+
+                AppDomain.CurrentDomain.SetData("resultado", linhas + "|" + string.Join(" / ", new PlanoRecompraGerenciador(quadro.NumeroSequencialDocumento)
+                    .ListarPlanosRecompra().Select(p => p.CaracteristicasImportantesAprovado + " " + p.DataDeliberacao.ToString("dd/MM/yyyy") + " "
+                    + p.DataInicialPeriodoRecompraAprovado.ToString("dd/MM/yyyy") + " " + p.DataFinalPeriodoRecompraAprovado.ToString("dd/MM/yyyy")))
+                    + "|" + string.Join(" / ", vigia.Dialogos.Where(EhErro)));
+            });
+        }
+
         private static void Escolher(ComboBox combo, string propriedade, string valor)
         {
             combo.SelectedItem = combo.Items.Cast<object>().First(i => valor.Equals(i.GetType().GetProperty(propriedade).GetValue(i, null)));
