@@ -377,9 +377,9 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>
-        /// In the program's domain: a buyback plan of the FRE saved as its manager saves it (the screen's first plan on an
-        /// empty grid fails in the grid's selection, issue 46), the FRE's "Planos de Recompra" opened from the tree (the
-        /// plan shown), its reserve changed to 2.000,00, the line and the screen saved and read back through the manager.
+        /// In the program's domain: a buyback plan of the FRE saved before, as its manager saves it, the FRE's "Planos de
+        /// Recompra" opened from the tree (the plan shown), its reserve changed to 2.000,00, the line and the screen saved
+        /// and read back through the manager.
         /// </summary>
         private static void SalvarPlanoDeRecompra()
         {
