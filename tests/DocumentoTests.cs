@@ -340,6 +340,87 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void Fre_SalvoDepoisDeUmSalvarRecusadoEDatasCorrigidas()
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(SalvarFreDepoisDeRecusado);
+                Assert.Equal("2 01/01/" + DateTime.Now.Year, dominio.GetData("documentos"));
+                Assert.Equal("", dominio.GetData("falha"));
+                // The refused save's box alone.
+                Assert.Equal(1, dominio.GetData("erros"));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        /// <summary>
+        /// Formulário → Novo: an FRE whose last fiscal year is the year in course, Salvar (refused), the year corrected to the
+        /// one before and Salvar again on the same screen; the documents stored for the company (type and reference date).
+        /// </summary>
+        private static void SalvarFreDepoisDeRecusado()
+        {
+            NaJanelaPrincipal((mdi, registro, ano) =>
+            {
+                mdi.AbrirFormulario("FormularioDocumento", "FormularioDocumento", mdi.LiteralTraduzida("NOVO_FORMULARIO").DescricaoLiteral);
+                Form formulario = mdi.MdiChildren.Single(f => f is FormularioDocumento);
+                Escolher(formulario, registro, TipoDocumento.FormularioReferencia);
+                Preencher(formulario, "mtxtDataTerminoExSoEmCurso", "31/12/" + ano);
+                foreach (int ultimo in new[] { ano, ano - 1 })
+                {
+                    Preencher(formulario, "mtxtDataInicioUltimoExSo", "01/01/" + ultimo);
+                    Preencher(formulario, "mtxtDataTerminoUltimoExSo", "31/12/" + ultimo);
+                    Invocar(formulario, "btnSalvar_Click");
+                    Application.DoEvents();
+                }
+                if (!formulario.IsDisposed)
+                    formulario.Close();
+                AppDomain.CurrentDomain.SetData("documentos", string.Join(", ", new DocumentoGerenciador().ListarPorRegistroNorrovio(registro)
+                    .Select(d => d.CodigoTipoDocumento + " " + d.DataReferenciaDocumento.ToString("dd/MM/yyyy"))));
+            });
+        }
+
+        [Fact]
+        public void AuditorDoFre_DataDoResponsavelDigitadaEPaisEscolhido_ListaOsEstadosDoPais()
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(EscolherPaisDoResponsavel);
+                Assert.Equal("SP|", dominio.GetData("resultado"));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        /// <summary>
+        /// The FRE (with no related FCA) read from the database as the program's start reads it, its "Identificação e
+        /// Remuneração dos Auditores" opened from the tree, "Sim", the technical responsible's start date typed and left, then
+        /// Brazil chosen in the address box: whether its state list holds SP, and the errors shown.
+        /// </summary>
+        private static void EscolherPaisDoResponsavel()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioAuditorFRE" && q.CodigoTipoDocumento == 2), vigia);
+                ((RadioButton)FormulariosTests.Campo(tela, "rbtSim")).Checked = true;
+                FormulariosTests.Digitar(tela, "mtxtDataInicioRespTecnicoNacional", "01/01/2024");
+                Control endereco = (Control)FormulariosTests.Campo(tela, "formularioEndereco");
+                ComboBox pais = (ComboBox)typeof(FormularioEnderecoUnico).GetField("cboPais", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(endereco);
+                pais.SelectedIndex = pais.Items.Cast<Pais>().ToList().FindIndex(p => p.CodigoPais == 31);
+                Application.DoEvents();
+                ComboBox uf = (ComboBox)typeof(FormularioEnderecoUnico).GetField("cboUF", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(endereco);
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", uf.Items.Cast<Estado>().Where(e => e.SiglaEstado == "SP").Select(e => e.SiglaEstado))
+                    + "|" + string.Join(" / ", vigia.Dialogos.Where(FormulariosTests.EhErro)));
+            });
+        }
+
         private static void CriarIpes()
         {
             NaJanelaPrincipal((mdi, registro, ano) =>

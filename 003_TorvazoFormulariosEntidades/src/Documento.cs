@@ -168,7 +168,7 @@ namespace Torvazo.Formularios.Entidades
             _protocoloEntrega = null;
             _dataEntrega = DateTime.MinValue;
             _nomeLoginResponsavelEntrega = string.Empty;
-            _documentoRelacionado = 0;
+            _documentoRelacionado = null;
             _dataControle = null;
             _situacaoArquivo = new SituacaoArquivo();
             _tipoAnalise = 0;

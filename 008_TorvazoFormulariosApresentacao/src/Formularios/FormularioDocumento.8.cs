@@ -222,6 +222,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             finally
             {
+                this._estaVerificando = false;
                 // The form closes only when the save succeeded and the import button was not just
                 // revealed.
                 if (erroDepois == false)
