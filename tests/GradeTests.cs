@@ -246,6 +246,49 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void MercadosEstrangeiros_TitulosVisiveisSaoOsDaTela()
+        {
+            Assert.Equal("Data Emissão,Data Listagem,Entidade Administradora,Identificador Valor Mobiliário,Mercado,País,Percentual %,Valor Mobiliário",
+                ExecutarNoDominio(MercadosEstrangeiros));
+        }
+
+        /// <summary>
+        /// The FRE's "Negociação em Mercados Estrangeiros" opened (the screen names some columns in another case than their
+        /// properties, which .NET's grid finds): the headers of its grid's visible columns, in alphabetical order.
+        /// </summary>
+        private static void MercadosEstrangeiros()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioNegociacaoMercadosEstrangeiros" && q.CodigoTipoDocumento == 2), vigia);
+                DataGridView dados = ((GridViewCustomizado)Campo(tela, "gridNegociacao")).DataGridView;
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", dados.Columns.Cast<DataGridViewColumn>()
+                    .Where(c => c.Visible).Select(c => c.HeaderText).OrderBy(h => h, StringComparer.Ordinal)));
+            });
+        }
+
+        [Fact]
+        public void Securitizadora_BalancoAtivoTituladoComOFimDoTrimestre()
+        {
+            Assert.Equal("31/03/2023", ExecutarNoDominio(BalancoAtivoSec));
+        }
+
+        /// <summary>
+        /// The SEC's (quarter 01/01-31/03/2023, exercise 2023) "Balanço Patrimonial Ativo" opened: the header of its value
+        /// column, which the report heads with the quarter's end.
+        /// </summary>
+        private static void BalancoAtivoSec()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioDemonstracaoFinanceiraSEC|3|2|0"), vigia);
+                DataGridView dados = ((GridViewEditavelSecuritizadora)Campo(tela, "gdvDemonstracaoFinanceira")).DataGridView;
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", dados.Columns.Cast<DataGridViewColumn>()
+                    .Where(c => c.Visible && c.Name.StartsWith("ValorColuna")).Select(c => c.HeaderText)));
+            });
+        }
+
         private static void Escolher(ComboBox combo, string propriedade, string valor)
         {
             combo.SelectedItem = combo.Items.Cast<object>().First(i => valor.Equals(i.GetType().GetProperty(propriedade).GetValue(i, null)));

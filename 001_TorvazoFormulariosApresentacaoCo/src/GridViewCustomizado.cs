@@ -280,9 +280,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             {
                 foreach (string key in configuracaoColunas.Keys)
                 {
-                    if (dgvCustomizado.Columns[key] != null)
+                    if (Coluna(key) != null)
                     {
-                        dgvCustomizado.Columns[key].Visible = configuracaoColunas[key];
+                        Coluna(key).Visible = configuracaoColunas[key];
                     }
                 }
             }
@@ -298,9 +298,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             {
                 foreach (string key in descricaoColunas.Keys)
                 {
-                    if (dgvCustomizado.Columns.Contains(key))
+                    if (Coluna(key) != null)
                     {
-                        dgvCustomizado.Columns[key].HeaderText = descricaoColunas[key];
+                        Coluna(key).HeaderText = descricaoColunas[key];
                     }
                 }
             }
@@ -316,9 +316,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             {
                 foreach (string key in descricaoColunas.Keys)
                 {
-                    if (dgvCustomizado.Columns.Contains(key))
+                    if (Coluna(key) != null)
                     {
-                        dgvCustomizado.Columns[key].ToolTipText = descricaoColunas[key];
+                        Coluna(key).ToolTipText = descricaoColunas[key];
                     }
                 }
             }
@@ -333,12 +333,20 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             {
                 foreach (string key in columnsAndDisplayIndex.Keys)
                 {
-                    if (dgvCustomizado.Columns[key] != null)
+                    if (Coluna(key) != null)
                     {
-                        dgvCustomizado.Columns[key].DisplayIndex = columnsAndDisplayIndex[key];
+                        Coluna(key).DisplayIndex = columnsAndDisplayIndex[key];
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// A coluna do nome, como o DataGridViewColumnCollection do .NET a acha: sem distinguir maiúsculas (o de Mono distingue).
+        /// </summary>
+        private DataGridViewColumn Coluna(string nome)
+        {
+            return dgvCustomizado.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => string.Equals(c.Name, nome, StringComparison.OrdinalIgnoreCase));
         }
 
         #endregion
