@@ -204,6 +204,60 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void MembrosDosComites_OutrosHabilitaESalvaADescricaoDoCargo()
+        {
+            Assert.Equal("2:Membro,9:Outros,1:Presidente|True|1|João Souza 9 Relator|Outros Relator True",
+                ExecutarNoDominio(SalvarMembroDeComite));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Membros dos Comitês" opened from the tree, the positions it offers; a member
+        /// with the "Outros" position (its description box enabled) and that position's description included, the line and
+        /// the screen saved and read back through the manager; the screen opened again, the line chosen in the grid.
+        /// </summary>
+        private static void SalvarMembroDeComite()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioMembros");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)Campo(tela, "gvMembrosComite");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                Control nome = (Control)Campo(tela, "txtNomeAuditor");
+                ((Control)Campo(nome, "txtCustomizado")).Text = "João Souza";
+                typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(nome, new object[] { EventArgs.Empty });
+                Digitar(tela, "mtxtCpf", "52998224725");
+                Digitar(tela, "mtxtIdadeMembro", "50");
+                Digitar(tela, "txtProfissaoMembro", "Advogado");
+                Escolher(tela, "cmbDiretoriaConselhoComite", 1);
+                ComboBox cargos = (ComboBox)Campo(tela, "cmbCargo");
+                string oferecidos = string.Join(",", cargos.Items.Cast<DetalheDominio>().Select(d => d.Dominio.CodigoOpcao + ":" + d.DescricaoOpcaoDominio));
+                cargos.SelectedIndex = cargos.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.DescricaoOpcaoDominio == "Outros");
+                Application.DoEvents();
+                bool habilitada = ((Control)Campo(tela, "txtDescricaoOutroCargoOcupado")).Enabled;
+                Digitar(tela, "txtDescricaoOutroCargoOcupado", "Relator");
+                Digitar(tela, "mtxtDataEleicao", "30/04/2014");
+                Digitar(tela, "mtxtDataPosse", "02/05/2014");
+                Digitar(tela, "txtPrazoMandato", "1 ano");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                tela.Close();
+                Application.DoEvents();
+
+                IList<MembroComite> lidos = new MembroComiteGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento }).Listar(quadro.NumeroSequencialDocumento);
+                tela = Abrir(mdi, menu, quadro, vigia);
+                DataGridView linhas = ((GridViewCustomizado)Campo(tela, "gvMembrosComite")).DataGridView;
+                linhas.ClearSelection();
+                linhas.Rows[0].Selected = true;
+                Application.DoEvents();
+                Control descricao = (Control)Campo(tela, "txtDescricaoOutroCargoOcupado");
+                AppDomain.CurrentDomain.SetData("resultado", oferecidos + "|" + habilitada + "|" + lidos.Count + "|" + string.Join(" / ", lidos.Select(m =>
+                    m.PessoaMembro.NomePessoa + " " + m.CodTipoCargo + " " + m.DescricaoCargo)) + "|" + ((Control)Campo(tela, "cmbCargo")).Text + " " + descricao.Text + " " + descricao.Enabled);
+            });
+        }
+
         /// <summary>Chooses the option of the code in the screen's combo of domain options, as the user picks it.</summary>
         private static void Escolher(Form tela, string combo, int codigo)
         {
