@@ -206,6 +206,29 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void ImportarFre_MostraImportadoSucesso()
+        {
+            Assert.Equal("diálogo 'Importado': Importado sucesso|1", ExecutarNoDominio(ImportarFre));
+        }
+
+        /// <summary>An FRE selected and exported, then Excluir and Importar of its file: the import's dialogs and the FREs the tree lists again.</summary>
+        private static void ImportarFre()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                FormulariosTests.SalvarDocumento(Versoes(mdi).Single().NumeroSequencialRegistroNorrovio, TipoDocumento.FormularioReferencia, "31/12/2015", 2014);
+                typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                Selecionar(mdi, Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.FormularioReferencia));
+                Clicar(mdi, "Exportar_Click");
+                Clicar(mdi, "btnExcluirDocumento_Click");
+                AppDomain.CurrentDomain.SetData("arquivo", Directory.GetFiles((string)AppDomain.CurrentDomain.GetData("pasta"), "*.bre").Single());
+                dialogos.Clear();
+                Clicar(mdi, "btnImportar_Click");
+                return string.Join(" / ", dialogos) + "|" + Versoes(mdi).Count(v => v.CodigoTipoDocumento == (int)TipoDocumento.FormularioReferencia);
+            });
+        }
+
+        [Fact]
         public void ImportarSec_TrazAArvoreDeVerificacaoUmaVez()
         {
             Assert.Equal("Importado sucesso|0|Características Gerais, Dados da Securitizadora", ExecutarNoDominio(ImportarSec));

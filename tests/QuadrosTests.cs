@@ -223,6 +223,56 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void ComposicaoDaAdministracao_SalvaFechaSemPerguntar()
+        {
+            Assert.Equal("FormularioCargoFuncao: |FormularioCargoFuncaoNovo: |FormularioCargoFuncaoNovo2018: |", ExecutarNoDominio(SalvarEFecharComposicao));
+        }
+
+        /// <summary>
+        /// In the program's domain: each of the FRE's three "Composição da Administração" screens opened from the tree, a
+        /// member included, the line and the screen saved with their buttons and the screen closed: the dialogs of the close
+        /// (none: nothing changed since the save).
+        /// </summary>
+        private static void SalvarEFecharComposicao()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                string resultado = "";
+                foreach (string formulario in new[] { "FormularioCargoFuncao", "FormularioCargoFuncaoNovo", "FormularioCargoFuncaoNovo2018" })
+                {
+                    Form tela = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == formulario), vigia);
+                    Control grade = (Control)FormulariosTests.Campo(tela, "gvAdministrador");
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                    DigitarCustomizado(tela, "txtNomeAuditor", "Maria Silva");
+                    EscolherItem(tela, "cmbOrgaoAdministrativo", 3);
+                    EscolherItem(tela, "cmbCargoEletivo", 39);
+                    EscolherItem(tela, "cmbEleitoPelo", 2);
+                    foreach (string[] campo in new[] { new[] { "mtxtCpf", "52998224725" }, new[] { "mtxtIdadeMembro", "45" }, new[] { "mtxtDataNascimento", "01/01/1970" },
+                        new[] { "txtProfissaoMembro", "Contadora" }, new[] { "txtCargoFuncao", "Secretária" }, new[] { "mtxtDataEleicao", "30/04/2014" },
+                        new[] { "mtxtDataPosse", "02/05/2014" }, new[] { "txtPrazoMandato", "1 ano" }, new[] { "mtxtNumeroMandato", "1" }, new[] { "mtxtPercParticipacaoReuniao", "100" } })
+                        if (tela.GetType().GetField(campo[0], BindingFlags.NonPublic | BindingFlags.Instance) != null)
+                            FormulariosTests.Digitar(tela, campo[0], campo[1]);
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                    string erros = string.Join(" / ", vigia.Dialogos.Where(FormulariosTests.EhErro));
+                    vigia.Dialogos.Clear();
+                    tela.Close();
+                    Application.DoEvents();
+                    resultado += formulario + ": " + erros + string.Join(" / ", vigia.Dialogos) + "|";
+                }
+                AppDomain.CurrentDomain.SetData("resultado", resultado);
+            });
+        }
+
+        /// <summary>Chooses the item of the number in a combo of the screen's own items (Descricao, Numero).</summary>
+        private static void EscolherItem(Form tela, string combo, int numero)
+        {
+            ComboBox lista = (ComboBox)FormulariosTests.Campo(tela, combo);
+            lista.SelectedIndex = lista.Items.Cast<object>().ToList().FindIndex(i => (int)i.GetType().GetProperty("Numero").GetValue(i) == numero);
+            Application.DoEvents();
+        }
+
+        [Fact]
         public void AuditorDoFre_RotuloDoEnderecoMostraASuaLegenda()
         {
             Assert.Equal("Logradouro:|Incluir", ExecutarNoDominio(RotulosDoEnderecoDoAuditor));

@@ -47,6 +47,9 @@ namespace Torvazo.Formularios.Testes
                 Assert.Equal("", relatorios[0]);
                 Assert.Contains("ListaViewRelatorioDadosGerais #1 NomeEmpresarial: COMPANHIA EXEMPLO S.A.", relatorios[1]);
                 Assert.Contains("ListaViewRelatorioDadosGerais #1 NomePaginaWeb: www.exemplo.com.br", relatorios[1]);
+                // Its captions are the script's report literals, which name what they caption (not their key spelled out).
+                Assert.Contains("ListaViewRelatorioDadosGeraisLiterais #1 LiteralTituloRelatorio: Dados gerais", relatorios[1]);
+                Assert.Contains("ListaViewRelatorioDadosGeraisLiterais #1 LiteralCnpj: CNPJ", relatorios[1]);
                 // The FRE's report goes another way, and also picks the quadro by its code.
                 Assert.Contains("ViewRelatorioDescreverNivelEndividamentoEmissor #1 DataExercicio: 31/12/2014", relatorios[2]);
                 Assert.Contains("ViewRelatorioDescreverNivelEndividamentoEmissor #1 MontanteTotalDividaFormatado: 1.500.000,00", relatorios[2]);

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
+using MetroFramework;
 using Torvazo.Formularios.Dados;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
@@ -572,7 +574,8 @@ namespace Torvazo.Formularios.Negocios
 
         /// <summary>
         /// Importa o controle acionario guardado por ImportarNovoFormularioReferencia (caminho e
-        /// documento); sem caminho guardado nao faz nada.
+        /// documento) e mostra a mensagem de importado com sucesso que ImportarDocumento deixou
+        /// para este passo; sem caminho guardado nao faz nada.
         /// </summary>
         public void ImportarControleAcionario()
         {
@@ -583,6 +586,8 @@ namespace Torvazo.Formularios.Negocios
             {
                 controleAcionarioNegocios.ImportarXml(caminhoTemporarioControleAcionario, idDocumentoControleAcionario);
             }
+            MetroMessageBox.Show((IWin32Window)formularioPrincipal, LiteralTraduzida("IMPORTADO_SUCESSO").DescricaoLiteral.Trim(), LiteralTraduzida("IMPORTADO").DescricaoLiteral.Trim(),
+                MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
             caminhoTemporarioControleAcionario = null;
             idDocumentoControleAcionario = null;

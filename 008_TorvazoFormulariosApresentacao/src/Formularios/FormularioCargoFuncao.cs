@@ -173,12 +173,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 if (this._isFormValido || _isListFoiLimpa)
                 {
                     this._isListFoiLimpa = false;
-                    HouveAlteracao = false;
 
                     if (!(gvAdministrador.LinhaSelecionada < 0))
                     {
                         OnGridAdministradorDataGridRowSelected(this.gvAdministrador, new DataGridViewRowStateChangedEventArgs(this.gvAdministrador.DataGridView.Rows[gvAdministrador.LinhaSelecionada], DataGridViewElementStates.Selected));
                     }
+                    HouveAlteracao = false;
 
                     ExibirMensagens.Informacao(this.MdiParent, LiteralTraduzida("SUCESSO").DescricaoLiteral, this.Text + " " + LiteralTraduzida("SALVO_SUCESSO").DescricaoLiteral);
                 }

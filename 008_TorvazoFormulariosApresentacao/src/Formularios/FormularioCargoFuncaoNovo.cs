@@ -355,12 +355,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 					if (_isFormValido || _isListFoiLimpa)
 					{
 						_isListFoiLimpa = false;
-						HouveAlteracao = false;
 						if (gvAdministrador.LinhaSelecionada >= 0)
 						{
 							OnGridAdministradorDataGridRowSelected(gvAdministrador, 
                                 new DataGridViewRowStateChangedEventArgs(gvAdministrador.DataGridView.Rows[gvAdministrador.LinhaSelecionada], DataGridViewElementStates.Selected));
 						}
+						HouveAlteracao = false;
 						ExibirMensagens.Informacao(MdiParent, LiteralTraduzida("SUCESSO").DescricaoLiteral, Text + " " + LiteralTraduzida("SALVO_SUCESSO").DescricaoLiteral);
 					}
 					((FormularioMdi)MdiParent).toolStripProgressBar.PerformStep();

@@ -233,12 +233,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     {
                         // Clearing the flag sends the next save through the grid save again.
                         _isListFoiLimpa = false;
-                        HouveAlteracao = false;
                         // Reloads the editor from the list reloaded by Salvar.
                         if (gvAdministrador.LinhaSelecionada >=0)
                         {
                         OnGridAdministradorDataGridRowSelected(gvAdministrador, new DataGridViewRowStateChangedEventArgs(gvAdministrador.DataGridView.Rows[gvAdministrador.LinhaSelecionada], DataGridViewElementStates.Selected));
                         }
+                        HouveAlteracao = false;
                         ExibirMensagens.Informacao(MdiParent, LiteralTraduzida("SUCESSO").DescricaoLiteral, this.Text + " " + LiteralTraduzida("SALVO_SUCESSO").DescricaoLiteral);
                     }
                     ((FormularioMdi)MdiParent).toolStripProgressBar.PerformStep();
