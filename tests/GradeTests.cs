@@ -289,6 +289,43 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void NovaSecuritizadora_EmissoesTituladasPelosRotulosSemONomeDaClasse()
+        {
+            Assert.Equal("Título valor mobiliário,Título regime fiduciário,Título grade emissão|Título valor mobiliário,Título regime fiduciário,"
+                + "Título grade emissão: CRA,Não,Emissão: 1 - Série: 1", ExecutarNoDominio(EmissoesSec));
+        }
+
+        /// <summary>
+        /// Formulário → Novo on the SEC, its tab of issues and series shown: the headers of the issues grid's visible columns,
+        /// in their order, before and after a security (the first of each list: CRA, no trustee regime; issue 1 series 1) is added, with its line.
+        /// </summary>
+        private static void EmissoesSec()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                typeof(FormularioMdi).GetMethod("btnNovo_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                Form primeira = mdi.MdiChildren.Single(f => f is FormularioInformacoesPeriodicasEventuais);
+                ((ComboBox)Campo(primeira, "cmbEmpresas")).SelectedIndex = 0;
+                ComboBox tipos = (ComboBox)Campo(primeira, "cmbTipoDocumento");
+                tipos.SelectedItem = tipos.Items.Cast<DetalheDominio>().Single(d => d.Dominio.CodigoOpcao == (int)TipoDocumento.SEC);
+                Application.DoEvents();
+                Form tela = mdi.MdiChildren.Single(f => f is FormularioDocumentoFSE2);
+                ((TabControl)Campo(tela, "tabFSE")).SelectedTab = (TabPage)Campo(tela, "tabPage2");
+                Application.DoEvents();
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gdvEmissaoSerie");
+                Func<string> titulos = () => string.Join(",", grade.DataGridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText));
+                string antes = titulos();
+                ((ComboBox)Campo(tela, "cmbValorMobiliario")).SelectedIndex = 0;
+                ((ComboBox)Campo(tela, "cmbRegimeFiduciario")).SelectedIndex = 0;
+                Digitar(tela, "txtEmissao_0", "1");
+                Digitar(tela, "txtSerie_0", "1");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", antes + "|" + titulos() + ": " + string.Join(" / ", grade.DataGridView.Rows.Cast<DataGridViewRow>()
+                    .Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Where(c => c.Visible).OrderBy(c => c.OwningColumn.DisplayIndex).Select(c => c.FormattedValue)))));
+            });
+        }
+
         private static void Escolher(ComboBox combo, string propriedade, string valor)
         {
             combo.SelectedItem = combo.Items.Cast<object>().First(i => valor.Equals(i.GetType().GetProperty(propriedade).GetValue(i, null)));

@@ -37,7 +37,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             this.dgvCustomizado.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgvCustomizado.TabIndex = 0;
             this.dgvCustomizado.CellClick += new DataGridViewCellEventHandler(this.dgvCustomizado_CellClick);
+            this.dgvCustomizado.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(this.dgvCustomizado_DataBindingComplete);
             this.dgvCustomizado.DataError += new DataGridViewDataErrorEventHandler(this.dgvCustomizado_DataError);
+            this.dgvCustomizado.HandleCreated += new EventHandler(this.dgvCustomizado_HandleCreated);
             this.dgvCustomizado.RowsAdded += new DataGridViewRowsAddedEventHandler(this.dgvCustomizado_RowsAdded);
             this.dgvCustomizado.RowStateChanged += new DataGridViewRowStateChangedEventHandler(this.dgvCustomizado_RowStateChanged);
             this.dgvCustomizado.SelectionChanged += new EventHandler(this.dgvCustomizado_SelectionChanged);

@@ -64,6 +64,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         private bool _habilitaExclusao = true;
         private DataGridViewRow _linhaVistaSelecionada;
         private bool _ligando;
+        private List<DataGridViewColumn> _colunasAntesDoHandle;
 
         /// <summary>
         /// These are resource keys for the delete confirmation, not the text shown to the user.
@@ -142,20 +143,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 _ligando = true;
                 dgvCustomizado.DataSource = value;
                 _ligando = false;
-                foreach (DataGridViewColumn anterior in anteriores)
-                {
-                    DataGridViewColumn coluna = dgvCustomizado.Columns[anterior.Name];
-                    if (coluna != null && coluna != anterior && coluna.DataPropertyName == anterior.DataPropertyName)
-                    {
-                        coluna.HeaderText = anterior.HeaderText;
-                        coluna.ToolTipText = anterior.ToolTipText;
-                        coluna.Visible = anterior.Visible;
-                        coluna.DefaultCellStyle = anterior.DefaultCellStyle;
-                        // Mono sorts the columns by DisplayIndex at each change, equal ones in no set order, and takes one
-                        // past the last: each goes to the end, in the old order.
-                        coluna.DisplayIndex = dgvCustomizado.Columns.Count;
-                    }
-                }
+                ManterColunas(anteriores);
                 if (value is IBindingList)
                 {
                     ((IBindingList)value).ListChanged += Lista_ListChanged;
@@ -325,7 +313,8 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Coloca as colunas na posição de exibição indicada para cada nome.
+        /// Coloca as colunas na posição de exibição indicada para cada nome; as outras se deslocam, como no .NET (Mono deixa
+        /// em ordem incerta a coluna e a que já tinha a posição: cada uma vai ao fim, na nova ordem).
         /// </summary>
         public void ReorderColumns(Dictionary<string, int> columnsAndDisplayIndex)
         {
@@ -335,8 +324,32 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 {
                     if (Coluna(key) != null)
                     {
-                        Coluna(key).DisplayIndex = columnsAndDisplayIndex[key];
+                        List<DataGridViewColumn> ordem = dgvCustomizado.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).ToList();
+                        ordem.Remove(Coluna(key));
+                        ordem.Insert(columnsAndDisplayIndex[key], Coluna(key));
+                        ordem.ForEach(c => c.DisplayIndex = dgvCustomizado.Columns.Count);
                     }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The columns generated again for a property keep what the form set on the old ones.
+        /// </summary>
+        private void ManterColunas(List<DataGridViewColumn> anteriores)
+        {
+            foreach (DataGridViewColumn anterior in anteriores)
+            {
+                DataGridViewColumn coluna = dgvCustomizado.Columns[anterior.Name];
+                if (coluna != null && coluna != anterior && coluna.DataPropertyName == anterior.DataPropertyName)
+                {
+                    coluna.HeaderText = anterior.HeaderText;
+                    coluna.ToolTipText = anterior.ToolTipText;
+                    coluna.Visible = anterior.Visible;
+                    coluna.DefaultCellStyle = anterior.DefaultCellStyle;
+                    // Mono sorts the columns by DisplayIndex at each change, equal ones in no set order, and takes one
+                    // past the last: each goes to the end, in the old order.
+                    coluna.DisplayIndex = dgvCustomizado.Columns.Count;
                 }
             }
         }
@@ -557,6 +570,25 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 _estadoGrid = EstadoGrid.Inclusao;
                 dgvCustomizado.Rows[e.NewIndex].Selected = true;
                 _estadoGrid = estado;
+            }
+        }
+
+        /// <summary>
+        /// Mono binds the grid again when its handle is made (a grid on a tab page: when the page is first shown), after this
+        /// event, and generates its columns again (.NET keeps them): the new ones keep what the form set (DataBindingComplete).
+        /// </summary>
+        private void dgvCustomizado_HandleCreated(object sender, EventArgs e)
+        {
+            _colunasAntesDoHandle = dgvCustomizado.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).ToList();
+        }
+
+        private void dgvCustomizado_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            if (_colunasAntesDoHandle != null)
+            {
+                List<DataGridViewColumn> anteriores = _colunasAntesDoHandle;
+                _colunasAntesDoHandle = null;
+                ManterColunas(anteriores);
             }
         }
 
