@@ -421,6 +421,69 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void NovoItr_DepoisDeImportarUmItr_ListaAsEscalasESalva()
+        {
+            string programa = BancoDadosDeTeste.CriarLinkDoPrograma("DocumentoTests");
+            try
+            {
+                Assert.Equal("Importado sucesso|1 1|2|", BancoDadosDeTeste.ExecutarComoPrograma(_pasta, programa, NovoItrDepoisDeImportar));
+            }
+            finally
+            {
+                File.Delete(programa);
+            }
+        }
+
+        /// <summary>
+        /// An ITR made by Formulário → Novo, selected and exported, then Excluir and Importar of its file; then Formulário → Novo
+        /// of an ITR for the next quarter, filled and saved: the import's message, the currency and quantity scales its lists
+        /// offered, the ITRs the tree lists and the errors shown.
+        /// </summary>
+        private static void NovoItrDepoisDeImportar()
+        {
+            ExportacaoTests.Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                int registro = ExportacaoTests.Versoes(mdi).Single().NumeroSequencialRegistroNorrovio;
+                CompanhiaAbertaGerenciador companhia = new CompanhiaAbertaGerenciador(registro);
+                companhia.AtribuirTipoEmpresa((int)TipoEmpresa.IndustriaComercio);
+                companhia.Salvar();
+                NovoItr(mdi, registro, 1);
+                ExportacaoTests.Selecionar(mdi, ExportacaoTests.Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.InformacoesTrimestrais));
+                ExportacaoTests.Clicar(mdi, "Exportar_Click");
+                ExportacaoTests.Clicar(mdi, "btnExcluirDocumento_Click");
+                AppDomain.CurrentDomain.SetData("arquivo", Directory.GetFiles((string)AppDomain.CurrentDomain.GetData("pasta"), "*.btr").Single());
+                ExportacaoTests.Clicar(mdi, "btnImportar_Click");
+                string importacao = dialogos.Last().Substring(dialogos.Last().IndexOf(": ") + 2);
+                dialogos.Clear();
+                return importacao + "|" + NovoItr(mdi, registro, 2) + "|" + ExportacaoTests.Versoes(mdi).Count(v => v.CodigoTipoDocumento == (int)TipoDocumento.InformacoesTrimestrais)
+                    + "|" + string.Join(" / ", dialogos.Where(FormulariosTests.EhErro));
+            });
+        }
+
+        /// <summary>
+        /// Formulário → Novo (btnNovo_Click) of an ITR of the company for the quarter, filled and saved, then closed; the number of
+        /// currency and of quantity scales its lists offered.
+        /// </summary>
+        private static string NovoItr(FormularioMdi mdi, int registro, int trimestre)
+        {
+            ExportacaoTests.Clicar(mdi, "btnNovo_Click");
+            Escolher(mdi.MdiChildren.Single(f => f is FormularioInformacoesPeriodicasEventuais), registro, TipoDocumento.InformacoesTrimestrais);
+            Application.DoEvents();
+            Form novo = mdi.MdiChildren.Single(f => f is FormularioDocumento);
+            string escalas = Campo<ComboBox>(novo, "cmbEscalaMoeda").Items.Count + " " + Campo<ComboBox>(novo, "cmbEscalaQuantidade").Items.Count;
+            Preencher(novo, "mtxtDataInicioEmCursoItr", "01/01/2026");
+            Preencher(novo, "mtxtDataFimEmCursoItr", "31/12/2026");
+            Preencher(novo, "mtxtDataInicioTrimestreItr", "01/0" + (3 * trimestre - 2) + "/2026");
+            Preencher(novo, "mtxtDataFimTrimestreItr", new DateTime(2026, 3 * trimestre, 1).AddMonths(1).AddDays(-1).ToString("dd/MM/yyyy"));
+            Preencher(novo, "txtNumeroTrimestreItr", trimestre.ToString());
+            Campo<TreeView>(novo, "trvDemonstrativoModalidade").Nodes[0].Checked = true;
+            Invocar(novo, "btnSalvar_Click");
+            Application.DoEvents();
+            novo.Close();
+            return escalas;
+        }
+
         private static void CriarIpes()
         {
             NaJanelaPrincipal((mdi, registro, ano) =>

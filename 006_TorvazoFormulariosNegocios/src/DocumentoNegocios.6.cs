@@ -377,6 +377,9 @@ namespace Torvazo.Formularios.Negocios
                         AtualizarPendenciaDocumentoEntregue(true, false, documento.NumeroSequencialDocumento);
                     }
                     dados.Excluir(_documento);
+                    // The shared document no longer names a stored document: the domain lists go back to the latest versions.
+                    if (Documento != null && Documento.NumeroSequencialDocumento == _documento.NumeroSequencialDocumento)
+                        Documento = null;
                 }
             }
             catch (Exception e)
