@@ -328,6 +328,83 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void SecCriadoDeArquivoDeValores_GuardaCadaContaNaSuaDemonstracao()
+        {
+            Assert.Equal("2 1.02 C1=111; 3 2.01 C1=222; 10 3.03 C4=333; 11 4.01 C2=444", ExecutarNoDominio(ImportarQuatroDemonstracoesSec));
+        }
+
+        /// <summary>
+        /// Formulário → Novo: a SEC (first quarter of 2024) whose values file holds one account of each of the security's four
+        /// statements (Balanço Patrimonial Ativo 2, Passivo 3, Movimentação Financeira do Período 10, Créditos Vinculados 11),
+        /// imported on its screen and saved: each statement's accounts with a value, as its screen reads them.
+        /// </summary>
+        private static void ImportarQuatroDemonstracoesSec()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                Form novo = Novo(mdi, TipoDocumento.SEC);
+                ComboBox periodos = (ComboBox)FormulariosTests.Campo(novo, "cmbPeriodoSecuritizadora");
+                periodos.SelectedItem = periodos.Items.Cast<DetalheDominio>().Single(d => d.Dominio.CodigoOpcao == (int)TipoPeriodoSecuritizadora.Trimestral);
+                FormulariosTests.Digitar(novo, "mtxtDataInicioExSo", "01/01/2024");
+                FormulariosTests.Digitar(novo, "mtxtDataTerminoExSo", "31/12/2024");
+                FormulariosTests.Digitar(novo, "mtxtDataInicioTrimestre", "01/01/2024");
+                FormulariosTests.Digitar(novo, "mtxtDataTerminoTrimestre", "31/03/2024");
+                AppDomain.CurrentDomain.SetData("arquivo", Arquivo("sec4.csv", "VALOR_MOBILIARIO;EMISSAO;SERIE;REGIME_FIDUCIARIO;DATA_REFERENCIA;NUM_CONTA;DESCRICAO_CONTA;VALOR_CONTA",
+                    "CRI;1;1;S;31/03/2024;1.02;Ativo Não Circulante;111", "CRI;1;1;S;31/03/2024;2.01;Passivo Circulante;222",
+                    "CRI;1;1;S;31/03/2024;3.03;Pagamentos;333", "CRI;1;1;S;31/03/2024;4.01;Créditos Adimplentes;444"));
+                Invocar(novo, "btnImportacaoArquivoSec_Click");
+                Invocar(novo, "btnSalvar_Click");
+                long sec = Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.SEC).NumeroSequencialDocumento;
+                InfoFinaDfinSecAuxiliarGerenciador contas = new InfoFinaDfinSecAuxiliarGerenciador(sec, new ValorMobiliarioSecuritizadoraGerenciador().Listar(sec, false).Single().NumeroIdentificacaoValorMobiliario, false);
+                return string.Join("; ", new[] { 2, 3, 10, 11 }.SelectMany(d => contas.Listar((int)TipoEmpresa.Securitizadora, (int)TipoDocumento.SEC, d, 3, 0)
+                    .SelectMany(c => new[] { c.ValorConta1, c.ValorConta2, c.ValorConta3, c.ValorConta4 }.Select((v, i) => v == 0 ? null
+                        : d + " " + c.PlanoConta.NumeroConta + " C" + (i + 1) + "=" + v.ToString("0.##", Idioma.Cultura)).Where(t => t != null))));
+            });
+        }
+
+        [Fact]
+        public void MovimentacaoFinanceiraSec_GuardaEMostraDeNovoOValorDigitado()
+        {
+            Assert.Equal("ValorColuna4: 700", ExecutarNoDominio(DigitarMovimentacaoSec));
+        }
+
+        /// <summary>
+        /// A SEC (quarter and accumulated period 01/01-31/03/2023, with the checks its document screen saves) selected in the
+        /// tree; its security's "Movimentação Financeira do Período" opened, 700 typed in account 3.02 under the value column
+        /// and saved with the screen's button, then the screen closed and opened again: the value column it shows (the
+        /// accumulated period's) and the value there, after the errors its screen reported.
+        /// </summary>
+        private static void DigitarMovimentacaoSec()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                long sec = FormulariosTests.SalvarDocumento(Versoes(mdi).Single().NumeroSequencialRegistroNorrovio, TipoDocumento.SEC, "31/03/2023", 0);
+                FormulariosTests.CadastrarSecuritizadora(sec);
+                typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                new ValidacaoSecGerenciador().Salvar((List<Validacao>)typeof(FormularioMdi).GetMethod("CarregarValidacao", Privado).Invoke(mdi, new object[] { mdi.RetornarNodeSec(), sec }));
+                TreeNodeGrupoQuadroCampoSubCampo versao = Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.SEC);
+                Selecionar(mdi, versao);
+                versao.ExpandAll();
+                TreeView menu = versao.TreeView;
+                TreeNodeGrupoQuadroCampoSubCampo quadro = Nos(versao.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>().First(n => n.FormularioAbrir == "FormularioDemonstracaoFinanceiraSEC|3|10|0");
+                using (FormulariosTests.VigiaDeDialogos vigia = new FormulariosTests.VigiaDeDialogos())
+                {
+                    Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                    FormulariosTests.DigitarNaGrade(tela, "3.02", "ValorColuna4", "700");
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
+                    tela.Close();
+                    string erros = string.Join(" / ", vigia.Dialogos.Where(FormulariosTests.EhErro));
+                    tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                    DataGridView dados = ((GridViewEditavelSecuritizadora)FormulariosTests.Campo(tela, "gdvDemonstracaoFinanceira")).DataGridView;
+                    DataGridViewColumn coluna = dados.Columns.Cast<DataGridViewColumn>().Single(c => c.Visible && c.Name.StartsWith("ValorColuna"));
+                    string mostrado = coluna.Name + ": " + dados.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["CodigoConta"].Value == "3.02").Cells[coluna.Index].FormattedValue;
+                    tela.Close();
+                    return erros + mostrado;
+                }
+            });
+        }
+
         /// <summary>
         /// Formulário → Novo on the company, an industrial one as Nova Companhia saves it: the company and the document type
         /// chosen in the first screen's lists, which opens the type's new-document screen.
