@@ -366,14 +366,14 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void MovimentacaoFinanceiraSec_GuardaEMostraDeNovoOValorDigitado()
         {
-            Assert.Equal("ValorColuna4: 700", ExecutarNoDominio(DigitarMovimentacaoSec));
+            Assert.Equal("ValorColuna4 (Acumulado do atual exercício 01/01/2023 a 31/03/2023): 700", ExecutarNoDominio(DigitarMovimentacaoSec));
         }
 
         /// <summary>
         /// A SEC (quarter and accumulated period 01/01-31/03/2023, with the checks its document screen saves) selected in the
         /// tree; its security's "Movimentação Financeira do Período" opened, 700 typed in account 3.02 under the value column
         /// and saved with the screen's button, then the screen closed and opened again: the value column it shows (the
-        /// accumulated period's) and the value there, after the errors its screen reported.
+        /// accumulated period's, headed with its dates) and the value there, after the errors its screen reported.
         /// </summary>
         private static void DigitarMovimentacaoSec()
         {
@@ -398,7 +398,7 @@ namespace Torvazo.Formularios.Testes
                     tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
                     DataGridView dados = ((GridViewEditavelSecuritizadora)FormulariosTests.Campo(tela, "gdvDemonstracaoFinanceira")).DataGridView;
                     DataGridViewColumn coluna = dados.Columns.Cast<DataGridViewColumn>().Single(c => c.Visible && c.Name.StartsWith("ValorColuna"));
-                    string mostrado = coluna.Name + ": " + dados.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["CodigoConta"].Value == "3.02").Cells[coluna.Index].FormattedValue;
+                    string mostrado = coluna.Name + " (" + coluna.HeaderText + "): " + dados.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["CodigoConta"].Value == "3.02").Cells[coluna.Index].FormattedValue;
                     tela.Close();
                     return erros + mostrado;
                 }
