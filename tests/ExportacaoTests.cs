@@ -71,7 +71,9 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void Validar_ItrDfpESec_AbremATelaDeVerificacaoComSeusGrupos()
         {
-            Assert.Equal("COMPANHIA EXEMPLO S.A. - 31/03/2023 - V1: Dados da Empresa, DFs Individuais, DFs Consolidadas; "
+            Assert.Equal("Trimestre atual 31/03/2023, Exercício anterior 31/12/2022; "
+                + "Acumulado do atual exercício 01/01/2023 a 31/03/2023, Acumulado do exercício anterior 01/01/2022 a 31/03/2022\n"
+                + "COMPANHIA EXEMPLO S.A. - 31/03/2023 - V1: Dados da Empresa, DFs Individuais, DFs Consolidadas; "
                 + "Demonstração das Mutações do Patrimônio Líquido [Sucesso]\n"
                 + "Balanço Patrimonial Ativo [Atencao]: Dados período não preenchido; DMPL - Exercício Atual: DMPL - Exercício Atual\n"
                 + "COMPANHIA EXEMPLO S.A. - 31/12/2025 - V1: Dados da Empresa, DFs Individuais, DFs Consolidadas; "
@@ -83,7 +85,8 @@ namespace Torvazo.Formularios.Testes
         /// <summary>
         /// A new ITR, DFP and SEC of the company (the ITR with its statements' criteria and periods, the SEC with the checks its
         /// document screen saves, built from the main window's tree as Validar builds them); 1000 typed in 1.01.01 of the ITR's
-        /// individual balance sheet (assets) and saved; each selected in the tree; Formulário → Validar: the check screen's
+        /// individual balance sheet (assets) and saved; the value columns' headings of that screen and of the ITR's individual
+        /// income statement, each with its period's dates; each selected in the tree; Formulário → Validar: the check screen's
         /// root, its groups, and the last quadro of the DFs Individuais (the DMPL) or the SEC's first quadro; for the ITR, the
         /// balance sheet's note (the value read, the previous year's period empty) and the DMPL's first period.
         /// </summary>
@@ -104,17 +107,22 @@ namespace Torvazo.Formularios.Testes
                 TreeNodeGrupoQuadroCampoSubCampo versao = Versoes(mdi).First(v => v.CodigoTipoDocumento == 3);
                 Selecionar(mdi, versao);
                 versao.Expand();
+                string titulos;
                 using (FormulariosTests.VigiaDeDialogos vigia = new FormulariosTests.VigiaDeDialogos())
                 {
                     Form tela = FormulariosTests.Abrir(mdi, menu, Nos(menu.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>().First(n => n.CodigoTipoDocumento == 3 && n.FormularioAbrir == "ITR.FormularioDemonstracaoFinanceiraITR|1|2|0"), vigia);
                     FormulariosTests.DigitarNaGrade(tela, "1.01.01", "ValorColuna2", "1000");
                     FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
+                    titulos = Titulos(tela);
+                    tela.Close();
+                    tela = FormulariosTests.Abrir(mdi, menu, Nos(menu.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>().First(n => n.CodigoTipoDocumento == 3 && n.FormularioAbrir == "ITR.FormularioDemonstracaoFinanceiraITR|1|4|0"), vigia);
+                    titulos += "; " + Titulos(tela);
                     tela.Close();
                 }
 
                 // The save's "Sucesso" box is answered by whichever watcher's timer comes first: only Validar's boxes count.
                 dialogos.Clear();
-                string resultado = "";
+                string resultado = titulos + "\n";
                 foreach (TipoDocumento tipo in new[] { TipoDocumento.InformacoesTrimestrais, TipoDocumento.DemonstracaoFinanceira, TipoDocumento.SEC })
                 {
                     Selecionar(mdi, Nos(menu.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>().First(v => v.CodigoTipoDocumento == (int)tipo && v.Text == "Versão 1"));
@@ -435,6 +443,13 @@ namespace Torvazo.Formularios.Testes
             string arquivo = Path.Combine((string)AppDomain.CurrentDomain.GetData("pasta"), nome);
             File.WriteAllLines(arquivo, linhas);
             return arquivo;
+        }
+
+        /// <summary>The headings of the value columns that a statement's screen shows.</summary>
+        private static string Titulos(Form tela)
+        {
+            DataGridView dados = (DataGridView)FormulariosTests.Campo((Control)FormulariosTests.Campo(tela, "gdvDemonstracaoFinanceira"), "dgvEditavel");
+            return string.Join(", ", dados.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c.Name.StartsWith("ValorColuna")).Select(c => c.HeaderText));
         }
 
         private static int Contar(List<Validacao> validacoes)
