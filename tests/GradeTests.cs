@@ -104,6 +104,41 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void ComposicaoDaAdministracao_CliqueNaPrimeiraDepoisDeEditarASegunda_ExcluiAPrimeira()
+        {
+            Assert.Equal("ADMIN DOIS Economista|", ExecutarNoDominio(ComposicaoDaAdministracao));
+        }
+
+        /// <summary>
+        /// The FRE's "Composição da Administração": two members included, the second's profession edited (grid Salvar),
+        /// the first clicked and deleted and the screen saved: the members read back, and the error boxes met on the way.
+        /// </summary>
+        private static void ComposicaoDaAdministracao()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioCargoFuncao" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gvAdministrador");
+                foreach (string[] membro in new[] { new[] { "ADMIN UM", "52998224725", "Advogado" }, new[] { "ADMIN DOIS", "39053344705", "Engenheiro" }, null })
+                {
+                    if (membro != null)
+                    {
+                        Clicar((Control)Campo(grade, "btnIncluir"));
+                        ((Control)Campo((Control)Campo(tela, "txtNomeAuditor"), "txtCustomizado")).Text = membro[0];
+                        Digitar(tela, "mtxtCpf", membro[1]);
+                    }
+                    Digitar(tela, "txtProfissaoMembro", membro == null ? "Economista" : membro[2]);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Excluir(grade, 0, vigia);
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", new AdministradorMembroConselhoFiscalGerenciador().Listar(quadro.NumeroSequencialDocumento)
+                    .Select(a => a.PessoaMembro.NomePessoa + " " + a.DescricaoProfissao)) + "|" + string.Join(" / ", vigia.Dialogos.Where(EhErro)));
+            });
+        }
+
+        [Fact]
         public void SegundaLinha_IncluidaESalva_NoEscrituradorENosProcessosJudiciais()
         {
             Assert.Equal("ESCRIT ALFA 11444777000161 01/01/2025 / ESCRIT BETA 22333444000181 01/01/2024|Vara 1 01/02/2014 / Vara 2 01/03/2014",
@@ -116,8 +151,23 @@ namespace Torvazo.Formularios.Testes
                 Escriturador(mdi, menu, quadros, vigia) + "|" + ProcessosJudiciais(mdi, menu, quadros, vigia)));
         }
 
-        /// <summary>The FCA's "Escriturador de Ações": two lines included (each with its address) and saved, and read back.</summary>
-        private static string Escriturador(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+        [Fact]
+        public void Escriturador_PrimeiraDeDuasLinhasExcluida_GuardaAOutraSemErro()
+        {
+            Assert.Equal("ESCRIT BETA 22333444000181 01/01/2024", ExecutarNoDominio(ExcluirPrimeiroEscriturador));
+        }
+
+        private static void ExcluirPrimeiroEscriturador()
+        {
+            Executar((mdi, menu, quadros, vigia) => AppDomain.CurrentDomain.SetData("resultado", Escriturador(mdi, menu, quadros, vigia, true)));
+        }
+
+        /// <summary>
+        /// The FCA's "Escriturador de Ações": two lines included (each with its address), the first deleted if asked, and
+        /// saved, and read back.
+        /// </summary>
+        private static string Escriturador(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia,
+            bool excluirPrimeira = false)
         {
             TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioPrestadorServicoEscrituracaoAcao");
             Form tela = Abrir(mdi, menu, quadro, vigia);
@@ -143,6 +193,8 @@ namespace Torvazo.Formularios.Testes
                 Escolher((ComboBox)Campo(endereco, "cboMunicipio"), "NomeMunicipio", "São Paulo");
                 Clicar((Control)Campo((Control)Campo(tela, "gdvEndereco"), "btnSalvar"));
             }
+            if (excluirPrimeira)
+                Excluir(grade, 0, vigia);
             Clicar((Control)Campo(tela, "bttSalvar"));
             Assert.Empty(vigia.Dialogos.Where(EhErro));
 
@@ -332,14 +384,17 @@ namespace Torvazo.Formularios.Testes
             Application.DoEvents();
         }
 
-        /// <summary>The line clicked as the user clicks it, and Excluir with its question answered Yes.</summary>
+        /// <summary>
+        /// The line clicked as the user clicks it (the mouse pressed and released on it: under Mono, setting CurrentCell
+        /// changes the selection otherwise), and Excluir with its question answered Yes.
+        /// </summary>
         private static void Excluir(GridViewCustomizado grade, int linha, VigiaDeDialogos vigia)
         {
             DataGridView dados = grade.DataGridView;
-            DataGridViewCell celula = dados.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-            dados.CurrentCell = celula;
-            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(dados, new object[] { new DataGridViewCellEventArgs(celula.ColumnIndex, linha) });
+            System.Drawing.Rectangle celula = dados.GetCellDisplayRectangle(dados.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible).ColumnIndex, linha, false);
+            MouseEventArgs clique = new MouseEventArgs(MouseButtons.Left, 1, celula.X + 2, celula.Y + 2, 0);
+            foreach (string evento in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(DataGridView).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dados, new object[] { clique });
             Application.DoEvents();
             vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
             vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;

@@ -194,10 +194,20 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         {
             if (indice > -1 && indice < dgvCustomizado.RowCount)
             {
-                dgvCustomizado.Rows[indice].Selected = true;
+                SelecionarLinha(indice);
                 _linhaAlteracao = indice;
                 dgvCustomizado.Refresh();
             }
+        }
+
+        /// <summary>
+        /// Selects the row alone, as .NET's grid with MultiSelect false does (under Mono, Selected = true leaves the rows
+        /// already selected selected, and a click on one of them is then no change of selection).
+        /// </summary>
+        private void SelecionarLinha(int indice)
+        {
+            dgvCustomizado.SelectedRows.Cast<DataGridViewRow>().Where(l => l.Index != indice).ToList().ForEach(l => l.Selected = false);
+            dgvCustomizado.Rows[indice].Selected = true;
         }
 
         /// <summary>
@@ -432,7 +442,8 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
             if (_habilitaExclusao)
             {
-                // The row then selected is not forwarded as a selection: the form reads LinhaSelecionada in BotaoExcluirClick.
+                // The row then selected is not forwarded as a selection: the form reads LinhaSelecionada in BotaoExcluirClick,
+                // read again once the line is out (Mono raises SelectionChanged before it renumbers the rows, and none after).
                 EstadoGrid estado = _estadoGrid;
                 _estadoGrid = EstadoGrid.Exclusao;
                 IList lista = dgvCustomizado.DataSource as IList;
@@ -448,6 +459,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 {
                     dgvCustomizado.Rows.RemoveAt(_linhaAlteracao);
                 }
+                dgvCustomizado_SelectionChanged(dgvCustomizado, EventArgs.Empty);
                 _estadoGrid = estado;
             }
 
@@ -483,7 +495,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         {
             if (dgvCustomizado.Rows.Count > 0 && e.RowIndex > -1 && _estadoGrid != EstadoGrid.Nenhum)
             {
-                dgvCustomizado.Rows[e.RowIndex].Selected = true;
+                SelecionarLinha(e.RowIndex);
             }
             else if (dgvCustomizado.DataSource == null && e.RowIndex > -1 && dgvCustomizado.SelectedRows.Count == 0)
             {
@@ -495,7 +507,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
             if (dgvCustomizado.Rows.Count > 0 && _estadoGrid != EstadoGrid.Nenhum)
             {
-                dgvCustomizado.Rows[0].Selected = true;
+                SelecionarLinha(0);
             }
         }
 
