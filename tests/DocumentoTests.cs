@@ -422,6 +422,78 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void AuditorDoFre_ResponsavelSalvoComEndereco_MostradoDepoisDeSalvarEAoReabrir()
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(ReabrirResponsavelDoAuditor);
+                string responsavel = "Tecnico Um 11144477735 01/01/2015 Rua Verif 100 Brasil SP São Paulo";
+                Assert.Equal(responsavel + "||" + responsavel + "|", dominio.GetData("resultado"));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        /// <summary>
+        /// The FRE's "Identificação e Remuneração dos Auditores" opened from the tree, "Sim", an auditor included and saved in
+        /// its grid, then a technical responsible (name, CPF, start date and an address in Brazil) saved in the lower grid and
+        /// the screen saved; the screen closed and opened again: the responsible's boxes and the errors shown, after the save
+        /// and after reopening.
+        /// </summary>
+        private static void ReabrirResponsavelDoAuditor()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioAuditorFRE" && q.CodigoTipoDocumento == 2);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                ((RadioButton)FormulariosTests.Campo(tela, "rbtSim")).Checked = true;
+                Control auditores = (Control)FormulariosTests.Campo(tela, "dgvAuditoresNacional");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(auditores, "btnIncluir"));
+                ((TextBoxCustomizado)FormulariosTests.Campo(tela, "txtNomeAuditorNacional")).Text = "Auditor Um";
+                FormulariosTests.Digitar(tela, "txtNomeAuditorNacional", "Auditor Um");
+                FormulariosTests.Digitar(tela, "mtxtCpfNacional", "52998224725");
+                FormulariosTests.Digitar(tela, "mtxtDataInicioPrestServNacional", "01/01/2015");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(auditores, "btnSalvar"));
+                ((TextBoxCustomizado)FormulariosTests.Campo(tela, "txtNomeResponsavelNacional")).Text = "Tecnico Um";
+                FormulariosTests.Digitar(tela, "txtNomeResponsavelNacional", "Tecnico Um");
+                FormulariosTests.Digitar(tela, "mtxtCpfResponsavelTecnicoNacional", "11144477735");
+                FormulariosTests.Digitar(tela, "mtxtDataInicioRespTecnicoNacional", "01/01/2015");
+                foreach (string[] campo in new[] { new[] { "txtLogradouro", "Rua Verif 100" }, new[] { "txtBairro", "Centro" }, new[] { "mtxtCep", "01001000" },
+                    new[] { "mtxtDDDTelefone", "11" }, new[] { "mtxtTelefone", "33334444" }, new[] { "txtEmail", "tecnico@exemplo.com.br" } })
+                    CampoDoEndereco(tela, campo[0]).Text = campo[1];
+                ComboBox pais = (ComboBox)CampoDoEndereco(tela, "cboPais");
+                pais.SelectedIndex = pais.Items.Cast<Pais>().ToList().FindIndex(p => p.CodigoPais == 31);
+                ComboBox uf = (ComboBox)CampoDoEndereco(tela, "cboUF");
+                uf.SelectedIndex = uf.Items.Cast<Estado>().ToList().FindIndex(e => e.SiglaEstado == "SP");
+                ((ComboBox)CampoDoEndereco(tela, "cboMunicipio")).SelectedIndex = 0;
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo((Control)FormulariosTests.Campo(tela, "dgvResponsaveisNacional"), "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
+                string salvo = Responsavel(tela) + "|" + string.Join(" / ", vigia.Dialogos.Where(FormulariosTests.EhErro));
+                tela.Close();
+                Application.DoEvents();
+
+                tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                AppDomain.CurrentDomain.SetData("resultado", salvo + "|" + Responsavel(tela) + "|" + string.Join(" / ", vigia.Dialogos.Where(FormulariosTests.EhErro)));
+            });
+        }
+
+        private static Control CampoDoEndereco(Form tela, string nome)
+        {
+            return (Control)typeof(FormularioEnderecoUnico).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(FormulariosTests.Campo(tela, "formularioEndereco"));
+        }
+
+        /// <summary>The technical responsible's name, CPF and start date, and the street, country, state and city of its address.</summary>
+        private static string Responsavel(Form tela)
+        {
+            return string.Join(" ", new[] { ((TextBoxCustomizado)FormulariosTests.Campo(tela, "txtNomeResponsavelNacional")).Text }
+                .Concat(new[] { "mtxtCpfResponsavelTecnicoNacional", "mtxtDataInicioRespTecnicoNacional" }.Select(n => ((Control)FormulariosTests.Campo(tela, n)).Text))
+                .Concat(new[] { "txtLogradouro", "cboPais", "cboUF", "cboMunicipio" }.Select(n => CampoDoEndereco(tela, n).Text)));
+        }
+
+        [Fact]
         public void NovoItr_DepoisDeImportarUmItr_ListaAsEscalasESalva()
         {
             string programa = BancoDadosDeTeste.CriarLinkDoPrograma("DocumentoTests");
