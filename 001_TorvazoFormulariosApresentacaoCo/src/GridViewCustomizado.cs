@@ -64,6 +64,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         private bool _habilitaExclusao = true;
         private DataGridViewRow _linhaVistaSelecionada;
         private bool _ligando;
+        private bool _desenhada;
         private List<DataGridViewColumn> _colunasAntesDoHandle;
 
         /// <summary>
@@ -79,6 +80,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         public GridViewCustomizado()
         {
             InitializeComponent();
+            dgvCustomizado.Paint += delegate { _desenhada = true; };
         }
 
         #endregion
@@ -131,8 +133,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         /// <summary>
         /// Define/Retorna a fonte de dados do DataGridView. As on .NET, the columns generated for a property keep what the form
         /// set on them (header, hint, visibility, style, order) across a new data source, and the selection that binding
-        /// makes is not forwarded (.NET raises it with the shared row, Index -1), the deselection of the row selected
-        /// before is. Mono generates the columns again and selects row 0.
+        /// makes once the grid is shown is not forwarded (.NET raises it with the shared row, Index -1); before, the first
+        /// line that the screen's loading selects is (.NET selects it when the grid is first shown). Mono generates the
+        /// columns again and selects row 0.
         /// </summary>
         public object DataGridDataSource
         {
@@ -535,8 +538,8 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Row selection is forwarded only in the Nenhum state, and while a data source is bound only the
-        /// deselection of the row selected before. Mono reports in StateChanged the row's whole state (Displayed, Selected,
+        /// Row selection is forwarded only in the Nenhum state, and not while a data source is
+        /// bound once the grid has been drawn. Mono reports in StateChanged the row's whole state (Displayed, Selected,
         /// Visible) instead of the one state that changed, so the Selected flag is tested and the
         /// event goes on with StateChanged = Selected, as the forms expect.
         /// </summary>
@@ -544,15 +547,12 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         {
             // Mono: a selected row's first drawing also comes with its whole state, so the row last seen selected is not forwarded again (.NET raises Displayed alone).
             bool jaSelecionada = e.Row.Index != -1 && e.Row == _linhaVistaSelecionada && e.Row.Selected;
-            // A new data source first clears the current cell: .NET deselects the row selected before (a real row, which
-            // SelectedRows unshared), and that goes on; Mono reports the deselection without the Selected flag.
-            bool desmarcadaAoLigar = _ligando && e.Row.Index != -1 && e.Row == _linhaVistaSelecionada && !e.Row.Selected;
             if (e.Row.Index != -1 && (e.Row.Selected || e.Row == _linhaVistaSelecionada))
             {
                 _linhaVistaSelecionada = e.Row.Selected ? e.Row : null;
             }
 
-            if (_estadoGrid == EstadoGrid.Nenhum && ((!_ligando && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada) || desmarcadaAoLigar))
+            if (_estadoGrid == EstadoGrid.Nenhum && (!_ligando || !_desenhada) && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
             {
                 // A row with Index -1 is a shared row that is not yet in the collection. Mono: Rows.Add(values) selects the
                 // first row of an empty grid before it sets the row's values (.NET sets them first): a row with no value yet.
