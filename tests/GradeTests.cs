@@ -139,6 +139,41 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void PessoasResponsaveisSec_CliqueNaPrimeiraDepoisDeEditarASegunda_ExcluiAPrimeira()
+        {
+            Assert.Equal("RESP DOIS EDITADO|", ExecutarNoDominio(PessoasResponsaveisSec));
+        }
+
+        /// <summary>
+        /// The SEC's "Pessoas Responsáveis pelo Conteúdo" (a screen that reads the line in DataGridCellClick): two people
+        /// included, the second's name edited (grid Salvar), the first clicked and deleted and the screen saved: the people
+        /// read back, and the error boxes met on the way.
+        /// </summary>
+        private static void PessoasResponsaveisSec()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioPessoasResponsaveisConteudoSEC");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gvEnderecoResponsavel");
+                foreach (string nome in new[] { "RESP UM", "RESP DOIS", "RESP DOIS EDITADO" })
+                {
+                    if (nome != "RESP DOIS EDITADO")
+                        Clicar((Control)Campo(grade, "btnIncluir"));
+                    ((Control)Campo((Control)Campo(tela, "txtNomeResponsavelConteudoFormulario"), "txtCustomizado")).Text = nome;
+                    ((ComboBox)Campo(tela, "cboCargoFuncao")).SelectedIndex = 1;
+                    foreach (string campo in new[] { "txtNomeResponsavelConteudoFormulario", "cboCargoFuncao" })
+                        typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Campo(tela, campo), new object[] { EventArgs.Empty });
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Excluir(grade, 0, vigia);
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", new ResponsavelConteudoFormularioSECGerenciador(quadro.NumeroSequencialDocumento).Listar()
+                    .Select(r => r.NomeResponsavel)) + "|" + string.Join(" / ", vigia.Dialogos.Where(EhErro)));
+            });
+        }
+
+        [Fact]
         public void SegundaLinha_IncluidaESalva_NoEscrituradorENosProcessosJudiciais()
         {
             Assert.Equal("ESCRIT ALFA 11444777000161 01/01/2025 / ESCRIT BETA 22333444000181 01/01/2024|Vara 1 01/02/2014 / Vara 2 01/03/2014",

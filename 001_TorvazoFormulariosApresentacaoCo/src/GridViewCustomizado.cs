@@ -527,6 +527,12 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             }
 
             _linhaAlteracao = e.RowIndex;
+            // Mono raises CellClick on mouse down, before it selects the clicked row (.NET on mouse up, after): a plain click
+            // selects it first, so the screen gets DataGridRowSelected and then the click on the selected row, as on .NET.
+            if (Control.ModifierKeys == Keys.None)
+            {
+                SelecionarLinha(e.RowIndex);
+            }
 
             if (DataGridCellClick != null)
             {
