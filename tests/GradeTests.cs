@@ -176,7 +176,7 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void SegundaLinha_IncluidaESalva_NoEscrituradorENosProcessosJudiciais()
         {
-            Assert.Equal("ESCRIT ALFA 11444777000161 01/01/2025 / ESCRIT BETA 22333444000181 01/01/2024|Vara 1 01/02/2014 / Vara 2 01/03/2014",
+            Assert.Equal("ESCRIT ALFA 11444777000161 01/01/2025 Rua A 100 / ESCRIT BETA 22333444000181 01/01/2024 Rua A 100|Vara 1 01/02/2014 / Vara 2 01/03/2014",
                 ExecutarNoDominio(IncluirDuasLinhas));
         }
 
@@ -189,7 +189,7 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void Escriturador_PrimeiraDeDuasLinhasExcluida_GuardaAOutraSemErro()
         {
-            Assert.Equal("ESCRIT BETA 22333444000181 01/01/2024", ExecutarNoDominio(ExcluirPrimeiroEscriturador));
+            Assert.Equal("ESCRIT BETA 22333444000181 01/01/2024 Rua A 100", ExecutarNoDominio(ExcluirPrimeiroEscriturador));
         }
 
         private static void ExcluirPrimeiroEscriturador()
@@ -197,12 +197,24 @@ namespace Torvazo.Formularios.Testes
             Executar((mdi, menu, quadros, vigia) => AppDomain.CurrentDomain.SetData("resultado", Escriturador(mdi, menu, quadros, vigia, true)));
         }
 
+        [Fact]
+        public void Escriturador_PrimeiraExcluidaDepoisDeSalvar_GuardaAOutraComSeuEndereco()
+        {
+            Assert.Equal("ESCRIT BETA 22333444000181 01/01/2024 Rua A 100", ExecutarNoDominio(ExcluirPrimeiroEscrituradorSalvo));
+        }
+
+        /// <summary>The two lines saved by the screen's Salvar (which loads the screen again) before the first is deleted.</summary>
+        private static void ExcluirPrimeiroEscrituradorSalvo()
+        {
+            Executar((mdi, menu, quadros, vigia) => AppDomain.CurrentDomain.SetData("resultado", Escriturador(mdi, menu, quadros, vigia, true, true)));
+        }
+
         /// <summary>
-        /// The FCA's "Escriturador de Ações": two lines included (each with its address), the first deleted if asked, and
-        /// saved, and read back.
+        /// The FCA's "Escriturador de Ações": two lines included (each with its address), saved first if asked, the first
+        /// deleted if asked, and saved, and read back with their addresses.
         /// </summary>
         private static string Escriturador(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia,
-            bool excluirPrimeira = false)
+            bool excluirPrimeira = false, bool salvarAntes = false)
         {
             TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioPrestadorServicoEscrituracaoAcao");
             Form tela = Abrir(mdi, menu, quadro, vigia);
@@ -228,15 +240,18 @@ namespace Torvazo.Formularios.Testes
                 Escolher((ComboBox)Campo(endereco, "cboMunicipio"), "NomeMunicipio", "São Paulo");
                 Clicar((Control)Campo((Control)Campo(tela, "gdvEndereco"), "btnSalvar"));
             }
+            if (salvarAntes)
+                Clicar((Control)Campo(tela, "bttSalvar"));
             if (excluirPrimeira)
                 Excluir(grade, 0, vigia);
             Clicar((Control)Campo(tela, "bttSalvar"));
             Assert.Empty(vigia.Dialogos.Where(EhErro));
 
-            IList<PrestadorServicoEscrituracaoAcao> gravados = new PrestadorServicoEscrituracaoAcaoGerenciador(quadro.NumeroSequencialDocumento)
-                .CarregarListaTela(quadro.NumeroSequencialDocumento);
+            PrestadorServicoEscrituracaoAcaoGerenciador gerenciador = new PrestadorServicoEscrituracaoAcaoGerenciador(quadro.NumeroSequencialDocumento);
+            IList<PrestadorServicoEscrituracaoAcao> gravados = gerenciador.CarregarListaTela(quadro.NumeroSequencialDocumento);
             return string.Join(" / ", gravados.Select(p => p.Pessoa.NomePessoa + " " + p.Pessoa.IdentificacaoPessoa
-                + " " + p.DataInicioPrestacaoServicoEscrituracaoAcao.ToString("dd/MM/yyyy")).OrderBy(p => p));
+                + " " + p.DataInicioPrestacaoServicoEscrituracaoAcao.ToString("dd/MM/yyyy") + " " + string.Join(",", gerenciador.ListarEnderecos(
+                quadro.NumeroSequencialDocumento, p.NumeroSequencialPrestadorServicoEscrituracaoAcao).Select(e => e.NomeLogradouro))).OrderBy(p => p));
         }
 
         /// <summary>The FRE's "Processos Judiciais, Administrativos ou Arbitrais": two processes included and saved, and read back.</summary>
@@ -352,6 +367,49 @@ namespace Torvazo.Formularios.Testes
                 DataGridView dados = ((GridViewCustomizado)Campo(tela, "gridNegociacao")).DataGridView;
                 AppDomain.CurrentDomain.SetData("resultado", string.Join(",", dados.Columns.Cast<DataGridViewColumn>()
                     .Where(c => c.Visible).Select(c => c.HeaderText).OrderBy(h => h, StringComparer.Ordinal)));
+            });
+        }
+
+        [Fact]
+        public void MercadosEstrangeiros_ExcluirDepoisDeSalvarHabilitaSalvarEGravaAExclusao()
+        {
+            Assert.Equal("1|True|0", ExecutarNoDominio(ExcluirMercadoEstrangeiroSalvo));
+        }
+
+        /// <summary>
+        /// The FRE's "Negociação em Mercados Estrangeiros": a line included (the country picked in its list) and saved by the
+        /// screen's Salvar, then deleted: the lines read back before, whether Salvar is enabled, and the lines read back after it.
+        /// </summary>
+        private static void ExcluirMercadoEstrangeiroSalvo()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioNegociacaoMercadosEstrangeiros" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gridNegociacao");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                foreach (string[] campo in new[] { new[] { "txtValorMobiliario", "Ações ordinárias" }, new[] { "txtMercadoVlrMobiliario", "Bolsa" },
+                    new[] { "txtEntidadeAdministrativa", "Bolsa de Nova York" }, new[] { "mtxtDataEmissao", "01/01/2020" },
+                    new[] { "mtxtDataListagem", "02/01/2020" }, new[] { "txtIdentificacaovalorMobiliario", "US0000000001" } })
+                {
+                    // A TextBoxCustomizado's own Text is its inner box's.
+                    if (Campo(tela, campo[0]) is TextBoxCustomizado)
+                        ((TextBoxCustomizado)Campo(tela, campo[0])).Text = campo[1];
+                    Digitar(tela, campo[0], campo[1]);
+                }
+                TextBoxCustomizado pais = (TextBoxCustomizado)Campo(tela, "txtPais");
+                typeof(TextBoxCustomizado).GetMethod("DispararSelecaoGrid", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(pais, new object[] { ((List<Pais>)pais.DataSourceAutoComplete).First(p => p.NomePais == "Estados Unidos") });
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Button salvar = (Button)Campo(tela, "btnSalvar");
+                Clicar(salvar);
+                int antes = new NegociacaoMercadosEstrangeirosGerenciador(mdi.DocumentoSelecionado).Listar(quadro.NumeroSequencialDocumento).Count;
+                Excluir(grade, 0, vigia);
+                bool habilitado = salvar.Enabled;
+                Clicar(salvar);
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                AppDomain.CurrentDomain.SetData("resultado", antes + "|" + habilitado + "|"
+                    + new NegociacaoMercadosEstrangeirosGerenciador(mdi.DocumentoSelecionado).Listar(quadro.NumeroSequencialDocumento).Count);
             });
         }
 

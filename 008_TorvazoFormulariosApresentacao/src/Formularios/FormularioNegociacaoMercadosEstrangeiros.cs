@@ -273,7 +273,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             _linhaSelecionada = gridNegociacao.LinhaSelecionada;
             Limpar();
-            _houveAlteracao = _gerenciador.HouveAlteracao;
+            HouveAlteracao = _gerenciador.HouveAlteracao;
             _gerenciador.AtribuirLinhaSelecionada(_linhaSelecionada);
         }
 

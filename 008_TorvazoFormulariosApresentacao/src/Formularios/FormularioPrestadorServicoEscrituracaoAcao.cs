@@ -136,6 +136,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         public FormularioPrestadorServicoEscrituracaoAcao()
         {
             InitializeComponent();
+            this.txtNome.AutoCompleteSelecionado += new EventHandler(txtNome_AutoCompleteSelecionado);
+            this.txtNome.TextChanged += new EventHandler(txtNome_TextChanged);
+            this.gridPrestador.BotaoIncluirClick += gridPrestador_BotaoIncluirClick;
+            this.gridPrestador.BotaoExcluirClick += gridPrestador_BotaoExcluirClick;
+            this.gridPrestador.BotaoSalvarClick += gridPrestador_BotaoSalvarClick;
+            this.gridPrestador.DataGridCellClick += gridPrestador_DataGridCellClick;
         }
 
         #region Métodos Auxiliares
@@ -894,13 +900,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this.gridPrestador.EstaCarregando = true;
 
             _tituloJanemaMensagem = LiteralTraduzida("TITULO_JANELA_MENSAGEM").DescricaoLiteral.Trim();
-
-            this.txtNome.AutoCompleteSelecionado += new EventHandler(txtNome_AutoCompleteSelecionado);
-            this.txtNome.TextChanged += new EventHandler(txtNome_TextChanged);
-            this.gridPrestador.BotaoIncluirClick += gridPrestador_BotaoIncluirClick;
-            this.gridPrestador.BotaoExcluirClick += gridPrestador_BotaoExcluirClick;
-            this.gridPrestador.BotaoSalvarClick += gridPrestador_BotaoSalvarClick;
-            this.gridPrestador.DataGridCellClick += gridPrestador_DataGridCellClick;
 
             PopulaObjetos();
             ConfiguraTela();
