@@ -66,9 +66,10 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>
-        /// In the program's domain: the FRE's "Jornais e Publicações" opened from the tree, a publication included in its
-        /// grid (the last fiscal year, type, newspaper, state and date), the grid line and the screen saved with their buttons,
-        /// the screen closed and opened again, in Portuguese and in English: the lines its grid shows.
+        /// In the program's domain: the FRE's "Jornais e Publicações" opened from the tree, two publications included in its
+        /// grid (the last fiscal year, type, newspaper, state and date, each with the grid's Salvar), the first clicked and
+        /// deleted, the screen saved with its button, closed and opened again, in Portuguese and in English: the lines its grid
+        /// shows (the kept line with its own newspaper, state and date).
         /// </summary>
         private static void SalvarPublicacao()
         {
@@ -76,16 +77,28 @@ namespace Torvazo.Formularios.Testes
             {
                 TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioJornaisPublicacoes" && q.CodigoTipoDocumento == 2);
                 Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
-                Control grade = (Control)FormulariosTests.Campo(tela, "dgvJornaisPublicacoes");
-                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
-                ComboBox exercicios = (ComboBox)FormulariosTests.Campo(tela, "cboExercicioSocial");
-                exercicios.SelectedIndex = exercicios.Items.Cast<ExSoEspelho>().ToList().FindIndex(e => e.NumeroExercicioSocial == 2);
-                ComboBox tipos = (ComboBox)FormulariosTests.Campo(tela, "cmbTipoPublicacaoUltimoExercicio");
-                tipos.SelectedIndex = tipos.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.Dominio.CodigoOpcao == 1);
-                DigitarCustomizado(tela, "txtJornal", "Diário oficial");
-                DigitarCustomizado(tela, "txtUF", "SP");
-                FormulariosTests.Digitar(tela, "mtxtDataPublicacao", "15/03/2015");
-                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                GridViewCustomizado grade = (GridViewCustomizado)FormulariosTests.Campo(tela, "dgvJornaisPublicacoes");
+                foreach (string[] linha in new[] { new[] { "JORNAL ALFA", "RJ", "16/03/2015" }, new[] { "Diário oficial", "SP", "15/03/2015" } })
+                {
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                    ComboBox exercicios = (ComboBox)FormulariosTests.Campo(tela, "cboExercicioSocial");
+                    exercicios.SelectedIndex = exercicios.Items.Cast<ExSoEspelho>().ToList().FindIndex(e => e.NumeroExercicioSocial == 2);
+                    ComboBox tipos = (ComboBox)FormulariosTests.Campo(tela, "cmbTipoPublicacaoUltimoExercicio");
+                    tipos.SelectedIndex = tipos.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.Dominio.CodigoOpcao == 1);
+                    DigitarCustomizado(tela, "txtJornal", linha[0]);
+                    DigitarCustomizado(tela, "txtUF", linha[1]);
+                    FormulariosTests.Digitar(tela, "mtxtDataPublicacao", linha[2]);
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                }
+                // The first line clicked as the user clicks it (pressed and released on it) and deleted, its question answered Yes.
+                DataGridView dados = grade.DataGridView;
+                System.Drawing.Rectangle celula = dados.GetCellDisplayRectangle(dados.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible).ColumnIndex, 0, false);
+                foreach (string evento in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(DataGridView).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dados, new object[] { new MouseEventArgs(MouseButtons.Left, 1, celula.X + 2, celula.Y + 2, 0) });
+                vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+                vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnExcluir"));
+                vigia.TelaPreenchida = null;
                 FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
                 Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
                 tela.Close();

@@ -451,6 +451,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             if (_linhaSelecionada > -1)
             {
                 _jornaisPublicacoesGerenciador.AtribuirLinhaSelecionada(_linhaSelecionada);
+                _jornal = _jornaisPublicacoesGerenciador.RetornarJornaisPublicacoesPreenchida().Jornal;
                 JornaisPublicacoesEspelho _espelho = new JornaisPublicacoesEspelho();
                 _espelho = this._jornaisPublicacoesEspelhoList[_linhaSelecionada];
                 this.txtJornal.Text = _espelho.NomeJornal;
