@@ -157,13 +157,14 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void Dri_ComEnderecoNoBrasilSalvoELido()
         {
-            Assert.Equal("JOAO DRI|Rua A 100 Brasil SP", ExecutarNoDominio(SalvarDri));
+            Assert.Equal("recusado|JOAO DRI|Rua A 100 Brasil SP", ExecutarNoDominio(SalvarDri));
         }
 
         /// <summary>
         /// In the program's domain: the FCA's "DRI ou Pessoa Equiparada" opened from the tree, a director included in its grid
-        /// (name, CPF, start date and an address in Brazil), the grid line and the screen saved with their buttons, the screen
-        /// closed and opened again: the directors its grid lists and the address of the one it shows.
+        /// (name, CPF, start date and an address in Brazil), first saved in the grid without DDD, phone and e-mail (refused by
+        /// the address check), then with them; the screen saved with its button, closed and opened again: the directors its
+        /// grid lists and the address of the one it shows.
         /// </summary>
         private static void SalvarDri()
         {
@@ -176,7 +177,13 @@ namespace Torvazo.Formularios.Testes
                 DigitarCustomizado(tela, "txtNome", "JOAO DRI");
                 FormulariosTests.Digitar(tela, "txtCPF", "52998224725");
                 FormulariosTests.Digitar(tela, "txtData", "01/01/2023");
-                PreencherEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"));
+                Control endereco = (Control)FormulariosTests.Campo(tela, "objEndereco");
+                PreencherEndereco(endereco);
+                foreach (string campo in new[] { "mtxtDDDTelefone", "mtxtTelefone", "txtEmail" })
+                    CampoEndereco(endereco, campo).Text = "";
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                string recusado = ((ErrorProvider)FormulariosTests.Campo(tela, "ProvedorErro")).GetError(endereco) != "" ? "recusado|" : "";
+                PreencherEndereco(endereco);
                 FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
                 FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
                 Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
@@ -186,7 +193,7 @@ namespace Torvazo.Formularios.Testes
                 tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
                 IEnumerable<DataGridViewRow> linhas = ((GridViewCustomizado)FormulariosTests.Campo(tela, "dgvCustomizadoDRI")).DataGridView.Rows.Cast<DataGridViewRow>();
                 FormularioEndereco lido = (FormularioEndereco)FormulariosTests.Campo(tela, "objEndereco");
-                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", linhas.Select(l => l.Cells["Nome"].Value)) + "|"
+                AppDomain.CurrentDomain.SetData("resultado", recusado + string.Join(",", linhas.Select(l => l.Cells["Nome"].Value)) + "|"
                     + string.Join(",", lido.RetornarListaEnderecos().Select(e => e.NomeLogradouro + " " + e.CodigoPais.NomePais + " " + e.SiglaUnidadeFederativa.SiglaEstado)));
             });
         }

@@ -1081,6 +1081,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             if (!_erro)
             {
                 SalvarNoGrid();
+                if (_achouErroAdicionandoNaLista) return;
                 _houveAlteracaoNoGrid = false;
                 if (_linhaSelecionadaGrid == -1)
                 {
