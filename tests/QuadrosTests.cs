@@ -66,9 +66,10 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>
-        /// In the program's domain: the FRE's "Jornais e Publicações" opened from the tree, a publication included in its
-        /// grid (the last fiscal year, type, newspaper, state and date), the grid line and the screen saved with their buttons,
-        /// the screen closed and opened again, in Portuguese and in English: the lines its grid shows.
+        /// In the program's domain: the FRE's "Jornais e Publicações" opened from the tree, two publications included in its
+        /// grid (the last fiscal year, type, newspaper, state and date, each with the grid's Salvar), the first clicked and
+        /// deleted, the screen saved with its button, closed and opened again, in Portuguese and in English: the lines its grid
+        /// shows (the kept line with its own newspaper, state and date).
         /// </summary>
         private static void SalvarPublicacao()
         {
@@ -76,16 +77,28 @@ namespace Torvazo.Formularios.Testes
             {
                 TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioJornaisPublicacoes" && q.CodigoTipoDocumento == 2);
                 Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
-                Control grade = (Control)FormulariosTests.Campo(tela, "dgvJornaisPublicacoes");
-                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
-                ComboBox exercicios = (ComboBox)FormulariosTests.Campo(tela, "cboExercicioSocial");
-                exercicios.SelectedIndex = exercicios.Items.Cast<ExSoEspelho>().ToList().FindIndex(e => e.NumeroExercicioSocial == 2);
-                ComboBox tipos = (ComboBox)FormulariosTests.Campo(tela, "cmbTipoPublicacaoUltimoExercicio");
-                tipos.SelectedIndex = tipos.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.Dominio.CodigoOpcao == 1);
-                DigitarCustomizado(tela, "txtJornal", "Diário oficial");
-                DigitarCustomizado(tela, "txtUF", "SP");
-                FormulariosTests.Digitar(tela, "mtxtDataPublicacao", "15/03/2015");
-                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                GridViewCustomizado grade = (GridViewCustomizado)FormulariosTests.Campo(tela, "dgvJornaisPublicacoes");
+                foreach (string[] linha in new[] { new[] { "JORNAL ALFA", "RJ", "16/03/2015" }, new[] { "Diário oficial", "SP", "15/03/2015" } })
+                {
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                    ComboBox exercicios = (ComboBox)FormulariosTests.Campo(tela, "cboExercicioSocial");
+                    exercicios.SelectedIndex = exercicios.Items.Cast<ExSoEspelho>().ToList().FindIndex(e => e.NumeroExercicioSocial == 2);
+                    ComboBox tipos = (ComboBox)FormulariosTests.Campo(tela, "cmbTipoPublicacaoUltimoExercicio");
+                    tipos.SelectedIndex = tipos.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.Dominio.CodigoOpcao == 1);
+                    DigitarCustomizado(tela, "txtJornal", linha[0]);
+                    DigitarCustomizado(tela, "txtUF", linha[1]);
+                    FormulariosTests.Digitar(tela, "mtxtDataPublicacao", linha[2]);
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                }
+                // The first line clicked as the user clicks it (pressed and released on it) and deleted, its question answered Yes.
+                DataGridView dados = grade.DataGridView;
+                System.Drawing.Rectangle celula = dados.GetCellDisplayRectangle(dados.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible).ColumnIndex, 0, false);
+                foreach (string evento in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(DataGridView).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dados, new object[] { new MouseEventArgs(MouseButtons.Left, 1, celula.X + 2, celula.Y + 2, 0) });
+                vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+                vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnExcluir"));
+                vigia.TelaPreenchida = null;
                 FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
                 Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
                 tela.Close();
@@ -144,13 +157,14 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void Dri_ComEnderecoNoBrasilSalvoELido()
         {
-            Assert.Equal("JOAO DRI|Rua A 100 Brasil SP", ExecutarNoDominio(SalvarDri));
+            Assert.Equal("recusado|JOAO DRI|Rua A 100 Brasil SP", ExecutarNoDominio(SalvarDri));
         }
 
         /// <summary>
         /// In the program's domain: the FCA's "DRI ou Pessoa Equiparada" opened from the tree, a director included in its grid
-        /// (name, CPF, start date and an address in Brazil), the grid line and the screen saved with their buttons, the screen
-        /// closed and opened again: the directors its grid lists and the address of the one it shows.
+        /// (name, CPF, start date and an address in Brazil), first saved in the grid without DDD, phone and e-mail (refused by
+        /// the address check), then with them; the screen saved with its button, closed and opened again: the directors its
+        /// grid lists and the address of the one it shows.
         /// </summary>
         private static void SalvarDri()
         {
@@ -163,7 +177,13 @@ namespace Torvazo.Formularios.Testes
                 DigitarCustomizado(tela, "txtNome", "JOAO DRI");
                 FormulariosTests.Digitar(tela, "txtCPF", "52998224725");
                 FormulariosTests.Digitar(tela, "txtData", "01/01/2023");
-                PreencherEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"));
+                Control endereco = (Control)FormulariosTests.Campo(tela, "objEndereco");
+                PreencherEndereco(endereco);
+                foreach (string campo in new[] { "mtxtDDDTelefone", "mtxtTelefone", "txtEmail" })
+                    CampoEndereco(endereco, campo).Text = "";
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                string recusado = ((ErrorProvider)FormulariosTests.Campo(tela, "ProvedorErro")).GetError(endereco) != "" ? "recusado|" : "";
+                PreencherEndereco(endereco);
                 FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
                 FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
                 Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
@@ -173,7 +193,7 @@ namespace Torvazo.Formularios.Testes
                 tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
                 IEnumerable<DataGridViewRow> linhas = ((GridViewCustomizado)FormulariosTests.Campo(tela, "dgvCustomizadoDRI")).DataGridView.Rows.Cast<DataGridViewRow>();
                 FormularioEndereco lido = (FormularioEndereco)FormulariosTests.Campo(tela, "objEndereco");
-                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", linhas.Select(l => l.Cells["Nome"].Value)) + "|"
+                AppDomain.CurrentDomain.SetData("resultado", recusado + string.Join(",", linhas.Select(l => l.Cells["Nome"].Value)) + "|"
                     + string.Join(",", lido.RetornarListaEnderecos().Select(e => e.NomeLogradouro + " " + e.CodigoPais.NomePais + " " + e.SiglaUnidadeFederativa.SiglaEstado)));
             });
         }
