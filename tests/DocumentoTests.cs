@@ -429,7 +429,7 @@ namespace Torvazo.Formularios.Testes
             {
                 dominio.DoCallBack(ReabrirResponsavelDoAuditor);
                 string responsavel = "Tecnico Um 11144477735 01/01/2015 Rua Verif 100 Brasil SP São Paulo";
-                Assert.Equal("|" + responsavel + "|", dominio.GetData("resultado"));
+                Assert.Equal(responsavel + "||" + responsavel + "|", dominio.GetData("resultado"));
             }
             finally
             {
@@ -440,7 +440,8 @@ namespace Torvazo.Formularios.Testes
         /// <summary>
         /// The FRE's "Identificação e Remuneração dos Auditores" opened from the tree, "Sim", an auditor included and saved in
         /// its grid, then a technical responsible (name, CPF, start date and an address in Brazil) saved in the lower grid and
-        /// the screen saved; the screen closed and opened again: the errors shown, and the responsible's boxes after reopening.
+        /// the screen saved; the screen closed and opened again: the responsible's boxes right after the save, the errors shown,
+        /// and the responsible's boxes after reopening.
         /// </summary>
         private static void ReabrirResponsavelDoAuditor()
         {
@@ -470,7 +471,7 @@ namespace Torvazo.Formularios.Testes
                 ((ComboBox)CampoDoEndereco(tela, "cboMunicipio")).SelectedIndex = 0;
                 FormulariosTests.Clicar((Control)FormulariosTests.Campo((Control)FormulariosTests.Campo(tela, "dgvResponsaveisNacional"), "btnSalvar"));
                 FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
-                string salvo = string.Join(" / ", vigia.Dialogos.Where(FormulariosTests.EhErro));
+                string salvo = Responsavel(tela) + "|" + string.Join(" / ", vigia.Dialogos.Where(FormulariosTests.EhErro));
                 tela.Close();
                 Application.DoEvents();
 

@@ -174,6 +174,40 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void Patentes_PrimeiraClicadaDepoisDeSalvarATela_ExcluiAPrimeira()
+        {
+            Assert.Equal("Patente Beta|", ExecutarNoDominio(Patentes));
+        }
+
+        /// <summary>
+        /// The FRE's "Patentes, Marcas e Franquias" (a screen whose Salvar binds a new list): two lines included and the
+        /// screen saved, then the first clicked and deleted and the screen saved: the lines read back, and the error boxes.
+        /// </summary>
+        private static void Patentes()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioPatentesMarcasFranquias" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gridViewCustomizado1");
+                foreach (string ativo in new[] { "Marca Alfa", "Patente Beta" })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    foreach (string campo in new[] { "txtDescricaoAtivo", "txtTerritorioAfetado", "txtDuracao" })
+                        ((TextBoxCustomizado)Campo(tela, campo)).Text = ativo;
+                    Digitar(tela, "txtDescricaoEvento", ativo);
+                    Digitar(tela, "txtDescricaoConsequencias", ativo);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Excluir(grade, 0, vigia);
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", new PatentesMarcasFranquiasGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento })
+                    .Listar().Select(p => p.Ativo)) + "|" + string.Join(" / ", vigia.Dialogos.Where(EhErro)));
+            });
+        }
+
+        [Fact]
         public void SegundaLinha_IncluidaESalva_NoEscrituradorENosProcessosJudiciais()
         {
             Assert.Equal("ESCRIT ALFA 11444777000161 01/01/2025 / ESCRIT BETA 22333444000181 01/01/2024|Vara 1 01/02/2014 / Vara 2 01/03/2014",

@@ -63,8 +63,6 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         private bool _estaCarregando;
         private bool _habilitaExclusao = true;
         private DataGridViewRow _linhaVistaSelecionada;
-        private bool _ligando;
-        private bool _desenhada;
         private List<DataGridViewColumn> _colunasAntesDoHandle;
 
         /// <summary>
@@ -80,7 +78,6 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         public GridViewCustomizado()
         {
             InitializeComponent();
-            dgvCustomizado.Paint += delegate { _desenhada = true; };
         }
 
         #endregion
@@ -132,10 +129,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
         /// <summary>
         /// Define/Retorna a fonte de dados do DataGridView. As on .NET, the columns generated for a property keep what the form
-        /// set on them (header, hint, visibility, style, order) across a new data source, and the selection that binding
-        /// makes once the grid is shown is not forwarded (.NET raises it with the shared row, Index -1); before, the first
-        /// line that the screen's loading selects is (.NET selects it when the grid is first shown). Mono generates the
-        /// columns again and selects row 0.
+        /// set on them (header, hint, visibility, style, order) across a new data source, and the selection of row 0 that
+        /// binding makes is forwarded with its row, as .NET does (it moves the current cell to the list's position). Mono
+        /// generates the columns again and selects row 0.
         /// </summary>
         public object DataGridDataSource
         {
@@ -143,9 +139,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             set
             {
                 List<DataGridViewColumn> anteriores = dgvCustomizado.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).ToList();
-                _ligando = true;
                 dgvCustomizado.DataSource = value;
-                _ligando = false;
                 ManterColunas(anteriores);
                 if (value is IBindingList)
                 {
@@ -544,9 +538,8 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Row selection is forwarded only in the Nenhum state, and not while a data source is
-        /// bound once the grid has been drawn. Mono reports in StateChanged the row's whole state (Displayed, Selected,
-        /// Visible) instead of the one state that changed, so the Selected flag is tested and the
+        /// Row selection is forwarded only in the Nenhum state. Mono reports in StateChanged the row's whole state
+        /// (Displayed, Selected, Visible) instead of the one state that changed, so the Selected flag is tested and the
         /// event goes on with StateChanged = Selected, as the forms expect.
         /// </summary>
         private void dgvCustomizado_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
@@ -558,7 +551,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 _linhaVistaSelecionada = e.Row.Selected ? e.Row : null;
             }
 
-            if (_estadoGrid == EstadoGrid.Nenhum && (!_ligando || !_desenhada) && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
+            if (_estadoGrid == EstadoGrid.Nenhum && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
             {
                 // A row with Index -1 is a shared row that is not yet in the collection. Mono: Rows.Add(values) selects the
                 // first row of an empty grid before it sets the row's values (.NET sets them first): a row with no value yet.
@@ -580,8 +573,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         /// <summary>
         /// A line added to the bound list while no line is selected (an empty list, or after Incluir) is selected, not
         /// forwarded as a selection: the forms read its index back from LinhaSelecionada. Mono: .NET selects the first row
-        /// that an empty bound list gains (raising RowStateChanged with the shared row, Index -1, not forwarded); Mono
-        /// neither selects it nor raises RowsAdded.
+        /// that an empty bound list gains; Mono neither selects it nor raises RowsAdded.
         /// </summary>
         private void Lista_ListChanged(object sender, ListChangedEventArgs e)
         {
