@@ -212,6 +212,36 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void DireitosDasAcoes_FechadaLogoAposSalvar_NaoPerguntaSeSalva()
+        {
+            Assert.Equal("1|", ExecutarNoDominio(DireitosDasAcoes));
+        }
+
+        /// <summary>
+        /// The FRE's "Direitos das Ações" (a screen whose Salvar binds a new list): a line included and the screen saved,
+        /// then closed: the lines read back, and the error boxes and save questions met on the way.
+        /// </summary>
+        private static void DireitosDasAcoes()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioDireitoClasseEspecieAcaoNovo2" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgDireitos");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                ComboBox especies = (ComboBox)Campo(tela, "cboEspecieAcoesCda");
+                especies.SelectedIndex = especies.Items.Cast<object>().ToList().FindIndex(d => d is DetalheDominio && ((DetalheDominio)d).Dominio.CodigoOpcao == 1);
+                Digitar(tela, "txtTextoDireitoDividendo", "Dividendo ON");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                tela.Close();
+                Application.DoEvents();
+                AppDomain.CurrentDomain.SetData("resultado", new DireitoClasseEspecieAcaoGerenciador(quadro.NumeroSequencialDocumento).RetornarLista().Count
+                    + "|" + string.Join(" / ", vigia.Dialogos.Where(d => EhErro(d) || d.Contains("Salvar antes de sair"))));
+            });
+        }
+
+        [Fact]
         public void SegundaLinha_IncluidaESalva_NoEscrituradorENosProcessosJudiciais()
         {
             Assert.Equal("ESCRIT ALFA 11444777000161 01/01/2025 / ESCRIT BETA 22333444000181 01/01/2024|Vara 1 01/02/2014 / Vara 2 01/03/2014",

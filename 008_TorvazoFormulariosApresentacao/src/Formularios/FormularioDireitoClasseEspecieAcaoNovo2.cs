@@ -2434,7 +2434,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 ExibirMensagens.Informacao(MdiParent
                         , LiteralTraduzida("SUCESSO").DescricaoLiteral
                         , this.Text + " " + LiteralTraduzida("SALVO_SUCESSO").DescricaoLiteral);
-                HouveAlteracao = false;
                 // After a successful save, the button stays disabled until the next grid action
                 // enables it.
                 btnSalvar.Enabled = false;
@@ -2446,8 +2445,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // new list through ConfigurarGrid.
                 _bindingListDireitoEspelho = new BindingList<DireitoClasseEspecieAcaoEspelho>();
 
-                // The grid is reloaded from the gerenciador after a successful save.
+                // The grid is reloaded from the gerenciador after a successful save. Its first row, selected by the new
+                // binding, is shown through the row handler, which marks a change: nothing is left to save after it.
                 CarregarGrid();
+                HouveAlteracao = false;
             }
             catch (Exception ex)
             {
