@@ -212,6 +212,45 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void Participacoes_PrimeiraClicadaDepoisDeSalvarATela_ExcluiAPrimeira()
+        {
+            Assert.Equal("Atividade Beta|", ExecutarNoDominio(Participacoes));
+        }
+
+        /// <summary>
+        /// The FRE's "Participações em Sociedades" (a screen whose Salvar empties and refills its bound list): two lines
+        /// included and the screen saved, then the first clicked and deleted and the screen saved: the lines read back, and
+        /// the error boxes.
+        /// </summary>
+        private static void Participacoes()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioSociedadesEmissorTenhaParticipacao" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gridViewSociedades");
+                foreach (string[] sociedade in new[] { new[] { "Alfa", "11444777000161" }, new[] { "Beta", "22333444000181" } })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    Digitar(tela, "txtRazaoSocial", "Sociedade " + sociedade[0]);
+                    Digitar(tela, "mtxtCpf", sociedade[1]);
+                    foreach (string combo in new[] { "cmbTipoSociedade", "cmbPossuiRegistroNORROVIO" })
+                        ((ComboBox)Campo(tela, combo)).SelectedIndex = 1;
+                    foreach (string[] campo in new[] { new[] { "txtPaisBensAtivosNaoCirculante", "Brasil" }, new[] { "txtUFBensAtivosNaoCirculante", "SP" },
+                        new[] { "txtMunicipioBemAtivoNaoCirculante", "São Paulo" }, new[] { "txtDescricaoAtividadeDesenvolvida", "Atividade " + sociedade[0] },
+                        new[] { "txtPercentualParticipacaoEmissor", "10,00" }, new[] { "txtRazoesAquisicao", "Razoes" } })
+                        Digitar(tela, campo[0], campo[1]);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Excluir(grade, 0, vigia);
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", new SociedadesEmissorTenhaParticipacaoGerenciador(quadro.NumeroSequencialDocumento)
+                    .ListarSoem().Select(s => s.AtividadesDesenvolvidas)) + "|" + string.Join(" / ", vigia.Dialogos.Where(EhErro)));
+            });
+        }
+
+        [Fact]
         public void DireitosDasAcoes_FechadaLogoAposSalvar_NaoPerguntaSeSalva()
         {
             Assert.Equal("1|", ExecutarNoDominio(DireitosDasAcoes));

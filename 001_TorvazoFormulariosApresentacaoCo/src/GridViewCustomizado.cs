@@ -63,6 +63,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         private bool _estaCarregando;
         private bool _habilitaExclusao = true;
         private DataGridViewRow _linhaVistaSelecionada;
+        private bool _salvandoLinha;
         private List<DataGridViewColumn> _colunasAntesDoHandle;
 
         /// <summary>
@@ -402,7 +403,15 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         {
             if (BotaoSalvarClick != null)
             {
-                BotaoSalvarClick(this, e);
+                _salvandoLinha = true;
+                try
+                {
+                    BotaoSalvarClick(this, e);
+                }
+                finally
+                {
+                    _salvandoLinha = false;
+                }
             }
         }
 
@@ -571,16 +580,18 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// A line added to the bound list while no line is selected (an empty list, or after Incluir) is selected, not
-        /// forwarded as a selection: the forms read its index back from LinhaSelecionada. Mono: .NET selects the first row
-        /// that an empty bound list gains; Mono neither selects it nor raises RowsAdded.
+        /// A line added to the bound list while no line is selected (an empty list, or after Incluir) is selected. The first
+        /// line that an empty list gains is forwarded as a selection, with its row, as .NET does (the list's position goes
+        /// from -1 to 0), so that a screen that empties and refills its list holds the line that the grid selects; not while
+        /// the grid's Salvar runs, where the forms add the line before their manager holds it and read its index back from
+        /// LinhaSelecionada. Mono neither selects that row nor raises RowsAdded.
         /// </summary>
         private void Lista_ListChanged(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType == ListChangedType.ItemAdded && sender == dgvCustomizado.DataSource && e.NewIndex < dgvCustomizado.Rows.Count && dgvCustomizado.SelectedRows.Count == 0)
             {
                 EstadoGrid estado = _estadoGrid;
-                _estadoGrid = EstadoGrid.Inclusao;
+                _estadoGrid = dgvCustomizado.Rows.Count == 1 && !_salvandoLinha ? estado : EstadoGrid.Inclusao;
                 dgvCustomizado.Rows[e.NewIndex].Selected = true;
                 _estadoGrid = estado;
             }
