@@ -110,10 +110,8 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>
-        /// The FRE's "Composição da Administração": two members included, the second clicked and its profession edited (grid
-        /// Salvar), the first clicked and deleted and the screen saved: the members read back, and the error boxes met on the
-        /// way. The grid's Salvar binds a new list, whose first line the screen then shows (as on .NET), so the second is
-        /// clicked before its edit.
+        /// The FRE's "Composição da Administração": two members included, the second's profession edited (grid Salvar),
+        /// the first clicked and deleted and the screen saved: the members read back, and the error boxes met on the way.
         /// </summary>
         private static void ComposicaoDaAdministracao()
         {
@@ -130,8 +128,6 @@ namespace Torvazo.Formularios.Testes
                         ((Control)Campo((Control)Campo(tela, "txtNomeAuditor"), "txtCustomizado")).Text = membro[0];
                         Digitar(tela, "mtxtCpf", membro[1]);
                     }
-                    else
-                        ClicarNaLinha(grade, 1);
                     Digitar(tela, "txtProfissaoMembro", membro == null ? "Economista" : membro[2]);
                     Clicar((Control)Campo(grade, "btnSalvar"));
                 }
@@ -532,21 +528,16 @@ namespace Torvazo.Formularios.Testes
         /// </summary>
         private static void Excluir(GridViewCustomizado grade, int linha, VigiaDeDialogos vigia)
         {
-            ClicarNaLinha(grade, linha);
-            vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-            vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
-            Clicar((Control)Campo(grade, "btnExcluir"));
-            vigia.TelaPreenchida = null;
-        }
-
-        private static void ClicarNaLinha(GridViewCustomizado grade, int linha)
-        {
             DataGridView dados = grade.DataGridView;
             System.Drawing.Rectangle celula = dados.GetCellDisplayRectangle(dados.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible).ColumnIndex, linha, false);
             MouseEventArgs clique = new MouseEventArgs(MouseButtons.Left, 1, celula.X + 2, celula.Y + 2, 0);
             foreach (string evento in new[] { "OnMouseDown", "OnMouseUp" })
                 typeof(DataGridView).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dados, new object[] { clique });
             Application.DoEvents();
+            vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+            vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
+            Clicar((Control)Campo(grade, "btnExcluir"));
+            vigia.TelaPreenchida = null;
         }
     }
 }

@@ -63,6 +63,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         private bool _estaCarregando;
         private bool _habilitaExclusao = true;
         private DataGridViewRow _linhaVistaSelecionada;
+        private bool _ligando;
         private bool _salvandoLinha;
         private List<DataGridViewColumn> _colunasAntesDoHandle;
 
@@ -131,8 +132,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         /// <summary>
         /// Define/Retorna a fonte de dados do DataGridView. As on .NET, the columns generated for a property keep what the form
         /// set on them (header, hint, visibility, style, order) across a new data source, and the selection of row 0 that
-        /// binding makes is forwarded with its row, as .NET does (it moves the current cell to the list's position). Mono
-        /// generates the columns again and selects row 0.
+        /// binding makes is forwarded with its row, as .NET does (it moves the current cell to the list's position); not while
+        /// the grid's Salvar runs, where the forms bind their list again and then select the saved line themselves
+        /// (SelecionarItem). Mono generates the columns again and selects row 0.
         /// </summary>
         public object DataGridDataSource
         {
@@ -140,7 +142,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             set
             {
                 List<DataGridViewColumn> anteriores = dgvCustomizado.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).ToList();
+                _ligando = true;
                 dgvCustomizado.DataSource = value;
+                _ligando = false;
                 ManterColunas(anteriores);
                 if (value is IBindingList)
                 {
@@ -547,9 +551,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Row selection is forwarded only in the Nenhum state. Mono reports in StateChanged the row's whole state
-        /// (Displayed, Selected, Visible) instead of the one state that changed, so the Selected flag is tested and the
-        /// event goes on with StateChanged = Selected, as the forms expect.
+        /// Row selection is forwarded only in the Nenhum state, and not while the grid's Salvar binds a data source. Mono
+        /// reports in StateChanged the row's whole state (Displayed, Selected, Visible) instead of the one state that changed,
+        /// so the Selected flag is tested and the event goes on with StateChanged = Selected, as the forms expect.
         /// </summary>
         private void dgvCustomizado_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
         {
@@ -560,7 +564,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 _linhaVistaSelecionada = e.Row.Selected ? e.Row : null;
             }
 
-            if (_estadoGrid == EstadoGrid.Nenhum && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
+            if (_estadoGrid == EstadoGrid.Nenhum && !(_ligando && _salvandoLinha) && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
             {
                 // A row with Index -1 is a shared row that is not yet in the collection. Mono: Rows.Add(values) selects the
                 // first row of an empty grid before it sets the row's values (.NET sets them first): a row with no value yet.

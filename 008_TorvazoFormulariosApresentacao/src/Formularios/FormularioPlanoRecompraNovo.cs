@@ -1972,8 +1972,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             else
             {
-                // A new plan gets its empty share list before it is added: the grid selects its row, and CarregarDadosGridAcoes reads the list.
-                _entidadePlano.HistoricosPlanosRecompraClasseEspecieAcao = new BindingList<HistoricoPlanoRecompraClasseEspecieAcaoEspelho>();
                 _historicosEspelho.Add(_entidadePlano);
             }
             
