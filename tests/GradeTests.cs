@@ -174,6 +174,109 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void Patentes_PrimeiraClicadaDepoisDeSalvarATela_ExcluiAPrimeira()
+        {
+            Assert.Equal("Patente Beta|", ExecutarNoDominio(Patentes));
+        }
+
+        /// <summary>
+        /// The FRE's "Patentes, Marcas e Franquias" (a screen whose Salvar binds a new list): two lines included and the
+        /// screen saved, then the first clicked and deleted and the screen saved: the lines read back, and the error boxes.
+        /// </summary>
+        private static void Patentes()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioPatentesMarcasFranquias" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gridViewCustomizado1");
+                foreach (string ativo in new[] { "Marca Alfa", "Patente Beta" })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    foreach (string campo in new[] { "txtDescricaoAtivo", "txtTerritorioAfetado", "txtDuracao" })
+                        ((TextBoxCustomizado)Campo(tela, campo)).Text = ativo;
+                    Digitar(tela, "txtDescricaoEvento", ativo);
+                    Digitar(tela, "txtDescricaoConsequencias", ativo);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Excluir(grade, 0, vigia);
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", new PatentesMarcasFranquiasGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento })
+                    .Listar().Select(p => p.Ativo)) + "|" + string.Join(" / ", vigia.Dialogos.Where(EhErro)));
+            });
+        }
+
+        [Fact]
+        public void Participacoes_PrimeiraClicadaDepoisDeSalvarATela_ExcluiAPrimeira()
+        {
+            Assert.Equal("Atividade Beta|", ExecutarNoDominio(Participacoes));
+        }
+
+        /// <summary>
+        /// The FRE's "Participações em Sociedades" (a screen whose Salvar empties and refills its bound list): two lines
+        /// included and the screen saved, then the first clicked and deleted and the screen saved: the lines read back, and
+        /// the error boxes.
+        /// </summary>
+        private static void Participacoes()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioSociedadesEmissorTenhaParticipacao" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gridViewSociedades");
+                foreach (string[] sociedade in new[] { new[] { "Alfa", "11444777000161" }, new[] { "Beta", "22333444000181" } })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    Digitar(tela, "txtRazaoSocial", "Sociedade " + sociedade[0]);
+                    Digitar(tela, "mtxtCpf", sociedade[1]);
+                    foreach (string combo in new[] { "cmbTipoSociedade", "cmbPossuiRegistroNORROVIO" })
+                        ((ComboBox)Campo(tela, combo)).SelectedIndex = 1;
+                    foreach (string[] campo in new[] { new[] { "txtPaisBensAtivosNaoCirculante", "Brasil" }, new[] { "txtUFBensAtivosNaoCirculante", "SP" },
+                        new[] { "txtMunicipioBemAtivoNaoCirculante", "São Paulo" }, new[] { "txtDescricaoAtividadeDesenvolvida", "Atividade " + sociedade[0] },
+                        new[] { "txtPercentualParticipacaoEmissor", "10,00" }, new[] { "txtRazoesAquisicao", "Razoes" } })
+                        Digitar(tela, campo[0], campo[1]);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Excluir(grade, 0, vigia);
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", new SociedadesEmissorTenhaParticipacaoGerenciador(quadro.NumeroSequencialDocumento)
+                    .ListarSoem().Select(s => s.AtividadesDesenvolvidas)) + "|" + string.Join(" / ", vigia.Dialogos.Where(EhErro)));
+            });
+        }
+
+        [Fact]
+        public void DireitosDasAcoes_FechadaLogoAposSalvar_NaoPerguntaSeSalva()
+        {
+            Assert.Equal("1|", ExecutarNoDominio(DireitosDasAcoes));
+        }
+
+        /// <summary>
+        /// The FRE's "Direitos das Ações" (a screen whose Salvar binds a new list): a line included and the screen saved,
+        /// then closed: the lines read back, and the error boxes and save questions met on the way.
+        /// </summary>
+        private static void DireitosDasAcoes()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioDireitoClasseEspecieAcaoNovo2" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgDireitos");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                ComboBox especies = (ComboBox)Campo(tela, "cboEspecieAcoesCda");
+                especies.SelectedIndex = especies.Items.Cast<object>().ToList().FindIndex(d => d is DetalheDominio && ((DetalheDominio)d).Dominio.CodigoOpcao == 1);
+                Digitar(tela, "txtTextoDireitoDividendo", "Dividendo ON");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                tela.Close();
+                Application.DoEvents();
+                AppDomain.CurrentDomain.SetData("resultado", new DireitoClasseEspecieAcaoGerenciador(quadro.NumeroSequencialDocumento).RetornarLista().Count
+                    + "|" + string.Join(" / ", vigia.Dialogos.Where(d => EhErro(d) || d.Contains("Salvar antes de sair"))));
+            });
+        }
+
+        [Fact]
         public void SegundaLinha_IncluidaESalva_NoEscrituradorENosProcessosJudiciais()
         {
             Assert.Equal("ESCRIT ALFA 11444777000161 01/01/2025 Rua A 100 / ESCRIT BETA 22333444000181 01/01/2024 Rua A 100|Vara 1 01/02/2014 / Vara 2 01/03/2014",

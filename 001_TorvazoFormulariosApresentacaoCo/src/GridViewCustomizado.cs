@@ -64,7 +64,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         private bool _habilitaExclusao = true;
         private DataGridViewRow _linhaVistaSelecionada;
         private bool _ligando;
-        private bool _desenhada;
+        private bool _salvandoLinha;
         private List<DataGridViewColumn> _colunasAntesDoHandle;
 
         /// <summary>
@@ -80,7 +80,6 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         public GridViewCustomizado()
         {
             InitializeComponent();
-            dgvCustomizado.Paint += delegate { _desenhada = true; };
         }
 
         #endregion
@@ -132,10 +131,10 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
         /// <summary>
         /// Define/Retorna a fonte de dados do DataGridView. As on .NET, the columns generated for a property keep what the form
-        /// set on them (header, hint, visibility, style, order) across a new data source, and the selection that binding
-        /// makes once the grid is shown is not forwarded (.NET raises it with the shared row, Index -1); before, the first
-        /// line that the screen's loading selects is (.NET selects it when the grid is first shown). Mono generates the
-        /// columns again and selects row 0.
+        /// set on them (header, hint, visibility, style, order) across a new data source, and the selection of row 0 that
+        /// binding makes is forwarded with its row, as .NET does (it moves the current cell to the list's position); not while
+        /// the grid's Salvar runs, where the forms bind their list again and then select the saved line themselves
+        /// (SelecionarItem). Mono generates the columns again and selects row 0.
         /// </summary>
         public object DataGridDataSource
         {
@@ -408,7 +407,15 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         {
             if (BotaoSalvarClick != null)
             {
-                BotaoSalvarClick(this, e);
+                _salvandoLinha = true;
+                try
+                {
+                    BotaoSalvarClick(this, e);
+                }
+                finally
+                {
+                    _salvandoLinha = false;
+                }
             }
         }
 
@@ -544,10 +551,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Row selection is forwarded only in the Nenhum state, and not while a data source is
-        /// bound once the grid has been drawn. Mono reports in StateChanged the row's whole state (Displayed, Selected,
-        /// Visible) instead of the one state that changed, so the Selected flag is tested and the
-        /// event goes on with StateChanged = Selected, as the forms expect.
+        /// Row selection is forwarded only in the Nenhum state, and not while the grid's Salvar binds a data source. Mono
+        /// reports in StateChanged the row's whole state (Displayed, Selected, Visible) instead of the one state that changed,
+        /// so the Selected flag is tested and the event goes on with StateChanged = Selected, as the forms expect.
         /// </summary>
         private void dgvCustomizado_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
         {
@@ -558,7 +564,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 _linhaVistaSelecionada = e.Row.Selected ? e.Row : null;
             }
 
-            if (_estadoGrid == EstadoGrid.Nenhum && (!_ligando || !_desenhada) && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
+            if (_estadoGrid == EstadoGrid.Nenhum && !(_ligando && _salvandoLinha) && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
             {
                 // A row with Index -1 is a shared row that is not yet in the collection. Mono: Rows.Add(values) selects the
                 // first row of an empty grid before it sets the row's values (.NET sets them first): a row with no value yet.
@@ -578,17 +584,18 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// A line added to the bound list while no line is selected (an empty list, or after Incluir) is selected, not
-        /// forwarded as a selection: the forms read its index back from LinhaSelecionada. Mono: .NET selects the first row
-        /// that an empty bound list gains (raising RowStateChanged with the shared row, Index -1, not forwarded); Mono
-        /// neither selects it nor raises RowsAdded.
+        /// A line added to the bound list while no line is selected (an empty list, or after Incluir) is selected. The first
+        /// line that an empty list gains is forwarded as a selection, with its row, as .NET does (the list's position goes
+        /// from -1 to 0), so that a screen that empties and refills its list holds the line that the grid selects; not while
+        /// the grid's Salvar runs, where the forms add the line before their manager holds it and read its index back from
+        /// LinhaSelecionada. Mono neither selects that row nor raises RowsAdded.
         /// </summary>
         private void Lista_ListChanged(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType == ListChangedType.ItemAdded && sender == dgvCustomizado.DataSource && e.NewIndex < dgvCustomizado.Rows.Count && dgvCustomizado.SelectedRows.Count == 0)
             {
                 EstadoGrid estado = _estadoGrid;
-                _estadoGrid = EstadoGrid.Inclusao;
+                _estadoGrid = dgvCustomizado.Rows.Count == 1 && !_salvandoLinha ? estado : EstadoGrid.Inclusao;
                 dgvCustomizado.Rows[e.NewIndex].Selected = true;
                 _estadoGrid = estado;
             }
