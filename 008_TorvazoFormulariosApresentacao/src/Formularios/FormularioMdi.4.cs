@@ -288,7 +288,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// the emissions template is replaced by one child per series. With relatorio set, the
         /// whole subtree is walked recursively.
         /// </summary>
-        private void ExpandirNodes(TreeNode _node, bool relatorio)
+        internal void ExpandirNodes(TreeNode _node, bool relatorio)
         {
             string codigoTipoDocumento = _node.ImageKey;
             switch (codigoTipoDocumento)

@@ -118,6 +118,9 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
             if (noDocumento != null && tipoRelatorio != null)
             {
+                // Os nós EMISSOES da SEC só dão lugar às emissões e séries quando o nó é expandido;
+                // a janela principal os substitui aqui, como faz ao expandi-lo.
+                formularioMdi.ExpandirNodes(noDocumento, true);
                 if (noDocumento.Nodes.Count > 0)
                     raiz.Text = ((TreeNodeGrupoQuadroCampoSubCampo)noDocumento.Nodes[0]).Arvore.Documento.DescricaoTipoDocumento;
 
