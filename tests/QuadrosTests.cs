@@ -334,6 +334,142 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void NivelDeEndividamento_OutroIndiceReabertoMostraOTipoEADescricao()
+        {
+            Assert.Equal("Outro índice: Dívida bruta sobre EBITDA", ExecutarNoDominio(SalvarOutroIndice));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Nível de Endividamento" opened from the tree, a line with "Outro índice" and its
+        /// description included and the screen saved, closed and opened again: the index type and description its grid shows.
+        /// </summary>
+        private static void SalvarOutroIndice()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioNivelEndividamentoEmissor" && q.CodigoTipoDocumento == 2);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)FormulariosTests.Campo(tela, "gdvNivelEndividamento");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                ComboBox exercicios = (ComboBox)FormulariosTests.Campo(tela, "cboExerciciosSociais");
+                exercicios.SelectedIndex = exercicios.Items.Cast<ExSoEspelho>().ToList().FindIndex(e => e.NumeroExercicioSocial == 2);
+                ComboBox tipos = (ComboBox)FormulariosTests.Campo(tela, "cboTipoDeIndice");
+                tipos.SelectedIndex = tipos.FindStringExact("Outro índice");
+                FormulariosTests.Digitar(tela, "mtxtIndiceEndividamento", "2,50000000");
+                FormulariosTests.Digitar(tela, "textJustificativaSubstituicao", "Dívida bruta sobre EBITDA");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+                tela.Close();
+                Application.DoEvents();
+
+                tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                IEnumerable<DataGridViewRow> linhas = ((GridViewCustomizado)FormulariosTests.Campo(tela, "gdvNivelEndividamento")).DataGridView.Rows.Cast<DataGridViewRow>();
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", linhas.Select(l => l.Cells["Indice"].Value + ": " + l.Cells["OutrosIndicesEndividamento"].Value)));
+            });
+        }
+
+        [Fact]
+        public void RelatorioDaSec_SelecaoTrazAsDuasEmissoesSemExpandir()
+        {
+            Assert.Equal("Emissão: 1 - Série: 1 [1/1], Emissão: 2 - Série: 1 [2/1]", ExecutarNoDominio(SelecionarRelatorioDaSec));
+        }
+
+        /// <summary>
+        /// In the program's domain: a second issue added to the SEC's security and saved, the tree loaded again (nothing
+        /// expanded), the SEC's version selected and Formulário → Relatório: the issue nodes of the report's selection tree,
+        /// with the issue and series they carry.
+        /// </summary>
+        private static void SelecionarRelatorioDaSec()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                long sec = quadros.First(q => q.CodigoTipoDocumento == (int)TipoDocumento.SEC).NumeroSequencialDocumento;
+                ValorMobiliarioSecuritizadoraGerenciador valores = new ValorMobiliarioSecuritizadoraGerenciador(sec, true);
+                valores.AtribuirLinhaSelecionada(0);
+                valores.AtribuirEmissao("2", 1);
+                valores.AtribuirSerie("1", 1);
+                valores.SalvarItemValorMobiliarioSecuritizadora();
+                valores.AtribuirNumeroSequencialDocumento(sec);
+                valores.Salvar();
+                typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                ExportacaoTests.Selecionar(mdi, ExportacaoTests.Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.SEC));
+                ExportacaoTests.Clicar(mdi, "btnRelatorio_Click");
+                Form selecao = mdi.MdiChildren.OfType<Torvazo.Formularios.Apresentacao.Relatorios.SelecaoRelatorio>().Single();
+                List<TreeNodeGrupoQuadroCampoSubCampo> nos = new List<TreeNodeGrupoQuadroCampoSubCampo>();
+                Listar(((TreeView)FormulariosTests.Campo(selecao, "tvRelatorio")).Nodes, nos);
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(", ", nos.Where(n => n.Text.StartsWith("EMISS") || n.EmissaoValorMobiliario != null).Select(n => n.Text
+                    + (n.SerieEmissaoValorMobiliario == null ? "" : " [" + n.EmissaoValorMobiliario.NomeEmissao + "/" + n.SerieEmissaoValorMobiliario.NomeSerie + "]"))));
+            });
+        }
+
+        private static void Listar(TreeNodeCollection nos, List<TreeNodeGrupoQuadroCampoSubCampo> lista)
+        {
+            foreach (TreeNode no in nos)
+            {
+                if (no is TreeNodeGrupoQuadroCampoSubCampo)
+                    lista.Add((TreeNodeGrupoQuadroCampoSubCampo)no);
+                Listar(no.Nodes, lista);
+            }
+        }
+
+        [Fact]
+        public void EnderecoSede_ComSubTipoSedePassaNoValidar()
+        {
+            string programa = BancoDadosDeTeste.CriarLinkDoPrograma("QuadrosTests");
+            try
+            {
+                Assert.Equal("Correspondência, Exterior, Sede: Sede|", BancoDadosDeTeste.ExecutarComoPrograma(_pasta, programa, ValidarEnderecoSede));
+            }
+            finally
+            {
+                File.Delete(programa);
+            }
+        }
+
+        /// <summary>
+        /// In the program's domain, run as the program: the FCA's "Endereço" opened from the tree, an address in Brazil typed
+        /// in on its "Sede" tab and saved; opened again, then Formulário → Validar on the FCA: the address control's tabs and the
+        /// one shown on reopening, and what Validar notes under the quadro Endereço.
+        /// </summary>
+        private static void ValidarEnderecoSede()
+        {
+            ExportacaoTests.Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                TreeView menu = mdi.GetTreeViewAccordionMenu("01234");
+                TreeNodeGrupoQuadroCampoSubCampo versao = ExportacaoTests.Versoes(mdi).Single();
+                versao.Expand();
+                List<TreeNodeGrupoQuadroCampoSubCampo> nos = new List<TreeNodeGrupoQuadroCampoSubCampo>();
+                Listar(menu.Nodes, nos);
+                TreeNodeGrupoQuadroCampoSubCampo quadro = nos.First(n => n.FormularioAbrir == "FormularioEnderecoSede");
+                string abas;
+                using (FormulariosTests.VigiaDeDialogos vigia = new FormulariosTests.VigiaDeDialogos())
+                {
+                    Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                    Control endereco = (Control)FormulariosTests.Campo(tela, "formularioEndereco");
+                    TabControl subTipos = (TabControl)CampoEndereco(endereco, "tabSubTipoEndereco");
+                    subTipos.SelectedIndex = subTipos.TabPages.Cast<TabPage>().ToList().FindIndex(a => a.Text == "Sede");
+                    PreencherEndereco(endereco);
+                    foreach (string[] campo in new[] { new[] { "txtComplemento", "Sala 1" }, new[] { "txtCaixaPostal", "1234" }, new[] { "mtxtDDDFax", "11" },
+                        new[] { "mtxtFax", "33335555" }, new[] { "txtContato", "Maria" } })
+                        CampoEndereco(endereco, campo[0]).Text = campo[1];
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
+                    tela.Close();
+                    Application.DoEvents();
+                    tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                    subTipos = (TabControl)CampoEndereco((Control)FormulariosTests.Campo(tela, "formularioEndereco"), "tabSubTipoEndereco");
+                    abas = string.Join(", ", subTipos.TabPages.Cast<TabPage>().Select(a => a.Text)) + ": " + (subTipos.SelectedTab == null ? "" : subTipos.SelectedTab.Text);
+                    tela.Close();
+                }
+                ExportacaoTests.Selecionar(mdi, versao);
+                ExportacaoTests.Clicar(mdi, "btnValidar_Click");
+                TreeView arvore = (TreeView)FormulariosTests.Campo(mdi.MdiChildren.OfType<FormularioVerificarErrosNovo>().Single(), "tvVerificacao");
+                List<TreeNode> quadrosEndereco = arvore.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>()).Where(q => q.Text == "Endereço").ToList();
+                return abas + "|" + string.Join(" / ", quadrosEndereco.SelectMany(q => q.Nodes.Cast<TreeNode>()).Select(c => c.Text + ": " + string.Join(", ", c.Nodes.Cast<TreeNode>().Select(m => m.Text))));
+            });
+        }
+
         /// <summary>A field of the address control (declared in FormularioEnderecoUnico).</summary>
         private static Control CampoEndereco(Control endereco, string nome)
         {
