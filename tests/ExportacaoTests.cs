@@ -413,6 +413,62 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void ComposicaoCapitalItr_MostraOTotalESaiNaExportacao()
+        {
+            Assert.Equal("1500|1000 500 1500", ExecutarNoDominio(ComposicaoCapitalItr));
+        }
+
+        /// <summary>
+        /// Formulário → Novo: an ITR (first quarter of 2024) saved; its Dados da Empresa → Composição do Capital opened from the
+        /// tree, 1000 ordinary and 500 preferred shares paid in typed and saved: the total shown; then Exportar, Excluir and
+        /// Importar of its file, and the quadro opened again on the imported ITR: the quantities it shows.
+        /// </summary>
+        private static void ComposicaoCapitalItr()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                Form novo = Novo(mdi, TipoDocumento.InformacoesTrimestrais);
+                FormulariosTests.Digitar(novo, "mtxtDataInicioEmCursoItr", "01/01/2024");
+                FormulariosTests.Digitar(novo, "mtxtDataFimEmCursoItr", "31/12/2024");
+                FormulariosTests.Digitar(novo, "mtxtDataInicioTrimestreItr", "01/01/2024");
+                FormulariosTests.Digitar(novo, "mtxtDataFimTrimestreItr", "31/03/2024");
+                FormulariosTests.Digitar(novo, "txtNumeroTrimestreItr", "1");
+                ((TreeView)FormulariosTests.Campo(novo, "trvDemonstrativoModalidade")).Nodes[0].Checked = true;
+                Invocar(novo, "btnSalvar_Click");
+                novo.Close();
+                string total;
+                using (FormulariosTests.VigiaDeDialogos vigia = new FormulariosTests.VigiaDeDialogos())
+                {
+                    Form tela = AbrirComposicao(mdi, vigia);
+                    FormulariosTests.Digitar(tela, "txtOrdinariasCapitalIntegralizado", "1000");
+                    FormulariosTests.Digitar(tela, "txtPreferenciaisCapitalIntegralizado", "500");
+                    total = ((Control)FormulariosTests.Campo(tela, "txtTotalCapitalIntegralizado")).Text;
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
+                    tela.Close();
+                    typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                    Selecionar(mdi, Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.InformacoesTrimestrais));
+                    Clicar(mdi, "Exportar_Click");
+                    Clicar(mdi, "btnExcluirDocumento_Click");
+                    AppDomain.CurrentDomain.SetData("arquivo", Directory.GetFiles((string)AppDomain.CurrentDomain.GetData("pasta"), "*.btr").Single());
+                    Clicar(mdi, "btnImportar_Click");
+                    tela = AbrirComposicao(mdi, vigia);
+                    return total + "|" + string.Join(" ", new[] { "txtOrdinariasCapitalIntegralizado", "txtPreferenciaisCapitalIntegralizado", "txtTotalCapitalIntegralizado" }
+                        .Select(c => ((Control)FormulariosTests.Campo(tela, c)).Text));
+                }
+            });
+        }
+
+        /// <summary>The ITR's version selected and expanded in the tree, and its Composição do Capital opened as a double click opens it.</summary>
+        private static Form AbrirComposicao(FormularioMdi mdi, FormulariosTests.VigiaDeDialogos vigia)
+        {
+            TreeNodeGrupoQuadroCampoSubCampo versao = Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.InformacoesTrimestrais);
+            Selecionar(mdi, versao);
+            versao.ExpandAll();
+            return FormulariosTests.Abrir(mdi, versao.TreeView, Nos(versao.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>()
+                .First(n => n.FormularioAbrir == "ITR.FormularioDadosComposicaoCapitalITR"), vigia);
+        }
+
         /// <summary>
         /// Formulário → Novo on the company, an industrial one as Nova Companhia saves it: the company and the document type
         /// chosen in the first screen's lists, which opens the type's new-document screen.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Transactions;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Negocios;
 
@@ -22,6 +23,66 @@ namespace Torvazo.Formularios.Gerenciador
         {
             using (new GerenciadorBD())
                 _negocios = new ComposicaoCapitalSocialDemonstracaoFinanceiraNegocios(documento.NumeroSequencialDocumento);
+        }
+
+        public void Salvar()
+        {
+            using (new GerenciadorBD())
+            {
+                using (TransactionScope t = new TransactionScope(TransactionScopeOption.Required))
+                {
+                    _negocios.Salvar();
+                    t.Complete();
+                }
+            }
+        }
+
+        public void AtribuirQuantidadeAcoesOrdinariasCapitalIntegralizadoUm(long valor)
+        {
+            using (new GerenciadorBD())
+                _negocios.AtribuirQuantidadeAcoesOrdinariasCapitalIntegralizadoUm(valor);
+        }
+
+        public void AtribuirQuantidadeAcoesPreferenciaisCapitalIntegralizadoUm(long valor)
+        {
+            using (new GerenciadorBD())
+                _negocios.AtribuirQuantidadeAcoesPreferenciaisCapitalIntegralizadoUm(valor);
+        }
+
+        public void AtribuirQuantidadeTotalAcoesCapitalIntegralizadoUm(long valor)
+        {
+            using (new GerenciadorBD())
+                _negocios.AtribuirQuantidadeTotalAcoesCapitalIntegralizadoUm(valor);
+        }
+
+        public void AtribuirQuantidadeAcoesOrdinariasTesourariaUm(long valor)
+        {
+            using (new GerenciadorBD())
+                _negocios.AtribuirQuantidadeAcoesOrdinariasTesourariaUm(valor);
+        }
+
+        public void AtribuirQuantidadeAcoesPreferenciaisTesourariaUm(long valor)
+        {
+            using (new GerenciadorBD())
+                _negocios.AtribuirQuantidadeAcoesPreferenciaisTesourariaUm(valor);
+        }
+
+        public void AtribuirQuantidadeTotalAcoesTesourariaUm(long valor)
+        {
+            using (new GerenciadorBD())
+                _negocios.AtribuirQuantidadeTotalAcoesTesourariaUm(valor);
+        }
+
+        public long CalcularTotalCapitalUm()
+        {
+            using (new GerenciadorBD())
+                return _negocios.CalcularTotalCapitalUm();
+        }
+
+        public long CalcularTotalTesourariaUm()
+        {
+            using (new GerenciadorBD())
+                return _negocios.CalcularTotalTesourariaUm();
         }
 
         public long RetornarQuantidadeAcoesOrdinariasCapitalIntegralizadoDois()

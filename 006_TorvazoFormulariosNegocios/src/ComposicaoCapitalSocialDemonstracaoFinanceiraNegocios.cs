@@ -247,7 +247,7 @@ namespace Torvazo.Formularios.Negocios
                         // blank slot whose period lookup gave 0 is never inserted.
                         if (_composicaoCapitalSocialUm.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo > 0)
                         {
-                            d.Salvar(_composicaoCapitalSocialUm);
+                            _composicaoCapitalSocialUm.NumeroIdentificacaoComposicaoCapitalSocial = d.Salvar(_composicaoCapitalSocialUm);
                         }
                     }
                     else
@@ -262,7 +262,7 @@ namespace Torvazo.Formularios.Negocios
                     {
                         if (_composicaoCapitalSocialDois.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo > 0)
                         {
-                            d.Salvar(_composicaoCapitalSocialDois);
+                            _composicaoCapitalSocialDois.NumeroIdentificacaoComposicaoCapitalSocial = d.Salvar(_composicaoCapitalSocialDois);
                         }
                     }
                     else
@@ -277,7 +277,7 @@ namespace Torvazo.Formularios.Negocios
                     {
                         if (_composicaoCapitalSocialTres.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo > 0)
                         {
-                            d.Salvar(_composicaoCapitalSocialTres);
+                            _composicaoCapitalSocialTres.NumeroIdentificacaoComposicaoCapitalSocial = d.Salvar(_composicaoCapitalSocialTres);
                         }
                     }
                     else
