@@ -3,10 +3,15 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using System.Threading;
 using System.Xml;
+using Torvazo.Formularios.Apresentacao.Controles;
+using Torvazo.Formularios.Apresentacao.Formularios;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.FerramentasSQL;
+using Torvazo.Formularios.Gerenciador;
 using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Utilidades;
 using Xunit;
@@ -122,6 +127,44 @@ namespace Torvazo.Formularios.Testes
 
             Validacao erro = Assert.Single(validacaoSec.Selecionar(documento, (int)TipoDocumento.SEC, 0, 0, controle, "6_1_2_", 0, 0, 0).Filhos);
             AppDomain.CurrentDomain.SetData("tiposErro", erro.TipoErro + " / " + Assert.Single(erro.Filhos).TipoErro);
+        }
+    }
+
+    /// <summary>The ITR's Dados da Empresa quadros (issue 74), driven from the main window's tree as FormulariosTests drives them.</summary>
+    public class DadosDaEmpresaItrTests : TesteNoDominioDoPrograma
+    {
+        [Fact]
+        public void ProventosEmDinheiro_ListaAsEspeciesEAsClassesDaPreferencial()
+        {
+            Assert.Equal(", Ordinária, Preferencial|, Classe A, Classe B, Classe C|Preferencial Classe A", ExecutarNoDominio(SalvarProventoPreferencial));
+        }
+
+        private static void SalvarProventoPreferencial()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir.EndsWith("FormularioDadosProventoDinheiroITR") && q.CodigoTipoDocumento == 3);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)FormulariosTests.Campo(tela, "gdvProvento");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                string listas = "";
+                foreach (string combo in new[] { "cmbEvento", "cmbProvento", "cmbEspecieAcao", "cmbClasseAcao" })
+                {
+                    ComboBox opcoes = (ComboBox)FormulariosTests.Campo(tela, combo);
+                    if (combo == "cmbEspecieAcao" || combo == "cmbClasseAcao")
+                        listas += string.Join(", ", opcoes.Items.Cast<DetalheDominio>().Select(d => d.DescricaoOpcaoDominio)) + "|";
+                    opcoes.SelectedIndex = opcoes.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.Dominio.CodigoOpcao == (combo == "cmbEvento" ? 4 : combo == "cmbEspecieAcao" ? 2 : 1));
+                }
+                FormulariosTests.Digitar(tela, "mtxtDataAprovacao", "30/04/2023");
+                FormulariosTests.Digitar(tela, "mtxtInicioPagamento", "15/05/2023");
+                FormulariosTests.Digitar(tela, "txtValorProventoAcao", "0,50000");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+
+                PagamentoProventoDinheiroDemonstracaoFinanceira gravado = Assert.Single(new PagamentoProventoDinheiroDemonstracaoFinanceiraGerenciador(quadro.NumeroSequencialDocumento).Listar());
+                AppDomain.CurrentDomain.SetData("resultado", listas + gravado.CodigoEspecieAcao.DescricaoOpcaoDominio + " " + gravado.CodigoClasseAcaoPreferencial.DescricaoOpcaoDominio);
+            });
         }
     }
 }
