@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Threading;
 using System.Xml;
@@ -139,6 +140,13 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal(", Ordinária, Preferencial|, Classe A, Classe B, Classe C|Preferencial Classe A", ExecutarNoDominio(SalvarProventoPreferencial));
         }
 
+        [Fact]
+        public void Resumo_MostraAsLinhasCalculadasNaExportacao()
+        {
+            Assert.Equal("Ativo Circulante 1500,00 1.01|Patrimônio Líquido 700,00 2.03|Passivo Circulante e Não Circulante 0,00 2.01+2.02|1500 700 0 0 0 0",
+                ExecutarNoDominio(ExportarEVerResumo));
+        }
+
         private static void SalvarProventoPreferencial()
         {
             FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
@@ -165,6 +173,53 @@ namespace Torvazo.Formularios.Testes
                 PagamentoProventoDinheiroDemonstracaoFinanceira gravado = Assert.Single(new PagamentoProventoDinheiroDemonstracaoFinanceiraGerenciador(quadro.NumeroSequencialDocumento).Listar());
                 AppDomain.CurrentDomain.SetData("resultado", listas + gravado.CodigoEspecieAcao.DescricaoOpcaoDominio + " " + gravado.CodigoClasseAcaoPreferencial.DescricaoOpcaoDominio);
             });
+        }
+
+        /// <summary>
+        /// The ITR's balance sheet: 1.01 = 1.500 (assets) and 2.03 = 700 (liabilities) typed and saved, the document
+        /// exported with Formulário > Exportar (its file dialog answered with a file in the temporary folder), then the
+        /// Resumo opened from the tree: its individual lines (description, value, formula) and whether the archive holds them.
+        /// </summary>
+        private static void ExportarEVerResumo()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                foreach (string[] valor in new[] { new[] { "2", "1.01", "1500" }, new[] { "3", "2.03", "700" } })
+                {
+                    Form demonstracao = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.CodigoTipoDocumento == 3 && q.FormularioAbrir == "ITR.FormularioDemonstracaoFinanceiraITR|1|" + valor[0] + "|0"), vigia);
+                    FormulariosTests.DigitarNaGrade(demonstracao, valor[1], "ValorColuna2", valor[2]);
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(demonstracao, "btnSalvar"));
+                    demonstracao.Close();
+                }
+                TreeNodeGrupoQuadroCampoSubCampo resumo = quadros.First(q => q.CodigoTipoDocumento == 3 && q.FormularioAbrir.EndsWith("FormularioDadosResumoITR"));
+                string arquivo = Path.Combine(Path.GetTempPath(), "Resumo_" + Guid.NewGuid().ToString("N") + ".bca");
+                vigia.TelaPreenchida = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+                vigia.Preencher = delegate (Form caixa)
+                {
+                    FileDialog dialogo = (FileDialog)caixa.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caixa);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogo)).Text = arquivo;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogo)).PerformClick();
+                };
+                menu.SelectedNode = resumo;
+                ExportacaoTests.Clicar(mdi, "Exportar_Click");
+                for (int i = 0; i < 100 && !File.Exists(arquivo); i++) { Application.DoEvents(); Thread.Sleep(50); }
+                string conteudo = arquivo + "_conteudo";
+                Compactador.Descompactar(arquivo, conteudo);
+                Compactador.Descompactar(Directory.GetFiles(conteudo, "*.btr").Single(), conteudo);
+
+                DataGridView individual = (DataGridView)FormulariosTests.Campo(FormulariosTests.Abrir(mdi, menu, resumo, vigia), "dgvIndividual");
+                AppDomain.CurrentDomain.SetData("resultado", string.Join("|", individual.Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))))
+                    + "|" + string.Join(" ", Valores(Path.Combine(conteudo, "ResumoInformacaoFinanceiraDemonstracaoFinanceira.xml"))));
+                File.Delete(arquivo);
+                Directory.Delete(conteudo, true);
+            });
+        }
+
+        private static IEnumerable<string> Valores(string xml)
+        {
+            XmlDocument resumo = new XmlDocument();
+            resumo.Load(xml);
+            return resumo.GetElementsByTagName("ValorResumo").Cast<XmlNode>().Select(n => n.InnerText);
         }
     }
 }

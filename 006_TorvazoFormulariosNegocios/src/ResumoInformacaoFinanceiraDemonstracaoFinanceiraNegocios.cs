@@ -16,7 +16,7 @@ using System;
          private const string ASSINATURA_RESUMO_INFORMACAO_FINANCEIRA = "C9C89F8B-13DE-4aa3-A830-18601666115D";
          private const string ASSINATURA_RESUMO_PLANO_CONTA = "CC28E0F6-DB11-4c4f-9A2F-779A9E48DE6F";
          private const string ASSINATURA_FORMULARIO_DEMONSTRACAO_FINANCEIRA = "4B50A099-FBD8-43b7-8BF3-87D8624E24B8";
-         private const string ASSINATURA_COLUNAS_DADOS = "D7FC3F4B-1997-4b16-B163-5931B5FE84C6";
+         private const string ASSINATURA_INFO_FINA_DFIN = "CD50FAAB-246B-47ee-A192-83AE3209C9A8";
          private const string ASSINATURA_PERIODO_DEMONSTRACAO_FINANCEIRA = "4B50A099-FBD8-43b7-8BF3-87D8624E24B8";
          private const string ASSINATURA_DOCUMENTO = "349A1B37-E5F2-407a-B2ED-883E1BE10504";
          private const string NOME_ARQUIVO_XML = "ResumoInformacaoFinanceiraDemonstracaoFinanceira.xml";
@@ -59,7 +59,7 @@ using System;
          {
              IList<PeriodoDemonstracaoFinanceira> periodoDemonstracao;
              ResumoInformacaoFinanceiraDemonstracaoFinanceira resIFDF;
-             ColunasInformacaoFinanceiraDemonstracaoFinanceira coluInformacao;
+             InfoFinaDFin coluInformacao;
  
              FormularioDemonstracaoFinanceira formularioDemo;
  
@@ -166,7 +166,8 @@ using System;
                          decimal val = 0;
                          for (int i = 0; i < formula.Length; i++)
                          {
-                             using (ColunasInformacaoFinanceiraDemonstracaoFinanceiraDados colInfDados = new ColunasInformacaoFinanceiraDemonstracaoFinanceiraDados(Database, ASSINATURA_COLUNAS_DADOS))
+                             // The statements' values are kept in TFREINFO_FINA_DFIN_NOVO, one line per account.
+                             using (InfoFinaDFinDados colInfDados = new InfoFinaDFinDados(Database, ASSINATURA_INFO_FINA_DFIN))
                              {
                                  coluInformacao = colInfDados.Selecionar(_numeroSequencialDocumento.ToString(),
                                                                               periodo.NumeroIdentificacaoPeriodo.ToString(),
@@ -175,24 +176,25 @@ using System;
                                                                               item.VersaoPlanoConta.NumeroVersaoPlanoConta,
                                                                               item.VersaoPlanoConta.CodigoTipoInformacaoFinanceira,
                                                                               item.VersaoPlanoConta.CodigoTipoDemonstracaoFinanceira,
-                                                                              formula[i],
-                                                                              "1");
+                                                                              formula[i]);
                              }
                              // When an account has no row, that term is skipped; if the first term
                              // is missing, the running value stays 0 and later terms are added to
                              // or subtracted from 0.
                              if (coluInformacao != null)
                              {
+                                 // Period n's value is the line's ValorConta n (InfoFinaDFinNegocios.RetornarColunas).
+                                 decimal valorConta = periodo.NumeroIdentificacaoPeriodo == 1 ? coluInformacao.ValorConta1 : coluInformacao.ValorConta2;
                                  if (i == 0)
-                                     val = coluInformacao.ValorConta;
+                                     val = valorConta;
                                  else
                                  {
                                      // The sign for term i is the one stored after term i-1, as
                                      // described where op is filled.
                                      if (op[i - 1] == "+")
-                                         val = val + coluInformacao.ValorConta;
+                                         val = val + valorConta;
                                      else
-                                         val = val - coluInformacao.ValorConta;
+                                         val = val - valorConta;
                                  }
                              }
                          }
