@@ -153,6 +153,9 @@ namespace Torvazo.Formularios.Entidades
         Alteracao,
         Exclusao,
         SemAlteracao,
+        // A row read back from the database and left as stored (the Negocios set it), apart from a new record's
+        // SemAlteracao (Nenhuma, which the screens test for "not yet in the gerenciador").
+        Nenhum,
         // Names the code uses besides those above, most of them for the same values.
         Adicionado = Inclusao,
         Estado = Inclusao,
@@ -189,7 +192,6 @@ namespace Torvazo.Formularios.Entidades
         Indefinido = SemAlteracao,
         Nao_Atualizou = SemAlteracao,
         NaoDefinido = SemAlteracao,
-        Nenhum = SemAlteracao,
         Nenhuma = SemAlteracao,
         NenhumaAcaoRealizada = SemAlteracao,
         Nula = SemAlteracao,
