@@ -42,7 +42,7 @@ namespace Torvazo.Formularios.Dados
                 StringBuilder sbComando = new StringBuilder();
 
                 // NUM_IDT_PRCN_JUDI is not in the column list. Its value is left to the database,
-                // and callers must read the case back to learn it.
+                // and is read back into the entity after the insert.
                 sbComando.Append(" INSERT INTO TFREPROS_JUDI ( ");
                 sbComando.Append(" NUM_SEQ_DOCM, ");
                 sbComando.Append(" COD_ESPE_PROS, ");
@@ -91,6 +91,9 @@ namespace Torvazo.Formularios.Dados
                 // The statement runs without a transaction. Callers that combine it with other
                 // writes must group them themselves.
                 Database.ExecuteNonQuery();
+
+                Database.CreateSqlStringCommand("Select @@Identity");
+                processoJudicial.NumeroIdentificacaoProcedimentoJudicial = int.Parse(Database.ExecuteScalar().ToString());
             }
             catch
             {

@@ -51,8 +51,8 @@ namespace Torvazo.Formularios.Dados
             {
                 StringBuilder texto = new StringBuilder();
 
-                // NUM_IDT_PROS_PATE_CNTR is not in the column list. This insert never supplies the
-                // case identifier, and Excluir and Atualizar need it later to address one row.
+                // NUM_IDT_PROS_PATE_CNTR is not in the column list. The database gives the case
+                // identifier, read back below, which Excluir and Atualizar need later to address one row.
                 texto.Append(" INSERT INTO TFREPROS_JUDI_PATE_CNTR_ADM ( ");
                 texto.Append(" NUM_SEQ_DOCM, ");
                 texto.Append(" COD_ESPE_PROS, ");
@@ -106,6 +106,9 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@ValorProvisionado", processoJudicialParteContrariaAdministrador.ValorProvisionado);
 
                 Database.ExecuteNonQuery();
+
+                Database.CreateSqlStringCommand("Select @@Identity");
+                processoJudicialParteContrariaAdministrador.NumeroIdentificacaoProcessoParteContraria = int.Parse(Database.ExecuteScalar().ToString());
             }
             catch
             {

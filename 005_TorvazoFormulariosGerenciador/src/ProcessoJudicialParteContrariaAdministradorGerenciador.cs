@@ -424,13 +424,9 @@ namespace Torvazo.Formularios.Gerenciador
             return processoNegocios.RetornarCodigoEspecieProcesso();
         }
 
-        /// <summary>
-        /// This forwards to processoNegocios.RetornarCodigoParteProcessoJudicial, the same call
-        /// made by RetornarCodigoParteProcessoJudicial below.
-        /// </summary>
         public long RetornarCodigoParteContrariaProcessoJudicial()
         {
-            return processoNegocios.RetornarCodigoParteProcessoJudicial();
+            return processoNegocios.RetornarCodigoParteContrariaProcessoJudicial();
         }
 
         public long RetornarCodigoParteProcessoJudicial()

@@ -1552,6 +1552,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 }
                 _isBotaoSalvar = true;
                 Salvar();
+                // The ids the save gave the new rows are read back into the grid's list, which a row click copies to the manager.
+                for (int i = 0; i < _bindingListProcessosJudiciaisEspelho.Count; i++)
+                    _bindingListProcessosJudiciaisEspelho[i].NumeroIdentificacaoProcedimentoJudicial = _processoJudicialGerenciador.RetornarLista()[i].NumeroIdentificacaoProcedimentoJudicial;
 
                 _houveAlteracao = false;
 

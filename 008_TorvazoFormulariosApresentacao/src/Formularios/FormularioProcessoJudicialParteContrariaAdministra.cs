@@ -1782,6 +1782,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // AlterarAntesFechar to false.
                     _isBotaoSalvar = true;
                     Salvar();
+                    // The ids the save gave the new rows are read back into the grid's list, which a row click copies to the manager.
+                    for (int i = 0; i < _bindingListProcessoJudicialParteContrariaAdministradorEspelho.Count; i++)
+                        _bindingListProcessoJudicialParteContrariaAdministradorEspelho[i].NumeroIdentificacaoProcessoParteContraria = _processoJudicialParteContrariaAdministradorGerenciador.RetornarLista()[i].NumeroIdentificacaoProcessoParteContraria;
                     ExibirMensagens.Informacao(MdiParent, LiteralTraduzida("SUCESSO").DescricaoLiteral, this.Text + " " + LiteralTraduzida("SALVO_SUCESSO").DescricaoLiteral);
                 }
             }

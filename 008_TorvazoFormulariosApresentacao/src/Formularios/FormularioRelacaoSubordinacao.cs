@@ -1363,6 +1363,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 _isBotaoSalvar = true;
                 _botaoSalvar = true;
                 this.Salvar();
+                // The ids the save gave the new rows are read back into the grid's list, which a row click copies to the manager.
+                for (int i = 0; i < _bindingListHistoricoEspelho.Count; i++)
+                    _bindingListHistoricoEspelho[i].NumeroIdentificacaoRelacaoSubordinacao = _historicoGerenciador.RetornarLista()[i].NumeroIdentificacaoRelacaoSubordinacao;
 
                 // Reloaded so persons just saved show up in the name suggestions.
                 this.PopulaListaTextBoxCustomizadoAdministrador();
