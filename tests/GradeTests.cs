@@ -357,8 +357,23 @@ namespace Torvazo.Formularios.Testes
                 quadro.NumeroSequencialDocumento, p.NumeroSequencialPrestadorServicoEscrituracaoAcao).Select(e => e.NomeLogradouro))).OrderBy(p => p));
         }
 
-        /// <summary>The FRE's "Processos Judiciais, Administrativos ou Arbitrais": two processes included and saved, and read back.</summary>
-        private static string ProcessosJudiciais(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+        [Fact]
+        public void ProcessosJudiciais_PrimeiroExcluidoEOutroEditadoDepoisDeSalvar_GuardadosAssim()
+        {
+            Assert.Equal("Vara 3 01/03/2014", ExecutarNoDominio(EditarProcessosJudiciaisSalvos));
+        }
+
+        private static void EditarProcessosJudiciaisSalvos()
+        {
+            Executar((mdi, menu, quadros, vigia) => AppDomain.CurrentDomain.SetData("resultado", ProcessosJudiciais(mdi, menu, quadros, vigia, true)));
+        }
+
+        /// <summary>
+        /// The FRE's "Processos Judiciais, Administrativos ou Arbitrais": two processes included and saved, then if asked the
+        /// first deleted, the other edited and the screen saved again, and read back.
+        /// </summary>
+        private static string ProcessosJudiciais(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia,
+            bool editarDepoisDeSalvar = false)
         {
             TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioProcessoJudicial" && q.CodigoTipoDocumento == 2);
             Form tela = Abrir(mdi, menu, quadro, vigia);
@@ -373,11 +388,130 @@ namespace Torvazo.Formularios.Testes
                 Clicar((Control)Campo(grade, "btnSalvar"));
             }
             Clicar((Control)Campo(tela, "btnSalvar"));
+            if (editarDepoisDeSalvar)
+                ExcluirEEditarAOutra(tela, grade, vigia, "txtJuizoInstancia", "Vara 3", "btnSalvar");
             Assert.Empty(vigia.Dialogos.Where(EhErro));
 
             IList<ProcessoJudicial> gravados = new ProcessoJudicialGerenciador(quadro.NumeroSequencialDocumento).Listar(quadro.NumeroSequencialDocumento);
             return string.Join(" / ", gravados.Select(p => p.TextoIdentificacaoJuizoInstancia + " "
                 + p.DataInstauracaoProcesso.ToString("dd/MM/yyyy")).OrderBy(p => p));
+        }
+
+        [Fact]
+        public void ParteContraria_PrimeiroExcluidoEOutroEditadoDepoisDeSalvar_GuardadosComAsPartesEscolhidas()
+        {
+            Assert.Equal("Vara 3 01/03/2014 parte 1 contrária 1", ExecutarNoDominio(ParteContraria));
+        }
+
+        /// <summary>
+        /// The FRE's "Processos ... Parte Contrária": two processes included (Parte and Parte contrária each the list's first
+        /// option) and the screen saved, the first deleted and the other edited, saved: the processes read back.
+        /// </summary>
+        private static void ParteContraria()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioProcessoJudicialParteContrariaAdministra" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgProcessosJudiciaisParteContrariaAdministrador");
+                foreach (string[] linha in new[] { new[] { "Vara 1", "01/02/2014" }, new[] { "Vara 2", "01/03/2014" } })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    foreach (string combo in new[] { "cboEspecieProcesso", "cboParteProcessoJudicial", "cboParteContrariaProcessoJudicial", "cboTipoProcesso", "cmbChancePerda" })
+                        ((ComboBox)Campo(tela, combo)).SelectedIndex = 1;
+                    Digitar(tela, "txtJuizoInstancia", linha[0]);
+                    Digitar(tela, "mtxtDataInstauracao", linha[1]);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                ExcluirEEditarAOutra(tela, grade, vigia, "txtJuizoInstancia", "Vara 3", "btnSalvar");
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", new ProcessoJudicialParteContrariaAdministradorGerenciador(quadro.NumeroSequencialDocumento)
+                    .Listar(quadro.NumeroSequencialDocumento).Select(p => p.TextoIdentificacaoJuizoInstancia + " " + p.DataInstauracaoProcessoParteContraria.ToString("dd/MM/yyyy")
+                    + " parte " + p.CodigoParteProcessoJudicial + " contrária " + p.CodigoParteContrariaProcessoJudicial)));
+            });
+        }
+
+        [Fact]
+        public void RelacaoDeSubordinacao_PrimeiraExcluidaEOutraEditadaDepoisDeSalvar_GuardadasAssim()
+        {
+            Assert.Equal("PESSOA DOIS Gerente", ExecutarNoDominio(RelacaoDeSubordinacao));
+        }
+
+        /// <summary>
+        /// The FRE's "Relações de Subordinação": two lines included and the screen saved, the first deleted and the other's
+        /// position edited, saved: the lines read back.
+        /// </summary>
+        private static void RelacaoDeSubordinacao()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioRelacaoSubordinacao" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgRelacaoSubordinacao");
+                foreach (string[] linha in new[] { new[] { "ADMIN UM", "52998224725", "PESSOA UM", "11144477735" },
+                    new[] { "ADMIN DOIS", "39053344705", "PESSOA DOIS", "15350946056" } })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    ((Control)Campo((Control)Campo(tela, "txtNomeAdministrador"), "txtCustomizado")).Text = linha[0];
+                    ((Control)Campo((Control)Campo(tela, "txtNomePessoaRelacionada"), "txtCustomizado")).Text = linha[2];
+                    Digitar(tela, "mtxtCpfAdministrador", linha[1]);
+                    Digitar(tela, "mtxtCpf", linha[3]);
+                    foreach (string combo in new[] { "cmbTipoRelacao", "cmbSubordinacao" })
+                        ((ComboBox)Campo(tela, combo)).SelectedIndex = 1;
+                    Digitar(tela, "txtCargoFuncao", "Diretor");
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                ExcluirEEditarAOutra(tela, grade, vigia, "txtCargoFuncao", "Gerente", "btnSalvar");
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", new HistoricoRelacaoSubordinacaoAdministradorEmissorGerenciador(quadro.NumeroSequencialDocumento)
+                    .RetornarLista().Select(h => h.PessoaSubordinadaAdministradorCadastroPessoa.NomePessoa + " " + h.DescricaoCargoFuncaoPessoaSubordinada)));
+            });
+        }
+
+        [Fact]
+        public void ReducaoDeCapital_DuasClassesGuardadasComONome_UmaExcluidaSemErro()
+        {
+            Assert.Equal("Classe A 100 / Classe B 200|Classe B 200|", ExecutarNoDominio(ReducaoDeCapital));
+        }
+
+        /// <summary>
+        /// The FRE's "Reduções de Capital": a reduction of 300 preferred shares with two class lines (the class list's first
+        /// and second option), saved: its classes read back; then, the screen opened again, the first class line deleted and
+        /// saved: read back again, and the error boxes.
+        /// </summary>
+        private static void ReducaoDeCapital()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioReducaoCapitalEmissor" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Clicar((Control)Campo((Control)Campo(tela, "gvcReducaoDoCapitalDoEmissor"), "btnIncluir"));
+                foreach (string[] campo in new[] { new[] { "txtDataDeLiberacao", "01/02/2014" }, new[] { "txtValorTotalReducao", "1000,00" },
+                    new[] { "txtQuantidadeAcaoOrdinarias", "0" }, new[] { "txtQuantidadeAcaoPreferenciais", "300" }, new[] { "txtQuantidadeTotalAcoes", "300" } })
+                    Digitar(tela, campo[0], campo[1]);
+                Clicar((Control)Campo((Control)Campo(tela, "gvcReducaoDoCapitalDoEmissor"), "btnSalvar"));
+                GridViewCustomizado classes = (GridViewCustomizado)Campo(tela, "gvcCapitalSocialPorClasseAcoes");
+                for (int i = 0; i < 2; i++)
+                {
+                    Clicar((Control)Campo(classes, "btnIncluir"));
+                    ((ComboBox)Campo(tela, "cboClasseAcaoPreferencial")).SelectedIndex = i;
+                    Digitar(tela, "txtQuantidadeAcaoPorClasse", (100 * (i + 1)).ToString());
+                    Clicar((Control)Campo(classes, "btnSalvar"));
+                }
+                Func<string> gravadas = () => string.Join(" / ", new ReducaoCapitalEmissorGerenciador(quadro.NumeroSequencialDocumento).ListarDadosCompletosReducaoCapitalEmissor()
+                    .SelectMany(r => r.HistoricosReducaoCapitalEmissorClasse).Select(c => c.DetalheDominio.DescricaoOpcaoDominio.Trim() + " " + c.QuantidadeAcao.ToString("0")));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                string antes = gravadas();
+                tela.Close();
+                Application.DoEvents();
+                tela = Abrir(mdi, menu, quadro, vigia);
+                classes = (GridViewCustomizado)Campo(tela, "gvcCapitalSocialPorClasseAcoes");
+                Excluir(classes, 0, vigia);
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", antes + "|" + gravadas() + "|" + string.Join(" / ", vigia.Dialogos.Where(EhErro)));
+            });
         }
 
         [Fact]
@@ -586,16 +720,31 @@ namespace Torvazo.Formularios.Testes
         /// </summary>
         private static void Excluir(GridViewCustomizado grade, int linha, VigiaDeDialogos vigia)
         {
+            ClicarLinha(grade, linha);
+            vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+            vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
+            Clicar((Control)Campo(grade, "btnExcluir"));
+            vigia.TelaPreenchida = null;
+        }
+
+        private static void ClicarLinha(GridViewCustomizado grade, int linha)
+        {
             DataGridView dados = grade.DataGridView;
             System.Drawing.Rectangle celula = dados.GetCellDisplayRectangle(dados.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible).ColumnIndex, linha, false);
             MouseEventArgs clique = new MouseEventArgs(MouseButtons.Left, 1, celula.X + 2, celula.Y + 2, 0);
             foreach (string evento in new[] { "OnMouseDown", "OnMouseUp" })
                 typeof(DataGridView).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dados, new object[] { clique });
             Application.DoEvents();
-            vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-            vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
-            Clicar((Control)Campo(grade, "btnExcluir"));
-            vigia.TelaPreenchida = null;
+        }
+
+        /// <summary>After the screen's Salvar: the first line deleted, the other (then first) clicked, a field edited, both saved.</summary>
+        private static void ExcluirEEditarAOutra(Form tela, GridViewCustomizado grade, VigiaDeDialogos vigia, string campo, string texto, string salvar)
+        {
+            Excluir(grade, 0, vigia);
+            ClicarLinha(grade, 0);
+            Digitar(tela, campo, texto);
+            Clicar((Control)Campo(grade, "btnSalvar"));
+            Clicar((Control)Campo(tela, salvar));
         }
     }
 }
