@@ -869,6 +869,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     jornal.TipoAcaoRealizada = TipoAcaoRealizada.NenhumaAcaoRealizada;
                 }
                 _formularioCadastralGerenciador.AtribuirFormularioCadastral(formularioCadastral);
+                // The journals are read back with the ids the save gave them, so that a journal deleted afterwards is deleted by its own id.
+                PopulaGridJornaisEmssorDivulgaInformacoes();
 
                 this.PopulaListaTextBoxCustomizadoPaisOrigem();
                 this.PopulaListaTextBoxCustomizadoPaisValoresMobiliariosCustodiados();
