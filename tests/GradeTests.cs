@@ -515,6 +515,39 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void DadosGeraisFca_JornalExcluidoDepoisDeSalvar_NaoVolta()
+        {
+            Assert.Equal("Diário oficial RJ", ExecutarNoDominio(JornaisDosDadosGerais));
+        }
+
+        /// <summary>
+        /// The FCA's "Dados Gerais": two journals included and the screen saved, then the first deleted and the screen saved:
+        /// the journals read back.
+        /// </summary>
+        private static void JornaisDosDadosGerais()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioDadosGerais");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgCustomizadoJornaisEmssorDivulgaInformacoes");
+                foreach (string uf in new[] { "SP", "RJ" })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    ((TextBoxCustomizado)Campo(tela, "txtCustomizadoNomeJornal")).Text = "Diário oficial";
+                    ((TextBoxCustomizado)Campo(tela, "txtCustomizadoSiglaUf")).Text = uf;
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Excluir(grade, 0, vigia);
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", new JornalGerenciador().Listar(quadro.NumeroSequencialDocumento)
+                    .Select(j => j.NomeJornal + " " + j.Estado.SiglaEstado)));
+            });
+        }
+
+        [Fact]
         public void ValoresMobiliarios_LinhaIncluidaMantemOsTitulosEAsColunasOcultas()
         {
             Assert.Equal("Classe de ação preferencial,Composição dos BDRs/Units,Código de negociação,Data de início da listagem,Data de início da negociação,"
