@@ -42,7 +42,7 @@ namespace Torvazo.Formularios.Testes
                 dominio.DoCallBack(CriarDocumentos);
                 Assert.Equal("", dominio.GetData("falha"));
                 Assert.Equal(0, dominio.GetData("erros"));
-                Assert.Equal("1 2 3 4 6", dominio.GetData("tipos"));
+                Assert.Equal("1 3 4 6 8", dominio.GetData("tipos"));
                 // The securitizadora's security, expanded down to its issue and series.
                 Assert.Equal("Emissão: 1 - Série: 1", dominio.GetData("serie"));
             }
@@ -347,7 +347,7 @@ namespace Torvazo.Formularios.Testes
             try
             {
                 dominio.DoCallBack(SalvarFreDepoisDeRecusado);
-                Assert.Equal("2 01/01/" + DateTime.Now.Year, dominio.GetData("documentos"));
+                Assert.Equal("8 01/01/" + DateTime.Now.Year, dominio.GetData("documentos"));
                 Assert.Equal("", dominio.GetData("falha"));
                 // The refused save's box alone.
                 Assert.Equal(1, dominio.GetData("erros"));
@@ -505,6 +505,83 @@ namespace Torvazo.Formularios.Testes
             {
                 File.Delete(programa);
             }
+        }
+
+        [Fact]
+        public void NovoFre_De2016EmDiante_EhONovoFreDaVersaoDoAnoEVoltaImportado()
+        {
+            string programa = BancoDadosDeTeste.CriarLinkDoPrograma("DocumentoTests");
+            try
+            {
+                Assert.Equal("2 1 2015 FRE, 8 2 2018 FRE, 8 3 2025 FRE|Importado sucesso|8 3 2025|Nome CPF % de participação nas reuniões|",
+                    BancoDadosDeTeste.ExecutarComoPrograma(_pasta, programa, NovoFreExportadoEImportado));
+            }
+            finally
+            {
+                File.Delete(programa);
+            }
+        }
+
+        /// <summary>
+        /// FREs made by Formulário → Novo whose last fiscal years are 2014, 2017 and 2024 (each year's dates left twice): the
+        /// stored type, version and reference year, and the type item the screen showed; then the 2025 one exported, Excluir
+        /// and Importar of its file: the import's message, the FRE the tree lists again, the captions of its Composição da
+        /// Administração opened from the tree, and the errors shown.
+        /// </summary>
+        private static void NovoFreExportadoEImportado()
+        {
+            ExportacaoTests.Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                int registro = ExportacaoTests.Versoes(mdi).Single().NumeroSequencialRegistroNorrovio;
+                List<string> itens = new List<string>();
+                foreach (int ultimo in new[] { 2014, 2017, 2024 })
+                {
+                    ExportacaoTests.Clicar(mdi, "btnNovo_Click");
+                    Escolher(mdi.MdiChildren.Single(f => f is FormularioInformacoesPeriodicasEventuais), registro, TipoDocumento.FormularioReferencia);
+                    Application.DoEvents();
+                    Form novo = mdi.MdiChildren.Single(f => f is FormularioDocumento);
+                    Preencher(novo, "mtxtDataTerminoExSoEmCurso", "31/12/" + (ultimo + 1));
+                    for (int vez = 0; vez < 2; vez++)
+                    {
+                        Preencher(novo, "mtxtDataInicioUltimoExSo", "01/01/" + ultimo);
+                        Preencher(novo, "mtxtDataTerminoUltimoExSo", "31/12/" + ultimo);
+                    }
+                    itens.Add(Campo<ComboBox>(novo, "cmbTipoDocumento").Text.Substring(0, 3));
+                    Invocar(novo, "btnSalvar_Click");
+                    Application.DoEvents();
+                    novo.Close();
+                }
+                Func<IEnumerable<Documento>> fres = () => new DocumentoGerenciador().ListarPorRegistroNorrovio(registro)
+                    .Where(d => d.CodigoTipoDocumento != (int)TipoDocumento.FormularioCadastral).OrderBy(d => d.DataReferenciaDocumento);
+                string salvos = string.Join(", ", fres().Select((d, i) => d.CodigoTipoDocumento + " " + d.NumeroVersaoGrupoQuadroCampo + " " + d.DataReferenciaDocumento.Year + " " + itens[i]));
+                typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                ExportacaoTests.Selecionar(mdi, ExportacaoTests.Versoes(mdi).Single(v => v.NumeroSequencialDocumento == fres().Last().NumeroSequencialDocumento));
+                ExportacaoTests.Clicar(mdi, "Exportar_Click");
+                ExportacaoTests.Clicar(mdi, "btnExcluirDocumento_Click");
+                AppDomain.CurrentDomain.SetData("arquivo", Directory.GetFiles((string)AppDomain.CurrentDomain.GetData("pasta"), "*.bre").Single());
+                dialogos.Clear();
+                ExportacaoTests.Clicar(mdi, "btnImportar_Click");
+                string importacao = dialogos.Last().Substring(dialogos.Last().IndexOf(": ") + 2);
+                Documento importado = fres().Last();
+                TreeNodeGrupoQuadroCampoSubCampo versao = ExportacaoTests.Versoes(mdi).Single(v => v.NumeroSequencialDocumento == importado.NumeroSequencialDocumento);
+                versao.ExpandAll();
+                TreeNodeGrupoQuadroCampoSubCampo composicao = Todos(versao.Nodes).Single(n => n.CodigoGrupoQuadroCampo == 875);
+                string textos;
+                using (FormulariosTests.VigiaDeDialogos vigia = new FormulariosTests.VigiaDeDialogos())
+                {
+                    ExportacaoTests.Selecionar(mdi, composicao);
+                    Form tela = FormulariosTests.Abrir(mdi, versao.TreeView, composicao, vigia);
+                    textos = string.Join(" ", new[] { "lblNomeMembro", "lblCpfMembro", "lblPercentualParticipacao" }.Select(c => Campo<Label>(tela, c).Text));
+                    tela.Close();
+                }
+                return salvos + "|" + importacao + "|" + importado.CodigoTipoDocumento + " " + importado.NumeroVersaoGrupoQuadroCampo + " "
+                    + importado.DataReferenciaDocumento.Year + "|" + textos + "|" + string.Join(" / ", dialogos.Where(FormulariosTests.EhErro));
+            });
+        }
+
+        private static IEnumerable<TreeNodeGrupoQuadroCampoSubCampo> Todos(TreeNodeCollection nos)
+        {
+            return nos.OfType<TreeNodeGrupoQuadroCampoSubCampo>().SelectMany(n => new[] { n }.Concat(Todos(n.Nodes)));
         }
 
         /// <summary>

@@ -103,8 +103,7 @@ namespace Torvazo.Formularios.Entidades
         DesmobilizacaoTotalDesmaterializacaoParcial = NovoFormularioReferencia,
         DISPONIBILIZACAODOCUMENTOS = NovoFormularioReferencia,
         DMP = NovoFormularioReferencia,
-        // The document screen keeps the FRE item (2) selected and clears itself when the stored type differs from it.
-        Documentos_de_Referencia = FormularioReferencia,
+        Documentos_de_Referencia = NovoFormularioReferencia,
         DVA = NovoFormularioReferencia,
         EStatutoAumentoCapital = NovoFormularioReferencia,
         FormRefCanc = NovoFormularioReferencia,

@@ -860,7 +860,7 @@ namespace Torvazo.Formularios.Negocios
                             // The FRE type comes from _codigoTipoDocumento, not a fixed code. The
                             // import below accepts type 2 or 8 and picks the new or old reference
                             // form by comparing _codigoTipoDocumento with
-                            // TipoDocumento.FormularioReferencia.
+                            // TipoDocumento.NovoFormularioReferencia.
                             vendaNegocios.AtribuirTipoDocumento(_codigoTipoDocumento);
                         }
                         else
@@ -934,7 +934,7 @@ namespace Torvazo.Formularios.Negocios
                                 }
                             }
 
-                            if (_codigoTipoDocumento == TipoDocumento.FormularioReferencia.GetHashCode())
+                            if (_codigoTipoDocumento == TipoDocumento.NovoFormularioReferencia.GetHashCode())
                             {
                                 ImportarNovoFormularioReferencia(documento, caminhoDestinoDocumento, documentoReferenciaImportado);
                             }

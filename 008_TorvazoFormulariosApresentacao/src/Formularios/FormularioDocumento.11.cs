@@ -260,7 +260,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                             _documentoGerenciador.AtribuirTipoDocumento((int)TipoDocumento.Documentos_de_Referencia);
                         }
                     }
-                    else if (int.Parse(mtxtReferencia.Text) >= 2016 && _documentoGerenciador.RetornarTipoDocumento() == (int)TipoDocumento.Demonstracoes_Financeiras_Padronizadas)
+                    else if (int.Parse(mtxtReferencia.Text) >= 2016)
                     {
                         _documentoGerenciador.AtribuirTipoDocumento((int)TipoDocumento.Documentos_de_Referencia);
                     }

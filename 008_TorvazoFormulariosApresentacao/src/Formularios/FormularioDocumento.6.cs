@@ -450,6 +450,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             if (codigoOpcao == (int)TipoDocumento.LinkPreliminares)
                 codigoOpcao = (int)TipoDocumento.DemonstracoesFinanceiras;
 
+            // The FRE from 2016 on (type 8, which the type list leaves out) is shown as the FRE item.
+            if (combo == cmbTipoDocumento && codigoOpcao == (int)TipoDocumento.NovoFormularioReferencia)
+                codigoOpcao = (int)TipoDocumento.FormularioReferencia;
+
             for (int i = 0; i < combo.Items.Count; i++)
             {
                 itensCombo.Add((DetalheDominio)combo.Items[i]);

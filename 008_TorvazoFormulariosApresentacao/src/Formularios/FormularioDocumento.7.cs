@@ -39,7 +39,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     if (codigoDetalheDominio > 0)
                     {
                         // evitar que os dados sejam perdidos quando o tipo de documento nao mudar
-                        if (_documentoGerenciador.RetornarTipoDocumento() != codigoDetalheDominio)
+                        // (the FRE item stands also for the FRE from 2016 on, whose type its dates set)
+                        if (_documentoGerenciador.RetornarTipoDocumento() != codigoDetalheDominio &&
+                            !(codigoDetalheDominio == (int)TipoDocumento.FormularioReferencia && _documentoGerenciador.RetornarTipoDocumento() == (int)TipoDocumento.NovoFormularioReferencia))
                         {
                             // quando importado o documento, nao limpar os dados
                             if (_documentoGerenciador.RetornarTipoDocumento() != (int)TipoDocumento.Importado)

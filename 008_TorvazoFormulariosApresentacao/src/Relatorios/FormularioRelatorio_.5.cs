@@ -132,10 +132,10 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 						bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.InformacoesFinanceirasSelecionadas.Partes.NivelDeEndividamentoDoEmissor());
 
 					// The same group code maps to different report parts, depending on whether the
-					// open document is a reference form.
+					// open document is the FRE from 2016 on (type 8).
 					if (node.CodigoGrupoQuadroCampo == 803)
 					{
-						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.FormularioReferencia)
+						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.NovoFormularioReferencia)
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.InformacoesFinanceirasSelecionadas.Partes.Obrigacao());
 						else
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.InformacoesFinanceirasSelecionadas.Partes.Dividas());
@@ -161,7 +161,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
 					if (node.CodigoGrupoQuadroCampo == 843)
 					{
-						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.FormularioReferencia)
+						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.NovoFormularioReferencia)
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.AtivosRelevantes.Partes.AtivosIntangiveis());
 						else
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.AtivosRelevantes.Partes.Patentesmarcaslicencas());
@@ -175,7 +175,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
 					if(node.CodigoGrupoQuadroCampo == 874)
 					{
-						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.FormularioReferencia)
+						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.NovoFormularioReferencia)
 						{
 							// The printed layout follows the document's group version. Versions
 							// below 3 use one layout, and version 3 and above use the 2018 layout.
@@ -190,7 +190,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
 					if (node.CodigoGrupoQuadroCampo == 875)
 					{
-						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.FormularioReferencia)
+						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.NovoFormularioReferencia)
 						{
 							if (_documento.NumeroVersaoGrupoQuadroCampo < 3)
 								bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.AssembleiaEAdministracao.Partes.CargoFuncaoNovo());
@@ -209,7 +209,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
 					if (node.CodigoGrupoQuadroCampo == 881)
 					{
-						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.FormularioReferencia)
+						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.NovoFormularioReferencia)
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.RemuneracaoDosAdministradores.Partes.RemuneracaoReconhecidaAdministradoresNovo());
 						else
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.RemuneracaoDosAdministradores.Partes.RemuneracaoReconhecidaAdministradores());
@@ -217,7 +217,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
 					if (node.CodigoGrupoQuadroCampo == 890)
 					{
-						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.FormularioReferencia)
+						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.NovoFormularioReferencia)
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.RemuneracaoDosAdministradores.Partes.RemunMaxMinMediaNovo());
 						else
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.RemuneracaoDosAdministradores.Partes.RemunMaxMinMedia());
@@ -225,7 +225,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
 					if (node.CodigoGrupoQuadroCampo == 898)
 					{
-						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.FormularioReferencia)
+						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.NovoFormularioReferencia)
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.Controle.Partes.AcionistasControladoresNovo());
 						else
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.Controle.Partes.AcionistasControladores());
@@ -236,7 +236,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
 					if (node.CodigoGrupoQuadroCampo == 904)
 					{
-						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.FormularioReferencia)
+						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.NovoFormularioReferencia)
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.TransacoesComPartesRelacionadas.Partes.TransacoesComPartesRelacionadasNovo());
 						else
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.TransacoesComPartesRelacionadas.Partes.TransacoesComPartesRelacionadas());
@@ -256,7 +256,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
 					if (node.CodigoGrupoQuadroCampo == 928)
 					{
-						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.FormularioReferencia)
+						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.NovoFormularioReferencia)
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.ValoresMobiliarios.Partes.DireitosEstatutariosDasAcoesNovo());
 						else
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.ValoresMobiliarios.Partes.DireitosEstatutariosDasAcoes());
@@ -264,7 +264,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
 					if (node.CodigoGrupoQuadroCampo == 929)
 					{
-						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.FormularioReferencia)
+						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.NovoFormularioReferencia)
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.ValoresMobiliarios.Partes.NegociacaoDeValoresMobiliariosNovo());
 						else
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.ValoresMobiliarios.Partes.NegociacaoDeValoresMobiliarios());
@@ -272,9 +272,9 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
 					if (node.CodigoGrupoQuadroCampo == 931)
 					{
-						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.FormularioReferencia)
+						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.NovoFormularioReferencia)
 						{
-                            // For reference forms this branch also depends on version. Versions
+                            // For the FRE from 2016 on this branch also depends on version. Versions
                             // above 2 pick OutrosValoresMobiliariosEmitidos, the same part used
                             // for other document types. Versions 2 and below pick the Novo part.
                             if (_documento.NumeroVersaoGrupoQuadroCampo >2)
@@ -300,7 +300,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
 
 					if (node.CodigoGrupoQuadroCampo == 915)
 					{
-						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.FormularioReferencia)
+						if (_documento.CodigoTipoDocumento == (Int32)TipoDocumento.NovoFormularioReferencia)
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.PlanosDeRecompraTesouraria.Partes.MovimentacaoDoValsMobiliarios2016());
 						else
 							bytes = PrepararRelatorio(node, new RelatorioFormularioReferencia.PlanosDeRecompraTesouraria.Partes.MovimentacaoDoValsMobiliarios());
