@@ -385,6 +385,51 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void NovoFre_ReaproveitandoOAnterior_TrazAComposicaoDaAdministracao()
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(ReaproveitarFreAnterior);
+                Assert.Equal("", dominio.GetData("falha"));
+                Assert.Equal("2025: MARIA SILVA, 2026: MARIA SILVA", dominio.GetData("composicao"));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        /// <summary>
+        /// Formulário → Novo: an FRE of 31/12/2025 with one person put in its Composição da Administração through its manager,
+        /// then one of 31/12/2026, the question "use the previous document's data" answered Yes: each FRE's Composição.
+        /// </summary>
+        private static void ReaproveitarFreAnterior()
+        {
+            NaJanelaPrincipal((mdi, registro, ano) =>
+            {
+                foreach (int ultimo in new[] { 2024, 2025 })
+                {
+                    Novo(mdi, registro, TipoDocumento.FormularioReferencia, formulario =>
+                    {
+                        Preencher(formulario, "mtxtDataTerminoExSoEmCurso", "31/12/" + (ultimo + 1));
+                        Preencher(formulario, "mtxtDataInicioUltimoExSo", "01/01/" + ultimo);
+                        Preencher(formulario, "mtxtDataTerminoUltimoExSo", "31/12/" + ultimo);
+                    });
+                    if (ultimo == 2024)
+                    {
+                        Documento fre = new DocumentoGerenciador().ListarPorRegistroNorrovio(registro).Single();
+                        new AdministradorMembroConselhoFiscalNovoGerenciador(fre).Salvar(
+                            new AdministradorMembroConselhoFiscal { Documento = fre, PessoaMembro = new Pessoa { NomePessoa = "MARIA SILVA" } });
+                    }
+                }
+                AppDomain.CurrentDomain.SetData("composicao", string.Join(", ", new DocumentoGerenciador().ListarPorRegistroNorrovio(registro)
+                    .OrderBy(d => d.DataReferenciaDocumento).Select(d => d.DataReferenciaDocumento.Year + ": " + string.Join(" ",
+                        new AdministradorMembroConselhoFiscalNovoGerenciador(d).Listar(d.NumeroSequencialDocumento).Select(a => a.PessoaMembro.NomePessoa)))));
+            });
+        }
+
+        [Fact]
         public void AuditorDoFre_DataDoResponsavelDigitadaEPaisEscolhido_ListaOsEstadosDoPais()
         {
             AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);

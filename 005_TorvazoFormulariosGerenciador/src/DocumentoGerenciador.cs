@@ -531,6 +531,7 @@ namespace Torvazo.Formularios.Gerenciador
             using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required))
             {
                 _documentoNegocios.ReaproveitarFormularioCadastral(numeroSequencialDocumentoNovo, numeroSequencialDocumentoAntigo);
+                scope.Complete();
             }
         }
 
@@ -544,6 +545,7 @@ namespace Torvazo.Formularios.Gerenciador
             using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required))
             {
                 _documentoNegocios.ReaproveitarFormularioReferencia(numeroSequencialDocumentoNovo, numeroSequencialDocumentoAntigo);
+                scope.Complete();
             }
         }
 
@@ -557,6 +559,7 @@ namespace Torvazo.Formularios.Gerenciador
             using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required))
             {
                 _documentoNegocios.ReaproveitarNovoFormularioReferencia(numeroSequencialDocumentoNovo, numeroSequencialDocumentoAntigo, codigoTipoDocumento);
+                scope.Complete();
             }
         }
 
@@ -603,6 +606,7 @@ namespace Torvazo.Formularios.Gerenciador
             using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required))
             {
                 _documentoNegocios.ReaproveitarFormularioITRDFP(numeroSequencialDocumentoNovo, numeroSequencialDocumentoAntigo, numeroSequencialDocumentoITRAnoAnterior, numeroSequencialDocumentoDFPAnterior, compatibilizarBalancos, tipoCompatibilizacao);
+                scope.Complete();
             }
         }
 
@@ -616,6 +620,7 @@ namespace Torvazo.Formularios.Gerenciador
             using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required))
             {
                 _documentoNegocios.ReaproveitarFormularioSecuritizadora(numeroSequencialDocumentoNovo, numeroSequencialDocumentoAntigo, novaVersao);
+                scope.Complete();
             }
         }
 
