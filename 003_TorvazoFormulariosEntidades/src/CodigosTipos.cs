@@ -102,19 +102,22 @@ namespace Torvazo.Formularios.Entidades
         Calendario = NovoFormularioReferencia,
         DesmobilizacaoTotalDesmaterializacaoParcial = NovoFormularioReferencia,
         DISPONIBILIZACAODOCUMENTOS = NovoFormularioReferencia,
-        DMP = NovoFormularioReferencia,
+        // RemuneracaoOrgaosNovoNegocios gives FormularioReferencia where the paid members' count (QTE_MEMB_REMU_ORGO) is written.
+        DMP = FormularioReferencia,
         // The document screen keeps the FRE item (2) selected and clears itself when the stored type differs from it.
         Documentos_de_Referencia = FormularioReferencia,
         DVA = NovoFormularioReferencia,
         EStatutoAumentoCapital = NovoFormularioReferencia,
         FormRefCanc = NovoFormularioReferencia,
-        Formulario549_2016 = NovoFormularioReferencia,
+        // DireitoClasseEspecieAcaoNovoNegocios gives it where the redeemable columns are written (InformacaoTrimestral in the Dados).
+        Formulario549_2016 = InformacoesTrimestrais,
         FormularioCadastralResumido = NovoFormularioReferencia,
         FormularioCadastralVarejo = NovoFormularioReferencia,
         FormularioCadastroDadosIndependente = NovoFormularioReferencia,
         FormularioComplemento = NovoFormularioReferencia,
         FormularioControleAcionario = NovoFormularioReferencia,
-        FormularioCotacoesValoresMobiliarios = NovoFormularioReferencia,
+        // CotacaoValoresMobiliariosNovoNegocios gives it where the average price is written (ITR in the Dados).
+        FormularioCotacoesValoresMobiliarios = InformacoesTrimestrais,
         FormularioReferenciaNovo = NovoFormularioReferencia,
         FormularioTransacoesPartesRelacionadasNovo = NovoFormularioReferencia,
         FormVox = NovoFormularioReferencia,

@@ -310,7 +310,7 @@ namespace Torvazo.Formularios.Entidades
         IndRestricaoCirculacao = RestricaoCirculacao,
         RestricaoCirculacaoOutrosValores = RestricaoCirculacao,
         ClasseAcaoOuCda = EspecieAcaoOuCda,
-        ClasseAcaoOuCdaPreferencialRecursivo = EspecieAcaoOuCda,
+        ClasseAcaoOuCdaPreferencialRecursivo = EspecieAcao,
         EspecieAcaoOuCdaRecibo = EspecieAcaoOuCda,
         CodTipoOrgao = OrgaoAdministracao,
         DeclaracaoConselheiro = OrgaoAdministracao,

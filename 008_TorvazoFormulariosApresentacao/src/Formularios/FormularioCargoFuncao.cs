@@ -869,7 +869,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             try
             {
-                this.mtxtDataEleicao.Validar(false, false);
+                this.mtxtDataEleicao.Validar(true, false);
                 this._gerenciador.AtribuirDataEleicao(this.mtxtDataEleicao.Text.Trim());
                 isValido = true;
             }

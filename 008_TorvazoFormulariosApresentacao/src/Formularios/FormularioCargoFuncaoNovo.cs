@@ -1030,7 +1030,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 			{
 				// Date fields keep the typed text on any failure so the user can correct it. The
 				// control's own check runs before the manager receives the value.
-				mtxtDataEleicao.Validar(false, false);
+				mtxtDataEleicao.Validar(true, false);
 				_gerenciador.AtribuirDataEleicao(mtxtDataEleicao.Text.Trim());
 				passou = true;
 			}

@@ -1041,7 +1041,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // Election and inauguration dates are first checked by the masked box, so a date
                 // it rejects never reaches the manager. Birth date does the opposite: the manager
                 // gets it before the box's check.
-                mtxtDataEleicao.Validar(false,false);
+                mtxtDataEleicao.Validar(true,false);
                 _gerenciador.AtribuirDataEleicao(mtxtDataEleicao.Text.Trim());
                 isValido = true;
             }

@@ -637,6 +637,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             mtxtNumeroMandato.Text = String.Empty;
             mtxtPercParticipacaoReuniao.Text = String.Empty;
             cbmTipoAuditoria.SelectedIndex = -1;
+            // Under Mono a bound combo cleared from any item but its first falls back to the first
+            // (its list's position); cleared once more it stays blank and reads as no choice, as on .NET.
+            cmbCargo.SelectedIndex = -1;
+            cmbDiretoriaConselhoComite.SelectedIndex = -1;
+            cbmTipoAuditoria.SelectedIndex = -1;
             // Only the grid binding is dropped here. _lstCondenacoes keeps its entries.
             gridCondenacao.DataGridDataSource = null;
             

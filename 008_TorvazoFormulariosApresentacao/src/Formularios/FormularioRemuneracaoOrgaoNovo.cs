@@ -583,7 +583,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         }
 
         /// <summary>
-        /// An item the list already contains replaces the selected row, and anything else is
+        /// The edited item replaces the selected row, and a new one is
         /// appended. A null data source, or a selected row past the end, changes nothing.
         /// </summary>
         private void AdicionarAtualizaGrid(RemuneracaoNovoTemp remTemp)
@@ -592,9 +592,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             if (source == null)
                 return;
 
-            // Contains relies on RemuneracaoNovoTemp's equality, and the save handler always
-            // passes a newly built instance.
-            if (source.Contains(remTemp))
+            // The save handler always passes a newly built instance (no equality of its own): a
+            // selected row is the one being edited, and no selection (-1, after Incluir) is a new one.
+            if (dgvRem.LinhaSelecionada != -1)
             {
                 if (source.Count > dgvRem.LinhaSelecionada)
                 {
