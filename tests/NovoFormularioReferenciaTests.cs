@@ -117,12 +117,12 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void Composicao_DataDaEleicaoVaziaNaoTomaADoMembroAnterior()
         {
-            Assert.Equal("FormularioCargoFuncao: 30/04/2014 - |FormularioCargoFuncaoNovo2018: 30/04/2014 - |", ExecutarNoDominio(ComposicaoDataEleicao));
+            Assert.Equal("FormularioCargoFuncao: 30/04/2014 -  ADMIN DOIS|FormularioCargoFuncaoNovo2018: 30/04/2014 -  ADMIN DOIS|", ExecutarNoDominio(ComposicaoDataEleicao));
         }
 
         /// <summary>
         /// "Composição da Administração" (the old FRE's and the new one's of 2018 on): a member with an election date and a
-        /// second with none, saved: the dates read back (none for the second).
+        /// second with none, saved: the dates read back (none for the second); the first deleted: the name shown.
         /// </summary>
         private static void ComposicaoDataEleicao()
         {
@@ -143,12 +143,15 @@ namespace Torvazo.Formularios.Testes
                         Clicar((Control)Campo(grade, "btnSalvar"));
                     }
                     Clicar((Control)Campo(tela, "bttSalvar"));
-                    tela.Close();
-                    Application.DoEvents();
                     IEnumerable<AdministradorMembroConselhoFiscal> lidos = formulario == "FormularioCargoFuncao"
                         ? new AdministradorMembroConselhoFiscalGerenciador().Listar(quadro.NumeroSequencialDocumento)
                         : new AdministradorMembroConselhoFiscalNovoGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento }).Listar(quadro.NumeroSequencialDocumento);
-                    resultado += formulario + ": " + string.Join(" - ", lidos.Select(a => a.DataEleicao == DateTime.MinValue ? "" : a.DataEleicao.ToString("dd/MM/yyyy"))) + "|";
+                    resultado += formulario + ": " + string.Join(" - ", lidos.Select(a => a.DataEleicao == DateTime.MinValue ? "" : a.DataEleicao.ToString("dd/MM/yyyy")));
+                    // The first deleted: the other member is shown for editing.
+                    Excluir((GridViewCustomizado)grade, 0, vigia);
+                    resultado += " " + ((Control)Campo((Control)Campo(tela, "txtNomeAuditor"), "txtCustomizado")).Text + "|";
+                    tela.Close();
+                    Application.DoEvents();
                 }
                 AppDomain.CurrentDomain.SetData("resultado", resultado);
             });

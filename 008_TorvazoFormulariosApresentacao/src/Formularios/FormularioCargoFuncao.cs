@@ -514,6 +514,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             else if (!(gvAdministrador.LinhaSelecionada < 0))
             {
+                // The fields were cleared, so the grid's row loads even where it has the deleted row's index.
+                this._linhaSelecionada = -1;
                 OnGridAdministradorDataGridRowSelected(this.gvAdministrador, new DataGridViewRowStateChangedEventArgs(this.gvAdministrador.DataGridView.Rows[gvAdministrador.LinhaSelecionada], DataGridViewElementStates.Selected));
             }
             else

@@ -712,6 +712,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 			{
 				if (gvAdministrador.LinhaSelecionada >= 0)
 				{
+					// The fields were cleared, so the grid's row loads even where it has the deleted row's index.
+					_linhaSelecionada = -1;
 					OnGridAdministradorDataGridRowSelected(gvAdministrador,
 						new DataGridViewRowStateChangedEventArgs(gvAdministrador.DataGridView.Rows[gvAdministrador.LinhaSelecionada], DataGridViewElementStates.Selected));
 
