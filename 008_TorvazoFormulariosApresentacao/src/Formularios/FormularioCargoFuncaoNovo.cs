@@ -712,6 +712,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 			{
 				if (gvAdministrador.LinhaSelecionada >= 0)
 				{
+					// The fields were cleared, so the grid's row loads even where it has the deleted row's index.
+					_linhaSelecionada = -1;
 					OnGridAdministradorDataGridRowSelected(gvAdministrador,
 						new DataGridViewRowStateChangedEventArgs(gvAdministrador.DataGridView.Rows[gvAdministrador.LinhaSelecionada], DataGridViewElementStates.Selected));
 
@@ -1030,7 +1032,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 			{
 				// Date fields keep the typed text on any failure so the user can correct it. The
 				// control's own check runs before the manager receives the value.
-				mtxtDataEleicao.Validar(false, false);
+				mtxtDataEleicao.Validar(true, false);
 				_gerenciador.AtribuirDataEleicao(mtxtDataEleicao.Text.Trim());
 				passou = true;
 			}

@@ -650,6 +650,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 if (gvAdministrador.LinhaSelecionada >= 0)
                 {
+                    // The fields were cleared, so the grid's row loads even where it has the deleted row's index.
+                    _linhaSelecionada = -1;
                     OnGridAdministradorDataGridRowSelected(gvAdministrador, new DataGridViewRowStateChangedEventArgs(gvAdministrador.DataGridView.Rows[gvAdministrador.LinhaSelecionada], DataGridViewElementStates.Selected));
                 }
                 else
@@ -1041,7 +1043,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // Election and inauguration dates are first checked by the masked box, so a date
                 // it rejects never reaches the manager. Birth date does the opposite: the manager
                 // gets it before the box's check.
-                mtxtDataEleicao.Validar(false,false);
+                mtxtDataEleicao.Validar(true,false);
                 _gerenciador.AtribuirDataEleicao(mtxtDataEleicao.Text.Trim());
                 isValido = true;
             }
