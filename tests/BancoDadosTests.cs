@@ -57,7 +57,7 @@ namespace Torvazo.Formularios.Testes
                 && a.GrupoQuadroCampo.NumeroOrdemControle == 1);
             Assert.Equal("ITR.FormularioDemonstracaoFinanceiraITR|1|2|0", quadro.GrupoQuadroCampo.NomeControleRelacionado);
             Assert.Equal("Balanço Patrimonial Ativo", quadro.TituloGrupoQuadroCampo.TituloLiteral.DescricaoLiteral);
-            Assert.Equal(23, arvore.Count);
+            Assert.Equal(24, arvore.Count);
         }
 
         [Fact]
@@ -69,7 +69,7 @@ namespace Torvazo.Formularios.Testes
 
             IList<DetalheDominio> tipos = enderecoNegocios.ListarDominios(1, 1, 0);
 
-            Assert.Equal(new[] { "Estrangeiro", "Nacional" }, new List<DetalheDominio>(tipos).ConvertAll(d => d.DescricaoOpcaoDominio));
+            Assert.Equal(new[] { "Auditor", "Companhia", "Departamento de acionistas", "Escriturador de ações", "Relações com investidores" }, new List<DetalheDominio>(tipos).ConvertAll(d => d.DescricaoOpcaoDominio));
         }
     }
 }
