@@ -61,6 +61,38 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void CaixasComMascara_DaoOTextoComoONet()
+        {
+            using (Form form = new Form())
+            {
+                // The CPF/CNPJ box as FormularioControleAcionarioFRE2016 sets it (pt-BR, digits only), its mask switched
+                // by the screen's person type; the end date of Departamento de Acionistas.
+                MaskedTextBoxCnpj documento = new MaskedTextBoxCnpj();
+                documento.Culture = new System.Globalization.CultureInfo("pt-BR");
+                documento.Mask = "000.000.000-00";
+                documento.TextMaskFormat = MaskFormat.ExcludePromptAndLiterals;
+                MaskedTextBoxData dataFim = new MaskedTextBoxData();
+                form.Controls.Add(documento);
+                form.Controls.Add(dataFim);
+                form.Show();
+
+                documento.Mask = "00.000.000/0000-00";
+                documento.Text = "11444777000161";
+                Assert.Equal("11444777000161", documento.Text);
+                documento.Validar(false);
+                documento.Text = "11444777000162";
+                Assert.Throws<ValorInvalidoExcecao>(() => documento.Validar(false));
+                documento.Mask = "000.000.000-00";
+                documento.Text = "52998224725";
+                Assert.Equal("52998224725", documento.Text);
+
+                dataFim.Text = "01/02/2020";
+                dataFim.Text = null;
+                Assert.Equal("", dataFim.Text.Replace("/", "").Trim());
+            }
+        }
+
+        [Fact]
         public void ValorAcimaDoMaximo_RecusadoAoDigitar_ENaValidacao()
         {
             using (Form form = new Form())

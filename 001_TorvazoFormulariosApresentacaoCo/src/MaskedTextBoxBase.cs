@@ -11,7 +11,6 @@ namespace Torvazo.Formularios.Apresentacao.Controles
     public class MaskedTextBoxBase : MaskedTextBox
     {
         private LiteralGerenciador _literalGerenciador = new LiteralGerenciador();
-        private bool _avisandoAlteracao;
 
         public MaskedTextBoxBase()
             : base()
@@ -19,26 +18,34 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// While TextChanged runs, the text as TextMaskFormat gives it: Mono's MaskedTextBox gives there the
-        /// shown text, prompts included ("2___"), when a keystroke raises it, and the screens' handlers read Text.
+        /// The text as TextMaskFormat gives it, as on .NET: Mono's MaskedTextBox gives the shown text, prompts
+        /// included ("2___"), while a keystroke's TextChanged runs, and the screens' handlers read Text.
+        /// Null sets an empty text, as on .NET (Mono's throws).
         /// </summary>
         public override string Text
         {
             get
             {
-                System.ComponentModel.MaskedTextProvider provedor = _avisandoAlteracao ? MaskedTextProvider : null;
+                System.ComponentModel.MaskedTextProvider provedor = MaskedTextProvider;
                 return provedor == null ? base.Text : provedor.ToString(true, (TextMaskFormat & MaskFormat.IncludePrompt) != 0,
                     (TextMaskFormat & MaskFormat.IncludeLiterals) != 0, 0, provedor.Length);
             }
-            set { base.Text = value; }
+            set { base.Text = value ?? string.Empty; }
         }
 
-        protected override void OnTextChanged(System.EventArgs e)
+        /// <summary>
+        /// The mask; a new one keeps TextMaskFormat, as on .NET (Mono's sets it back to IncludeLiterals, so a
+        /// CPF box turned CNPJ gave "11,222,333/0001-81" in pt-BR).
+        /// </summary>
+        public new string Mask
         {
-            bool avisando = _avisandoAlteracao;
-            _avisandoAlteracao = true;
-            try { base.OnTextChanged(e); }
-            finally { _avisandoAlteracao = avisando; }
+            get { return base.Mask; }
+            set
+            {
+                MaskFormat formato = TextMaskFormat;
+                base.Mask = value;
+                TextMaskFormat = formato;
+            }
         }
 
         #region LiteralTraduzida
