@@ -68,10 +68,11 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         private List<DataGridViewColumn> _colunasAntesDoHandle;
 
         /// <summary>
-        /// These are resource keys for the delete confirmation, not the text shown to the user.
+        /// These are resource keys for the delete confirmation, not the text shown to the user. Without a MensagemErro from
+        /// the screen the grid does not ask: such screens ask in their BotaoExcluirClick.
         /// </summary>
         private string _tituloMensagemErro = "EXCLUIR_ITEM";
-        private string _mensagemErro = "CERTEZA_EXCLUIR";
+        private string _mensagemErro;
 
         #endregion
 
@@ -420,7 +421,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Pede a confirmação (as literais TituloMensagemErro e MensagemErro), deixa o formulário
+        /// Pede a confirmação (as literais TituloMensagemErro e MensagemErro, quando o formulário deu MensagemErro), deixa o formulário
         /// cancelar em OnBeforeDelete e então retira a linha do grid (da lista ligada, quando há,
         /// senão das linhas; não com a exclusão desabilitada), a entrega em ObjetoExcluido e
         /// LinhaAlteracao e dispara BotaoExcluirClick. Sem linha selecionada, nada acontece.
@@ -432,7 +433,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 return;
             }
 
-            if (ExibirMensagens.PerguntaSimNao(this.ParentForm, LiteralTraduzida(_tituloMensagemErro).DescricaoLiteral, LiteralTraduzida(_mensagemErro).DescricaoLiteral, false) != DialogResult.Yes)
+            if (!string.IsNullOrEmpty(_mensagemErro) && ExibirMensagens.PerguntaSimNao(this.ParentForm, LiteralTraduzida(_tituloMensagemErro).DescricaoLiteral, LiteralTraduzida(_mensagemErro).DescricaoLiteral, false) != DialogResult.Yes)
             {
                 return;
             }
