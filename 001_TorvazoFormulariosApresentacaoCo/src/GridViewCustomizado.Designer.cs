@@ -37,6 +37,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             this.dgvCustomizado.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgvCustomizado.TabIndex = 0;
             this.dgvCustomizado.CellClick += new DataGridViewCellEventHandler(this.dgvCustomizado_CellClick);
+            this.dgvCustomizado.ColumnAdded += new DataGridViewColumnEventHandler(this.dgvCustomizado_ColumnAdded);
             this.dgvCustomizado.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(this.dgvCustomizado_DataBindingComplete);
             this.dgvCustomizado.DataError += new DataGridViewDataErrorEventHandler(this.dgvCustomizado_DataError);
             this.dgvCustomizado.HandleCreated += new EventHandler(this.dgvCustomizado_HandleCreated);

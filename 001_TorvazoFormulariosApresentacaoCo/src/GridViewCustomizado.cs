@@ -627,6 +627,42 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             e.ThrowException = false;
         }
 
+        /// <summary>
+        /// The text columns' cells read their value through CelulaTexto (see there).
+        /// </summary>
+        private void dgvCustomizado_ColumnAdded(object sender, DataGridViewColumnEventArgs e)
+        {
+            if (e.Column.CellTemplate != null && e.Column.CellTemplate.GetType() == typeof(DataGridViewTextBoxCell))
+            {
+                e.Column.CellTemplate = new CelulaTexto();
+            }
+        }
+
+        /// <summary>
+        /// A cell whose bound property throws shows no value and reports the exception through DataError, as .NET's grid does
+        /// (Mono's lets it through while it binds, paints or sizes the grid: the program ended, or the grid became a red X).
+        /// </summary>
+        private class CelulaTexto : DataGridViewTextBoxCell
+        {
+            protected override object GetValue(int rowIndex)
+            {
+                try
+                {
+                    return base.GetValue(rowIndex);
+                }
+                catch (Exception ex)
+                {
+                    DataGridViewDataErrorEventArgs erro = new DataGridViewDataErrorEventArgs(ex, ColumnIndex, rowIndex, DataGridViewDataErrorContexts.Display);
+                    ((GridViewCustomizado)DataGridView.Parent).dgvCustomizado_DataError(DataGridView, erro);
+                    if (erro.ThrowException)
+                    {
+                        throw;
+                    }
+                    return null;
+                }
+            }
+        }
+
         #endregion
     }
 }
