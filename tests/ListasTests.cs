@@ -454,5 +454,72 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", lidos.Count + "|" + string.Join(" / ", lidos.Select(p => p.ReservaLucrosParaRecompraAprovado.ToString("0.##", Idioma.Cultura))));
             });
         }
+
+        [Fact]
+        public void PosicaoAcionaria_LinhaVaziaEAcionistasExcluidoEEditadoAposSalvar()
+        {
+            Assert.Equal("|Ana Souza/52998224725/300 AcionistaPai;//0 Outros;//0 AcoesTesouraria;//300 Total", ExecutarNoDominio(SalvarPosicaoAcionaria));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Posição Acionária" opened from the tree, the company chosen in its second
+        /// tree; a line left empty saved in the grid (its CPF's getter throws) and deleted; two shareholders saved, the
+        /// screen saved; then (the screen still open) the first deleted and the other edited, the screen saved; the
+        /// shareholders and the Total line read back through the manager.
+        /// </summary>
+        private static void SalvarPosicaoAcionaria()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioControleAcionarioFRENovo");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                TreeView arvore = (TreeView)Campo(tela, "tvwMenu2");
+                arvore.SelectedNode = arvore.Nodes[0];
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgListaAcionistas");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                grade.Refresh();
+                string erros = string.Join(" ", vigia.Dialogos.Where(EhErro));
+                Excluir(grade, vigia);
+                foreach (string[] acionista in new[] { new[] { "Ana Souza", "52998224725", "100" }, new[] { "Bruno Lima", "11144477735", "200" } })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    ((TextBoxCustomizado)Campo(tela, "txtNomeAcionista")).Text = acionista[0];
+                    Digitar(tela, "mtxtCpfCnpj", acionista[1]);
+                    Digitar(tela, "mtxtQuantidadeAcoesOrdinarias", acionista[2]);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                ClicarLinha(grade, 0);
+                Excluir(grade, vigia);
+                ClicarLinha(grade, 0);
+                Digitar(tela, "mtxtQuantidadeAcoesOrdinarias", "300");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                erros += string.Join(" ", vigia.Dialogos.Where(EhErro));
+
+                List<ControleAcionarioAcionista> lidos = new ControleAcionarioGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento }).Listar(quadro.NumeroSequencialDocumento);
+                AppDomain.CurrentDomain.SetData("resultado", erros + "|" + string.Join(";", lidos.Select(a => a.Pessoa.NomePessoa + "/" + a.Pessoa.IdentificacaoPessoa + "/" + a.QuantidadeAcoesOrdinarias + " " + a.TipoRegistro)));
+            });
+        }
+
+        /// <summary>The line clicked as the user clicks it (the mouse pressed and released on it).</summary>
+        private static void ClicarLinha(GridViewCustomizado grade, int linha)
+        {
+            DataGridView dados = grade.DataGridView;
+            System.Drawing.Rectangle celula = dados.GetCellDisplayRectangle(dados.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible).ColumnIndex, linha, false);
+            foreach (string evento in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(DataGridView).GetMethod(evento, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dados, new object[] { new MouseEventArgs(MouseButtons.Left, 1, celula.X + 2, celula.Y + 2, 0) });
+            Application.DoEvents();
+        }
+
+        /// <summary>The selected line deleted with Excluir, its question answered Yes.</summary>
+        private static void Excluir(GridViewCustomizado grade, VigiaDeDialogos vigia)
+        {
+            vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", System.Reflection.BindingFlags.NonPublic);
+            vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
+            Clicar((Control)Campo(grade, "btnExcluir"));
+            vigia.TelaPreenchida = null;
+        }
     }
 }

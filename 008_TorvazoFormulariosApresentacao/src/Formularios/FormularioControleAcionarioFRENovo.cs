@@ -280,6 +280,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 				// remapped. Clearing them earlier would lose the map from old keys to new ones.
 				DicionarioOperacao.Clear();
 				DicionarioOperacaoAcoes.Clear();
+				// The grid's copies of the shareholders (ListaAcionistas) are made again from the selected node, as its selection
+				// makes them, so that they hold the ids just given (an edit after the save looked for the temporary ones).
+				if (TreeNodeSelecionado != null)
+					tvwMenu_AfterSelect(tvwMenu, new TreeViewEventArgs(TreeNodeSelecionado));
 
 				HabilitarDesabilitarControles(this);
 			}
