@@ -458,12 +458,14 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void PosicaoAcionaria_LinhaVaziaEAcionistasExcluidoEEditadoAposSalvar()
         {
-            Assert.Equal("|Ana Souza/52998224725/300 AcionistaPai;//0 Outros;//0 AcoesTesouraria;//300 Total", ExecutarNoDominio(SalvarPosicaoAcionaria));
+            string lidos = "|Ana Souza/52998224725/300 AcionistaPai;//0 Outros;//0 AcoesTesouraria;//300 Total\n";
+            Assert.Equal(lidos + lidos, ExecutarNoDominio(SalvarPosicaoAcionaria));
         }
 
         /// <summary>
-        /// In the program's domain: the FRE's "Posição Acionária" opened from the tree, the company chosen in its second
-        /// tree; a line left empty saved in the grid (its CPF's getter throws) and deleted; two shareholders saved, the
+        /// In the program's domain: the "Posição Acionária" of the type-2 FRE and of the new FRE (whose rows without a
+        /// representative throw from their getter) opened from the tree, the company chosen in its second tree; a line
+        /// left empty saved in the grid (its CPF's getter throws) and deleted; two shareholders saved, the
         /// screen saved; then (the screen still open) the first deleted and the other edited, the screen saved; the
         /// shareholders and the Total line read back through the manager.
         /// </summary>
@@ -471,35 +473,40 @@ namespace Torvazo.Formularios.Testes
         {
             Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
             {
-                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioControleAcionarioFRENovo");
-                Form tela = Abrir(mdi, menu, quadro, vigia);
-                TreeView arvore = (TreeView)Campo(tela, "tvwMenu2");
-                arvore.SelectedNode = arvore.Nodes[0];
-                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgListaAcionistas");
-                Clicar((Control)Campo(grade, "btnIncluir"));
-                Clicar((Control)Campo(grade, "btnSalvar"));
-                grade.Refresh();
-                string erros = string.Join(" ", vigia.Dialogos.Where(EhErro));
-                Excluir(grade, vigia);
-                foreach (string[] acionista in new[] { new[] { "Ana Souza", "52998224725", "100" }, new[] { "Bruno Lima", "11144477735", "200" } })
+                string resultado = "";
+                foreach (string formulario in new[] { "FormularioControleAcionarioFRENovo", "FormularioControleAcionarioFRE2016" })
                 {
+                    TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == formulario);
+                    Form tela = Abrir(mdi, menu, quadro, vigia);
+                    TreeView arvore = (TreeView)Campo(tela, "tvwMenu2");
+                    arvore.SelectedNode = arvore.Nodes[0];
+                    GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgListaAcionistas");
                     Clicar((Control)Campo(grade, "btnIncluir"));
-                    ((TextBoxCustomizado)Campo(tela, "txtNomeAcionista")).Text = acionista[0];
-                    Digitar(tela, "mtxtCpfCnpj", acionista[1]);
-                    Digitar(tela, "mtxtQuantidadeAcoesOrdinarias", acionista[2]);
                     Clicar((Control)Campo(grade, "btnSalvar"));
-                }
-                Clicar((Control)Campo(tela, "btnSalvar"));
-                ClicarLinha(grade, 0);
-                Excluir(grade, vigia);
-                ClicarLinha(grade, 0);
-                Digitar(tela, "mtxtQuantidadeAcoesOrdinarias", "300");
-                Clicar((Control)Campo(grade, "btnSalvar"));
-                Clicar((Control)Campo(tela, "btnSalvar"));
-                erros += string.Join(" ", vigia.Dialogos.Where(EhErro));
+                    grade.Refresh();
+                    string erros = string.Join(" ", vigia.Dialogos.Where(EhErro));
+                    Excluir(grade, vigia);
+                    foreach (string[] acionista in new[] { new[] { "Ana Souza", "52998224725", "100" }, new[] { "Bruno Lima", "11144477735", "200" } })
+                    {
+                        Clicar((Control)Campo(grade, "btnIncluir"));
+                        ((TextBoxCustomizado)Campo(tela, "txtNomeAcionista")).Text = acionista[0];
+                        Digitar(tela, "mtxtCpfCnpj", acionista[1]);
+                        Digitar(tela, "mtxtQuantidadeAcoesOrdinarias", acionista[2]);
+                        Clicar((Control)Campo(grade, "btnSalvar"));
+                    }
+                    Clicar((Control)Campo(tela, "btnSalvar"));
+                    ClicarLinha(grade, 0);
+                    Excluir(grade, vigia);
+                    ClicarLinha(grade, 0);
+                    Digitar(tela, "mtxtQuantidadeAcoesOrdinarias", "300");
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                    Clicar((Control)Campo(tela, "btnSalvar"));
+                    erros += string.Join(" ", vigia.Dialogos.Where(EhErro));
 
-                List<ControleAcionarioAcionista> lidos = new ControleAcionarioGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento }).Listar(quadro.NumeroSequencialDocumento);
-                AppDomain.CurrentDomain.SetData("resultado", erros + "|" + string.Join(";", lidos.Select(a => a.Pessoa.NomePessoa + "/" + a.Pessoa.IdentificacaoPessoa + "/" + a.QuantidadeAcoesOrdinarias + " " + a.TipoRegistro)));
+                    List<ControleAcionarioAcionista> lidos = new ControleAcionarioGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento }).Listar(quadro.NumeroSequencialDocumento);
+                    resultado += erros + "|" + string.Join(";", lidos.Select(a => a.Pessoa.NomePessoa + "/" + a.Pessoa.IdentificacaoPessoa + "/" + a.QuantidadeAcoesOrdinarias + " " + a.TipoRegistro)) + "\n";
+                }
+                AppDomain.CurrentDomain.SetData("resultado", resultado);
             });
         }
 

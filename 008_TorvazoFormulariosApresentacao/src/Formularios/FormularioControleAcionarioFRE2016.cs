@@ -328,6 +328,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // succeed; if the save throws, they stay so the user can try again.
                 DicionarioOperacao.Clear();
                 DicionarioOperacaoAcoes.Clear();
+                // The grid's copies of the shareholders (ListaAcionistas) are made again from the selected node, as its selection
+                // makes them, so that they hold the ids just given (an edit after the save looked for the temporary ones).
+                if (TreeNodeSelecionado != null)
+                    tvwMenu_AfterSelect(tvwMenu, new TreeViewEventArgs(TreeNodeSelecionado));
                 this.HabilitarDesabilitarControles(this);
             }
             catch (Exception)
