@@ -510,6 +510,49 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void DistribuicaoDeDividendos_ExcluirPerguntaUmaVez_NaoMantemALinha()
+        {
+            Assert.Equal("1 pergunta: 2/2|1 pergunta: 1/1", ExecutarNoDominio(ExcluirDividendo));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Distribuição de Dividendos" opened from the tree, two lines added (the amount
+        /// typed first, which leaves the fiscal year's box; species and dividend kind, which tells them apart; the grid's
+        /// Salvar); the first deleted with Excluir, its question answered No, then Yes: the questions asked (the dialogs
+        /// noted, and the one answered Yes), the grid's lines and the screen's lines after each.
+        /// </summary>
+        private static void ExcluirDividendo()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioInformacoesFinanceirasSelecionadas" && q.CodigoTipoDocumento == 2), vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dgvEspecieClasseAcao");
+                for (int tipo = 1; tipo <= 2; tipo++)
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    Digitar(tela, "txtMontante", tipo + "00,00");
+                    ((ComboBox)Campo(tela, "cmbEspecieAcao")).SelectedIndex = 1;
+                    ((ComboBox)Campo(tela, "cmbDividendoDistribuido")).SelectedIndex = tipo;
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                System.Collections.IDictionary listas = (System.Collections.IDictionary)Campo(tela, "_infosFinSel");
+                string resultado = "";
+                for (int vez = 0; vez < 2; vez++)
+                {
+                    ClicarLinha(grade, 0);
+                    vigia.Dialogos.Clear();
+                    if (vez == 0)
+                        Clicar((Control)Campo(grade, "btnExcluir"));
+                    else
+                        Excluir(grade, vigia);
+                    resultado += (resultado == "" ? "" : "|") + (vigia.Dialogos.Count + (vez == 1 && vigia.Preencher == null ? 1 : 0)) + " pergunta: "
+                        + grade.DataGridView.RowCount + "/" + ((System.Collections.ICollection)listas[Campo(tela, "_infoFinSel")]).Count;
+                }
+                AppDomain.CurrentDomain.SetData("resultado", resultado);
+            });
+        }
+
         /// <summary>The line clicked as the user clicks it (the mouse pressed and released on it).</summary>
         private static void ClicarLinha(GridViewCustomizado grade, int linha)
         {

@@ -69,7 +69,8 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
         /// <summary>
         /// These are resource keys for the delete confirmation, not the text shown to the user. Without a MensagemErro from
-        /// the screen the grid does not ask: such screens ask in their BotaoExcluirClick.
+        /// the screen the grid neither asks nor takes the line out: such screens ask in their BotaoExcluirClick and, on Yes,
+        /// take it out of their own list and bind the grid again.
         /// </summary>
         private string _tituloMensagemErro = "EXCLUIR_ITEM";
         private string _mensagemErro;
@@ -423,7 +424,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         /// <summary>
         /// Pede a confirmação (as literais TituloMensagemErro e MensagemErro, quando o formulário deu MensagemErro), deixa o formulário
         /// cancelar em OnBeforeDelete e então retira a linha do grid (da lista ligada, quando há,
-        /// senão das linhas; não com a exclusão desabilitada), a entrega em ObjetoExcluido e
+        /// senão das linhas; não com a exclusão desabilitada nem sem MensagemErro), a entrega em ObjetoExcluido e
         /// LinhaAlteracao e dispara BotaoExcluirClick. Sem linha selecionada, nada acontece.
         /// </summary>
         private void btnExcluir_Click(object sender, EventArgs e)
@@ -451,7 +452,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             _linhaAlteracao = dgvCustomizado.SelectedRows[0].Index;
             ObjetoExcluido = dgvCustomizado.SelectedRows[0].DataBoundItem;
 
-            if (_habilitaExclusao)
+            if (_habilitaExclusao && !string.IsNullOrEmpty(_mensagemErro))
             {
                 // The row then selected is not forwarded as a selection: the form reads LinhaSelecionada in BotaoExcluirClick,
                 // read again once the line is out (Mono raises SelectionChanged before it renumbers the rows, and none after).

@@ -642,6 +642,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 LimparErroGrid();
                 ExcluirRegistro();
+                CarregarGrid(_infosFinSel[_infoFinSel]);
                 LimparErroGrid();
                 cmbEspecieAcao.SelectedIndex = -1;
                 cmbClasseAcao.SelectedIndex = -1;
