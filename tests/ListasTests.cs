@@ -454,5 +454,122 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", lidos.Count + "|" + string.Join(" / ", lidos.Select(p => p.ReservaLucrosParaRecompraAprovado.ToString("0.##", Idioma.Cultura))));
             });
         }
+
+        [Fact]
+        public void PosicaoAcionaria_LinhaVaziaEAcionistasExcluidoEEditadoAposSalvar()
+        {
+            string lidos = "|Ana Souza/52998224725/300 AcionistaPai;//0 Outros;//0 AcoesTesouraria;//300 Total\n";
+            Assert.Equal(lidos + lidos, ExecutarNoDominio(SalvarPosicaoAcionaria));
+        }
+
+        /// <summary>
+        /// In the program's domain: the "Posição Acionária" of the type-2 FRE and of the new FRE (whose rows without a
+        /// representative throw from their getter) opened from the tree, the company chosen in its second tree; a line
+        /// left empty saved in the grid (its CPF's getter throws) and deleted; two shareholders saved, the
+        /// screen saved; then (the screen still open) the first deleted and the other edited, the screen saved; the
+        /// shareholders and the Total line read back through the manager.
+        /// </summary>
+        private static void SalvarPosicaoAcionaria()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                string resultado = "";
+                foreach (string formulario in new[] { "FormularioControleAcionarioFRENovo", "FormularioControleAcionarioFRE2016" })
+                {
+                    TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == formulario);
+                    Form tela = Abrir(mdi, menu, quadro, vigia);
+                    TreeView arvore = (TreeView)Campo(tela, "tvwMenu2");
+                    arvore.SelectedNode = arvore.Nodes[0];
+                    GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgListaAcionistas");
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                    grade.Refresh();
+                    string erros = string.Join(" ", vigia.Dialogos.Where(EhErro));
+                    Excluir(grade, vigia);
+                    foreach (string[] acionista in new[] { new[] { "Ana Souza", "52998224725", "100" }, new[] { "Bruno Lima", "11144477735", "200" } })
+                    {
+                        Clicar((Control)Campo(grade, "btnIncluir"));
+                        ((TextBoxCustomizado)Campo(tela, "txtNomeAcionista")).Text = acionista[0];
+                        Digitar(tela, "mtxtCpfCnpj", acionista[1]);
+                        Digitar(tela, "mtxtQuantidadeAcoesOrdinarias", acionista[2]);
+                        Clicar((Control)Campo(grade, "btnSalvar"));
+                    }
+                    Clicar((Control)Campo(tela, "btnSalvar"));
+                    ClicarLinha(grade, 0);
+                    Excluir(grade, vigia);
+                    ClicarLinha(grade, 0);
+                    Digitar(tela, "mtxtQuantidadeAcoesOrdinarias", "300");
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                    Clicar((Control)Campo(tela, "btnSalvar"));
+                    erros += string.Join(" ", vigia.Dialogos.Where(EhErro));
+
+                    List<ControleAcionarioAcionista> lidos = new ControleAcionarioGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento }).Listar(quadro.NumeroSequencialDocumento);
+                    resultado += erros + "|" + string.Join(";", lidos.Select(a => a.Pessoa.NomePessoa + "/" + a.Pessoa.IdentificacaoPessoa + "/" + a.QuantidadeAcoesOrdinarias + " " + a.TipoRegistro)) + "\n";
+                }
+                AppDomain.CurrentDomain.SetData("resultado", resultado);
+            });
+        }
+
+        [Fact]
+        public void DistribuicaoDeDividendos_ExcluirPerguntaUmaVez_NaoMantemALinha()
+        {
+            Assert.Equal("1 pergunta: 2/2|1 pergunta: 1/1", ExecutarNoDominio(ExcluirDividendo));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Distribuição de Dividendos" opened from the tree, two lines added (the amount
+        /// typed first, which leaves the fiscal year's box; species and dividend kind, which tells them apart; the grid's
+        /// Salvar); the first deleted with Excluir, its question answered No, then Yes: the questions asked (the dialogs
+        /// noted, and the one answered Yes), the grid's lines and the screen's lines after each.
+        /// </summary>
+        private static void ExcluirDividendo()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioInformacoesFinanceirasSelecionadas" && q.CodigoTipoDocumento == 2), vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dgvEspecieClasseAcao");
+                for (int tipo = 1; tipo <= 2; tipo++)
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    Digitar(tela, "txtMontante", tipo + "00,00");
+                    ((ComboBox)Campo(tela, "cmbEspecieAcao")).SelectedIndex = 1;
+                    ((ComboBox)Campo(tela, "cmbDividendoDistribuido")).SelectedIndex = tipo;
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                System.Collections.IDictionary listas = (System.Collections.IDictionary)Campo(tela, "_infosFinSel");
+                string resultado = "";
+                for (int vez = 0; vez < 2; vez++)
+                {
+                    ClicarLinha(grade, 0);
+                    vigia.Dialogos.Clear();
+                    if (vez == 0)
+                        Clicar((Control)Campo(grade, "btnExcluir"));
+                    else
+                        Excluir(grade, vigia);
+                    resultado += (resultado == "" ? "" : "|") + (vigia.Dialogos.Count + (vez == 1 && vigia.Preencher == null ? 1 : 0)) + " pergunta: "
+                        + grade.DataGridView.RowCount + "/" + ((System.Collections.ICollection)listas[Campo(tela, "_infoFinSel")]).Count;
+                }
+                AppDomain.CurrentDomain.SetData("resultado", resultado);
+            });
+        }
+
+        /// <summary>The line clicked as the user clicks it (the mouse pressed and released on it).</summary>
+        private static void ClicarLinha(GridViewCustomizado grade, int linha)
+        {
+            DataGridView dados = grade.DataGridView;
+            System.Drawing.Rectangle celula = dados.GetCellDisplayRectangle(dados.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible).ColumnIndex, linha, false);
+            foreach (string evento in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(DataGridView).GetMethod(evento, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dados, new object[] { new MouseEventArgs(MouseButtons.Left, 1, celula.X + 2, celula.Y + 2, 0) });
+            Application.DoEvents();
+        }
+
+        /// <summary>The selected line deleted with Excluir, its question answered Yes.</summary>
+        private static void Excluir(GridViewCustomizado grade, VigiaDeDialogos vigia)
+        {
+            vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", System.Reflection.BindingFlags.NonPublic);
+            vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
+            Clicar((Control)Campo(grade, "btnExcluir"));
+            vigia.TelaPreenchida = null;
+        }
     }
 }

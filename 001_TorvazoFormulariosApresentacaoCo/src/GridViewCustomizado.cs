@@ -68,10 +68,12 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         private List<DataGridViewColumn> _colunasAntesDoHandle;
 
         /// <summary>
-        /// These are resource keys for the delete confirmation, not the text shown to the user.
+        /// These are resource keys for the delete confirmation, not the text shown to the user. Without a MensagemErro from
+        /// the screen the grid neither asks nor takes the line out: such screens ask in their BotaoExcluirClick and, on Yes,
+        /// take it out of their own list and bind the grid again.
         /// </summary>
         private string _tituloMensagemErro = "EXCLUIR_ITEM";
-        private string _mensagemErro = "CERTEZA_EXCLUIR";
+        private string _mensagemErro;
 
         #endregion
 
@@ -420,9 +422,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// Pede a confirmação (as literais TituloMensagemErro e MensagemErro), deixa o formulário
+        /// Pede a confirmação (as literais TituloMensagemErro e MensagemErro, quando o formulário deu MensagemErro), deixa o formulário
         /// cancelar em OnBeforeDelete e então retira a linha do grid (da lista ligada, quando há,
-        /// senão das linhas; não com a exclusão desabilitada), a entrega em ObjetoExcluido e
+        /// senão das linhas; não com a exclusão desabilitada nem sem MensagemErro), a entrega em ObjetoExcluido e
         /// LinhaAlteracao e dispara BotaoExcluirClick. Sem linha selecionada, nada acontece.
         /// </summary>
         private void btnExcluir_Click(object sender, EventArgs e)
@@ -432,7 +434,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 return;
             }
 
-            if (ExibirMensagens.PerguntaSimNao(this.ParentForm, LiteralTraduzida(_tituloMensagemErro).DescricaoLiteral, LiteralTraduzida(_mensagemErro).DescricaoLiteral, false) != DialogResult.Yes)
+            if (!string.IsNullOrEmpty(_mensagemErro) && ExibirMensagens.PerguntaSimNao(this.ParentForm, LiteralTraduzida(_tituloMensagemErro).DescricaoLiteral, LiteralTraduzida(_mensagemErro).DescricaoLiteral, false) != DialogResult.Yes)
             {
                 return;
             }
@@ -450,7 +452,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             _linhaAlteracao = dgvCustomizado.SelectedRows[0].Index;
             ObjetoExcluido = dgvCustomizado.SelectedRows[0].DataBoundItem;
 
-            if (_habilitaExclusao)
+            if (_habilitaExclusao && !string.IsNullOrEmpty(_mensagemErro))
             {
                 // The row then selected is not forwarded as a selection: the form reads LinhaSelecionada in BotaoExcluirClick,
                 // read again once the line is out (Mono raises SelectionChanged before it renumbers the rows, and none after).
@@ -624,6 +626,42 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         {
             // Conversion errors in the grid are neither shown nor rethrown.
             e.ThrowException = false;
+        }
+
+        /// <summary>
+        /// The text columns' cells read their value through CelulaTexto (see there).
+        /// </summary>
+        private void dgvCustomizado_ColumnAdded(object sender, DataGridViewColumnEventArgs e)
+        {
+            if (e.Column.CellTemplate != null && e.Column.CellTemplate.GetType() == typeof(DataGridViewTextBoxCell))
+            {
+                e.Column.CellTemplate = new CelulaTexto();
+            }
+        }
+
+        /// <summary>
+        /// A cell whose bound property throws shows no value and reports the exception through DataError, as .NET's grid does
+        /// (Mono's lets it through while it binds, paints or sizes the grid: the program ended, or the grid became a red X).
+        /// </summary>
+        private class CelulaTexto : DataGridViewTextBoxCell
+        {
+            protected override object GetValue(int rowIndex)
+            {
+                try
+                {
+                    return base.GetValue(rowIndex);
+                }
+                catch (Exception ex)
+                {
+                    DataGridViewDataErrorEventArgs erro = new DataGridViewDataErrorEventArgs(ex, ColumnIndex, rowIndex, DataGridViewDataErrorContexts.Display);
+                    ((GridViewCustomizado)DataGridView.Parent).dgvCustomizado_DataError(DataGridView, erro);
+                    if (erro.ThrowException)
+                    {
+                        throw;
+                    }
+                    return null;
+                }
+            }
         }
 
         #endregion
