@@ -195,6 +195,86 @@ namespace Torvazo.Formularios.Testes
             }
         }
 
+        /// <summary>Runs the action in the program's domain on a fresh database of its own (FormulariosTests.Executar's) and returns its "resultado".</summary>
+        private string ExecutarNoPrograma(CrossAppDomainDelegate acao)
+        {
+            string pasta = Path.Combine(_pasta, "programa");
+            Directory.CreateDirectory(pasta);
+            BancoDadosDeTeste.CriarComConfiguracao(pasta);
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(pasta);
+            try
+            {
+                dominio.DoCallBack(acao);
+                return (string)dominio.GetData("resultado");
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        [Fact]
+        public void Dri_CadaDiretorIncluidoDepoisDoOutroGuardaOSeuEndereco()
+        {
+            Assert.Equal("JOAO DRI: Rua A 100 | MARIA DRI: Rua B 200", ExecutarNoPrograma(SalvarDoisDiretores));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FCA's "DRI ou Pessoa Equiparada" opened from the tree; two directors, each included
+        /// with the grid's Incluir (which empties the fields) and an address of his own, saved in the grid; the screen saved,
+        /// closed and opened again: each grid line clicked, its name and the streets of the addresses the control then holds.
+        /// </summary>
+        private static void SalvarDoisDiretores()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioDRI" && q.CodigoTipoDocumento == 1);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                Control endereco = (Control)FormulariosTests.Campo(tela, "objEndereco");
+                foreach (string[] diretor in new[] { new[] { "JOAO DRI", "52998224725", "Rua A 100" }, new[] { "MARIA DRI", "11144477735", "Rua B 200" } })
+                {
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                    ((TextBoxCustomizado)FormulariosTests.Campo(tela, "txtNome")).Text = diretor[0];
+                    FormulariosTests.Digitar(tela, "txtNome", diretor[0]);
+                    FormulariosTests.Digitar(tela, "txtCPF", diretor[1]);
+                    FormulariosTests.Digitar(tela, "txtData", "01/01/2023");
+                    foreach (string[] campo in new[] { new[] { "txtLogradouro", diretor[2] }, new[] { "txtBairro", "Centro" }, new[] { "mtxtCep", "01001000" },
+                        new[] { "mtxtDDDTelefone", "11" }, new[] { "mtxtTelefone", "33334444" }, new[] { "txtEmail", "ri@exemplo.com.br" } })
+                        CampoEndereco(endereco, campo[0]).Text = campo[1];
+                    ComboBox pais = (ComboBox)CampoEndereco(endereco, "cboPais");
+                    pais.SelectedIndex = pais.Items.Cast<Pais>().ToList().FindIndex(p => p.CodigoPais == 31);
+                    ComboBox uf = (ComboBox)CampoEndereco(endereco, "cboUF");
+                    uf.SelectedIndex = uf.Items.Cast<Estado>().ToList().FindIndex(e => e.SiglaEstado == "SP");
+                    ((ComboBox)CampoEndereco(endereco, "cboMunicipio")).SelectedIndex = 0;
+                    Application.DoEvents();
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                }
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+                tela.Close();
+                Application.DoEvents();
+
+                tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                DataGridView linhas = ((GridViewCustomizado)FormulariosTests.Campo(tela, "dgvCustomizadoDRI")).DataGridView;
+                FormularioEndereco lido = (FormularioEndereco)FormulariosTests.Campo(tela, "objEndereco");
+                List<string> diretores = new List<string>();
+                foreach (DataGridViewRow linha in linhas.Rows)
+                {
+                    linhas.CurrentCell = linha.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    Application.DoEvents();
+                    diretores.Add(linha.Cells["Nome"].Value + ": " + string.Join(", ", lido.RetornarListaEnderecos().Select(e => e.NomeLogradouro)));
+                }
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" | ", diretores) + string.Join(" / ", vigia.Dialogos));
+            });
+        }
+
+        /// <summary>A field of the address control (declared in FormularioEnderecoUnico).</summary>
+        private static Control CampoEndereco(Control endereco, string nome)
+        {
+            return (Control)typeof(FormularioEnderecoUnico).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(endereco);
+        }
+
         [Fact]
         public void Ajuda_AbreODocumentoDaEntradaComOSeuTexto()
         {

@@ -155,6 +155,18 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             base.LimpaEnderecos();
         }
 
+        /// <summary>
+        /// Começa uma lista nova, com os campos vazios: o próximo endereço digitado é um endereço
+        /// novo, e os da lista anterior ficam como estavam.
+        /// </summary>
+        public override void Limpar()
+        {
+            _listaEnderecos = new List<Endereco>();
+            _indiceEdicao = -1;
+            AtualizarGrid();
+            base.Limpar();
+        }
+
         #endregion
 
         #region Métodos privados

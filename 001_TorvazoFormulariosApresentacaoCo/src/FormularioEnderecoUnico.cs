@@ -261,7 +261,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             ExibirEndereco(NovoEndereco());
         }
 
-        public void Limpar()
+        public virtual void Limpar()
         {
             LimparCampos();
         }
