@@ -84,7 +84,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios.ItrDfp
                     // A cash-flow statement is reported only when one of the two methods is
                     // selected. Otherwise the list is set to null and the public PrepararRelatorio
                     // builds nothing.
-                    if (formulario.CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.FluxoCaixa && !formulario.rbtDireto.Checked && !formulario.rbtIndireto.Checked)
+                    if (formulario.CodigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.QuadroDiversos && !formulario.rbtDireto.Checked && !formulario.rbtIndireto.Checked)
                     {
                         lista = null;
                     }
