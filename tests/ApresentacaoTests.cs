@@ -269,6 +269,68 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void Idioma_TrocadoDepoisDeFecharAsTelas_SemCaixaDeErro()
+        {
+            Assert.Equal("", ExecutarNoPrograma(TrocarIdiomaDepoisDeFechar));
+        }
+
+        /// <summary>
+        /// In the program's domain: Manutenção cadastro de pessoas, Nova Companhia and each quadro of the screens that follow the
+        /// language switch opened and closed; then Ajuda → Configuração, Inglês and Salvar, and again with Português: the
+        /// dialogs that the switches show.
+        /// </summary>
+        private static void TrocarIdiomaDepoisDeFechar()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
+                foreach (string tela in new[] { "FormularioAuditorFRE", "FormularioControleAcionarioFRENovo", "FormularioControleAcionarioFRE2016",
+                    "FormularioTransacoesPartesRelacionadasNovo", "FormularioInformacoesFinanceirasSelecionadas", "FormularioRemuneracaoReconhecidaAdministradores",
+                    "FormularioRemuneracaoReconhecidaAdministradoresNovo" })
+                    foreach (TreeNodeGrupoQuadroCampoSubCampo quadro in quadros.Where(q => q.FormularioAbrir == tela).Take(1))
+                    {
+                        FormulariosTests.Abrir(mdi, menu, quadro, vigia).Close();
+                        Application.DoEvents();
+                    }
+                foreach (string metodo in new[] { "mnuManutencaoPessoa_Click", "btnNovoEmissor_Click" })
+                {
+                    typeof(FormularioMdi).GetMethod(metodo, privado).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    mdi.MdiChildren.Single().Close();
+                    Application.DoEvents();
+                }
+                vigia.Dialogos.Clear();
+                foreach (string idioma in new[] { "rdbIngles", "rdbPortugues" })
+                {
+                    vigia.TelaPreenchida = typeof(FormularioConfiguracoes);
+                    vigia.Preencher = delegate (Form configuracao)
+                    {
+                        ((RadioButton)FormulariosTests.Campo(configuracao, idioma)).Checked = true;
+                        ((Button)FormulariosTests.Campo(configuracao, "btnSalvar")).PerformClick();
+                    };
+                    typeof(FormularioMdi).GetMethod("mnuConfiguracao_Click", privado).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    Application.DoEvents();
+                }
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", vigia.Dialogos));
+            });
+        }
+
+        [Fact]
+        public void FluxoDeCaixa_CaixaDoMetodoComALetraAcentuada()
+        {
+            Assert.Equal("Método", ExecutarNoPrograma(LerCaixaDoMetodo));
+        }
+
+        /// <summary>In the program's domain: the ITR's individual cash flow opened from the tree: the caption of its method box.</summary>
+        private static void LerCaixaDoMetodo()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "ITR.FormularioDemonstracaoFinanceiraITR|1|99|0"), vigia);
+                AppDomain.CurrentDomain.SetData("resultado", ((Control)FormulariosTests.Campo(tela, "gbxFluxoCaixa")).Text);
+            });
+        }
+
         /// <summary>A field of the address control (declared in FormularioEnderecoUnico).</summary>
         private static Control CampoEndereco(Control endereco, string nome)
         {

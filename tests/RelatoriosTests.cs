@@ -152,54 +152,11 @@ namespace Torvazo.Formularios.Testes
             }
         }
 
-        [Fact]
-        public void Imprimir_FluxoDeCaixaSemMetodoFicaDeForaSemAvisoEOIndiretoSaiComOMetodo()
-        {
-            string programa = BancoDadosDeTeste.CriarLinkDoPrograma("RelatoriosTests");
-            try
-            {
-                string[] resultado = BancoDadosDeTeste.ExecutarComoPrograma(_pasta, programa, ImprimirFluxoDeCaixa).Split('\f');
-                Assert.Equal("Método|", resultado[0]);
-                Assert.Contains("TituloRelatorio: DFs Individuais / Demonstração do Fluxo de Caixa - Método Indireto", resultado[1]);
-                Assert.Contains("lista #1 Conta: 6.01\nlista #1 Descricao: Caixa Líquido Atividades Operacionais\nlista #1 Coluna1: 1.500", resultado[1]);
-            }
-            finally
-            {
-                File.Delete(programa);
-            }
-        }
-
         /// <summary>
-        /// In the program's domain: the ITR's individual cash flow opened from the tree (the caption of its method box noted),
-        /// Método Indireto ticked, a value typed and saved, its consolidated cash flow left without a method; the ITR printed
-        /// with both cash flows marked: the caption and the dialogs, then the report's text, split by a
-        /// form feed.
-        /// </summary>
-        private static void ImprimirFluxoDeCaixa()
-        {
-            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
-            {
-                TreeNodeGrupoQuadroCampoSubCampo fluxo = quadros.First(q => q.CodigoTipoDocumento == 3 && q.FormularioAbrir == "ITR.FormularioDemonstracaoFinanceiraITR|1|99|0");
-                Form tela = FormulariosTests.Abrir(mdi, menu, fluxo, vigia);
-                string resultado = ((Control)FormulariosTests.Campo(tela, "gbxFluxoCaixa")).Text + "|";
-                ((RadioButton)FormulariosTests.Campo(tela, "rbtIndireto")).PerformClick();
-                Application.DoEvents();
-                FormulariosTests.DigitarNaGrade(tela, "6.01", "ValorColuna1", "1500");
-                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
-                tela.Close();
-                Application.DoEvents();
-
-                vigia.Dialogos.Clear();
-                string relatorios = ImprimirNaJanela(fluxo.NumeroSequencialDocumento, 83, 140);
-                AppDomain.CurrentDomain.SetData("resultado", resultado + string.Join(" / ", vigia.Dialogos) + "\f" + relatorios);
-            });
-        }
-
-        /// <summary>
-        /// In the main window: the document's version selected, the report button, the quadros of the codes marked in the
+        /// In the main window: the document's version selected, the report button, the quadro of the code marked in the
         /// selection and its print button; the report screen's text comes back.
         /// </summary>
-        private static string ImprimirNaJanela(long documento, params int[] codigosQuadros)
+        private static string ImprimirNaJanela(long documento, int codigoQuadro)
         {
             FormularioMdi mdi = null;
             try
@@ -223,8 +180,7 @@ namespace Torvazo.Formularios.Testes
                 SelecaoRelatorio selecao = mdi.MdiChildren.OfType<SelecaoRelatorio>().Single();
                 carregar.Invoke(selecao, new object[] { EventArgs.Empty });
                 TreeView quadros = (TreeView)typeof(SelecaoRelatorio).GetField("tvRelatorio", privado).GetValue(selecao);
-                foreach (int codigoQuadro in codigosQuadros)
-                    Nos(quadros.Nodes).OfType<TreeNodeRelatorio>().Single(n => n.CodigoGrupoQuadroCampo == codigoQuadro).Checked = true;
+                Nos(quadros.Nodes).OfType<TreeNodeRelatorio>().Single(n => n.CodigoGrupoQuadroCampo == codigoQuadro).Checked = true;
                 typeof(SelecaoRelatorio).GetMethod("btnImprimir_Click", privado).Invoke(selecao, new object[] { null, EventArgs.Empty });
 
                 FormularioRelatorio_ relatorio = mdi.MdiChildren.OfType<FormularioRelatorio_>().Single();

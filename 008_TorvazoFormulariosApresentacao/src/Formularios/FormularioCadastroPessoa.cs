@@ -1282,6 +1282,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
       /// <param name="disposing">true se os recursos gerenciados devem ser liberados</param>
       protected override void Dispose(bool disposing)
       {
+         LiteralGerenciador.IdiomaAlterado -= LiteralGerenciador_IdiomaAlterado;
          if (disposing && (components != null))
          {
             components.Dispose();
