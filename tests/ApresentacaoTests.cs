@@ -195,6 +195,148 @@ namespace Torvazo.Formularios.Testes
             }
         }
 
+        /// <summary>Runs the action in the program's domain on a fresh database of its own (FormulariosTests.Executar's) and returns its "resultado".</summary>
+        private string ExecutarNoPrograma(CrossAppDomainDelegate acao)
+        {
+            string pasta = Path.Combine(_pasta, "programa");
+            Directory.CreateDirectory(pasta);
+            BancoDadosDeTeste.CriarComConfiguracao(pasta);
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(pasta);
+            try
+            {
+                dominio.DoCallBack(acao);
+                return (string)dominio.GetData("resultado");
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        [Fact]
+        public void Dri_CadaDiretorIncluidoDepoisDoOutroGuardaOSeuEndereco()
+        {
+            Assert.Equal("JOAO DRI: Rua A 100 | MARIA DRI: Rua B 200", ExecutarNoPrograma(SalvarDoisDiretores));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FCA's "DRI ou Pessoa Equiparada" opened from the tree; two directors, each included
+        /// with the grid's Incluir (which empties the fields) and an address of his own, saved in the grid; the screen saved,
+        /// closed and opened again: each grid line clicked, its name and the streets of the addresses the control then holds.
+        /// </summary>
+        private static void SalvarDoisDiretores()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioDRI" && q.CodigoTipoDocumento == 1);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                Control endereco = (Control)FormulariosTests.Campo(tela, "objEndereco");
+                foreach (string[] diretor in new[] { new[] { "JOAO DRI", "52998224725", "Rua A 100" }, new[] { "MARIA DRI", "11144477735", "Rua B 200" } })
+                {
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                    ((TextBoxCustomizado)FormulariosTests.Campo(tela, "txtNome")).Text = diretor[0];
+                    FormulariosTests.Digitar(tela, "txtNome", diretor[0]);
+                    FormulariosTests.Digitar(tela, "txtCPF", diretor[1]);
+                    FormulariosTests.Digitar(tela, "txtData", "01/01/2023");
+                    foreach (string[] campo in new[] { new[] { "txtLogradouro", diretor[2] }, new[] { "txtBairro", "Centro" }, new[] { "mtxtCep", "01001000" },
+                        new[] { "mtxtDDDTelefone", "11" }, new[] { "mtxtTelefone", "33334444" }, new[] { "txtEmail", "ri@exemplo.com.br" } })
+                        CampoEndereco(endereco, campo[0]).Text = campo[1];
+                    ComboBox pais = (ComboBox)CampoEndereco(endereco, "cboPais");
+                    pais.SelectedIndex = pais.Items.Cast<Pais>().ToList().FindIndex(p => p.CodigoPais == 31);
+                    ComboBox uf = (ComboBox)CampoEndereco(endereco, "cboUF");
+                    uf.SelectedIndex = uf.Items.Cast<Estado>().ToList().FindIndex(e => e.SiglaEstado == "SP");
+                    ((ComboBox)CampoEndereco(endereco, "cboMunicipio")).SelectedIndex = 0;
+                    Application.DoEvents();
+                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                }
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+                tela.Close();
+                Application.DoEvents();
+
+                tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                DataGridView linhas = ((GridViewCustomizado)FormulariosTests.Campo(tela, "dgvCustomizadoDRI")).DataGridView;
+                FormularioEndereco lido = (FormularioEndereco)FormulariosTests.Campo(tela, "objEndereco");
+                List<string> diretores = new List<string>();
+                foreach (DataGridViewRow linha in linhas.Rows)
+                {
+                    linhas.CurrentCell = linha.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    Application.DoEvents();
+                    diretores.Add(linha.Cells["Nome"].Value + ": " + string.Join(", ", lido.RetornarListaEnderecos().Select(e => e.NomeLogradouro)));
+                }
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" | ", diretores) + string.Join(" / ", vigia.Dialogos));
+            });
+        }
+
+        [Fact]
+        public void Idioma_TrocadoDepoisDeFecharAsTelas_SemCaixaDeErro()
+        {
+            Assert.Equal("", ExecutarNoPrograma(TrocarIdiomaDepoisDeFechar));
+        }
+
+        /// <summary>
+        /// In the program's domain: Manutenção cadastro de pessoas, Nova Companhia and each quadro of the screens that follow the
+        /// language switch opened and closed; then Ajuda → Configuração, Inglês and Salvar, and again with Português: the
+        /// dialogs that the switches show.
+        /// </summary>
+        private static void TrocarIdiomaDepoisDeFechar()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
+                foreach (string tela in new[] { "FormularioAuditorFRE", "FormularioControleAcionarioFRENovo", "FormularioControleAcionarioFRE2016",
+                    "FormularioTransacoesPartesRelacionadasNovo", "FormularioInformacoesFinanceirasSelecionadas", "FormularioRemuneracaoReconhecidaAdministradores",
+                    "FormularioRemuneracaoReconhecidaAdministradoresNovo" })
+                    foreach (TreeNodeGrupoQuadroCampoSubCampo quadro in quadros.Where(q => q.FormularioAbrir == tela).Take(1))
+                    {
+                        FormulariosTests.Abrir(mdi, menu, quadro, vigia).Close();
+                        Application.DoEvents();
+                    }
+                foreach (string metodo in new[] { "mnuManutencaoPessoa_Click", "btnNovoEmissor_Click" })
+                {
+                    typeof(FormularioMdi).GetMethod(metodo, privado).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    mdi.MdiChildren.Single().Close();
+                    Application.DoEvents();
+                }
+                vigia.Dialogos.Clear();
+                foreach (string idioma in new[] { "rdbIngles", "rdbPortugues" })
+                {
+                    vigia.TelaPreenchida = typeof(FormularioConfiguracoes);
+                    vigia.Preencher = delegate (Form configuracao)
+                    {
+                        ((RadioButton)FormulariosTests.Campo(configuracao, idioma)).Checked = true;
+                        ((Button)FormulariosTests.Campo(configuracao, "btnSalvar")).PerformClick();
+                    };
+                    typeof(FormularioMdi).GetMethod("mnuConfiguracao_Click", privado).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    Application.DoEvents();
+                }
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", vigia.Dialogos));
+            });
+        }
+
+        [Fact]
+        public void FluxoDeCaixa_CaixaDoMetodoComALetraAcentuada()
+        {
+            Assert.Equal("Método", ExecutarNoPrograma(LerCaixaDoMetodo));
+        }
+
+        /// <summary>In the program's domain: the ITR's individual cash flow opened from the tree: the caption of its method box.</summary>
+        private static void LerCaixaDoMetodo()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "ITR.FormularioDemonstracaoFinanceiraITR|1|99|0"), vigia);
+                AppDomain.CurrentDomain.SetData("resultado", ((Control)FormulariosTests.Campo(tela, "gbxFluxoCaixa")).Text);
+            });
+        }
+
+        /// <summary>A field of the address control (declared in FormularioEnderecoUnico).</summary>
+        private static Control CampoEndereco(Control endereco, string nome)
+        {
+            return (Control)typeof(FormularioEnderecoUnico).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(endereco);
+        }
+
         [Fact]
         public void Ajuda_AbreODocumentoDaEntradaComOSeuTexto()
         {
