@@ -20,17 +20,34 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         /// <summary>
         /// The text as TextMaskFormat gives it, as on .NET: Mono's MaskedTextBox gives the shown text, prompts
         /// included ("2___"), while a keystroke's TextChanged runs, and the screens' handlers read Text.
-        /// Null sets an empty text, as on .NET (Mono's throws).
+        /// Null sets an empty text, as on .NET (Mono's throws). While the text is set, Mono's own setter reads Text
+        /// to tell a change, so there it gets the shown text (given the new text, it raised no TextChanged).
         /// </summary>
         public override string Text
         {
             get
             {
-                System.ComponentModel.MaskedTextProvider provedor = MaskedTextProvider;
+                System.ComponentModel.MaskedTextProvider provedor = _definindo ? null : MaskedTextProvider;
                 return provedor == null ? base.Text : provedor.ToString(true, (TextMaskFormat & MaskFormat.IncludePrompt) != 0,
                     (TextMaskFormat & MaskFormat.IncludeLiterals) != 0, 0, provedor.Length);
             }
-            set { base.Text = value ?? string.Empty; }
+            set
+            {
+                bool definindo = _definindo;
+                _definindo = true;
+                try { base.Text = value ?? string.Empty; }
+                finally { _definindo = definindo; }
+            }
+        }
+
+        private bool _definindo;
+
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            bool definindo = _definindo;
+            _definindo = false;
+            try { base.OnTextChanged(e); }
+            finally { _definindo = definindo; }
         }
 
         /// <summary>
