@@ -14,7 +14,7 @@ namespace Torvazo.Formularios.Testes
     /// </summary>
     public class ControlesTests
     {
-        private static void Digitar(TextBox caixa, string teclas)
+        private static void Digitar(TextBoxBase caixa, string teclas)
         {
             MethodInfo onKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (char tecla in teclas)
@@ -86,7 +86,10 @@ namespace Torvazo.Formularios.Testes
                 documento.Text = "52998224725";
                 Assert.Equal("52998224725", documento.Text);
 
-                dataFim.Text = "01/02/2020";
+                // Typed key by key, the date is shown whole (Mono's box kept "31/12/201_" on show).
+                Digitar(dataFim, "31122015");
+                dataFim.SelectAll();
+                Assert.Equal("31/12/2015", dataFim.SelectedText);
                 dataFim.Text = null;
                 Assert.Equal("", dataFim.Text.Replace("/", "").Trim());
             }

@@ -11,6 +11,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
     public class MaskedTextBoxBase : MaskedTextBox
     {
         private LiteralGerenciador _literalGerenciador = new LiteralGerenciador();
+        private bool _avisandoAlteracao;
 
         public MaskedTextBoxBase()
             : base()
@@ -18,36 +19,28 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// The text as TextMaskFormat gives it, as on .NET: Mono's MaskedTextBox gives the shown text, prompts
-        /// included ("2___"), while a keystroke's TextChanged runs, and the screens' handlers read Text.
-        /// Null sets an empty text, as on .NET (Mono's throws). While the text is set, Mono's own setter reads Text
-        /// to tell a change, so there it gets the shown text (given the new text, it raised no TextChanged).
+        /// While TextChanged runs, the text as TextMaskFormat gives it, as on .NET: Mono's MaskedTextBox gives there the
+        /// shown text, prompts included ("2___"), when a keystroke raises it, and the screens' handlers read Text (elsewhere
+        /// Mono's gives it as TextMaskFormat; read so while Mono sets the shown text, the keystroke that fills the mask
+        /// neither raised TextChanged nor showed its character). Null sets an empty text, as on .NET (Mono's throws).
         /// </summary>
         public override string Text
         {
             get
             {
-                System.ComponentModel.MaskedTextProvider provedor = _definindo ? null : MaskedTextProvider;
+                System.ComponentModel.MaskedTextProvider provedor = _avisandoAlteracao ? MaskedTextProvider : null;
                 return provedor == null ? base.Text : provedor.ToString(true, (TextMaskFormat & MaskFormat.IncludePrompt) != 0,
                     (TextMaskFormat & MaskFormat.IncludeLiterals) != 0, 0, provedor.Length);
             }
-            set
-            {
-                bool definindo = _definindo;
-                _definindo = true;
-                try { base.Text = value ?? string.Empty; }
-                finally { _definindo = definindo; }
-            }
+            set { base.Text = value ?? string.Empty; }
         }
-
-        private bool _definindo;
 
         protected override void OnTextChanged(System.EventArgs e)
         {
-            bool definindo = _definindo;
-            _definindo = false;
+            bool avisando = _avisandoAlteracao;
+            _avisandoAlteracao = true;
             try { base.OnTextChanged(e); }
-            finally { _definindo = definindo; }
+            finally { _avisandoAlteracao = avisando; }
         }
 
         /// <summary>
