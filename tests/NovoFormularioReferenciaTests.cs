@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Apresentacao.Formularios;
+using Torvazo.Formularios.Apresentacao.Relatorios;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;
 using Xunit;
@@ -83,18 +84,18 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void MembrosDosComites_CombosEmBrancoNaoGuardamOPrimeiroItem()
         {
-            Assert.Equal("0 0", ExecutarNoDominio(MembrosDosComites));
+            Assert.Equal("0 0 True", ExecutarNoDominio(MembrosDosComites));
         }
 
         /// <summary>
         /// "Membros dos comitês" (2018 on): a member with a committee and a post chosen, saved; Incluir and a second one
-        /// with only a name, saved: the second's committee and post read back.
+        /// with only a name, saved: the second's committee and post read back, and the quadro printed with it.
         /// </summary>
         private static void MembrosDosComites()
         {
             Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
             {
-                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioMembrosNovo2018");
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioMembrosNovo2018" && q.NumeroVersaoGrupoQuadroCampo == 3);
                 Form tela = Abrir(mdi, menu, quadro, vigia);
                 Control grade = (Control)Campo(tela, "gvMembrosComite");
                 foreach (string nome in new[] { "MEMBRO UM", "MEMBRO DOIS" })
@@ -110,7 +111,25 @@ namespace Torvazo.Formularios.Testes
                 }
                 Clicar((Control)Campo(tela, "bttSalvar"));
                 MembroComite segundo = new MembroComiteNovoGerenciador().Listar(quadro.NumeroSequencialDocumento).First(m => m.PessoaMembro.NomePessoa == "MEMBRO DOIS");
-                AppDomain.CurrentDomain.SetData("resultado", segundo.CodTipoComite + " " + segundo.CodTipoCargo);
+                // Then the quadro printed (Formulário > Relatório): the member without a committee or post is listed.
+                BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
+                MethodInfo carregar = typeof(Form).GetMethod("OnLoad", privado);
+                TreeNode versao = quadro.Parent.Parent;
+                typeof(FormularioMdi).GetMethod("tvwMenu_NodeMouseClick", privado).Invoke(mdi, new object[] { menu, new TreeNodeMouseClickEventArgs(versao, MouseButtons.Left, 1, 0, 0) });
+                menu.SelectedNode = versao;
+                typeof(FormularioMdi).GetMethod("tvwMenu_AfterSelect", privado).Invoke(mdi, new object[] { menu, new TreeViewEventArgs(versao) });
+                typeof(FormularioMdi).GetMethod("btnRelatorio_Click", privado).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                SelecaoRelatorio selecao = mdi.MdiChildren.OfType<SelecaoRelatorio>().Single();
+                carregar.Invoke(selecao, new object[] { EventArgs.Empty });
+                TreeView relatorios = (TreeView)Campo(selecao, "tvRelatorio");
+                Func<TreeNodeCollection, IEnumerable<TreeNode>> nos = null;
+                nos = c => c.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(nos(n.Nodes)));
+                nos(relatorios.Nodes).OfType<TreeNodeRelatorio>().First(n => n.CodigoGrupoQuadroCampo == quadro.CodigoGrupoQuadroCampo).Checked = true;
+                typeof(SelecaoRelatorio).GetMethod("btnImprimir_Click", privado).Invoke(selecao, new object[] { null, EventArgs.Empty });
+                FormularioRelatorio_ relatorio = mdi.MdiChildren.OfType<FormularioRelatorio_>().Single();
+                carregar.Invoke(relatorio, new object[] { EventArgs.Empty });
+                string texto = ((TextBox)Campo((Form)Campo(relatorio, "_frmRptPdf"), "txtConteudo")).Text;
+                AppDomain.CurrentDomain.SetData("resultado", segundo.CodTipoComite + " " + segundo.CodTipoCargo + " " + texto.Contains("NomeMembro: MEMBRO DOIS"));
             });
         }
 

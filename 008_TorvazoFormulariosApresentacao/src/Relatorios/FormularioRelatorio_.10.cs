@@ -255,12 +255,11 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
                     dados.NumeroCpf                = membro.PessoaMembro.IdentificacaoPessoa;
                     dados.DataNascimento           = membro.DataNascimento;
                     dados.DescricaoProfissao       = membro.DescricaoProfissao;
-                    // These lookups read DescricaoOpcaoDominio straight from Find's result. Each
-                    // of the member's committee type, position and audit type codes must therefore
-                    // exist in its domain list; otherwise a NullReferenceException is thrown.
-                    dados.DescricaoTipoComite      = listaForTipoComite.Find(member => member.Dominio.CodigoOpcao == membro.CodTipoComite).DescricaoOpcaoDominio;
+                    // A committee type or position left blank (code 0, not in its list) prints blank, as in the
+                    // report above; the audit type list holds a blank entry of code 0.
+                    dados.DescricaoTipoComite      = listaForTipoComite.Find(member => member.Dominio.CodigoOpcao == membro.CodTipoComite)?.DescricaoOpcaoDominio;
                     dados.DescricaoOutroComite     = membro.DescricaoOutroComite;
-                    dados.DescricaoCargo           = listaForCargoOcupado.Find(member => member.Dominio.CodigoOpcao == membro.CodTipoCargo).DescricaoOpcaoDominio;
+                    dados.DescricaoCargo           = listaForCargoOcupado.Find(member => member.Dominio.CodigoOpcao == membro.CodTipoCargo)?.DescricaoOpcaoDominio;
                     dados.DescricaoTipoAuditoria   = listaForTipoAuditoria.Find(member => member.Dominio.CodigoOpcao == membro.CodTipoAuditoria).DescricaoOpcaoDominio;
                     dados.DescricaoOutroCargo      = membro.DescricaoCargo;
                     dados.PrazoMandato             = membro.PrazoMandato;
@@ -299,9 +298,9 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
                             dados.NumeroCpf                = membro.PessoaMembro.IdentificacaoPessoa;
                             dados.DataNascimento           = membro.DataNascimento;
                             dados.DescricaoProfissao       = membro.DescricaoProfissao;
-                            dados.DescricaoTipoComite      = listaForTipoComite.Find(member => member.Dominio.CodigoOpcao == membro.CodTipoComite).DescricaoOpcaoDominio;
+                            dados.DescricaoTipoComite      = listaForTipoComite.Find(member => member.Dominio.CodigoOpcao == membro.CodTipoComite)?.DescricaoOpcaoDominio;
                             dados.DescricaoOutroComite     = membro.DescricaoOutroComite;
-                            dados.DescricaoCargo           = listaForCargoOcupado.Find(member => member.Dominio.CodigoOpcao == membro.CodTipoCargo).DescricaoOpcaoDominio;
+                            dados.DescricaoCargo           = listaForCargoOcupado.Find(member => member.Dominio.CodigoOpcao == membro.CodTipoCargo)?.DescricaoOpcaoDominio;
                             dados.DescricaoTipoAuditoria   = listaForTipoAuditoria.Find(member => member.Dominio.CodigoOpcao == membro.CodTipoAuditoria).DescricaoOpcaoDominio;
                             dados.DescricaoOutroCargo      = membro.DescricaoCargo;
                             dados.PrazoMandato             = membro.PrazoMandato;
