@@ -371,6 +371,34 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void NovoFca_AnoDigitadoPerguntaNoQuartoDigito()
+        {
+            Assert.Equal("1", ExecutarNoDominio(DigitarAnoDoFca));
+        }
+
+        /// <summary>
+        /// In the program's domain: Formulário > Novo, FCA, a past year typed key by key in Ano referência: the digit that fills
+        /// the box raises TextChanged, whose handler asks whether to include a past year (Mono's box raised none for it).
+        /// </summary>
+        private static void DigitarAnoDoFca()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                mdi.AbrirFormulario("FormularioDocumento", "FormularioDocumento", mdi.LiteralTraduzida("NOVO_FORMULARIO").DescricaoLiteral);
+                Form tela = mdi.MdiChildren.Single(f => f is FormularioDocumento);
+                ComboBox tipos = (ComboBox)FormulariosTests.Campo(tela, "cmbTipoDocumento");
+                tipos.SelectedItem = tipos.Items.Cast<DetalheDominio>().Single(d => d.Dominio.CodigoOpcao == (int)TipoDocumento.FormularioCadastral);
+                Control ano = (Control)FormulariosTests.Campo(tela, "mtxtAno");
+                ano.Focus();
+                vigia.Dialogos.Clear();
+                foreach (char digito in "2015")
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ano, new object[] { new KeyPressEventArgs(digito) });
+                Application.DoEvents();
+                AppDomain.CurrentDomain.SetData("resultado", vigia.Dialogos.Count(d => d.Contains("ano inferior")).ToString());
+            });
+        }
+
+        [Fact]
         public void RelatorioDaSec_SelecaoTrazAsDuasEmissoesSemExpandir()
         {
             Assert.Equal("Emissão: 1 - Série: 1 [1/1], Emissão: 2 - Série: 1 [2/1]", ExecutarNoDominio(SelecionarRelatorioDaSec));

@@ -11,6 +11,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
     public class MaskedTextBoxBase : MaskedTextBox
     {
         private LiteralGerenciador _literalGerenciador = new LiteralGerenciador();
+        private bool _avisandoAlteracao;
 
         public MaskedTextBoxBase()
             : base()
@@ -18,19 +19,28 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         }
 
         /// <summary>
-        /// The text as TextMaskFormat gives it, as on .NET: Mono's MaskedTextBox gives the shown text, prompts
-        /// included ("2___"), while a keystroke's TextChanged runs, and the screens' handlers read Text.
-        /// Null sets an empty text, as on .NET (Mono's throws).
+        /// While TextChanged runs, the text as TextMaskFormat gives it, as on .NET: Mono's MaskedTextBox gives there the
+        /// shown text, prompts included ("2___"), when a keystroke raises it, and the screens' handlers read Text (elsewhere
+        /// Mono's gives it as TextMaskFormat; read so while Mono sets the shown text, the keystroke that fills the mask
+        /// neither raised TextChanged nor showed its character). Null sets an empty text, as on .NET (Mono's throws).
         /// </summary>
         public override string Text
         {
             get
             {
-                System.ComponentModel.MaskedTextProvider provedor = MaskedTextProvider;
+                System.ComponentModel.MaskedTextProvider provedor = _avisandoAlteracao ? MaskedTextProvider : null;
                 return provedor == null ? base.Text : provedor.ToString(true, (TextMaskFormat & MaskFormat.IncludePrompt) != 0,
                     (TextMaskFormat & MaskFormat.IncludeLiterals) != 0, 0, provedor.Length);
             }
             set { base.Text = value ?? string.Empty; }
+        }
+
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            bool avisando = _avisandoAlteracao;
+            _avisandoAlteracao = true;
+            try { base.OnTextChanged(e); }
+            finally { _avisandoAlteracao = avisando; }
         }
 
         /// <summary>
