@@ -741,6 +741,46 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void RemuneracaoPorOrgaoNovo_PrimeiraExcluidaEAOutraEditadaSemCliqueNela_GuardadaAssim()
+        {
+            Assert.Equal("1|3 7", ExecutarNoDominio(RemuneracaoPorOrgaoNovo));
+        }
+
+        /// <summary>
+        /// The new FRE's "Remuneração total por órgão": two lines (two fiscal years) included and the screen saved, the first
+        /// deleted and the other, then selected, edited as shown (not clicked), both saved, the screen opened again: its grid's
+        /// lines, and the lines read back (fiscal year, members).
+        /// </summary>
+        private static void RemuneracaoPorOrgaoNovo()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioRemuneracaoOrgaoNovo");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dgvRem");
+                foreach (int exercicio in new[] { 0, 1 })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    ((ComboBox)Campo(tela, "cboExercicioSocial")).SelectedIndex = exercicio;
+                    ((ComboBox)Campo(tela, "cmbOrgadoAdm")).SelectedIndex = 0;
+                    Digitar(tela, "mtxtQuantidade", "5");
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Excluir(grade, 0, vigia);
+                Digitar(tela, "mtxtQuantidade", "7");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                tela.Close();
+                Application.DoEvents();
+                tela = Abrir(mdi, menu, quadro, vigia);
+                AppDomain.CurrentDomain.SetData("resultado", ((GridViewCustomizado)Campo(tela, "dgvRem")).DataGridView.Rows.Count + "|" + string.Join(" / ",
+                    new RemuneracaoOrgaosNovoGerenciador(quadro.NumeroSequencialDocumento).ListarRemuneracoes().Select(r => r.DatasExerciciosSociais.NumeroExercicioSocial + " " + r.QuantidadeMembros.ToString("0"))));
+            });
+        }
+
         private static void Escolher(ComboBox combo, string propriedade, string valor)
         {
             combo.SelectedItem = combo.Items.Cast<object>().First(i => valor.Equals(i.GetType().GetProperty(propriedade).GetValue(i, null)));

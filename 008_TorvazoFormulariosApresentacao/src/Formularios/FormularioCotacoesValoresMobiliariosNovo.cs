@@ -929,11 +929,17 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
       _cotacao = PreparaEntidade((CotacaoValoresMobiliariosNovoEspelho)gdvCotacoes.ObjetoExcluido);
       _gerenciador.IncluirItemDeletado(_cotacao);
       _gerenciador.RemoverItem(_rowIndex, _cotacao);
-      // An empty grid switches the editor to a new blank entry.
+      // An empty grid switches the editor to a new blank entry; otherwise the line the grid selected (it forwards no
+      // selection on Excluir) is loaded, as its Salvar edits it.
       if (_sortList.Count <= 0)
       {
         _rowIndex = -1;
         NovaCotacao();
+      }
+      else if (gdvCotacoes.LinhaSelecionada > -1)
+      {
+        _rowIndex = gdvCotacoes.LinhaSelecionada;
+        CarregarCampos();
       }
     }
 

@@ -621,6 +621,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void gridViewDividas_BotaoExcluirClick(object sender, EventArgs e)
         {
             Excluir();
+            // The grid took the line out and selected another without DataGridRowSelected: that line is shown, as the
+            // grid's Salvar replaces the selected line with the fields.
+            if (dgvRem.LinhaSelecionada > -1) AtualizarTela(dgvRem.LinhaSelecionada);
             // Flags a change so the next save is not skipped.
             _remGerenciador.SinalarAlteracao();
         } 
