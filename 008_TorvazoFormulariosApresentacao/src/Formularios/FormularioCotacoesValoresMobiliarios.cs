@@ -1013,12 +1013,17 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this._gerenciador.IncluirItemDeletado(this._cotacao);
             this._gerenciador.RemoverItem(this._rowIndex, this._cotacao);
 
-            // Removing the last row starts a blank entry, so the fields never keep the deleted
-            // values.
+            // Removing the last row starts a blank entry; otherwise the line the grid selected (it
+            // forwards no selection on Excluir) is loaded, as its Salvar edits it.
             if (!(this._sortList.Count > 0))
             {
                 this._rowIndex = -1;
                 this.NovaCotacao();
+            }
+            else if (this.gdvCotacoes.LinhaSelecionada > -1)
+            {
+                this._rowIndex = this.gdvCotacoes.LinhaSelecionada;
+                this.CarregarCampos();
             }
         }
         

@@ -500,6 +500,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void gridViewDividas_BotaoExcluirClick(object sender, EventArgs e)
         {
             this.Excluir();
+            // The grid took the line out and selected another without DataGridRowSelected: that line is shown, as the
+            // grid's Salvar replaces the selected line with the fields.
+            if (dgvRem.LinhaSelecionada > -1) this.AtualizarTela(dgvRem.LinhaSelecionada);
             _remGerenciador.SinalarAlteracao();
         }
 
