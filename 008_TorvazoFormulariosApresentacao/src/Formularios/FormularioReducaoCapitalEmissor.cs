@@ -1668,6 +1668,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         _linhaSelecionadaGridCapitalSocialPorClasseAcoes = gvcCapitalSocialPorClasseAcoes.LinhaSelecionada;
         if (_linhaSelecionadaGridCapitalSocialPorClasseAcoes >= 0)
         {
+          // The grid took the line out and selected another: that line is loaded whatever the alternation in the loader,
+          // as the class Salvar edits it.
+          _qtd = 0;
           CarregaCamposCapitalSocialPorClasseAcoes();
         }
         else
