@@ -593,6 +593,46 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void ReducaoDeCapital_SegundaClasseClicadaDepoisDeSalvarEEditada_GuardadaAssim()
+        {
+            Assert.Equal("Classe A 100 / Classe B 250", ExecutarNoDominio(ReducaoDeCapitalClasseClicada));
+        }
+
+        /// <summary>
+        /// The FRE's "Reduções de Capital": a reduction of 300 preferred shares with two class lines saved; the second class
+        /// line clicked, 250 typed and saved: the classes read back.
+        /// </summary>
+        private static void ReducaoDeCapitalClasseClicada()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioReducaoCapitalEmissor" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Clicar((Control)Campo((Control)Campo(tela, "gvcReducaoDoCapitalDoEmissor"), "btnIncluir"));
+                foreach (string[] campo in new[] { new[] { "txtDataDeLiberacao", "01/02/2014" }, new[] { "txtValorTotalReducao", "1000,00" },
+                    new[] { "txtQuantidadeAcaoOrdinarias", "0" }, new[] { "txtQuantidadeAcaoPreferenciais", "300" }, new[] { "txtQuantidadeTotalAcoes", "300" } })
+                    Digitar(tela, campo[0], campo[1]);
+                Clicar((Control)Campo((Control)Campo(tela, "gvcReducaoDoCapitalDoEmissor"), "btnSalvar"));
+                GridViewCustomizado classes = (GridViewCustomizado)Campo(tela, "gvcCapitalSocialPorClasseAcoes");
+                for (int i = 0; i < 2; i++)
+                {
+                    Clicar((Control)Campo(classes, "btnIncluir"));
+                    ((ComboBox)Campo(tela, "cboClasseAcaoPreferencial")).SelectedIndex = i;
+                    Digitar(tela, "txtQuantidadeAcaoPorClasse", (100 * (i + 1)).ToString());
+                    Clicar((Control)Campo(classes, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                ClicarLinha(classes, 1);
+                Digitar(tela, "txtQuantidadeAcaoPorClasse", "250");
+                Clicar((Control)Campo(classes, "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", new ReducaoCapitalEmissorGerenciador(quadro.NumeroSequencialDocumento).ListarDadosCompletosReducaoCapitalEmissor()
+                    .SelectMany(r => r.HistoricosReducaoCapitalEmissorClasse).Select(c => (c.DetalheDominio.DescricaoOpcaoDominio ?? "").Trim() + " " + c.QuantidadeAcao.ToString("0"))));
+            });
+        }
+
         /// <summary>The line clicked as the user clicks it (the mouse pressed and released on it).</summary>
         private static void ClicarLinha(GridViewCustomizado grade, int linha)
         {

@@ -581,6 +581,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         _reducaoCapitalEmissorGerenciador.AtribuirHistoricoReducaoCapitalEmissor(_bindingListEntidadeEspelhoHistoricoReducaoCapitalEmissor[_linhaSelecionadaGridReducaoDoCapitalDoEmissor].HistoricoReducaoCapitalEmissor.NumeroIdentificacao);
         if (_bindingListEntidadeEspelhoHistoricoReducaoCapitalEmissor[_linhaSelecionadaGridReducaoDoCapitalDoEmissor].HistoricoReducaoCapitalEmissor.HistoricosReducaoCapitalEmissorClasse.Count > 0)
         {
+          // The reduction's class line selected in the grid is loaded whatever the alternation in the loader.
+          _qtd = 0;
           CarregaCamposCapitalSocialPorClasseAcoes();
         }
         else
@@ -1561,6 +1563,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
           {
             gvcCapitalSocialPorClasseAcoes.DataGridDataSource = _bindingListEntidadeEspelhoHistoricoReducaoCapitalEmissor[_linhaSelecionadaGridReducaoDoCapitalDoEmissor].BindingListEntidadeEspelhoHistoricoReducaoCapitalEmissorClasse;
             _linhaSelecionadaGridCapitalSocialPorClasseAcoes = gvcCapitalSocialPorClasseAcoes.LinhaSelecionada;
+            // The reduction's load above ran before its class lines were bound: the class line now selected is loaded.
+            _qtd = 0;
+            CarregaCamposCapitalSocialPorClasseAcoes();
           }
           else
           {
@@ -1717,8 +1722,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
       if (_linhaSelecionadaGridCapitalSocialPorClasseAcoes > -1)
       {
         LimparErrosCapitalSocialPorClasseAcoes();
+        // The line clicked is loaded whatever the alternation in the loader.
+        _qtd = 0;
         CarregaCamposCapitalSocialPorClasseAcoes();
-        // Uses the id set by the loader above, or the previous id when that call returned early.
+        // Uses the id set by the loader above.
         _reducaoCapitalEmissorGerenciador.AtribuirHistoricoReducaoCapitalEmissorClasse(_numeroIdentificacaoReducaoCapitalEmissor);
       }
       // Runs last because the class loader sets Enabled on the combo.
