@@ -559,37 +559,12 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal("Classe B 150", ExecutarNoDominio(ReducaoDeCapitalClasseExcluida));
         }
 
-        /// <summary>
-        /// The FRE's "Reduções de Capital": a reduction of 300 preferred shares with two class lines, saved; the first class
-        /// line (selected) deleted and the other, then selected, edited as shown (not clicked), both saved: the classes read back.
-        /// </summary>
         private static void ReducaoDeCapitalClasseExcluida()
         {
-            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            ReducaoDeCapitalComDuasClasses(delegate (Form tela, GridViewCustomizado classes, VigiaDeDialogos vigia)
             {
-                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioReducaoCapitalEmissor" && q.CodigoTipoDocumento == 2);
-                Form tela = Abrir(mdi, menu, quadro, vigia);
-                Clicar((Control)Campo((Control)Campo(tela, "gvcReducaoDoCapitalDoEmissor"), "btnIncluir"));
-                foreach (string[] campo in new[] { new[] { "txtDataDeLiberacao", "01/02/2014" }, new[] { "txtValorTotalReducao", "1000,00" },
-                    new[] { "txtQuantidadeAcaoOrdinarias", "0" }, new[] { "txtQuantidadeAcaoPreferenciais", "300" }, new[] { "txtQuantidadeTotalAcoes", "300" } })
-                    Digitar(tela, campo[0], campo[1]);
-                Clicar((Control)Campo((Control)Campo(tela, "gvcReducaoDoCapitalDoEmissor"), "btnSalvar"));
-                GridViewCustomizado classes = (GridViewCustomizado)Campo(tela, "gvcCapitalSocialPorClasseAcoes");
-                for (int i = 0; i < 2; i++)
-                {
-                    Clicar((Control)Campo(classes, "btnIncluir"));
-                    ((ComboBox)Campo(tela, "cboClasseAcaoPreferencial")).SelectedIndex = i;
-                    Digitar(tela, "txtQuantidadeAcaoPorClasse", (100 * (i + 1)).ToString());
-                    Clicar((Control)Campo(classes, "btnSalvar"));
-                }
-                Clicar((Control)Campo(tela, "bttSalvar"));
                 Excluir(classes, vigia);
                 Digitar(tela, "txtQuantidadeAcaoPorClasse", "150");
-                Clicar((Control)Campo(classes, "btnSalvar"));
-                Clicar((Control)Campo(tela, "bttSalvar"));
-                Assert.Empty(vigia.Dialogos.Where(EhErro));
-                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", new ReducaoCapitalEmissorGerenciador(quadro.NumeroSequencialDocumento).ListarDadosCompletosReducaoCapitalEmissor()
-                    .SelectMany(r => r.HistoricosReducaoCapitalEmissorClasse).Select(c => (c.DetalheDominio.DescricaoOpcaoDominio ?? "").Trim() + " " + c.QuantidadeAcao.ToString("0"))));
             });
         }
 
@@ -599,11 +574,21 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal("Classe A 100 / Classe B 250", ExecutarNoDominio(ReducaoDeCapitalClasseClicada));
         }
 
-        /// <summary>
-        /// The FRE's "Reduções de Capital": a reduction of 300 preferred shares with two class lines saved; the second class
-        /// line clicked, 250 typed and saved: the classes read back.
-        /// </summary>
         private static void ReducaoDeCapitalClasseClicada()
+        {
+            ReducaoDeCapitalComDuasClasses(delegate (Form tela, GridViewCustomizado classes, VigiaDeDialogos vigia)
+            {
+                ClicarLinha(classes, 1);
+                Digitar(tela, "txtQuantidadeAcaoPorClasse", "250");
+            });
+        }
+
+        /// <summary>
+        /// The FRE's "Reduções de Capital": a reduction of 300 preferred shares with two class lines (Classe A 100, Classe B 200),
+        /// saved; then the class lines changed as "alterar" does (the first, selected, deleted and the other, then selected, edited
+        /// as shown, not clicked; or the second clicked and edited), saved: the classes read back.
+        /// </summary>
+        private static void ReducaoDeCapitalComDuasClasses(Action<Form, GridViewCustomizado, VigiaDeDialogos> alterar)
         {
             Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
             {
@@ -623,8 +608,7 @@ namespace Torvazo.Formularios.Testes
                     Clicar((Control)Campo(classes, "btnSalvar"));
                 }
                 Clicar((Control)Campo(tela, "bttSalvar"));
-                ClicarLinha(classes, 1);
-                Digitar(tela, "txtQuantidadeAcaoPorClasse", "250");
+                alterar(tela, classes, vigia);
                 Clicar((Control)Campo(classes, "btnSalvar"));
                 Clicar((Control)Campo(tela, "bttSalvar"));
                 Assert.Empty(vigia.Dialogos.Where(EhErro));
