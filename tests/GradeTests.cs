@@ -747,16 +747,34 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal("1|3 7", ExecutarNoDominio(RemuneracaoPorOrgaoNovo));
         }
 
-        /// <summary>
-        /// The new FRE's "Remuneração total por órgão": two lines (two fiscal years) included and the screen saved, the first
-        /// deleted and the other, then selected, edited as shown (not clicked), both saved, the screen opened again: its grid's
-        /// lines, and the lines read back (fiscal year, members).
-        /// </summary>
         private static void RemuneracaoPorOrgaoNovo()
+        {
+            RemuneracaoPorOrgaoExcluidaEEditada("FormularioRemuneracaoOrgaoNovo", documento => new RemuneracaoOrgaosNovoGerenciador(documento).ListarRemuneracoes()
+                .Select(r => r.DatasExerciciosSociais.NumeroExercicioSocial + " " + r.QuantidadeMembros.ToString("0")));
+        }
+
+        [Fact]
+        public void RemuneracaoPorOrgao_PrimeiraExcluidaEAOutraEditadaSemCliqueNela_GuardadaAssim()
+        {
+            Assert.Equal("1|3 7", ExecutarNoDominio(RemuneracaoPorOrgao));
+        }
+
+        private static void RemuneracaoPorOrgao()
+        {
+            RemuneracaoPorOrgaoExcluidaEEditada("FormularioRemuneracaoOrgao", documento => new RemuneracaoOrgaosGerenciador(documento).ListarRemuneracoes()
+                .Select(r => r.DatasExerciciosSociais.NumeroExercicioSocial + " " + r.QuantidadeMembros.ToString("0")));
+        }
+
+        /// <summary>
+        /// The FRE's "Remuneração por órgão" (the new FRE's screen, or the FRE 2015's): two lines (two fiscal years) included
+        /// and the screen saved, the first deleted and the other, then selected, edited as shown (not clicked), both saved, the
+        /// screen opened again: its grid's lines, and the lines read back (fiscal year, members).
+        /// </summary>
+        private static void RemuneracaoPorOrgaoExcluidaEEditada(string formulario, Func<long, IEnumerable<string>> gravadas)
         {
             Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
             {
-                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioRemuneracaoOrgaoNovo");
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == formulario);
                 Form tela = Abrir(mdi, menu, quadro, vigia);
                 GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dgvRem");
                 foreach (int exercicio in new[] { 0, 1 })
@@ -776,8 +794,8 @@ namespace Torvazo.Formularios.Testes
                 tela.Close();
                 Application.DoEvents();
                 tela = Abrir(mdi, menu, quadro, vigia);
-                AppDomain.CurrentDomain.SetData("resultado", ((GridViewCustomizado)Campo(tela, "dgvRem")).DataGridView.Rows.Count + "|" + string.Join(" / ",
-                    new RemuneracaoOrgaosNovoGerenciador(quadro.NumeroSequencialDocumento).ListarRemuneracoes().Select(r => r.DatasExerciciosSociais.NumeroExercicioSocial + " " + r.QuantidadeMembros.ToString("0"))));
+                AppDomain.CurrentDomain.SetData("resultado", ((GridViewCustomizado)Campo(tela, "dgvRem")).DataGridView.Rows.Count + "|"
+                    + string.Join(" / ", gravadas(quadro.NumeroSequencialDocumento)));
             });
         }
 

@@ -120,53 +120,6 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
-        public void RemuneracaoPorOrgao_PrimeiraExcluidaEAOutraEditadaSemCliqueNela_GuardadaAssim()
-        {
-            Assert.Equal("1|3 7", ExecutarNoDominio(RemuneracaoPorOrgao));
-        }
-
-        /// <summary>
-        /// In the program's domain: the FRE 2015's "Remuneração por Órgão", two lines (two fiscal years) included and the screen
-        /// saved, the first clicked and deleted and the other, then selected, edited as shown (not clicked), both saved: the
-        /// screen's grid lines when opened again, and the lines read back (fiscal year, members).
-        /// </summary>
-        private static void RemuneracaoPorOrgao()
-        {
-            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
-            {
-                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioRemuneracaoOrgao");
-                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
-                GridViewCustomizado grade = (GridViewCustomizado)FormulariosTests.Campo(tela, "dgvRem");
-                foreach (int exercicio in new[] { 0, 1 })
-                {
-                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
-                    ((ComboBox)FormulariosTests.Campo(tela, "cboExercicioSocial")).SelectedIndex = exercicio;
-                    ((ComboBox)FormulariosTests.Campo(tela, "cmbOrgadoAdm")).SelectedIndex = 0;
-                    FormulariosTests.Digitar(tela, "mtxtQuantidade", "5");
-                    FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
-                }
-                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
-                DataGridView dados = grade.DataGridView;
-                System.Drawing.Rectangle celula = dados.GetCellDisplayRectangle(dados.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible).ColumnIndex, 0, false);
-                foreach (string evento in new[] { "OnMouseDown", "OnMouseUp" })
-                    typeof(DataGridView).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dados, new object[] { new MouseEventArgs(MouseButtons.Left, 1, celula.X + 2, celula.Y + 2, 0) });
-                vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-                vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
-                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnExcluir"));
-                vigia.TelaPreenchida = null;
-                FormulariosTests.Digitar(tela, "mtxtQuantidade", "7");
-                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
-                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
-                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
-                tela.Close();
-                Application.DoEvents();
-                tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
-                AppDomain.CurrentDomain.SetData("resultado", ((GridViewCustomizado)FormulariosTests.Campo(tela, "dgvRem")).DataGridView.Rows.Count + "|" + string.Join(" / ",
-                    new RemuneracaoOrgaosGerenciador(quadro.NumeroSequencialDocumento).ListarRemuneracoes().Select(r => r.DatasExerciciosSociais.NumeroExercicioSocial + " " + r.QuantidadeMembros.ToString("0"))));
-            });
-        }
-
-        [Fact]
         public void Endereco_SalvoFechaSemPerguntarEAlteradoPergunta()
         {
             Assert.Equal("diálogo 'Sucesso': Endereço Salvo sucesso||diálogo 'Salvar': Salvar antes de sair", ExecutarNoDominio(SalvarEnderecoSede));
