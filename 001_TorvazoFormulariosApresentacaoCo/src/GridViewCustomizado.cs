@@ -148,6 +148,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 dgvCustomizado.DataSource = value;
                 _ligando = false;
                 ManterColunas(anteriores);
+                // The same list bound again after the screen changed its items: .NET shows their values at its next paint,
+                // Mono repaints nothing.
+                dgvCustomizado.Invalidate();
                 if (value is IBindingList)
                 {
                     ((IBindingList)value).ListChanged += Lista_ListChanged;
