@@ -799,6 +799,40 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        /// <summary>
+        /// A quadro's grid as a user goes through it: two lines included (Incluir, the line filled, the grid's Salvar) and the
+        /// screen saved, the first line deleted, the other clicked and edited, the grid's and the screen's Salvar, the screen
+        /// opened again: its grid's lines, the lines read back, and the error boxes met.
+        /// </summary>
+        private static void PrimeiraExcluidaEOutraEditada(Func<TreeNodeGrupoQuadroCampoSubCampo, bool> qual, string nomeGrade, string salvar,
+            Action<Form, int> preencher, Action<Form> editar, Func<long, IEnumerable<string>> gravadas)
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(qual);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, nomeGrade);
+                for (int linha = 0; linha < 2; linha++)
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    preencher(tela, linha);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, salvar));
+                Excluir(grade, 0, vigia);
+                ClicarLinha(grade, 0);
+                editar(tela);
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, salvar));
+                string erros = string.Join(" / ", vigia.Dialogos.Where(EhErro));
+                tela.Close();
+                Application.DoEvents();
+                tela = Abrir(mdi, menu, quadro, vigia);
+                AppDomain.CurrentDomain.SetData("resultado", ((GridViewCustomizado)Campo(tela, nomeGrade)).DataGridView.Rows.Count + "|"
+                    + string.Join(" / ", gravadas(quadro.NumeroSequencialDocumento)) + "|" + erros);
+            });
+        }
+
         private static void Escolher(ComboBox combo, string propriedade, string valor)
         {
             combo.SelectedItem = combo.Items.Cast<object>().First(i => valor.Equals(i.GetType().GetProperty(propriedade).GetValue(i, null)));
