@@ -804,7 +804,7 @@ namespace Torvazo.Formularios.Testes
         /// screen saved, the first line deleted, the other clicked and edited, the grid's and the screen's Salvar, the screen
         /// opened again: its grid's lines, the lines read back, and the error boxes met.
         /// </summary>
-        private static void PrimeiraExcluidaEOutraEditada(Func<TreeNodeGrupoQuadroCampoSubCampo, bool> qual, string nomeGrade, string salvar,
+        internal static void PrimeiraExcluidaEOutraEditada(Func<TreeNodeGrupoQuadroCampoSubCampo, bool> qual, string nomeGrade, string salvar,
             Action<Form, int> preencher, Action<Form> editar, Func<long, IEnumerable<string>> gravadas)
         {
             Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
@@ -833,7 +833,7 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
-        private static void Escolher(ComboBox combo, string propriedade, string valor)
+        internal static void Escolher(ComboBox combo, string propriedade, string valor)
         {
             combo.SelectedItem = combo.Items.Cast<object>().First(i => valor.Equals(i.GetType().GetProperty(propriedade).GetValue(i, null)));
             Application.DoEvents();
@@ -843,7 +843,7 @@ namespace Torvazo.Formularios.Testes
         /// The line clicked as the user clicks it (the mouse pressed and released on it: under Mono, setting CurrentCell
         /// changes the selection otherwise), and Excluir with its question answered Yes.
         /// </summary>
-        private static void Excluir(GridViewCustomizado grade, int linha, VigiaDeDialogos vigia)
+        internal static void Excluir(GridViewCustomizado grade, int linha, VigiaDeDialogos vigia)
         {
             ClicarLinha(grade, linha);
             vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
@@ -852,7 +852,7 @@ namespace Torvazo.Formularios.Testes
             vigia.TelaPreenchida = null;
         }
 
-        private static void ClicarLinha(GridViewCustomizado grade, int linha)
+        internal static void ClicarLinha(GridViewCustomizado grade, int linha)
         {
             DataGridView dados = grade.DataGridView;
             System.Drawing.Rectangle celula = dados.GetCellDisplayRectangle(dados.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible).ColumnIndex, linha, false);
