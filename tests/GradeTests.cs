@@ -67,6 +67,77 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void RelacaoConjugalNovo_PrimeiraExcluidaEOutraEditada_GuardadaComSeusDados()
+        {
+            Assert.Equal("1|Pedro Lima Julia Lima 3 Linha dois editada|", ExecutarNoDominio(RelacaoConjugalExcluidaEEditada));
+        }
+
+        /// <summary>
+        /// The new FRE's "Relação Conjugal" through issue 79's sequence (PrimeiraExcluidaEOutraEditada): Carlos/Ana (Cônjuge) and
+        /// Pedro/Julia (Pai, "Linha dois"), the first deleted, the other's observation edited: administrator, relative, kinship, observation.
+        /// </summary>
+        private static void RelacaoConjugalExcluidaEEditada()
+        {
+            PrimeiraExcluidaEOutraEditada(q => q.FormularioAbrir == "FormularioRelacaoConjugal" && q.CodigoTipoDocumento == 8 && q.NumeroVersaoGrupoQuadroCampo == 3,
+                "dgvRelacaoConjugal", "btnSalvar", delegate (Form tela, int linha)
+                {
+                    string[] campos = { "txtNomeAdministrador", "txtNomePessoaRelacionada", "txtRazaoSocialAdministrador", "txtRazaoSocial" };
+                    string[] textos = linha == 0 ? new[] { "Carlos Pereira", "Ana Pereira", "EMPRESA ALFA S.A.", "EMPRESA BETA S.A." }
+                        : new[] { "Pedro Lima", "Julia Lima", "EMPRESA ALFA S.A.", "EMPRESA BETA S.A." };
+                    for (int i = 0; i < campos.Length; i++)
+                        ((Control)Campo((Control)Campo(tela, campos[i]), "txtCustomizado")).Text = textos[i];
+                    Digitar(tela, "mtxtCpfAdministrador", linha == 0 ? "52998224725" : "39053344705");
+                    Digitar(tela, "mtxtCpfPessoaRelacionada", linha == 0 ? "11144477735" : "15350946056");
+                    Digitar(tela, "mtxtCnpjAdministrador", "11444777000161");
+                    Digitar(tela, "mtxtCnpj", "11222333000181");
+                    Escolher((ComboBox)Campo(tela, "cboParentesco"), "DescricaoOpcaoDominio", linha == 0 ? "Cônjuge" : "Pai");
+                    Digitar(tela, "txtObservacao", linha == 0 ? "" : "Linha dois");
+                }, tela => Digitar(tela, "txtObservacao", "Linha dois editada"),
+                documento => new RelacaoConjugalGerenciador().Listar(documento).Select(r => r.PessoaAdministrador.NomePessoa + " "
+                    + r.PessoaRelacaoConjugal.NomePessoa + " " + r.RelacaoParentesco + " " + r.Observacoes));
+        }
+
+        [Fact]
+        public void MercadosEstrangeirosNovo_PrimeiraExcluidaEOutraEditada_GuardadaComSeusDados()
+        {
+            Assert.Equal("1|Debêntures Nasdaq Stock Market US0000000002|", ExecutarNoDominio(MercadosEstrangeirosExcluidaEEditada));
+        }
+
+        /// <summary>
+        /// The new FRE's "Negociação em Mercados Estrangeiros" through issue 79's sequence (PrimeiraExcluidaEOutraEditada): two
+        /// lines, the first deleted, the other's managing entity shown completed: security, managing entity, identifier read back.
+        /// </summary>
+        private static void MercadosEstrangeirosExcluidaEEditada()
+        {
+            PrimeiraExcluidaEOutraEditada(q => q.FormularioAbrir == "FormularioNegociacaoMercadosEstrangeiros" && q.CodigoTipoDocumento == 8 && q.NumeroVersaoGrupoQuadroCampo == 3,
+                "gridNegociacao", "btnSalvar", delegate (Form tela, int linha)
+                {
+                    foreach (string[] campo in new[] { new[] { "txtValorMobiliario", linha == 0 ? "Ações ordinárias" : "Debêntures" },
+                        new[] { "txtMercadoVlrMobiliario", "Bolsa" }, new[] { "txtEntidadeAdministrativa", linha == 0 ? "Bolsa de Nova York" : "Nasdaq" },
+                        new[] { "mtxtDataEmissao", "01/01/2020" }, new[] { "mtxtDataListagem", "02/01/2020" },
+                        new[] { "txtIdentificacaovalorMobiliario", linha == 0 ? "US0000000001" : "US0000000002" } })
+                    {
+                        // A TextBoxCustomizado's own Text is its inner box's.
+                        if (Campo(tela, campo[0]) is TextBoxCustomizado)
+                            ((TextBoxCustomizado)Campo(tela, campo[0])).Text = campo[1];
+                        Digitar(tela, campo[0], campo[1]);
+                    }
+                    TextBoxCustomizado pais = (TextBoxCustomizado)Campo(tela, "txtPais");
+                    typeof(TextBoxCustomizado).GetMethod("DispararSelecaoGrid", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(pais, new object[] { ((List<Pais>)pais.DataSourceAutoComplete).First(p => p.NomePais == "Estados Unidos") });
+                }, delegate (Form tela)
+                {
+                    // The managing entity shown completed, as the user edits what the line shows.
+                    TextBoxCustomizado entidade = (TextBoxCustomizado)Campo(tela, "txtEntidadeAdministrativa");
+                    string texto = entidade.Text + " Stock Market";
+                    entidade.Text = texto;
+                    Digitar(tela, "txtEntidadeAdministrativa", texto);
+                },
+                documento => new NegociacaoMercadosEstrangeirosGerenciador(new Documento { NumeroSequencialDocumento = documento }).Listar(documento)
+                    .Select(n => n.descValorMobiliario + " " + n.descEntidadeAdministrativa + " " + n.IdentificacaoValorMobiliario));
+        }
+
+        [Fact]
         public void NivelDeEndividamento_LinhaExcluidaSaiDaGradeEDoBanco()
         {
             Assert.Equal("1|Dívida líquida sobre EBITDA", ExecutarNoDominio(NivelDeEndividamento));

@@ -268,13 +268,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void OnGridNegociacaoBotaoExcluirClick(object sender, EventArgs e)
         {
             // The grid's current row is read after the manager removes the item. It is then handed
-            // back so the manager and the grid agree on the selection.
+            // back so the manager and the grid agree on the selection, and loaded (the grid forwards
+            // no selection on Excluir), as the grid's Salvar replaces that row with the fields.
             _gerenciador.ExcluirItem();
 
             _linhaSelecionada = gridNegociacao.LinhaSelecionada;
             Limpar();
             HouveAlteracao = _gerenciador.HouveAlteracao;
             _gerenciador.AtribuirLinhaSelecionada(_linhaSelecionada);
+            CarregarCampos();
         }
 
         private void OnGridNegociacao_BotaoIncluirClick(object sender, EventArgs e)

@@ -1093,6 +1093,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void dgvRelacaoConjugal_BotaoExcluirClick(object sender, EventArgs e)
         {
             ExcluirFormularioRelacaoConjugalGridView();
+            // The grid took the row out and selected another without DataGridRowSelected: that row is shown, as the
+            // grid's Salvar replaces the selected row with the fields.
+            if (dgvRelacaoConjugal.LinhaSelecionada > -1)
+            {
+                LimparCampos();
+                PopularCampos(_lstRelacaoConjugalEspelho[dgvRelacaoConjugal.LinhaSelecionada]);
+            }
         }
         #endregion
 
