@@ -252,6 +252,26 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void Composicao2017_MostraOsTitulosDosCampos()
+        {
+            Assert.Equal("Administrador|Nome|CPF|Foi eleito pelo controlador|% de participação nas reuniões|Salvar|Nome", ExecutarNoDominio(Composicao2017));
+        }
+
+        /// <summary>
+        /// "Composição da Administração" of the FRE 2017 (quadro version 1, FormularioCargoFuncaoNovo) opened from the tree:
+        /// the captions of its member box, two of its fields, its Salvar and its grid's name column.
+        /// </summary>
+        private static void Composicao2017()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioCargoFuncaoNovo"), vigia);
+                AppDomain.CurrentDomain.SetData("resultado", string.Join("|", new[] { "grpAdministrador", "lblNomeMembro", "lblCpfMembro", "lblEleitoPeloControlador", "lblPercentualParticipacao", "bttSalvar" }
+                    .Select(c => ((Control)Campo(tela, c)).Text)) + "|" + ((GridViewCustomizado)Campo(tela, "gvAdministrador")).DataGridView.Columns["DescricaoNomeMembro"].HeaderText);
+            });
+        }
+
         /// <summary>The line clicked (mouse pressed and released on it) and Excluir, its question answered Yes (as GradeTests).</summary>
         private static void Excluir(GridViewCustomizado grade, int linha, VigiaDeDialogos vigia)
         {
