@@ -617,6 +617,75 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void CapitalSocial_PrimeiraExcluidaEOutraEditada_GuardadaAssim()
+        {
+            Assert.Equal("1|1 110000|", ExecutarNoDominio(CapitalSocialExcluidoEEditado));
+        }
+
+        /// <summary>
+        /// The new FRE's "Capital Social": Emitido 100000 and Subscrito 80000 (approved later, so listed first) saved, Subscrito
+        /// deleted, Emitido clicked and its value made 110000 (issue 79 item 2: refused as "Capital social já cadastrado"), saved,
+        /// reopened: the grid's lines, the capitals read back (type code, value) and the error boxes.
+        /// </summary>
+        private static void CapitalSocialExcluidoEEditado()
+        {
+            GradeTests.PrimeiraExcluidaEOutraEditada(q => q.FormularioAbrir == "FormularioCapitalSocial" && q.CodigoTipoDocumento == 8 && q.NumeroVersaoGrupoQuadroCampo == 3,
+                "gridViewCapitalSocial", "buttonCapitalSocialSalvar",
+                delegate (Form tela, int linha)
+                {
+                    GradeTests.Escolher((ComboBox)Campo(tela, "cboEspecieMobiliario"), "DescricaoOpcaoDominio", linha == 0 ? "Emitido" : "Subscrito");
+                    foreach (string[] campo in new[] { new[] { "txtData", linha == 0 ? "01/06/2025" : "01/07/2025" }, new[] { "txtQuantidadeAcoesOrdinarias", "1000" },
+                        new[] { "txtQuantidadeAcoesPreferenciais", "0" }, new[] { "txtQuantidadeTotalAcoes", "1000" }, new[] { "txtPreco", linha == 0 ? "100000" : "80000" } })
+                        Digitar(tela, campo[0], campo[1]);
+                },
+                tela => Digitar(tela, "txtPreco", "110000"),
+                documento => new CapitalSocialGerenciador(new Documento { NumeroSequencialDocumento = documento }).CapitaisSociais
+                    .Select(c => c.CodigoTipoCapital + " " + c.ValorCapitalSocial.ToString("0")));
+        }
+
+        [Fact]
+        public void AumentoDeCapital_LinhaGuardadaClicadaEEditada_UmaLinha()
+        {
+            Assert.Equal("1|1|1000 2,50", ExecutarNoDominio(AumentoDeCapitalEditado));
+        }
+
+        /// <summary>
+        /// The new FRE's "Aumentos de Capital": a line saved with the screen's Salvar, then clicked and its Preço de emissão
+        /// made 2,50, the grid's Salvar (issue 79 item 4: the grid showed the line twice), the screen's Salvar, reopened: the
+        /// grid's lines after the grid's Salvar and on reopening, and the increases read back (their prices).
+        /// </summary>
+        private static void AumentoDeCapitalEditado()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioAumentoCapitalEmissor" && q.CodigoTipoDocumento == 8 && q.NumeroVersaoGrupoQuadroCampo == 3);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gvcAumentoDoCapitalDoEmissor");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                foreach (string[] campo in new[] { new[] { "txtDataDeLiberacao", "01/06/2025" }, new[] { "txtOrgaoQueLiberouAumento", "Assembleia" },
+                    new[] { "txtValorTotalEmissao", "1000,00" }, new[] { "txtQuantidadeAcaoOrdinarias", "1000" }, new[] { "txtQuantidadeAcaoPreferenciais", "0" },
+                    new[] { "txtQuantidadeTotalAcoes", "1000" }, new[] { "txtPercSubscricaoCapitalAnterior", "10,00" }, new[] { "txtPrecoEmissao", "1,00" },
+                    new[] { "txtCriterioParaDeterminacaoDoPrecoDeEmissao", "Mercado" }, new[] { "txtFormaDeIntegralizacao", "Dinheiro" } })
+                    Digitar(tela, campo[0], campo[1]);
+                foreach (string combo in new[] { "cboTipoSubscricao", "cboEscalaCotacao" })
+                    ((ComboBox)Campo(tela, combo)).SelectedIndex = 0;
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                ClicarLinha(grade, 0);
+                Digitar(tela, "txtPrecoEmissao", "2,50");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                int linhas = grade.DataGridView.Rows.Count;
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                tela.Close();
+                Application.DoEvents();
+                tela = Abrir(mdi, menu, quadro, vigia);
+                AppDomain.CurrentDomain.SetData("resultado", linhas + "|" + ((GridViewCustomizado)Campo(tela, "gvcAumentoDoCapitalDoEmissor")).DataGridView.Rows.Count + "|" + string.Join(" / ",
+                    new AumentoCapitalEmissorGerenciador(quadro.NumeroSequencialDocumento).ListarDadosCompletosAumentoCapitalEmissor().Select(h => h.QuantidadeTotalAcao.ToString("0") + " " + h.ValorPrecoEmissao.ToString("0.00"))));
+            });
+        }
+
         /// <summary>The line clicked as the user clicks it (the mouse pressed and released on it).</summary>
         private static void ClicarLinha(GridViewCustomizado grade, int linha)
         {

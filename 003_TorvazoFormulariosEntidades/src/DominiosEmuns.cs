@@ -174,6 +174,9 @@ namespace Torvazo.Formularios.Entidades
         Atualizacao = Alteracao,
         Atualizar = Alteracao,
         AtualizarRegistroDescricaoForaCda = Alteracao,
+        // A stored row read back by the Aumento de Capital Negocios, which its screen edits in place (its SemAlteracao,
+        // Nenhuma, is a new line).
+        Editar = Alteracao,
         Insercao = Alteracao,
         Delete = Exclusao,
         E = Exclusao,
@@ -186,7 +189,6 @@ namespace Torvazo.Formularios.Entidades
         Consultado = SemAlteracao,
         DadoManipuladoSomenteEmMemoria = SemAlteracao,
         Desnecessaria = SemAlteracao,
-        Editar = SemAlteracao,
         Encontrado = SemAlteracao,
         EnderecoAlterarTipo = SemAlteracao,
         Indefinido = SemAlteracao,

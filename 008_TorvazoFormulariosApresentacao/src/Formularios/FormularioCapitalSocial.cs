@@ -1047,6 +1047,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         }
                     }
                     CarregarCapitalSocial(linhaSelecionada);
+                    // The grid forwards no selection on Excluir, so the loaded row's id is cached
+                    // here as the row-selected handler does; the grid's Salvar edits that record.
+                    if (_capitalSocialBindingList.Count > 0)
+                    {
+                        _numeroCapitalSocial = _capitalSocialBindingList[linhaSelecionada].CapitalSocial.NumeroSequencialCapitalSocial;
+                    }
                 }
 
                 if (_capitalSocialBindingList.Count == 0)
