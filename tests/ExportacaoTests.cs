@@ -446,13 +446,18 @@ namespace Torvazo.Formularios.Testes
                     total = ((Control)FormulariosTests.Campo(tela, "txtTotalCapitalIntegralizado")).Text;
                     FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
                     tela.Close();
-                    typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
-                    Selecionar(mdi, Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.InformacoesTrimestrais));
-                    Clicar(mdi, "Exportar_Click");
-                    Clicar(mdi, "btnExcluirDocumento_Click");
-                    AppDomain.CurrentDomain.SetData("arquivo", Directory.GetFiles((string)AppDomain.CurrentDomain.GetData("pasta"), "*.btr").Single());
-                    Clicar(mdi, "btnImportar_Click");
-                    tela = AbrirComposicao(mdi, vigia);
+                }
+                // Exported, deleted and imported with no watcher running: its timer, when it came before the one of Executar,
+                // closed the file dialog or answered Excluir's question No.
+                typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                Selecionar(mdi, Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.InformacoesTrimestrais));
+                Clicar(mdi, "Exportar_Click");
+                Clicar(mdi, "btnExcluirDocumento_Click");
+                AppDomain.CurrentDomain.SetData("arquivo", Directory.GetFiles((string)AppDomain.CurrentDomain.GetData("pasta"), "*.btr").Single());
+                Clicar(mdi, "btnImportar_Click");
+                using (FormulariosTests.VigiaDeDialogos vigia = new FormulariosTests.VigiaDeDialogos())
+                {
+                    Form tela = AbrirComposicao(mdi, vigia);
                     return total + "|" + string.Join(" ", new[] { "txtOrdinariasCapitalIntegralizado", "txtPreferenciaisCapitalIntegralizado", "txtTotalCapitalIntegralizado" }
                         .Select(c => ((Control)FormulariosTests.Campo(tela, c)).Text));
                 }
