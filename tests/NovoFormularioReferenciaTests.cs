@@ -167,7 +167,7 @@ namespace Torvazo.Formularios.Testes
                         : new AdministradorMembroConselhoFiscalNovoGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento }).Listar(quadro.NumeroSequencialDocumento);
                     resultado += formulario + ": " + string.Join(" - ", lidos.Select(a => a.DataEleicao == DateTime.MinValue ? "" : a.DataEleicao.ToString("dd/MM/yyyy")));
                     // The first deleted: the other member is shown for editing.
-                    Excluir((GridViewCustomizado)grade, 0, vigia);
+                    GradeTests.Excluir((GridViewCustomizado)grade, 0, vigia);
                     resultado += " " + ((Control)Campo((Control)Campo(tela, "txtNomeAuditor"), "txtCustomizado")).Text + "|";
                     tela.Close();
                     Application.DoEvents();
@@ -241,7 +241,7 @@ namespace Torvazo.Formularios.Testes
                     Clicar((Control)Campo(grade, "btnSalvar"));
                 }
                 Clicar((Control)Campo(tela, "btnSalvar"));
-                Excluir(grade, 0, vigia);
+                GradeTests.Excluir(grade, 0, vigia);
                 Clicar((Control)Campo(tela, "btnSalvar"));
                 int linhas = grade.DataGridView.Rows.Count;
                 tela.Close();
@@ -270,21 +270,6 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", string.Join("|", new[] { "grpAdministrador", "lblNomeMembro", "lblCpfMembro", "lblEleitoPeloControlador", "lblPercentualParticipacao", "bttSalvar" }
                     .Select(c => ((Control)Campo(tela, c)).Text)) + "|" + ((GridViewCustomizado)Campo(tela, "gvAdministrador")).DataGridView.Columns["DescricaoNomeMembro"].HeaderText);
             });
-        }
-
-        /// <summary>The line clicked (mouse pressed and released on it) and Excluir, its question answered Yes (as GradeTests).</summary>
-        private static void Excluir(GridViewCustomizado grade, int linha, VigiaDeDialogos vigia)
-        {
-            DataGridView dados = grade.DataGridView;
-            System.Drawing.Rectangle celula = dados.GetCellDisplayRectangle(dados.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible).ColumnIndex, linha, false);
-            MouseEventArgs clique = new MouseEventArgs(MouseButtons.Left, 1, celula.X + 2, celula.Y + 2, 0);
-            foreach (string evento in new[] { "OnMouseDown", "OnMouseUp" })
-                typeof(DataGridView).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dados, new object[] { clique });
-            Application.DoEvents();
-            vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-            vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
-            Clicar((Control)Campo(grade, "btnExcluir"));
-            vigia.TelaPreenchida = null;
         }
 
         private static void Escolher(Form tela, string combo, int codigo)
