@@ -495,9 +495,9 @@ namespace Torvazo.Formularios.Testes
                         Clicar((Control)Campo(grade, "btnSalvar"));
                     }
                     Clicar((Control)Campo(tela, "btnSalvar"));
-                    ClicarLinha(grade, 0);
+                    GradeTests.ClicarLinha(grade, 0);
                     Excluir(grade, vigia);
-                    ClicarLinha(grade, 0);
+                    GradeTests.ClicarLinha(grade, 0);
                     Digitar(tela, "mtxtQuantidadeAcoesOrdinarias", "300");
                     Clicar((Control)Campo(grade, "btnSalvar"));
                     Clicar((Control)Campo(tela, "btnSalvar"));
@@ -540,7 +540,7 @@ namespace Torvazo.Formularios.Testes
                 string resultado = "";
                 for (int vez = 0; vez < 2; vez++)
                 {
-                    ClicarLinha(grade, 0);
+                    GradeTests.ClicarLinha(grade, 0);
                     vigia.Dialogos.Clear();
                     if (vez == 0)
                         Clicar((Control)Campo(grade, "btnExcluir"));
@@ -578,7 +578,7 @@ namespace Torvazo.Formularios.Testes
         {
             ReducaoDeCapitalComDuasClasses(delegate (Form tela, GridViewCustomizado classes, VigiaDeDialogos vigia)
             {
-                ClicarLinha(classes, 1);
+                GradeTests.ClicarLinha(classes, 1);
                 Digitar(tela, "txtQuantidadeAcaoPorClasse", "250");
             });
         }
@@ -672,7 +672,7 @@ namespace Torvazo.Formularios.Testes
                     ((ComboBox)Campo(tela, combo)).SelectedIndex = 0;
                 Clicar((Control)Campo(grade, "btnSalvar"));
                 Clicar((Control)Campo(tela, "bttSalvar"));
-                ClicarLinha(grade, 0);
+                GradeTests.ClicarLinha(grade, 0);
                 Digitar(tela, "txtPrecoEmissao", "2,50");
                 Clicar((Control)Campo(grade, "btnSalvar"));
                 int linhas = grade.DataGridView.Rows.Count;
@@ -684,16 +684,6 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", linhas + "|" + ((GridViewCustomizado)Campo(tela, "gvcAumentoDoCapitalDoEmissor")).DataGridView.Rows.Count + "|" + string.Join(" / ",
                     new AumentoCapitalEmissorGerenciador(quadro.NumeroSequencialDocumento).ListarDadosCompletosAumentoCapitalEmissor().Select(h => h.QuantidadeTotalAcao.ToString("0") + " " + h.ValorPrecoEmissao.ToString("0.00"))));
             });
-        }
-
-        /// <summary>The line clicked as the user clicks it (the mouse pressed and released on it).</summary>
-        private static void ClicarLinha(GridViewCustomizado grade, int linha)
-        {
-            DataGridView dados = grade.DataGridView;
-            System.Drawing.Rectangle celula = dados.GetCellDisplayRectangle(dados.Rows[linha].Cells.Cast<DataGridViewCell>().First(c => c.Visible).ColumnIndex, linha, false);
-            foreach (string evento in new[] { "OnMouseDown", "OnMouseUp" })
-                typeof(DataGridView).GetMethod(evento, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dados, new object[] { new MouseEventArgs(MouseButtons.Left, 1, celula.X + 2, celula.Y + 2, 0) });
-            Application.DoEvents();
         }
 
         /// <summary>The selected line deleted with Excluir, its question answered Yes.</summary>
