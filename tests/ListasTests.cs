@@ -511,6 +511,47 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void PosicaoAcionaria_PessoaJuridicaComCnpjIncluidaEGuardada()
+        {
+            string lida = "|Beta Holding SA/11444777000161/Juridica/2000/300\n";
+            Assert.Equal(lida + lida, ExecutarNoDominio(SalvarPessoaJuridica));
+        }
+
+        /// <summary>
+        /// In the program's domain: the "Posição Acionária" of the type-2 FRE and of the new FRE opened from the tree, the
+        /// company chosen in its second tree; a legal entity with its CNPJ typed (its capital composition date, a hidden
+        /// field, left empty), saved in the grid and by the screen, and read back through the manager.
+        /// </summary>
+        private static void SalvarPessoaJuridica()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                string resultado = "";
+                foreach (string formulario in new[] { "FormularioControleAcionarioFRENovo", "FormularioControleAcionarioFRE2016" })
+                {
+                    TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == formulario);
+                    Form tela = Abrir(mdi, menu, quadro, vigia);
+                    TreeView arvore = (TreeView)Campo(tela, "tvwMenu2");
+                    arvore.SelectedNode = arvore.Nodes[0];
+                    GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgListaAcionistas");
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    ((RadioButton)Campo(tela, "rdbPessoaJuridica")).Checked = true;
+                    ((TextBoxCustomizado)Campo(tela, "txtNomeAcionista")).Text = "Beta Holding SA";
+                    foreach (string[] campo in new[] { new[] { "mtxtCpfCnpj", "11444777000161" }, new[] { "txtNacionalidade", "Brasileira" }, new[] { "txtUF", "RJ" },
+                        new[] { "mtxtDataUltimaAlteracao", "15072025" }, new[] { "mtxtQuantidadeAcoesOrdinarias", "2000" }, new[] { "mtxtQuantidadeAcoesPreferenciais", "300" } })
+                        Digitar(tela, campo[0], campo[1]);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                    Clicar((Control)Campo(tela, "btnSalvar"));
+
+                    List<ControleAcionarioAcionista> lidos = new ControleAcionarioGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento }).Listar(quadro.NumeroSequencialDocumento);
+                    resultado += string.Join(" ", vigia.Dialogos.Where(EhErro)) + "|" + string.Join(";", lidos.Where(a => a.Pessoa.NomePessoa != "").Select(a =>
+                        a.Pessoa.NomePessoa + "/" + a.Pessoa.IdentificacaoPessoa + "/" + a.Pessoa.TipoPessoa + "/" + a.QuantidadeAcoesOrdinarias + "/" + a.QuantidadeAcoesPreferenciais)) + "\n";
+                }
+                AppDomain.CurrentDomain.SetData("resultado", resultado);
+            });
+        }
+
+        [Fact]
         public void DistribuicaoDeDividendos_ExcluirPerguntaUmaVez_NaoMantemALinha()
         {
             Assert.Equal("1 pergunta: 2/2|1 pergunta: 1/1", ExecutarNoDominio(ExcluirDividendo));

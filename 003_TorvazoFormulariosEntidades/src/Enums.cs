@@ -44,7 +44,10 @@ namespace Torvazo.Formularios.Entidades
         Erro = 1,
         Aviso = 2,
         Informacao = 3,
-        Sucesso = 4
+        Sucesso = 4,
+        // The kinds that the Posição Acionária screens put in Erros (refusing the line); the others only mark it.
+        FatalError = 5,
+        Bloqueio = 6
     }
 
     public enum TipoVerificacaoErro

@@ -53,7 +53,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         }
                         catch (Exception)
                         {
-                            TratarErrorOnLeave(mtxtCpfCnpj, new ValorInvalidoExcecao("CAMPO_OBRIGATORIO"), TipodeExcecao.Erro);
+                            TratarErrorOnLeave(mtxtCpfCnpj, new ValorInvalidoExcecao("CAMPO_OBRIGATORIO"), TipodeExcecao.FatalError);
                         }
                         // Reuses an existing person that matches the name and document. A new
                         // Pessoa is built only when no match is found.
@@ -448,7 +448,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             else
             {
-                if (tipoExcecao == TipodeExcecao.Erro)
+                if (tipoExcecao == TipodeExcecao.FatalError)
                 {
                     if (Erros.ContainsKey(controle)) Erros.Remove(controle);
                     Erros.Add(controle, ex);

@@ -462,9 +462,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             else
             {
                 // Each control keeps at most one entry per dictionary, and a newer exception
-                // replaces the older one. Only Erro goes to Erros; everything else is a
+                // replaces the older one. Only Bloqueio goes to Erros; everything else is a
                 // warning in Avisos.
-                if(tipoExcecao == TipodeExcecao.Erro)
+                if(tipoExcecao == TipodeExcecao.Bloqueio)
                 {
                     if (Erros.ContainsKey(controle))
                         Erros.Remove(controle);
