@@ -466,8 +466,8 @@ namespace Torvazo.Formularios.Testes
         /// In the program's domain: the "Posição Acionária" of the type-2 FRE and of the new FRE (whose rows without a
         /// representative throw from their getter) opened from the tree, the company chosen in its second tree; a line
         /// left empty saved in the grid (its CPF's getter throws) and deleted; two shareholders saved, the
-        /// screen saved; then (the screen still open) the first deleted and the other edited, the screen saved; the
-        /// shareholders and the Total line read back through the manager.
+        /// screen saved; then (the screen still open) the second deleted and the first, which Excluir loads, edited
+        /// (not clicked), the screen saved; the shareholders and the Total line read back through the manager.
         /// </summary>
         private static void SalvarPosicaoAcionaria()
         {
@@ -486,7 +486,7 @@ namespace Torvazo.Formularios.Testes
                     grade.Refresh();
                     string erros = string.Join(" ", vigia.Dialogos.Where(EhErro));
                     Excluir(grade, vigia);
-                    foreach (string[] acionista in new[] { new[] { "Ana Souza", "52998224725", "100" }, new[] { "Bruno Lima", "11144477735", "200" } })
+                    foreach (string[] acionista in new[] { new[] { "Bruno Lima", "11144477735", "200" }, new[] { "Ana Souza", "52998224725", "100" } })
                     {
                         Clicar((Control)Campo(grade, "btnIncluir"));
                         ((TextBoxCustomizado)Campo(tela, "txtNomeAcionista")).Text = acionista[0];
@@ -495,9 +495,7 @@ namespace Torvazo.Formularios.Testes
                         Clicar((Control)Campo(grade, "btnSalvar"));
                     }
                     Clicar((Control)Campo(tela, "btnSalvar"));
-                    GradeTests.ClicarLinha(grade, 0);
-                    Excluir(grade, vigia);
-                    GradeTests.ClicarLinha(grade, 0);
+                    GradeTests.Excluir(grade, 1, vigia);
                     Digitar(tela, "mtxtQuantidadeAcoesOrdinarias", "300");
                     Clicar((Control)Campo(grade, "btnSalvar"));
                     Clicar((Control)Campo(tela, "btnSalvar"));

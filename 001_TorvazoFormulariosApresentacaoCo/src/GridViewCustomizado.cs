@@ -455,6 +455,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             _linhaAlteracao = dgvCustomizado.SelectedRows[0].Index;
             ObjetoExcluido = dgvCustomizado.SelectedRows[0].DataBoundItem;
 
+            int linhaExcluida = _linhaAlteracao;
             if (_habilitaExclusao && !string.IsNullOrEmpty(_mensagemErro))
             {
                 // The row then selected is not forwarded as a selection: the form reads LinhaSelecionada in BotaoExcluirClick,
@@ -474,11 +475,16 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 {
                     dgvCustomizado.Rows.RemoveAt(_linhaAlteracao);
                 }
+                // The line that the form selected (SelecionarItem) when the list told it of the deletion stays selected, as on
+                // .NET: Mono, moving the current cell off the removed row, selects the row that takes its place instead.
+                if (_linhaAlteracao != linhaExcluida)
+                {
+                    SelecionarItem(_linhaAlteracao);
+                }
                 dgvCustomizado_SelectionChanged(dgvCustomizado, EventArgs.Empty);
                 _estadoGrid = estado;
             }
 
-            int linhaExcluida = _linhaAlteracao;
             if (BotaoExcluirClick != null)
             {
                 BotaoExcluirClick(this, e);
