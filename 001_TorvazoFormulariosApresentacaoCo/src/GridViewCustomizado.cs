@@ -65,6 +65,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         private DataGridViewRow _linhaVistaSelecionada;
         private bool _ligando;
         private bool _salvandoLinha;
+        private bool _posicaoSegueLinha;
         private List<DataGridViewColumn> _colunasAntesDoHandle;
 
         /// <summary>
@@ -154,6 +155,12 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 if (value is IBindingList)
                 {
                     ((IBindingList)value).ListChanged += Lista_ListChanged;
+                    CurrencyManager gerente = dgvCustomizado.BindingContext == null ? null : dgvCustomizado.BindingContext[value] as CurrencyManager;
+                    if (gerente != null)
+                    {
+                        gerente.ListChanged -= Gerente_ListChanged;
+                        gerente.ListChanged += Gerente_ListChanged;
+                    }
                 }
             }
         }
@@ -575,7 +582,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 _linhaVistaSelecionada = e.Row.Selected ? e.Row : null;
             }
 
-            if (_estadoGrid == EstadoGrid.Nenhum && !(_ligando && _salvandoLinha) && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
+            if (_estadoGrid == EstadoGrid.Nenhum && !(_ligando && _salvandoLinha) && !_posicaoSegueLinha && (e.StateChanged & DataGridViewElementStates.Selected) != 0 && !jaSelecionada)
             {
                 // A row with Index -1 is a shared row that is not yet in the collection. Mono: Rows.Add(values) selects the
                 // first row of an empty grid before it sets the row's values (.NET sets them first): a row with no value yet.
@@ -603,6 +610,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         /// </summary>
         private void Lista_ListChanged(object sender, ListChangedEventArgs e)
         {
+            _posicaoSegueLinha = false;
             if (e.ListChangedType == ListChangedType.ItemAdded && sender == dgvCustomizado.DataSource && e.NewIndex < dgvCustomizado.Rows.Count && dgvCustomizado.SelectedRows.Count == 0)
             {
                 EstadoGrid estado = _estadoGrid;
@@ -610,6 +618,17 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 dgvCustomizado.Rows[e.NewIndex].Selected = true;
                 _estadoGrid = estado;
             }
+        }
+
+        /// <summary>
+        /// A line added before the list's position moves the position on with its line (the list's manager tells the grid
+        /// after it has taken the line in). .NET's grid has moved its current row with that line already and selects
+        /// nothing; Mono selects that row: the selection is not forwarded (a form that inserts a line at the top while the
+        /// first is current got the old first line's object back as the selected one), until the list's change is over.
+        /// </summary>
+        private void Gerente_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            _posicaoSegueLinha = e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex < ((CurrencyManager)sender).Position;
         }
 
         /// <summary>
