@@ -946,37 +946,43 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void PosicaoAcionaria_ClassesIncluidasNoTopoDaGradeFicamComASuaClasse()
         {
-            Assert.Equal("20/2/200 20/1/100 40/0/300", ExecutarNoDominio(ClassesPreferenciaisIncluidas));
+            Assert.Equal("20/2/200 20/1/100 40/0/300\n20/2/200 20/1/100 40/0/300\n", ExecutarNoDominio(ClassesPreferenciaisIncluidas));
         }
 
         /// <summary>
-        /// In the program's domain: the type-2 FRE's "Posição Acionária", the company chosen in its second tree, a shareholder
-        /// with 300 preferred shares saved (its class Total line made), then classes A (100) and B (200) included in the
-        /// class grid, each put at its top: the class lines (type/class/quantity).
+        /// In the program's domain: the "Posição Acionária" of the type-2 FRE and of the new FRE (a document with no holders
+        /// yet), the company chosen in its second tree, a shareholder with 300 preferred shares saved (its class Total line
+        /// made), then classes A (100) and B (200) included in the class grid, each put at its top: the class lines
+        /// (type/class/quantity).
         /// </summary>
         private static void ClassesPreferenciaisIncluidas()
         {
             Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
             {
-                Form tela = Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioControleAcionarioFRENovo"), vigia);
-                TreeView arvore = (TreeView)Campo(tela, "tvwMenu2");
-                arvore.SelectedNode = arvore.Nodes[0];
-                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgListaAcionistas");
-                Clicar((Control)Campo(grade, "btnIncluir"));
-                ((TextBoxCustomizado)Campo(tela, "txtNomeAcionista")).Text = "Ana Souza";
-                Digitar(tela, "mtxtCpfCnpj", "52998224725");
-                Digitar(tela, "mtxtQuantidadeAcoesPreferenciais", "300");
-                Clicar((Control)Campo(grade, "btnSalvar"));
-                GridViewCustomizado classes = (GridViewCustomizado)Campo(tela, "dtgListaAcoes");
-                for (int classe = 1; classe <= 2; classe++)
+                string resultado = "";
+                foreach (string formulario in new[] { "FormularioControleAcionarioFRENovo", "FormularioControleAcionarioFRE2016" })
                 {
-                    Clicar((Control)Campo(classes, "btnIncluir"));
-                    ((ComboBox)Campo(tela, "cboClasseAcao")).SelectedIndex = classe;
-                    Digitar(tela, "mtxtQuantidadeAcoes", (classe * 100).ToString());
-                    Clicar((Control)Campo(classes, "btnSalvar"));
+                    Form tela = Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == formulario), vigia);
+                    TreeView arvore = (TreeView)Campo(tela, "tvwMenu2");
+                    arvore.SelectedNode = arvore.Nodes[0];
+                    GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgListaAcionistas");
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    ((TextBoxCustomizado)Campo(tela, "txtNomeAcionista")).Text = "Ana Souza";
+                    Digitar(tela, "mtxtCpfCnpj", "52998224725");
+                    Digitar(tela, "mtxtQuantidadeAcoesPreferenciais", "300");
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                    GridViewCustomizado classes = (GridViewCustomizado)Campo(tela, "dtgListaAcoes");
+                    for (int classe = 1; classe <= 2; classe++)
+                    {
+                        Clicar((Control)Campo(classes, "btnIncluir"));
+                        ((ComboBox)Campo(tela, "cboClasseAcao")).SelectedIndex = classe;
+                        Digitar(tela, "mtxtQuantidadeAcoes", (classe * 100).ToString());
+                        Clicar((Control)Campo(classes, "btnSalvar"));
+                    }
+                    resultado += string.Join(" ", ((System.Collections.IEnumerable)classes.DataGridDataSource).Cast<ControleAcionarioPreferencial>()
+                        .Select(c => (int)c.TipoClasseControleAcionario + "/" + c.CodigoClasseAcaoPreferencial + "/" + c.QuantidadeAcao)) + "\n";
                 }
-                AppDomain.CurrentDomain.SetData("resultado", string.Join(" ", ((System.Collections.IEnumerable)classes.DataGridDataSource).Cast<ControleAcionarioPreferencial>()
-                    .Select(c => (int)c.TipoClasseControleAcionario + "/" + c.CodigoClasseAcaoPreferencial + "/" + c.QuantidadeAcao)));
+                AppDomain.CurrentDomain.SetData("resultado", resultado);
             });
         }
     }

@@ -550,6 +550,36 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void PosicaoAcionaria_AcionistaBrasileiroSemCpfCnpjFicaComOCampoObrigatorio()
+        {
+            Assert.Equal("mtxtCpfCnpj/CAMPO_OBRIGATORIO", ExecutarNoDominio(SalvarAcionistaSemCpfCnpj));
+        }
+
+        /// <summary>
+        /// In the program's domain: the new FRE's "Posição Acionária" (a document with no holders yet), the company chosen in
+        /// its second tree; a natural person not resident abroad with no CPF saved in the grid: the errors that the screen
+        /// files (the ones that block its next save).
+        /// </summary>
+        private static void SalvarAcionistaSemCpfCnpj()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioControleAcionarioFRE2016"), vigia);
+                TreeView arvore = (TreeView)Campo(tela, "tvwMenu2");
+                arvore.SelectedNode = arvore.Nodes[0];
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dtgListaAcionistas");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                ((RadioButton)Campo(tela, "rdbPessoaFisica")).Checked = true;
+                ((TextBoxCustomizado)Campo(tela, "txtNomeAcionista")).Text = "Zeca Alves";
+                ComboBox residente = (ComboBox)Campo(tela, "cmbAcionistaResidenteExterior");
+                residente.SelectedIndex = residente.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.Dominio.CodigoOpcao == 2);
+                Digitar(tela, "mtxtQuantidadeAcoesOrdinarias", "100");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" ", ((Dictionary<Control, Exception>)Campo(tela, "_erros")).Select(e => e.Key.Name + "/" + e.Value.Message)));
+            });
+        }
+
+        [Fact]
         public void DistribuicaoDeDividendos_ExcluirPerguntaUmaVez_NaoMantemALinha()
         {
             Assert.Equal("1 pergunta: 2/2|1 pergunta: 1/1", ExecutarNoDominio(ExcluirDividendo));

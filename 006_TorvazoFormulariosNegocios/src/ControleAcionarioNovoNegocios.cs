@@ -134,12 +134,12 @@ namespace Torvazo.Formularios.Negocios
             Documento = documento;
 
             _pessoaNegocio = new PessoaNegocios();
-            _controleAcionista = new ControleAcionarioAcionista();
             // This list has to exist before ListarOrganizado is called. When the document has no
             // rows, the fixed rows are appended to it through IncluirItemAcionistas. The returned
             // tree then replaces it.
             _controlesAcionistas = new List<ControleAcionarioAcionista>();
             _controlesAcionistas = ListarOrganizado(documento.NumeroSequencialDocumento);
+            _controleAcionista = new ControleAcionarioAcionista();
             _controlesAcionistasExcluidos = new List<ControleAcionarioAcionista>();
 
             _controlePreferencial = new ControleAcionarioPreferencial();
