@@ -472,11 +472,11 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                         // Without it the description gets just a trailing space.
                         if (unidadeInfo.PlanoConta.IndicadorQuantidade)
                         {
-                            intermInformacoesFinanceirasEspelho.Descricao = unidadeInfo.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira[0].DescricaoConta + " " + _escalaQuantidade;
+                            intermInformacoesFinanceirasEspelho.Descricao = (unidadeInfo.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira.Count > 0 ? unidadeInfo.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira[0].DescricaoConta : string.Empty) + " " + _escalaQuantidade;
                         }
                         else
                         {
-                            intermInformacoesFinanceirasEspelho.Descricao = unidadeInfo.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira[0].DescricaoConta;
+                            intermInformacoesFinanceirasEspelho.Descricao = unidadeInfo.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira.Count > 0 ? unidadeInfo.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira[0].DescricaoConta : string.Empty;
                         }
 
                         intermInformacoesFinanceirasEspelho.IndicadorContaFixa      = unidadeInfo.PlanoConta.IndicadorContaFixa;
@@ -725,7 +725,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
                             if (indice > -1)
                             {
-                                descricao = ((DataGridViewComboBoxCell)dgvEditavel.CurrentRow.Cells["Descricao"]).EditedFormattedValue.ToString();
+                                descricao = linha.Cells["Descricao"].EditedFormattedValue.ToString();
                             }
                             else
                             {
@@ -734,7 +734,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
                                 if (indice > -1)
                                 {
-                                    descricao = ((DataGridViewComboBoxCell)dgvEditavel.CurrentRow.Cells["Descricao"]).EditedFormattedValue.ToString();
+                                    descricao = linha.Cells["Descricao"].EditedFormattedValue.ToString();
                                 }
                                 else
                                 {
@@ -749,6 +749,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                             ifItem.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira = new List<DescricaoContaInformacaoFinanceiraDemonstracaoFinanceira>();
                             ifItem.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira.Add(new DescricaoContaInformacaoFinanceiraDemonstracaoFinanceira(new InformacaoFinanceiraDemonstracaoFinanceira(), new Idioma(), descricao));
 
+                            if (i <= ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira.Count)
                             switch (i)
                             {
                                 case 1:
@@ -757,70 +758,70 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                                         ifEspelhoItem.ValorColuna1 = "0";
                                     }
                                     // Mantém o numero inteiro ou decimal para a atribuição ao response
-                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna1);
+                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i - 1].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna1);
                                     break;
                                 case 2:
                                     if (string.IsNullOrEmpty(ifEspelhoItem.ValorColuna2))
                                     {
                                         ifEspelhoItem.ValorColuna2 = "0";
                                     }
-                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna2);
+                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i - 1].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna2);
                                     break;
                                 case 3:
                                     if (string.IsNullOrEmpty(ifEspelhoItem.ValorColuna3))
                                     {
                                         ifEspelhoItem.ValorColuna3 = "0";
                                     }
-                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna3);
+                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i - 1].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna3);
                                     break;
                                 case 4:
                                     if (string.IsNullOrEmpty(ifEspelhoItem.ValorColuna4))
                                     {
                                         ifEspelhoItem.ValorColuna4 = "0";
                                     }
-                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna4);
+                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i - 1].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna4);
                                     break;
                                 case 5:
                                     if (string.IsNullOrEmpty(ifEspelhoItem.ValorColuna5))
                                     {
                                         ifEspelhoItem.ValorColuna5 = "0";
                                     }
-                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna5);
+                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i - 1].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna5);
                                     break;
                                 case 6:
                                     if (string.IsNullOrEmpty(ifEspelhoItem.ValorColuna6))
                                     {
                                         ifEspelhoItem.ValorColuna6 = "0";
                                     }
-                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna6);
+                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i - 1].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna6);
                                     break;
                                 case 7:
                                     if (string.IsNullOrEmpty(ifEspelhoItem.ValorColuna7))
                                     {
                                         ifEspelhoItem.ValorColuna7 = "0";
                                     }
-                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna7);
+                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i - 1].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna7);
                                     break;
                                 case 8:
                                     if (string.IsNullOrEmpty(ifEspelhoItem.ValorColuna8))
                                     {
                                         ifEspelhoItem.ValorColuna8 = "0";
                                     }
-                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna8);
+                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i - 1].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna8);
                                     break;
                                 case 9:
                                     if (string.IsNullOrEmpty(ifEspelhoItem.ValorColuna9))
                                     {
                                         ifEspelhoItem.ValorColuna9 = "0";
                                     }
-                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna9);
+                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i - 1].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna9);
                                     break;
                                 case 10:
                                     if (string.IsNullOrEmpty(ifEspelhoItem.ValorColuna10))
                                     {
                                         ifEspelhoItem.ValorColuna10 = "0";
                                     }
-                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna10);
+                                    ifItem.ColunasInformacaoFinanceiraDemonstracaoFinanceira[i - 1].ValorConta = Convert.ToDecimal(ifEspelhoItem.ValorColuna10);
                                     break;
                             }
 	                    }
@@ -1552,7 +1553,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             }
             else if (dgvEditavel.CurrentCell.ColumnIndex == 1) 
             {
-                if (((TextBox)sender).Text.Length >= 100)
+                if (sender is TextBox && ((TextBox)sender).Text.Length >= 100)
                 {
                     e.Handled = true;
                     return;
