@@ -195,7 +195,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 							{
 								if (atualA.DataInicioPeriodo == exAnteriorA.DataInicioPeriodo &&
 								   atualA.DataFimPeriodo == exAnteriorA.DataFimPeriodo
-								   || atualT.NumeroTrimestre == 1)
+								   || (atualT != null && atualT.NumeroTrimestre == 1))
 								{
 									filtroValorColuna5 = false;
 								}
@@ -255,7 +255,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 							{
 								if (atualA.DataInicioPeriodo == exAnteriorA.DataInicioPeriodo
 								   && atualA.DataFimPeriodo == exAnteriorA.DataFimPeriodo
-								   || atualT.NumeroTrimestre == 1)
+								   || (atualT != null && atualT.NumeroTrimestre == 1))
 								{
 									filtroValorColuna5 = false;
 								}
