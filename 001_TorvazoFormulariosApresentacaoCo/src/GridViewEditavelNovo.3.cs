@@ -428,7 +428,13 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 }
                 if (e.KeyData == (Keys.V | Keys.Control)) //Control V
                 {
-                    ((TextBox)sender).Text = Clipboard.GetText().Length > 15 ? Clipboard.GetText().Substring(0, 15) : Clipboard.GetText(); //COLA DA AREA DE TRANSFERENCIA
+                    string textoColado = Clipboard.GetText().Length > 15 ? Clipboard.GetText().Substring(0, 15) : Clipboard.GetText();
+                    decimal valorColado;
+                    // Amount columns (index 6 and up) only take pasted text that is a valid number.
+                    if (dgvEditavel.CurrentCell.ColumnIndex < 6 || decimal.TryParse(textoColado, out valorColado))
+                    {
+                        ((TextBox)sender).Text = textoColado; //COLA DA AREA DE TRANSFERENCIA
+                    }
                 }
                 #endregion
             }
