@@ -77,7 +77,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                     // A zero sum of children skips the check, so a parent with a nonzero value
                     // over children that are all zero or empty is never reported.
                     if (totalizador != 0)
-                        if (Convert.ToDecimal(ifSomatorio.ValorColuna1) != totalizador)
+                        if (Convert.ToDecimal(string.IsNullOrEmpty(ifSomatorio.ValorColuna1) ? "0" : ifSomatorio.ValorColuna1) != totalizador)
                             dtMensagens.Rows.Add(new object[] { indice, "ValorColuna1", 
                                 "Valor da conta " + conta.Substring(0, conta.LastIndexOf(".")) + 
                                     " na coluna '" + dgvEditavel.Columns["ValorColuna1"].HeaderText.Trim().
@@ -105,7 +105,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 if (ifSomatorio != null && dgvEditavel.Columns["ValorColuna2"].Visible)
                 {
                     if (totalizador != 0)
-                        if (Convert.ToDecimal(ifSomatorio.ValorColuna2) != totalizador)
+                        if (Convert.ToDecimal(string.IsNullOrEmpty(ifSomatorio.ValorColuna2) ? "0" : ifSomatorio.ValorColuna2) != totalizador)
                             dtMensagens.Rows.Add(new object[] {indice, "ValorColuna2", 
                                 "Valor da conta " + conta.Substring(0, conta.LastIndexOf(".")) + 
                                     " na coluna '" + dgvEditavel.Columns["ValorColuna2"].HeaderText.Trim().
@@ -132,7 +132,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 if (ifSomatorio != null && dgvEditavel.Columns["ValorColuna3"].Visible)
                 {
                     if (totalizador != 0)
-                        if (Convert.ToDecimal(ifSomatorio.ValorColuna3) != totalizador)
+                        if (Convert.ToDecimal(string.IsNullOrEmpty(ifSomatorio.ValorColuna3) ? "0" : ifSomatorio.ValorColuna3) != totalizador)
                             dtMensagens.Rows.Add(new object[] {indice, "ValorColuna3", 
                                 "Valor da conta " + conta.Substring(0, conta.LastIndexOf(".")) + 
                                     " na coluna '" + dgvEditavel.Columns["ValorColuna3"].HeaderText.Trim().
@@ -159,7 +159,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 if (ifSomatorio != null && dgvEditavel.Columns["ValorColuna4"].Visible)
                 {
                     if (totalizador != 0)
-                        if (Convert.ToDecimal(ifSomatorio.ValorColuna4) != totalizador)
+                        if (Convert.ToDecimal(string.IsNullOrEmpty(ifSomatorio.ValorColuna4) ? "0" : ifSomatorio.ValorColuna4) != totalizador)
                             dtMensagens.Rows.Add(new object[] {indice, "ValorColuna4", 
                                 "Valor da conta " + conta.Substring(0, conta.LastIndexOf(".")) + 
                                     " na coluna '" + dgvEditavel.Columns["ValorColuna4"].HeaderText.Trim().
@@ -186,7 +186,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 if (ifSomatorio != null && dgvEditavel.Columns["ValorColuna5"].Visible)
                 {
                     if (totalizador != 0)
-                        if (Convert.ToDecimal(ifSomatorio.ValorColuna5) != totalizador)
+                        if (Convert.ToDecimal(string.IsNullOrEmpty(ifSomatorio.ValorColuna5) ? "0" : ifSomatorio.ValorColuna5) != totalizador)
                             dtMensagens.Rows.Add(new object[] {indice, "ValorColuna5", 
                                 "Valor da conta " + conta.Substring(0, conta.LastIndexOf(".")) + 
                                     " na coluna '" + dgvEditavel.Columns["ValorColuna5"].HeaderText.Trim().
@@ -213,7 +213,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 if (ifSomatorio != null && dgvEditavel.Columns["ValorColuna6"].Visible)
                 {
                     if (totalizador != 0)
-                        if (Convert.ToDecimal(ifSomatorio.ValorColuna6) != totalizador)
+                        if (Convert.ToDecimal(string.IsNullOrEmpty(ifSomatorio.ValorColuna6) ? "0" : ifSomatorio.ValorColuna6) != totalizador)
                             dtMensagens.Rows.Add(new object[] {indice, "ValorColuna6", 
                                 "Valor da conta " + conta.Substring(0, conta.LastIndexOf(".")) + 
                                     " na coluna '" + dgvEditavel.Columns["ValorColuna6"].HeaderText.Trim().
@@ -240,7 +240,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 if (ifSomatorio != null && dgvEditavel.Columns["ValorColuna7"].Visible)
                 {
                     if (totalizador != 0)
-                        if (Convert.ToDecimal(ifSomatorio.ValorColuna7) != totalizador)
+                        if (Convert.ToDecimal(string.IsNullOrEmpty(ifSomatorio.ValorColuna7) ? "0" : ifSomatorio.ValorColuna7) != totalizador)
                             dtMensagens.Rows.Add(new object[] {indice, "ValorColuna7", 
                                 "Valor da conta " + conta.Substring(0, conta.LastIndexOf(".")) + 
                                     " na coluna '" + dgvEditavel.Columns["ValorColuna7"].HeaderText.Trim().
@@ -267,7 +267,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 if (ifSomatorio != null && dgvEditavel.Columns["ValorColuna8"].Visible)
                 {
                     if (totalizador != 0)
-                        if (Convert.ToDecimal(ifSomatorio.ValorColuna8) != totalizador)
+                        if (Convert.ToDecimal(string.IsNullOrEmpty(ifSomatorio.ValorColuna8) ? "0" : ifSomatorio.ValorColuna8) != totalizador)
                             dtMensagens.Rows.Add(new object[] {indice, "ValorColuna8", 
                                 "Valor da conta " + conta.Substring(0, conta.LastIndexOf(".")) + 
                                     " na coluna '" + dgvEditavel.Columns["ValorColuna8"].HeaderText.Trim().
@@ -294,7 +294,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 if (ifSomatorio != null && dgvEditavel.Columns["ValorColuna9"].Visible)
                 {
                     if (totalizador != 0)
-                        if (Convert.ToDecimal(ifSomatorio.ValorColuna9) != totalizador)
+                        if (Convert.ToDecimal(string.IsNullOrEmpty(ifSomatorio.ValorColuna9) ? "0" : ifSomatorio.ValorColuna9) != totalizador)
                             dtMensagens.Rows.Add(new object[] {indice, "ValorColuna9", 
                                 "Valor da conta " + conta.Substring(0, conta.LastIndexOf(".")) + 
                                     " na coluna '" + dgvEditavel.Columns["ValorColuna9"].HeaderText.Trim().
@@ -321,7 +321,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 if (ifSomatorio != null && dgvEditavel.Columns["ValorColuna10"].Visible)
                 {
                     if (totalizador != 0)
-                        if (Convert.ToDecimal(ifSomatorio.ValorColuna10) != totalizador)
+                        if (Convert.ToDecimal(string.IsNullOrEmpty(ifSomatorio.ValorColuna10) ? "0" : ifSomatorio.ValorColuna10) != totalizador)
                             dtMensagens.Rows.Add(new object[] {indice, "ValorColuna10", 
                                 "Valor da conta " + conta.Substring(0, conta.LastIndexOf(".")) + 
                                     " na coluna '" + dgvEditavel.Columns["ValorColuna10"].HeaderText.Trim().
@@ -347,7 +347,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 if (ifSomatorio != null && dgvEditavel.Columns["ValorColuna11"].Visible)
                 {
                     if (totalizador != 0)
-                        if (Convert.ToDecimal(ifSomatorio.ValorColuna11) != totalizador)
+                        if (Convert.ToDecimal(string.IsNullOrEmpty(ifSomatorio.ValorColuna11) ? "0" : ifSomatorio.ValorColuna11) != totalizador)
                             dtMensagens.Rows.Add(new object[] {indice, "ValorColuna11", 
                                 "Valor da conta " + conta.Substring(0, conta.LastIndexOf(".")) + 
                                     " na coluna '" + dgvEditavel.Columns["ValorColuna11"].HeaderText.Trim().
@@ -374,7 +374,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 if (ifSomatorio != null && dgvEditavel.Columns["ValorColuna12"].Visible)
                 {
                     if (totalizador != 0)
-                        if (Convert.ToDecimal(ifSomatorio.ValorColuna12) != totalizador)
+                        if (Convert.ToDecimal(string.IsNullOrEmpty(ifSomatorio.ValorColuna12) ? "0" : ifSomatorio.ValorColuna12) != totalizador)
                             dtMensagens.Rows.Add(new object[] {indice, "ValorColuna12", 
                                 "Valor da conta " + conta.Substring(0, conta.LastIndexOf(".")) + 
                                     " na coluna '" + dgvEditavel.Columns["ValorColuna12"].HeaderText.Trim().
