@@ -94,8 +94,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         private List<InfoFinaDFin> _infoFinaDFinOld  = null;
 
         /// <summary>
-        /// The format used for ValorColuna1. It is chosen per record in AtribuirDadosGrid and also
-        /// used by ConverterEntidade.
+        /// The format used for ValorColuna1. It is chosen per record in AtribuirDadosGrid.
         /// </summary>
         private string nomesCollumn = string.Empty;
         private string colResultado = string.Empty;
@@ -335,10 +334,8 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 // not change it. The records themselves are the same objects.
                 _infoFinaDFinOld.AddRange(informacoesFinanceirasIN);
 
-                // Consecutive records with the same account number and description share one
-                // mirror object. When the pair repeats, the object built for the first record is
-                // added to the list again, so those grid rows show the first record's values and
-                // its period.
+                // Every record gets its own mirror object, so each grid row shows its own
+                // record's values and period.
                 foreach (InfoFinaDFin infoFinaDFin in informacoesFinanceirasIN)
                 {
                     _numeroSequencialDocumento = infoFinaDFin.PeriodoDemonstracaoFinanceira.FormularioDemonstracaoFinanceira.Documento.NumeroSequencialDocumento;
@@ -366,10 +363,10 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                             break;
                     }
 
-                    // The language slot is picked before this comparison. With any language other
-                    // than the three listed, desc keeps its value from the previous record (empty
-                    // on the first), so grouping then depends on the account number alone.
-                    if ((cont != contAnterior || desc != descAnterior))
+                    // The language slot is picked before the mirror is built. With any language
+                    // other than the three listed, desc keeps its value from the previous record
+                    // (empty on the first).
+                    if (true)
                     {
                         objEspelho = new InfoFinaDFinEspelho();
                         objEspelho.NumeroIdentificadorInfoFinaDFin = infoFinaDFin.NumeroIdentificadorInfoFinaDFin.ToString();
@@ -412,8 +409,8 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
                         contAnterior = cont;
                         descAnterior = desc;
-                        // These fields are overwritten on each new group, so after the loop they
-                        // hold the values of the last distinct account.
+                        // These fields are overwritten on each record, so after the loop they
+                        // hold the values of the last record.
                         _codigoTipoEmpresa = infoFinaDFin.PeriodoDemonstracaoFinanceira.FormularioDemonstracaoFinanceira.Documento.CompanhiaAberta.TipoEmpresa;
                         _codigoTipoInformacaoFinanceira = Convert.ToInt32(infoFinaDFin.PlanoConta.VersaoPlanoConta.CodigoTipoInformacaoFinanceira);
                         _codigoTipoDemonstracaoFinanceira = Convert.ToInt32(infoFinaDFin.PlanoConta.VersaoPlanoConta.CodigoTipoDemonstracaoFinanceira);
@@ -584,8 +581,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
         /// <summary>
         /// Builds the grid mirror using the same rules as AtribuirDadosGrid: language slot,
-        /// quantity scale suffix, and the current format for column 1 only. formatacao holds
-        /// whatever value the last load left in it.
+        /// quantity scale suffix, and the record's own format for column 1 only.
         /// </summary>
         public InfoFinaDFinEspelho ConverterEntidade(InfoFinaDFin entidadeIn)
         {
@@ -633,7 +629,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 entidadeOut.IndicadorDecimal = entidadeIn.PlanoConta.IndicadorDecimal;
                 entidadeOut.IndicadorValidacaoNivel = entidadeIn.PlanoConta.IndicadorValidacaoNivel;
 
-                entidadeOut.ValorColuna1 = entidadeIn.ValorConta1.ToString(formatacao);
+                entidadeOut.ValorColuna1 = entidadeIn.ValorConta1.ToString(entidadeIn.PlanoConta.IndicadorDecimal ? "#,##0.00000" : "#,##0");
                 entidadeOut.ValorColuna2 = entidadeIn.ValorConta2.ToString();
                 entidadeOut.ValorColuna3 = entidadeIn.ValorConta3.ToString();
                 entidadeOut.ValorColuna4 = entidadeIn.ValorConta4.ToString();
