@@ -774,7 +774,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 // stays hidden.
                 if (_infoFinaDFinOld[0].PlanoConta.VersaoPlanoConta.CodigoTipoDemonstracaoFinanceira == Convert.ToInt32(TipoDemonstracaoFinanceira.BalancoPatrimonialAtivo).ToString())
                 {
-                    if (periodoAtual != null)
+                    if (periodoTrimestreAnterior != null)
                     {
                         configuracaoColunas.Add("ValorColuna1", true);
                         descricaoColunas.Add("ValorColuna1", Funcoes.FormatarDataDDMMAAAA(periodoTrimestreAnterior.DataTermino));
@@ -782,7 +782,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                 }
                 else if (_infoFinaDFinOld[0].PlanoConta.VersaoPlanoConta.CodigoTipoDemonstracaoFinanceira == Convert.ToInt32(TipoDemonstracaoFinanceira.BalancoPatrimonialPassivo).ToString())
                 {
-                    if (periodoAtual != null)
+                    if (periodoTrimestreAnterior != null)
                     {
                         configuracaoColunas.Add("ValorColuna1", true);
                         descricaoColunas.Add("ValorColuna1", Funcoes.FormatarDataDDMMAAAA(periodoTrimestreAnterior.DataTermino));
@@ -3663,6 +3663,20 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                     }
                     variavelResultado += Convert.ToDecimal(iFinanceirasEspelho.ValorColuna10);
                     break;                    
+                case "C11":
+                    if (string.IsNullOrEmpty(iFinanceirasEspelho.ValorColuna11))
+                    {
+                        iFinanceirasEspelho.ValorColuna11 = "0";
+                    }
+                    variavelResultado += Convert.ToDecimal(iFinanceirasEspelho.ValorColuna11);
+                    break;
+                case "C12":
+                    if (string.IsNullOrEmpty(iFinanceirasEspelho.ValorColuna12))
+                    {
+                        iFinanceirasEspelho.ValorColuna12 = "0";
+                    }
+                    variavelResultado += Convert.ToDecimal(iFinanceirasEspelho.ValorColuna12);
+                    break;
                 default:
                     break;
             }
@@ -3858,6 +3872,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
             // Sets the collapse image and attaches the collapse handler when the control loads.
             btnContrairExpandir.Image = Properties.Resources.Contrair;
+            btnContrairExpandir.Click -= new EventHandler(btnContrair_Click);
             btnContrairExpandir.Click += new EventHandler(btnContrair_Click);
 
             // The caption comes from the translation keyed by the group box's Tag.
