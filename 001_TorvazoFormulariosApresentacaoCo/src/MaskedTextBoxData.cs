@@ -131,11 +131,11 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             // Age in whole years is the year reached by adding the elapsed span to 0001-01-01,
             // minus one. For example, born 2000-06-15 and checked 2020-06-14 gives year 20, so the
             // age is 19. Ages 18 to 100 are accepted.
-            if (nascimento == true)
+            if (nascimento == true && !string.IsNullOrEmpty(this.DataFormatoUniversal))
             {
                 DateTime dt = new DateTime(1, 1, 1);
                 TimeSpan ts = DateTime.Now - Convert.ToDateTime(this.DataFormatoUniversal);
-                int Idade = ((dt + ts).Year) - 1;
+                int Idade = ts < TimeSpan.Zero ? -1 : ((dt + ts).Year) - 1;
 
                 if (Idade < 18 || Idade > 100)
                 {
