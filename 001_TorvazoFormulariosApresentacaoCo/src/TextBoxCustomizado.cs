@@ -108,6 +108,11 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         /// </summary>
         private bool tamanhoRolagem;
 
+        /// <summary>
+        /// Linha selecionada no grid no momento em que Enter foi pressionado.
+        /// </summary>
+        private int linhaSelecionadaEnter = -1;
+
         #endregion
 
         #endregion
@@ -123,6 +128,8 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             // These values hold only until the first SizeChanged replaces them.
             this.defaultHeight = this.Height;
             this.defaultWidth = this.Width;
+
+            this.dgvCustomizado.KeyDown += dgvCustomizado_KeyDown;
         }
         #endregion
 
@@ -322,6 +329,13 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
             if (estado)
             {
+                if (!this.dgvCustomizado.Visible)
+                {
+                    this.defaultParentHeight = this.Parent.Height;
+                    this.defaultParentWidth = this.Parent.Width;
+                    this.defaultParentFormHeight = this.ParentForm.Height;
+                    this.defaultParentFormWidth = this.ParentForm.Width;
+                }
                 this.dgvCustomizado.Visible = true;
                 // The parent is brought forward before the control, so the grid draws above
                 // sibling controls.
@@ -346,17 +360,21 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             }
             else
             {
+                bool gradeVisivel = this.dgvCustomizado.Visible;
                 this.dgvCustomizado.Visible = false;
 
                 //Reatribui o tamanho e estado default do controle
                 this.Width = this.defaultWidth;
-                // The parent and the form return to the sizes captured at the first call, so any
-                // later size change made to them elsewhere is overwritten here.
+                // The parent and the form return to the sizes captured when the grid was opened,
+                // and only when the grid was open.
                 this.Height = this.defaultHeight;
-                this.Parent.Height = this.defaultParentHeight;
-                this.Parent.Width = this.defaultParentWidth;
-                this.ParentForm.Height = this.defaultParentFormHeight;
-                this.ParentForm.Width = this.defaultParentFormWidth;
+                if (gradeVisivel)
+                {
+                    this.Parent.Height = this.defaultParentHeight;
+                    this.Parent.Width = this.defaultParentWidth;
+                    this.ParentForm.Height = this.defaultParentFormHeight;
+                    this.ParentForm.Width = this.defaultParentFormWidth;
+                }
 
                 //Retira o controle do Scroll
                 tamanhoRolagem = false;
@@ -493,11 +511,11 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             //Disparo da condição para seleção do estado da tecla.
             if (e.KeyChar == Keys.Return.GetHashCode())
             {
-                // A row must be selected, or SelectedRows[0] throws. When the selected row is not
-                // the last one displayed, the row before it is raised. Example: selected index 3
-                // raises the item at 2. On the last displayed row, the selected row itself is
-                // raised.
-                if (dgvCustomizado.SelectedRows[0].Index != dgvCustomizado.Rows.GetLastRow(DataGridViewElementStates.Displayed))
+                // A row must be selected, or SelectedRows[0] throws. When the grid moved the
+                // selection on Enter, the row before it is raised. Example: selected index 3
+                // raises the item at 2. When the selection did not move, the selected row itself
+                // is raised.
+                if (dgvCustomizado.SelectedRows[0].Index != linhaSelecionadaEnter)
                 {
                     DispararSelecaoGrid(dgvCustomizado.Rows[dgvCustomizado.SelectedRows[0].Index - 1].DataBoundItem);
                 }
@@ -512,6 +530,17 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             {
                 EstadoGrid(false);
                 e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// Guarda a linha selecionada antes de o grid processar a tecla Enter.
+        /// </summary>
+        private void dgvCustomizado_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return && dgvCustomizado.SelectedRows.Count > 0)
+            {
+                linhaSelecionadaEnter = dgvCustomizado.SelectedRows[0].Index;
             }
         }
 
