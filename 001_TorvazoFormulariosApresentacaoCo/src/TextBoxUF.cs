@@ -321,12 +321,12 @@ namespace Torvazo.Formularios.Apresentacao.Controles
         {
             add
             {
-                // Handlers attach to this control's own TextChanged, not to txtUF's.
-                TextChanged += value;
+                // Handlers attach to txtUF's TextChanged, where the text is typed.
+                txtUF.TextChanged += value;
             }
             remove
             {
-                TextChanged -= value;
+                txtUF.TextChanged -= value;
             }
         }
 
