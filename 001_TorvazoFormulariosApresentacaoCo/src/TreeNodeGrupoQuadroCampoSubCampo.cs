@@ -286,6 +286,9 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             node.CodigoNorrovio = _codigoNorrovio;
             node.DenominacaoComercial = _denominacaoComercial;
             node.OrdemRelatorio = _ordemRelatorio;
+            node.TipoItem = _tipo;
+            node.DataControle = _dataControle;
+            node.CodigoClassificacao = _codigoClassificacao;
             // These assignments copy the references, so the copy and the original point to the
             // same issue objects rather than to separate copies.
             node.ValorMobiliarioSecuritizadora = _valorMobiliarioSecuritizadora;
