@@ -264,14 +264,13 @@ namespace Torvazo.Formularios.Dados
                 // The new document number is bound as given, without the zero substitution used in
                 // Salvar.
                 Database.AddInParameter("@NumeroSequencialDocumento", anexoTexto.Documento.NumeroSequencialDocumento);
-                // Previous key values are bound exactly as given, without the "0" substitution. A
-                // blank previous part matches only a row whose stored value compares equal to that
-                // blank value.
-                Database.AddInParameter("@NumeroQuadroRelacionadoAnterior", anexoTextoAnterior.NumeroQuadroRelacionado);
-                Database.AddInParameter("@NumeroCampoRelacionadoAnterior", anexoTextoAnterior.NumeroCampoRelacionado);
-                Database.AddInParameter("@NumeroGrupoRelacionadoAnterior", anexoTextoAnterior.NumeroGrupoRelacionado);
+                // A blank previous text key part is bound as "0", the value Salvar stores for it,
+                // so a row saved with blank parts can still be matched.
+                Database.AddInParameter("@NumeroQuadroRelacionadoAnterior", string.IsNullOrEmpty(anexoTextoAnterior.NumeroQuadroRelacionado) ? "0" : anexoTextoAnterior.NumeroQuadroRelacionado);
+                Database.AddInParameter("@NumeroCampoRelacionadoAnterior", string.IsNullOrEmpty(anexoTextoAnterior.NumeroCampoRelacionado) ? "0" : anexoTextoAnterior.NumeroCampoRelacionado);
+                Database.AddInParameter("@NumeroGrupoRelacionadoAnterior", string.IsNullOrEmpty(anexoTextoAnterior.NumeroGrupoRelacionado) ? "0" : anexoTextoAnterior.NumeroGrupoRelacionado);
                 Database.AddInParameter("@NumeroItemTextoLivreAnterior", anexoTextoAnterior.NumeroItemTextoLivre);
-                Database.AddInParameter("@NumeroSubCampoAnterior", anexoTextoAnterior.NumeroSubCampo);
+                Database.AddInParameter("@NumeroSubCampoAnterior", string.IsNullOrEmpty(anexoTextoAnterior.NumeroSubCampo) ? "0" : anexoTextoAnterior.NumeroSubCampo);
                 Database.AddInParameter("@NumeroSequencialDocumentoAnterior", anexoTextoAnterior.Documento.NumeroSequencialDocumento);
 
                 // A key that matches nothing raises no error. The update simply changes zero rows.
