@@ -519,7 +519,8 @@ namespace Torvazo.Formularios.Dados
                     {
                         companhiaAberta = new CompanhiaAberta();
                         companhiaAberta.CodigoNorrovio = reader["CodigoNorrovio"].ToString();
-                        companhiaAberta.CodigoTipoParticipante = int.Parse(reader["CodigoTipoParticipante"].ToString(), Idioma.Cultura);
+                        if (reader["CodigoTipoParticipante"] != DBNull.Value)
+                            companhiaAberta.CodigoTipoParticipante = int.Parse(reader["CodigoTipoParticipante"].ToString(), Idioma.Cultura);
                         companhiaAberta.NomeRazaoSocialCompanhiaAberta = reader["RazaoSocial"].ToString();
                         companhiaAberta.NumeroCnpjCompanhiaAberta = reader["Cnpj"].ToString();
                         companhiaAberta.NumeroSequencialRegistroNorrovio = int.Parse(reader["NumeroSequencialRegistroNorrovio"].ToString(), Idioma.Cultura);
