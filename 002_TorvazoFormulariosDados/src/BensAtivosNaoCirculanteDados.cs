@@ -202,7 +202,7 @@ namespace Torvazo.Formularios.Dados
 
         /// <summary>
         /// Returns null when no row has this identifier. The query does not read
-        /// CodigoTipoPropriedade or any of the name columns, so those fields keep the defaults set
+        /// any of the name columns, so those fields keep the defaults set
         /// by the constructor.
         /// </summary>
         public BensAtivosNaoCirculante Selecionar(long numeroIdentificacaoBem)
@@ -270,6 +270,10 @@ namespace Torvazo.Formularios.Dados
                         if (reader["CodigoCidade"] != null)
                         {
                             bem.MunicipioBemAtivo.CodigoMunicipio = int.Parse(reader["CodigoCidade"].ToString());
+                        }
+                        if (reader["CodigoTipoPropriedade"] != null)
+                        {
+                            bem.CodigoTipoPropriedade = int.Parse(reader["CodigoTipoPropriedade"].ToString());
                         }
                     }
                 }
