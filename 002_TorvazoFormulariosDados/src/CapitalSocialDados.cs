@@ -79,8 +79,10 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@NumeroSequenciaDocM", capitalSocial.NumeroSequencialDocumento);
                 Database.AddInParameter("@CodigoTipoCapital", capitalSocial.CodigoTipoCapital);
 
+                Database.ExecuteNonQuery();
                 // Pega o ID do registro salvo
-                idCapitalSocial = (int)Database.ExecuteScalar();
+                Database.CreateSqlStringCommand("Select @@Identity");
+                idCapitalSocial = int.Parse(Database.ExecuteScalar().ToString());
 
                 // The connection is closed before the child inserts run. The finally block closes
                 // it again, and FecharConexao only calls Close when the state is not Closed, so
@@ -641,14 +643,14 @@ namespace Torvazo.Formularios.Dados
                         // not return NUM_SEQ_CPSC or NUM_SEQ_DOCM.
                         capitalSocial.NumeroSequencialCapitalSocial = numeroSequencialCapitalSocial;
                         capitalSocial.NumeroSequencialDocumento = numeroSequencialDocumento;
-                        // ADO.NET returns a database NULL as DBNull.Value, not as null, so this
-                        // check passes for NULL columns too. The parse that follows then throws on
-                        // a NULL value.
-                        if (reader["VAL_CPSC"] != null)
+                        // ADO.NET returns a database NULL as DBNull.Value, not as null, so the
+                        // numeric and date checks compare against DBNull.Value and a NULL column
+                        // leaves the property unset.
+                        if (reader["VAL_CPSC"] != DBNull.Value)
                         {
                             capitalSocial.ValorCapitalSocial = decimal.Parse(reader["VAL_CPSC"].ToString());
                         }
-                        if (reader["QTE_APRF"] != null)
+                        if (reader["QTE_APRF"] != DBNull.Value)
                         {
                             capitalSocial.QuantidadeAcoesPreferenciais = long.Parse(reader["QTE_APRF"].ToString());
                         }
@@ -658,21 +660,21 @@ namespace Torvazo.Formularios.Dados
                             // without a conversion that could fail.
                             capitalSocial.PrazoIntegralizado = reader["PRZ_ITGZ"].ToString();
                         }
-                        if (reader["QTE_TOT_ACAO"] != null)
+                        if (reader["QTE_TOT_ACAO"] != DBNull.Value)
                         {
                             capitalSocial.QuantidadeTotalAcoes = long.Parse(reader["QTE_TOT_ACAO"].ToString());
                         }
-                        if (reader["QTE_AORD"] != null)
+                        if (reader["QTE_AORD"] != DBNull.Value)
                         {
                             capitalSocial.QuantidadeAcoesOrdinarias = long.Parse(reader["QTE_AORD"].ToString());
                         }
-                        if (reader["DATA_AUT_CAPI"] != null)
+                        if (reader["DATA_AUT_CAPI"] != DBNull.Value)
                         {
                             // DateTime.Parse runs on the text form of the column, so the result
                             // depends on the current culture's date format.
                             capitalSocial.DataAutorizacaoCapital = DateTime.Parse(reader["DATA_AUT_CAPI"].ToString());
                         }
-                        if (reader["COD_TIPO_CAPI"] != null)
+                        if (reader["COD_TIPO_CAPI"] != DBNull.Value)
                         {
                             capitalSocial.CodigoTipoCapital = int.Parse(reader["COD_TIPO_CAPI"].ToString());
                         }
@@ -741,11 +743,11 @@ namespace Torvazo.Formularios.Dados
                         // document number as long.
                         item.NumeroSequencialCapitalSocial = int.Parse(reader["NUM_SEQ_CPSC"].ToString());
                         item.NumeroSequencialDocumento = int.Parse(reader["NUM_SEQ_DOCM"].ToString());
-                        if (reader["VAL_CPSC"] != null)
+                        if (reader["VAL_CPSC"] != DBNull.Value)
                         {
                             item.ValorCapitalSocial = decimal.Parse(reader["VAL_CPSC"].ToString());
                         }
-                        if (reader["QTE_APRF"] != null)
+                        if (reader["QTE_APRF"] != DBNull.Value)
                         {
                             item.QuantidadeAcoesPreferenciais = long.Parse(reader["QTE_APRF"].ToString());
                         }
@@ -753,19 +755,19 @@ namespace Torvazo.Formularios.Dados
                         {
                             item.PrazoIntegralizado = reader["PRZ_ITGZ"].ToString();
                         }
-                        if (reader["QTE_TOT_ACAO"] != null)
+                        if (reader["QTE_TOT_ACAO"] != DBNull.Value)
                         {
                             item.QuantidadeTotalAcoes = long.Parse(reader["QTE_TOT_ACAO"].ToString());
                         }
-                        if (reader["QTE_AORD"] != null)
+                        if (reader["QTE_AORD"] != DBNull.Value)
                         {
                             item.QuantidadeAcoesOrdinarias = long.Parse(reader["QTE_AORD"].ToString());
                         }
-                        if (reader["DATA_AUT_CAPI"] != null)
+                        if (reader["DATA_AUT_CAPI"] != DBNull.Value)
                         {
                             item.DataAutorizacaoCapital = DateTime.Parse(reader["DATA_AUT_CAPI"].ToString());
                         }
-                        if (reader["COD_TIPO_CAPI"] != null)
+                        if (reader["COD_TIPO_CAPI"] != DBNull.Value)
                         {
                             item.CodigoTipoCapital = int.Parse(reader["COD_TIPO_CAPI"].ToString());
                         }
@@ -826,11 +828,11 @@ namespace Torvazo.Formularios.Dados
 
                         item.NumeroSequencialCapitalSocial = int.Parse(reader["NUM_SEQ_CPSC"].ToString());
                         item.NumeroSequencialDocumento = int.Parse(reader["NUM_SEQ_DOCM"].ToString());
-                        if (reader["VAL_CPSC"] != null)
+                        if (reader["VAL_CPSC"] != DBNull.Value)
                         {
                             item.ValorCapitalSocial = decimal.Parse(reader["VAL_CPSC"].ToString());
                         }
-                        if (reader["QTE_APRF"] != null)
+                        if (reader["QTE_APRF"] != DBNull.Value)
                         {
                             item.QuantidadeAcoesPreferenciais = long.Parse(reader["QTE_APRF"].ToString());
                         }
@@ -838,19 +840,19 @@ namespace Torvazo.Formularios.Dados
                         {
                             item.PrazoIntegralizado = reader["PRZ_ITGZ"].ToString();
                         }
-                        if (reader["QTE_TOT_ACAO"] != null)
+                        if (reader["QTE_TOT_ACAO"] != DBNull.Value)
                         {
                             item.QuantidadeTotalAcoes = long.Parse(reader["QTE_TOT_ACAO"].ToString());
                         }
-                        if (reader["QTE_AORD"] != null)
+                        if (reader["QTE_AORD"] != DBNull.Value)
                         {
                             item.QuantidadeAcoesOrdinarias = long.Parse(reader["QTE_AORD"].ToString());
                         }
-                        if (reader["DATA_AUT_CAPI"] != null)
+                        if (reader["DATA_AUT_CAPI"] != DBNull.Value)
                         {
                             item.DataAutorizacaoCapital = DateTime.Parse(reader["DATA_AUT_CAPI"].ToString());
                         }
-                        if (reader["COD_TIPO_CAPI"] != null)
+                        if (reader["COD_TIPO_CAPI"] != DBNull.Value)
                         {
                             item.CodigoTipoCapital = int.Parse(reader["COD_TIPO_CAPI"].ToString());
                         }
@@ -911,11 +913,11 @@ namespace Torvazo.Formularios.Dados
                         capitalSocialPorClasse.IdCapitalSocialClasse = int.Parse(reader["NUM_IDT_CPSC_ESPE_CLAS"].ToString());
                         capitalSocialPorClasse.NumeroSequencialCapitalSocial = int.Parse(reader["NUM_SEQ_CPSC"].ToString());
                         capitalSocialPorClasse.NumeroSequencialDocumento = int.Parse(reader["NUM_SEQ_DOCM"].ToString());
-                        if (reader["COD_CLAS_APRF"] != null)
+                        if (reader["COD_CLAS_APRF"] != DBNull.Value)
                         {
                             capitalSocialPorClasse.CodigoClasseAprf = int.Parse(reader["COD_CLAS_APRF"].ToString());
                         }
-                        if (reader["QTE_ACAO"] != null)
+                        if (reader["QTE_ACAO"] != DBNull.Value)
                         {
                             capitalSocialPorClasse.QuantidadeAcoes = long.Parse(reader["QTE_ACAO"].ToString());
                         }
