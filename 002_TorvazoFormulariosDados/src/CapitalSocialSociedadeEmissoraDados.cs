@@ -83,17 +83,17 @@ namespace Torvazo.Formularios.Dados
                         // number above int.MaxValue throws here even though the method takes a
                         // long.
                         capital.SociedadeEmissora.RegistroNorrovio.NumeroSequencialRegistroNorrovio = int.Parse(dr["NumeroSequencialRegistroNorrovio"].ToString(), Entidades.Idioma.Cultura);
-                        // These checks compare with null, not DBNull.Value; a database NULL
-                        // reaches the parse as an empty string, which makes the parse throw.
-                        if (dr["DataAprovacaoCapitalSocial"] != null)
+                        // These checks compare with DBNull.Value, so a column stored as database
+                        // NULL is skipped and never reaches the parse.
+                        if (dr["DataAprovacaoCapitalSocial"] != DBNull.Value)
                             capital.DataAprovacaoCapitalSocial = DateTime.Parse(dr["DataAprovacaoCapitalSocial"].ToString(), Entidades.Idioma.Cultura);
-                        if (dr["ValorCapitalSocial"] != null)
+                        if (dr["ValorCapitalSocial"] != DBNull.Value)
                             capital.ValorCapitalSocial = decimal.Parse(dr["ValorCapitalSocial"].ToString(), Entidades.Idioma.Cultura);
-                        if (dr["QuantidadeAcaoOrdinariaHomologada"] != null)
+                        if (dr["QuantidadeAcaoOrdinariaHomologada"] != DBNull.Value)
                             capital.QuantidadeAcaoOrdinariaHomologada = int.Parse(dr["QuantidadeAcaoOrdinariaHomologada"].ToString());
-                        if (dr["QuantidadeAcaoPreferencialHomologada"] != null)
+                        if (dr["QuantidadeAcaoPreferencialHomologada"] != DBNull.Value)
                             capital.QuantidadeAcaoPreferencialHomologada = int.Parse(dr["QuantidadeAcaoPreferencialHomologada"].ToString());
-                        if (dr["QuantidadeTotalAcaoHomologada"] != null)
+                        if (dr["QuantidadeTotalAcaoHomologada"] != DBNull.Value)
                             capital.QuantidadeTotalAcaoHomologada = int.Parse(dr["QuantidadeTotalAcaoHomologada"].ToString());
                     }
                 }
