@@ -224,13 +224,13 @@ namespace Torvazo.Formularios.Dados
                          * 
                          * É necessários verificar se eler são nulos para popular com null os objetos da entidade
                          * **********************************************************************/
-                        if (dr["NUM_IDT_CNS"] != null)
+                        if (dr["NUM_IDT_CNS"] != DBNull.Value)
                         {
-                            // The null check does not leave these optional links null when the
-                            // column is NULL, because int.Parse fails on the empty text first.
+                            // The DBNull check leaves these optional links null when the
+                            // column is NULL.
                             cargo.DiretoriaConselhoComite = diretoriaDados.Selecionar(int.Parse(dr["NUM_IDT_CNS"].ToString()));
                         }
-                        if (dr["NUM_IDT_ADM"] != null)
+                        if (dr["NUM_IDT_ADM"] != DBNull.Value)
                         {
                             cargo.MembrosDiretoria = membrosDados.Selecionar(int.Parse(dr["NUM_IDT_ADM"].ToString()));
                         }
@@ -330,11 +330,11 @@ namespace Torvazo.Formularios.Dados
                         * 
                         * É necessários verificar se eler são nulos para popular com null os objetos da entidade
                         * **********************************************************************/
-                        if (dr["NUM_IDT_CNS"] != null)
+                        if (dr["NUM_IDT_CNS"] != DBNull.Value)
                         {
                             cargo.DiretoriaConselhoComite = diretoriaDados.Selecionar(int.Parse(dr["NUM_IDT_CNS"].ToString()));
                         }
-                        if (dr["NUM_IDT_ADM"] != null)
+                        if (dr["NUM_IDT_ADM"] != DBNull.Value)
                         {
                             cargo.MembrosDiretoria = membrosDados.Selecionar(int.Parse(dr["NUM_IDT_ADM"].ToString()));
                         }
