@@ -250,6 +250,8 @@ namespace Torvazo.Formularios.Dados {
 						// returned instead of null, so callers never get null from here.
 						if (dr.Read()) {
 							composicaoCapitalSocial = new ComposicaoCapitalSocialDemonstracaoFinanceira();
+							composicaoCapitalSocial.NumeroIdentificacaoComposicaoCapitalSocial = RetornarCampo(dr["NumeroIdentificacaoCapitalSocial"], composicaoCapitalSocial.NumeroIdentificacaoComposicaoCapitalSocial);
+							composicaoCapitalSocial.FormularioDemonstracaoFinanceira.Documento.NumeroSequencialDocumento = numeroSequencialDocumento;
 							composicaoCapitalSocial.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo = RetornarCampo(dr["NumeroIdentificacaoPeriodo"], composicaoCapitalSocial.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo);
 							composicaoCapitalSocial.QuantidadeAcaoOrdinariaCapitalIntegralizado = RetornarCampo(dr["QuantidadeAcaoOrdinariaCapitalIntegralizado"], composicaoCapitalSocial.QuantidadeAcaoOrdinariaCapitalIntegralizado);
 							composicaoCapitalSocial.QuantidadeAcaoPreferencialCapitalIntegralizado = RetornarCampo(dr["QuantidadeAcaoPreferencialCapitalIntegralizado"], composicaoCapitalSocial.QuantidadeAcaoPreferencialCapitalIntegralizado);
