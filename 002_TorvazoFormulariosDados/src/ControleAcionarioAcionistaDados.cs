@@ -251,9 +251,9 @@ namespace Torvazo.Formularios.Dados
                     Database.AddInParameter("@CodigoIndicadorRepresentanteOuMandatario", controle.PessoaRepresentanteOuMandatario.NumeroPessoa);
                 }
                 Database.ExecuteNonQuery();
-                // The identifier returned is the largest NUM_IDT_CTRL_ACIO in the whole table,
-                // read by a separate command after the insert. It is not filtered by document.
-                Database.CreateSqlStringCommand("Select max(NUM_IDT_CTRL_ACIO) FROM TFRECTRL_ACIO");
+                // The identifier returned is the identity of this insert, read by a separate command
+                // on the same connection right after it.
+                Database.CreateSqlStringCommand("Select @@Identity");
                 // The scalar goes through text into an int, although the method returns long. A
                 // value beyond the int range throws here.
                 numeroIdentificacaoAcionista = int.Parse(Database.ExecuteScalar().ToString());
