@@ -98,18 +98,18 @@ namespace Torvazo.Formularios.Dados
                 query.Append("UPDATE");
                 query.Append(" TFRECTRL_PCON");
                 query.Append(" SET");
-                query.Append(" COD_TIPO_EMP = @CodigoTipoEmpresa OR @CodigoTipoEmpresa IS NULL");
-                query.Append(", COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira OR @CodigoTipoDemonstracaoFinanceira IS NULL");
-                query.Append(", NUM_SEQ_DOCM = @NumeroSequencialDocumento OR @NumeroSequencialDocumento IS NULL");
-                query.Append(", COD_TIPO_INFO_FINA = @CodigoTipoInformacaoFinanceira OR @CodigoTipoInformacaoFinanceira IS NULL");
-                query.Append(", COD_TIPO_DOCM = @CodigoTipoDocumento OR @CodigoTipoDocumento IS NULL");
-                query.Append(", NUM_VERS_PCON = @NumeroVersaoPlanoConta OR @NumeroVersaoPlanoConta IS NULL");
+                query.Append(" COD_TIPO_EMP = COALESCE(@CodigoTipoEmpresa, COD_TIPO_EMP)");
+                query.Append(", COD_TIPO_DFIN = COALESCE(@CodigoTipoDemonstracaoFinanceira, COD_TIPO_DFIN)");
+                query.Append(", NUM_SEQ_DOCM = COALESCE(@NumeroSequencialDocumento, NUM_SEQ_DOCM)");
+                query.Append(", COD_TIPO_INFO_FINA = COALESCE(@CodigoTipoInformacaoFinanceira, COD_TIPO_INFO_FINA)");
+                query.Append(", COD_TIPO_DOCM = COALESCE(@CodigoTipoDocumento, COD_TIPO_DOCM)");
+                query.Append(", NUM_VERS_PCON = COALESCE(@NumeroVersaoPlanoConta, NUM_VERS_PCON)");
                 query.Append(" WHERE");
                 query.Append(" COD_TIPO_EMP = @CodigoTipoEmpresaAnterior");
-                query.Append(", COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceiraAnterior");
-                query.Append(", NUM_SEQ_DOCM = @NumeroSequencialDocumentoAnterior");
-                query.Append(", COD_TIPO_INFO_FINA = @CodigoTipoInformacaoFinanceiraAnterior");
-                query.Append(", COD_TIPO_DOCM = @CodigoTipoDocumentoAnterior");
+                query.Append(" AND COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceiraAnterior");
+                query.Append(" AND NUM_SEQ_DOCM = @NumeroSequencialDocumentoAnterior");
+                query.Append(" AND COD_TIPO_INFO_FINA = @CodigoTipoInformacaoFinanceiraAnterior");
+                query.Append(" AND COD_TIPO_DOCM = @CodigoTipoDocumentoAnterior");
 
                 this.Database.CreateSqlStringCommand(query.ToString());
                 this.Database.AddInParameter("@CodigoTipoEmpresa" , controlePlanoConta.CodigoTipoEmpresa);
@@ -118,11 +118,11 @@ namespace Torvazo.Formularios.Dados
                 this.Database.AddInParameter("@CodigoTipoInformacaoFinanceira" , controlePlanoConta.CodigoTipoInformacaoFinanceira);
                 this.Database.AddInParameter("@CodigoTipoDocumento" , controlePlanoConta.CodigoTipoDocumento);
                 this.Database.AddInParameter("@NumeroVersaoPlanoConta" , controlePlanoConta.NumeroVersaoPlanoConta);
-                this.Database.AddInParameter("@CodigoTipoEmpresa" , controlePlanoContaAnterior.CodigoTipoEmpresa);
-                this.Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira" , controlePlanoContaAnterior.CodigoTipoDemonstracaoFinanceira);
-                this.Database.AddInParameter("@NumeroSequencialDocumento" , controlePlanoContaAnterior.Documento.NumeroSequencialDocumento);
-                this.Database.AddInParameter("@CodigoTipoInformacaoFinanceira" , controlePlanoContaAnterior.CodigoTipoInformacaoFinanceira);
-                this.Database.AddInParameter("@CodigoTipoDocumento" , controlePlanoContaAnterior.CodigoTipoDocumento);
+                this.Database.AddInParameter("@CodigoTipoEmpresaAnterior" , controlePlanoContaAnterior.CodigoTipoEmpresa);
+                this.Database.AddInParameter("@CodigoTipoDemonstracaoFinanceiraAnterior" , controlePlanoContaAnterior.CodigoTipoDemonstracaoFinanceira);
+                this.Database.AddInParameter("@NumeroSequencialDocumentoAnterior" , controlePlanoContaAnterior.Documento.NumeroSequencialDocumento);
+                this.Database.AddInParameter("@CodigoTipoInformacaoFinanceiraAnterior" , controlePlanoContaAnterior.CodigoTipoInformacaoFinanceira);
+                this.Database.AddInParameter("@CodigoTipoDocumentoAnterior" , controlePlanoContaAnterior.CodigoTipoDocumento);
                 this.Database.ExecuteNonQuery();
             }
             catch (Exception exc)
