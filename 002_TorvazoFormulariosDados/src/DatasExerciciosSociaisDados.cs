@@ -102,13 +102,12 @@ namespace Torvazo.Formularios.Dados
                         item = new DatasExerciciosSociais();
 
                         // The reader returns DBNull rather than null for a NULL date, so a NULL
-                        // date reaches Convert.ToDateTime as an empty string and throws. Listar()
-                        // handles this case.
-                        if (dr["DATA_INIC_EXSO"] != null)
+                        // date is skipped and the field keeps its default value.
+                        if (dr["DATA_INIC_EXSO"] != DBNull.Value)
                         {
                             item.DtInicioExercicio = Convert.ToDateTime(dr["DATA_INIC_EXSO"].ToString());
                         }                        
-                        if (dr["DATA_FIM_EXSO"] != null)
+                        if (dr["DATA_FIM_EXSO"] != DBNull.Value)
                         {
                             item.DtFimExercicio = Convert.ToDateTime(dr["DATA_FIM_EXSO"].ToString());
                         }
@@ -185,11 +184,11 @@ namespace Torvazo.Formularios.Dados
                             {
                                 item.NumeroExercicioSocial = Convert.ToInt32(dr["NUM_EXSO"].ToString());
                             }
-                            if (dr["DATA_INIC_EXSO"] != null)
+                            if (dr["DATA_INIC_EXSO"] != DBNull.Value)
                             {
                                 item.DtInicioExercicio = Convert.ToDateTime(dr["DATA_INIC_EXSO"].ToString());
                             }
-                            if (dr["DATA_FIM_EXSO"] != null)
+                            if (dr["DATA_FIM_EXSO"] != DBNull.Value)
                             {
                                 item.DtFimExercicio = Convert.ToDateTime(dr["DATA_FIM_EXSO"].ToString());
                             }
@@ -220,8 +219,8 @@ namespace Torvazo.Formularios.Dados
         }
 
         /// <summary>
-        /// Lists every fiscal year of the document in ascending order. Unlike the other readers, it
-        /// maps NULL dates to DateTime.MinValue instead of throwing.
+        /// Lists every fiscal year of the document in ascending order. It maps NULL dates to
+        /// DateTime.MinValue.
         /// </summary>
         public List<DatasExerciciosSociais> Listar()
         {
@@ -370,8 +369,7 @@ namespace Torvazo.Formularios.Dados
         }
 
         /// <summary>
-        /// Returns null when no row matches. Dates are parsed using Idioma.Cultura, so a NULL date
-        /// or a date text in another format throws.
+        /// Returns null when no row matches. A NULL date is returned as DateTime.MinValue.
         /// </summary>
         public DatasExerciciosSociais Selecionar(int num_seq_docm, int num_exso)
         {
@@ -393,8 +391,8 @@ namespace Torvazo.Formularios.Dados
                     {
                         datasExerciciosSociais = new DatasExerciciosSociais();
 
-                        datasExerciciosSociais.DtFimExercicio = DateTime.Parse(dr["DATA_FIM_EXSO"].ToString(), Idioma.Cultura);
-                        datasExerciciosSociais.DtInicioExercicio = DateTime.Parse(dr["DATA_INIC_EXSO"].ToString(), Idioma.Cultura);
+                        datasExerciciosSociais.DtFimExercicio = dr["DATA_FIM_EXSO"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr["DATA_FIM_EXSO"]);
+                        datasExerciciosSociais.DtInicioExercicio = dr["DATA_INIC_EXSO"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr["DATA_INIC_EXSO"]);
                         // Int16.Parse throws for a fiscal year number outside the 16-bit range.
                         datasExerciciosSociais.NumeroExercicioSocial = Int16.Parse(dr["NUM_EXSO"].ToString(), Idioma.Cultura);
 
