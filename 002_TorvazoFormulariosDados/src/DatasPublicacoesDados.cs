@@ -107,9 +107,9 @@ namespace Torvazo.Formularios.Dados
                 sql.AppendLine(" DELETE FROM HFREHIST_PUBL ");
                 sql.AppendLine(" WHERE ");
                 sql.AppendLine(" NUM_EXSO = @NUM_EXSO AND ");
-                // When the date is sent as DBNull, "DATA_PUBL = NULL" is never true in SQL, so a
-                // row with a NULL date is not deleted by this method.
-                sql.AppendLine(" DATA_PUBL = @DATA_PUBL AND ");
+                // When the date is sent as DBNull, "DATA_PUBL = NULL" is never true in SQL, so the
+                // NULL case is matched with IS NULL on both sides.
+                sql.AppendLine(" (DATA_PUBL = @DATA_PUBL OR (DATA_PUBL IS NULL AND @DATA_PUBL IS NULL)) AND ");
                 sql.AppendLine(" COD_TIPO_PUBL = @COD_TIPO_PUBL AND ");
                 sql.AppendLine(" NUM_SEQ_DOCM = @NUM_SEQ_DOCM ");
                 Database.CreateSqlStringCommand(sql.ToString());
