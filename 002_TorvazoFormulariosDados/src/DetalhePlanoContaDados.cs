@@ -81,8 +81,8 @@ namespace Torvazo.Formularios.Dados
         }
 
         /// <summary>
-        /// Rows are matched by the key taken from detalhePlanoConta, in the WHERE clause. The key
-        /// columns are then set to the values from detalhePlanoContaAnterior, and DESC_CON is set
+        /// Rows are matched by the key taken from detalhePlanoContaAnterior, in the WHERE clause. The key
+        /// columns are then set to the values from detalhePlanoConta, and DESC_CON is set
         /// from detalhePlanoConta.
         /// </summary>
         public void Atualizar(DetalhePlanoConta detalhePlanoConta, DetalhePlanoConta detalhePlanoContaAnterior)
@@ -97,29 +97,29 @@ namespace Torvazo.Formularios.Dados
                 StringBuilder query = new StringBuilder();
 
                 query.Append("UPDATE TFREDET_CON SET ");
-                // The SET list uses the "Anterior" parameters, and the WHERE list below uses the
-                // unsuffixed ones. Swapping either set of names changes which row is located and
+                // The SET list uses the unsuffixed parameters, and the WHERE list below uses the
+                // "Anterior" ones. Swapping either set of names changes which row is located and
                 // what it becomes.
-                query.Append("COD_IDIO = @CodigoIdiomaAnterior, ");
-                query.Append("COD_TIPO_DOCM = @CodigoTipoDocumentoAnterior, ");
-                query.Append("COD_TIPO_EMP = @CodigoTipoEmpresaAnterior, ");
-                query.Append("COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceiraAnterior, ");
-                query.Append("COD_TIPO_INFO_FINA = @CodigoTipoInformacaoFinanceiraAnterior, ");
-                query.Append("NUM_VERS_PCON = @NumeroVersaoPlanoContaAnterior, ");
-                query.Append("NUM_CON = @NumeroContaAnterior, ");
-                // DESC_CON is the only column whose new value comes from detalhePlanoConta. The
+                query.Append("COD_IDIO = @CodigoIdioma, ");
+                query.Append("COD_TIPO_DOCM = @CodigoTipoDocumento, ");
+                query.Append("COD_TIPO_EMP = @CodigoTipoEmpresa, ");
+                query.Append("COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira, ");
+                query.Append("COD_TIPO_INFO_FINA = @CodigoTipoInformacaoFinanceira, ");
+                query.Append("NUM_VERS_PCON = @NumeroVersaoPlanoConta, ");
+                query.Append("NUM_CON = @NumeroConta, ");
+                // DESC_CON takes its new value from detalhePlanoConta, like the key columns. The
                 // description in detalhePlanoContaAnterior is never read.
                 query.Append("DESC_CON = @DescricaoConta ");
-                query.Append("WHERE COD_IDIO = @CodigoIdioma ");
-                query.Append("AND COD_TIPO_DOCM = @CodigoTipoDocumento ");
-                query.Append("AND COD_TIPO_EMP = @CodigoTipoEmpresa ");
-                query.Append("AND COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira ");
-                query.Append("AND COD_TIPO_INFO_FINA = @CodigoTipoInformacaoFinanceira ");
-                query.Append("AND NUM_VERS_PCON = @NumeroVersaoPlanoConta ");
-                query.Append("AND NUM_CON = @NumeroConta");
+                query.Append("WHERE COD_IDIO = @CodigoIdiomaAnterior ");
+                query.Append("AND COD_TIPO_DOCM = @CodigoTipoDocumentoAnterior ");
+                query.Append("AND COD_TIPO_EMP = @CodigoTipoEmpresaAnterior ");
+                query.Append("AND COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceiraAnterior ");
+                query.Append("AND COD_TIPO_INFO_FINA = @CodigoTipoInformacaoFinanceiraAnterior ");
+                query.Append("AND NUM_VERS_PCON = @NumeroVersaoPlanoContaAnterior ");
+                query.Append("AND NUM_CON = @NumeroContaAnterior");
 
                 Database.CreateSqlStringCommand(query.ToString());
-                // These unsuffixed parameters feed the WHERE clause and DESC_CON.
+                // These unsuffixed parameters feed the SET clause, DESC_CON included.
                 Database.AddInParameter("@CodigoIdioma", detalhePlanoConta.Idioma.CodigoIdioma);
                 Database.AddInParameter("@CodigoTipoDocumento", detalhePlanoConta.PlanoConta.VersaoPlanoConta.CodigoTipoDocumento);
                 Database.AddInParameter("@CodigoTipoEmpresa", detalhePlanoConta.PlanoConta.VersaoPlanoConta.CodigoTipoEmpresa);
@@ -129,7 +129,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@NumeroConta", detalhePlanoConta.PlanoConta.NumeroConta);
                 Database.AddInParameter("@DescricaoConta", detalhePlanoConta.DescricaoConta);
 
-                // These parameters feed only the SET clause. There is no
+                // These parameters feed only the WHERE clause. There is no
                 // "@DescricaoContaAnterior", because the SQL does not use one.
                 Database.AddInParameter("@CodigoIdiomaAnterior", detalhePlanoContaAnterior.Idioma.CodigoIdioma);
                 Database.AddInParameter("@CodigoTipoDocumentoAnterior", detalhePlanoContaAnterior.PlanoConta.VersaoPlanoConta.CodigoTipoDocumento);
@@ -350,11 +350,14 @@ namespace Torvazo.Formularios.Dados
                 query.AppendLine(" ,          TFREDET_CON.DESC_CON           AS DescricaoConta");
                 query.AppendLine(" ,          TFREPCON.IND_CON_FIX           AS IndicadorContaFixa");
                 query.AppendLine(" FROM       TFREDET_CON");
-                // This join uses only the account number and plan version. Every TFREPCON row
-                // sharing those two values with the description therefore yields its own output
-                // row.
+                // This join uses all six key columns, so each description meets at most its own
+                // TFREPCON row.
                 query.AppendLine(" INNER JOIN TFREPCON ON TFREDET_CON.NUM_CON = TFREPCON.NUM_CON");
+                query.AppendLine("        AND TFREDET_CON.COD_TIPO_EMP        = TFREPCON.COD_TIPO_EMP ");
+                query.AppendLine("        AND TFREDET_CON.COD_TIPO_DOCM       = TFREPCON.COD_TIPO_DOCM ");
+                query.AppendLine("        AND TFREDET_CON.COD_TIPO_DFIN       = TFREPCON.COD_TIPO_DFIN ");
                 query.AppendLine("        AND TFREDET_CON.NUM_VERS_PCON       = TFREPCON.NUM_VERS_PCON ");
+                query.AppendLine("        AND TFREDET_CON.COD_TIPO_INFO_FINA  = TFREPCON.COD_TIPO_INFO_FINA ");
                 // INNER JOIN on TFREIDIO keeps only descriptions whose language code exists there.
                 // That is needed for the COD_IDIO_SO filter below.
                 query.AppendLine(" INNER JOIN TFREIDIO on TFREDET_CON.COD_IDIO = TFREIDIO.COD_IDIO ");
@@ -541,30 +544,30 @@ namespace Torvazo.Formularios.Dados
                             detalhePlanoCont.DescricaoConta = reader["DescricaoConta"].ToString();
                         }
 
-                        if (reader["IndicadorContaFixa"] != null)
+                        if (reader["IndicadorContaFixa"] != DBNull.Value)
                         {
                             detalhePlanoCont.PlanoConta.IndicadorContaFixa = Convert.ToBoolean(reader["IndicadorContaFixa"].ToString(), Idioma.Cultura);
                         }
 
-                        if (reader["NumeroOrdemControle"] != null)
+                        if (reader["NumeroOrdemControle"] != DBNull.Value)
                         {
                             // The order number is converted from its string form. For a
                             // description without a TFREPCON row the column holds a database null
-                            // and does not convert.
+                            // and is skipped.
                             detalhePlanoCont.PlanoConta.NumeroOrdemConta = Convert.ToInt32(reader["NumeroOrdemControle"].ToString(), Idioma.Cultura);
                         }
 
-                        if (reader["IndicadorQuantidade"] != null)
+                        if (reader["IndicadorQuantidade"] != DBNull.Value)
                         {
                             detalhePlanoCont.PlanoConta.IndicadorQuantidade = Convert.ToBoolean(reader["IndicadorQuantidade"].ToString(), Idioma.Cultura);
                         }
 
-                        if (reader["IndicadorDecimal"] != null)
+                        if (reader["IndicadorDecimal"] != DBNull.Value)
                         {
                             detalhePlanoCont.PlanoConta.IndicadorDecimal = Convert.ToBoolean(reader["IndicadorDecimal"].ToString(), Idioma.Cultura);
                         }
 
-                        if (reader["IndicadorValidacaoNivel"] != null)
+                        if (reader["IndicadorValidacaoNivel"] != DBNull.Value)
                         {
                             detalhePlanoCont.PlanoConta.IndicadorValidacaoNivel = Convert.ToBoolean(reader["IndicadorValidacaoNivel"].ToString(), Idioma.Cultura);
                         }
@@ -673,27 +676,27 @@ namespace Torvazo.Formularios.Dados
                             detalhePlanoCont.DescricaoConta = reader["DescricaoConta"].ToString();
                         }
 
-                        if (reader["IndicadorContaFixa"] != null)
+                        if (reader["IndicadorContaFixa"] != DBNull.Value)
                         {
                             detalhePlanoCont.PlanoConta.IndicadorContaFixa = Convert.ToBoolean(reader["IndicadorContaFixa"].ToString(), Idioma.Cultura);
                         }
 
-                        if (reader["NumeroOrdemControle"] != null)
+                        if (reader["NumeroOrdemControle"] != DBNull.Value)
                         {
                             detalhePlanoCont.PlanoConta.NumeroOrdemConta = Convert.ToInt32(reader["NumeroOrdemControle"].ToString(), Idioma.Cultura);
                         }
 
-                        if (reader["IndicadorQuantidade"] != null)
+                        if (reader["IndicadorQuantidade"] != DBNull.Value)
                         {
                             detalhePlanoCont.PlanoConta.IndicadorQuantidade = Convert.ToBoolean(reader["IndicadorQuantidade"].ToString(), Idioma.Cultura);
                         }
 
-                        if (reader["IndicadorDecimal"] != null)
+                        if (reader["IndicadorDecimal"] != DBNull.Value)
                         {
                             detalhePlanoCont.PlanoConta.IndicadorDecimal = Convert.ToBoolean(reader["IndicadorDecimal"].ToString(), Idioma.Cultura);
                         }
 
-                        if (reader["IndicadorValidacaoNivel"] != null)
+                        if (reader["IndicadorValidacaoNivel"] != DBNull.Value)
                         {
                             detalhePlanoCont.PlanoConta.IndicadorValidacaoNivel = Convert.ToBoolean(reader["IndicadorValidacaoNivel"].ToString(), Idioma.Cultura);
                         }
