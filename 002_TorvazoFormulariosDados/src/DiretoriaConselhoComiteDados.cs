@@ -162,18 +162,17 @@ namespace Torvazo.Formularios.Dados
                         DiretoriaConselhoComite diretoriaConselhoComite = new DiretoriaConselhoComite();
 
                         // The indexer returns DBNull rather than null for an empty column, so this
-                        // check passes for NULL values, and the parse that follows would then
-                        // throw.
-                        if (reader["NUM_SEQ_DOCM"] != null)
+                        // check compares against DBNull.Value and NULL values are left unset.
+                        if (reader["NUM_SEQ_DOCM"] != DBNull.Value)
                             diretoriaConselhoComite.Documento = docDados.Selecionar(long.Parse(reader["NUM_SEQ_DOCM"].ToString()));
 
                         // NUM_IDT_CNS is parsed without a check, so a row must always carry it.
                         diretoriaConselhoComite.NumeroDiretoriaConselhoComite = int.Parse(reader["NUM_IDT_CNS"].ToString());
 
-                        if (reader["IND_ESTU"] != null)
+                        if (reader["IND_ESTU"] != DBNull.Value)
                             diretoriaConselhoComite.IsDefinidoStatusCompanhia = bool.Parse(reader["IND_ESTU"].ToString());
 
-                        if (reader["COD_DTORIA_CNS_CMTE"] != null)
+                        if (reader["COD_DTORIA_CNS_CMTE"] != DBNull.Value)
                             diretoriaConselhoComite.CodDiretoriaConselhoComite = int.Parse(reader["COD_DTORIA_CNS_CMTE"].ToString());
 
 
@@ -276,15 +275,15 @@ namespace Torvazo.Formularios.Dados
                     {
                         diretoriaConselhoComite = new DiretoriaConselhoComite();
 
-                        if (reader["NUM_SEQ_DOCM"] != null)
+                        if (reader["NUM_SEQ_DOCM"] != DBNull.Value)
                             diretoriaConselhoComite.Documento = docDados.Selecionar(long.Parse(reader["NUM_SEQ_DOCM"].ToString()));
 
                         diretoriaConselhoComite.NumeroDiretoriaConselhoComite = int.Parse(reader["NUM_IDT_CNS"].ToString());
 
-                        if (reader["IND_ESTU"] != null)
+                        if (reader["IND_ESTU"] != DBNull.Value)
                             diretoriaConselhoComite.IsDefinidoStatusCompanhia = bool.Parse(reader["IND_ESTU"].ToString());
 
-                        if (reader["COD_DTORIA_CNS_CMTE"] != null)
+                        if (reader["COD_DTORIA_CNS_CMTE"] != DBNull.Value)
                             diretoriaConselhoComite.CodDiretoriaConselhoComite = int.Parse(reader["COD_DTORIA_CNS_CMTE"].ToString());
                     }
                 }
