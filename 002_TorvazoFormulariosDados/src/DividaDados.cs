@@ -194,10 +194,11 @@ namespace Torvazo.Formularios.Dados
                         _divida.Documento.NumeroSequencialDocumento = this.RetornarCampo(dr["NumeroSequencialDocumento"], _divida.Documento.NumeroSequencialDocumento);
                         _divida.CodigoTipoDivida.Dominio.CodigoOpcao = this.RetornarCampo(dr["CodigoTipoDivida"], _divida.CodigoTipoDivida.Dominio.CodigoOpcao);
                         _divida.ExercicioSocial.NumeroExercicioSocial = this.RetornarCampo(dr["NumeroExercicioSocial"], _divida.ExercicioSocial.NumeroExercicioSocial);
-                        // Only the under-one-year value is filled here; the one-to-three,
-                        // three-to-five and over-five values keep the defaults of a new Divida
-                        // even though the query returns them.
+                        // All four debt values returned by the query are filled here.
                         _divida.ValorDividaInferiorAUmAno = this.RetornarCampo(dr["ValorDividaInferiorAUmAno"], _divida.ValorDividaInferiorAUmAno);
+                        _divida.ValorDividaUmATresAnos = this.RetornarCampo(dr["ValorDividaUmATresAnos"], _divida.ValorDividaUmATresAnos);
+                        _divida.ValorDividaTresACincoAnos = this.RetornarCampo(dr["ValorDividaTresACincoAnos"], _divida.ValorDividaTresACincoAnos);
+                        _divida.ValorDividaSuperiorACincoAnos = this.RetornarCampo(dr["ValorDividaSuperiorACincoAnos"], _divida.ValorDividaSuperiorACincoAnos);
                     }
                 }
             }
