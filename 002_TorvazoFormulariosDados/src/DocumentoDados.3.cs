@@ -72,6 +72,9 @@ namespace Torvazo.Formularios.Dados
                 // The document being viewed is excluded so that only other filings of the same
                 // registration are candidates.
                 query.Append("AND NUM_SEQ_DOCM <> @NumeroSequencialDocumento ");
+                query.Append("AND (DATA_REF_DOCM < (SELECT D.DATA_REF_DOCM FROM TFREDOCM D WHERE D.NUM_SEQ_DOCM = @NumeroSequencialDocumento) ");
+                query.Append("OR (DATA_REF_DOCM = (SELECT D.DATA_REF_DOCM FROM TFREDOCM D WHERE D.NUM_SEQ_DOCM = @NumeroSequencialDocumento) ");
+                query.Append("AND NUM_VERS_DOCM < (SELECT D.NUM_VERS_DOCM FROM TFREDOCM D WHERE D.NUM_SEQ_DOCM = @NumeroSequencialDocumento))) ");
                 // Newest reference date first, then highest version within that date. The single
                 // row read below is therefore the latest version of the most recent earlier
                 // filing.
