@@ -3,6 +3,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using System.Text;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
@@ -294,9 +295,9 @@ namespace Torvazo.Formularios.Dados
                             // The value is formatted without fractional seconds and then parsed
                             // again, which truncates it to whole seconds. For example,
                             // 10:15:30.750 becomes 10:15:30. Both the format and the parse use the
-                            // current thread culture's calendar.
+                            // invariant culture.
                             documento.DataReferenciaDocumento = DateTime.Parse(reader["DataReferenciaDocumento"].ToString());
-                            documento.DataReferenciaDocumento = DateTime.Parse(documento.DataReferenciaDocumento.ToString("dd-MM-yyyy HH:mm:ss"));
+                            documento.DataReferenciaDocumento = DateTime.ParseExact(documento.DataReferenciaDocumento.ToString("dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture), "dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                         }
 
                         if (reader["NumeroVersaoDocumento"] != DBNull.Value && reader["NumeroVersaoDocumento"].ToString() != string.Empty)
@@ -315,7 +316,7 @@ namespace Torvazo.Formularios.Dados
                         if (reader["DataReferenciaArquivo"] != DBNull.Value && reader["DataReferenciaArquivo"].ToString() != string.Empty)
                         {
                             documento.DataReferenciaArquivo = DateTime.Parse(reader["DataReferenciaArquivo"].ToString());
-                            documento.DataReferenciaArquivo = DateTime.Parse(documento.DataReferenciaArquivo.ToString("dd-MM-yyyy HH:mm:ss"));
+                            documento.DataReferenciaArquivo = DateTime.ParseExact(documento.DataReferenciaArquivo.ToString("dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture), "dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                         }
 
                         if (reader["NumeroProtocoloArquivo"] != DBNull.Value && reader["NumeroProtocoloArquivo"].ToString() != string.Empty)
