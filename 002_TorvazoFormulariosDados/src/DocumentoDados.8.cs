@@ -138,10 +138,9 @@ namespace Torvazo.Formularios.Dados
 
                 Database.ExecuteNonQuery();
 
-                // The number returned is the table-wide maximum of NUM_SEQ_DOCM, read with a
-                // second command right after the insert. It is not a value produced by the insert
-                // itself.
-                Database.CreateSqlStringCommand("select max(num_seq_docm) from TFREDOCM");
+                // The number returned is the identity value produced by this insert, read with a
+                // second command right after it on the same connection.
+                Database.CreateSqlStringCommand("Select @@Identity");
                    
                 // The scalar is converted to text and then parsed with Idioma.Cultura. A null or
                 // non-numeric result makes int.Parse throw, and that exception reaches the caller.
@@ -396,8 +395,11 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@NumeroExigenciaReapresentacaoNorrovio", ipe.NumeroExigenciaReapresentacaoNorrovio);
                 Database.AddInParameter("@CodigoTipoEntregaDocumento", ipe.CodigoTipoEntregaDocumento);
                 Database.AddInParameter("@NumeroProtocoloEntrega", ipe.ProtocoloEntrega);
-                // The delivery date is passed unchanged, with no MinValue-to-null mapping.
-                Database.AddInParameter("@DataEntrega", ipe.DataEntrega);
+                // The delivery date follows the same MinValue-as-null rule as in SalvarIpe.
+                if (ipe.DataEntrega != DateTime.MinValue)
+                    Database.AddInParameter("@DataEntrega", ipe.DataEntrega);
+                else
+                    Database.AddInParameter("@DataEntrega", null);
                 Database.AddInParameter("@NumeroVersaoExecutavelSistema", ipe.VersaoExecutavelSistema.NumeroVersaoExecutavelSistema);
                 Database.AddInParameter("@NumeroVersaoBancoDadosSistema", ipe.VersaoExecutavelSistema.NumeroVersaoBancoDadosSistema);
                 Database.AddInParameter("@NumeroVersaoLiteral", ipe.VersaoLiteral.NumeroVersaoLiteral);
