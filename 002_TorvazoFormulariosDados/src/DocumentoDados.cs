@@ -581,6 +581,15 @@ namespace Torvazo.Formularios.Dados {
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
                 Database.ExecuteNonQuery();
 
+                foreach (string tabela in new[] { "TFRETITU_EMIS_EXTE", "TFREOUTR_VLMO_EMIS_EXTS", "TFREMEMB_CMTE_CONDENACAO", "TFRENEG_MERC_ESTR", "TFREADM_MEMB_CNS_FISCAL_CONDENACAO", "TFREADM_MEMB_CNS_FISCAL_EXTS", "TFREPART_SCTR_SCOL" }) {
+                    comandoSql = new StringBuilder();
+                    comandoSql.Append("DELETE FROM " + tabela + " WHERE NUM_SEQ_DOCM = @NumeroSequencialDocumento; ");
+
+                    Database.CreateSqlStringCommand(comandoSql.ToString());
+                    Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
+                    Database.ExecuteNonQuery();
+                }
+
                 comandoSql = new StringBuilder();
                 comandoSql.Append("DELETE FROM TFREDOCM WHERE NUM_SEQ_DOCM = @NumeroSequencialDocumento; ");
 
