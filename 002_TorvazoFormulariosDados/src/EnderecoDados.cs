@@ -1226,8 +1226,8 @@ namespace Torvazo.Formularios.Dados
                 // The join goes from the headquarters row to the address, so the rows returned
                 // follow TFREEND_SEDE.
                 query.Append(" INNER JOIN TFREEND on TFREEND_SEDE.NUM_SEQ_END = TFREEND.NUM_SEQ_END");
-                query.Append(" LEFT JOIN AFREOUTR_CID ON TFREEND.COD_CID = AFREOUTR_CID.COD_CID");
-                query.Append(" LEFT JOIN AFREOUTR_PAIS ON TFREEND.COD_PAIS = AFREOUTR_PAIS.COD_PAIS");
+                query.Append(" LEFT JOIN AFREOUTR_CID ON TFREEND.COD_CID = AFREOUTR_CID.COD_OUTR_CID");
+                query.Append(" LEFT JOIN AFREOUTR_PAIS ON TFREEND.COD_PAIS = AFREOUTR_PAIS.COD_OUTR_PAIS");
                 query.Append(" LEFT JOIN AFREOUTR_UF ON  TFREEND.COD_UF = AFREOUTR_UF.COD_OUTR_UF");
 
 
