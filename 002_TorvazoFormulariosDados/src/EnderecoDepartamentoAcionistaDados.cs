@@ -149,12 +149,12 @@ namespace Torvazo.Formularios.Dados
                 StringBuilder sb = new StringBuilder();
 
                 sb.Append(" UPDATE TFREEND_DEPT_ACIO SET                                                                        ");
-                // Each SET expression has the form "column = @p OR @p IS NULL". That is a boolean
-                // expression, not a fallback that keeps the old value when the parameter is null.
-                sb.Append(" NUM_SEQ_DOCM             = @NumeroSequencialDocumento OR @NumeroSequencialDocumento IS NULL,                        ");
-                sb.Append(" NUM_SEQ_DEPT_ACIO        = @NumeroSequencialDepartamentoAcionista OR @NumeroSequencialDepartamentoAcionista IS NULL,              ");
-                sb.Append(" COD_TIPO_END             = @CodigoTipoEndereco OR @CodigoTipoEndereco IS NULL,                                    ");
-                sb.Append(" COD_STIP_END             = @CodigoSubTipoEndereco OR @CodigoSubTipoEndereco IS NULL                                 ");
+                // Each SET expression has the form "column = COALESCE(@p, column)", a fallback that
+                // keeps the old value when the parameter is null.
+                sb.Append(" NUM_SEQ_DOCM             = COALESCE(@NumeroSequencialDocumento, NUM_SEQ_DOCM),                        ");
+                sb.Append(" NUM_SEQ_DEPT_ACIO        = COALESCE(@NumeroSequencialDepartamentoAcionista, NUM_SEQ_DEPT_ACIO),              ");
+                sb.Append(" COD_TIPO_END             = COALESCE(@CodigoTipoEndereco, COD_TIPO_END),                                    ");
+                sb.Append(" COD_STIP_END             = COALESCE(@CodigoSubTipoEndereco, COD_STIP_END)                                 ");
 
                 sb.Append(" WHERE                ");
                 // The WHERE clause picks the row by its previous key values, held in the
@@ -169,6 +169,11 @@ namespace Torvazo.Formularios.Dados
 
                 Database.AddInParameter("@NumeroSequencialDocumento", enderecoDepartamentoAcionista.DepartamentoAcionista.FormularioCadastral.Documento.NumeroSequencialDocumento );
                 Database.AddInParameter("@NumeroSequencialDocumentoAnterior", enderecoDepartamentoAcionista.DepartamentoAcionista.FormularioCadastral.Documento.NumeroSequencialDocumento);
+                Database.AddInParameter("@NumeroSequencialDepartamentoAcionista", enderecoDepartamentoAcionista.DepartamentoAcionista.NumeroSequenciaDepartamentoAcionista);
+                Database.AddInParameter("@CodigoTipoEndereco", enderecoDepartamentoAcionista.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEndereco", enderecoDepartamentoAcionista.SubTipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoTipoEnderecoAnterior", enderecoDepartamentoAcionista.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEnderecoAnterior", enderecoDepartamentoAcionista.SubTipoEndereco.Dominio.CodigoOpcao);
                 Database.ExecuteNonQuery();
             }
             catch (Exception)
@@ -320,7 +325,7 @@ namespace Torvazo.Formularios.Dados
                         // passes Idioma.Cultura.
                         enderecoDepartamentoAcionista.NumeroSequencialEndereco = int.Parse(dr["NumeroSequencialEndereco"].ToString());
                         // An indexed column value is DBNull.Value, not null, for SQL NULL, so
-                        // these checks always pass. A NULL text column becomes an empty string,
+                        // the null checks always pass. A NULL text column becomes an empty string,
                         // and a NULL numeric or flag column makes int.Parse or Convert.ToBoolean
                         // throw on the empty string.
                         if (dr["NomeLogradouro"] != null)
@@ -347,15 +352,15 @@ namespace Torvazo.Formularios.Dados
                         // text works, while a numeric text such as "0" throws FormatException.
                         if (dr["IndicadorUtilizacaoPaisAuxiliar"] != null)
                             enderecoDepartamentoAcionista.IndicadorUtilizacaoAuxiliarPais = Convert.ToBoolean(dr["IndicadorUtilizacaoPaisAuxiliar"].ToString());
-                        if (dr["CodigoPais"] != null)
+                        if (dr["CodigoPais"] != System.DBNull.Value)
                             enderecoDepartamentoAcionista.CodigoPais.CodigoPais = int.Parse(dr["CodigoPais"].ToString());
                         if (dr["IndicadorUtilizacaoUfAuxiliar"] != null)
                             enderecoDepartamentoAcionista.IndicadorUtilizacaoAuxiliarUnidadeFederativa = Convert.ToBoolean(dr["IndicadorUtilizacaoUfAuxiliar"].ToString());
-                        if (dr["CodigoUf"] != null)
+                        if (dr["CodigoUf"] != System.DBNull.Value)
                             enderecoDepartamentoAcionista.SiglaUnidadeFederativa.CodigoEstado = int.Parse(dr["CodigoUf"].ToString());
                         if (dr["IndicadorUtilizacaoCidadeAuxiliar"] != null)
                             enderecoDepartamentoAcionista.IndicadorUtilizacaoAuxiliarCidade = Convert.ToBoolean(dr["IndicadorUtilizacaoCidadeAuxiliar"].ToString());
-                        if (dr["CodigoCidade"] != null)
+                        if (dr["CodigoCidade"] != System.DBNull.Value)
                             enderecoDepartamentoAcionista.CodigoCidade.CodigoMunicipio = int.Parse(dr["CodigoCidade"].ToString());
                         if (dr["TipoEndereco"] != null)
                             enderecoDepartamentoAcionista.TipoEndereco.Dominio.CodigoOpcao = int.Parse(dr["TipoEndereco"].ToString());
