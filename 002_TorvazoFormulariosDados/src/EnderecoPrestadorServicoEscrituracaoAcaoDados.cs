@@ -294,23 +294,23 @@ namespace Torvazo.Formularios.Dados {
                         if (reader["NumeroDddFax"] != null) { item.NumeroDddFax = reader["NumeroDddFax"].ToString(); }
                         if (reader["NumeroFax"] != null) { item.NumeroFax = reader["NumeroFax"].ToString(); }
                         if (reader["TextoEnderecoEmail"] != null) { item.TextoEnderecoEmail = reader["TextoEnderecoEmail"].ToString(); }
-                        if (reader["IndicadorUtilizacaoAuxiliarPais"] != null) { item.IndicadorUtilizacaoAuxiliarPais = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarPais"].ToString()); }
-                        if (reader["CodigoPais"] != null) { item.CodigoPais.CodigoPais = Int32.Parse(reader["CodigoPais"].ToString()); }
-                        if (reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != null) { item.IndicadorUtilizacaoAuxiliarUnidadeFederativa = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"].ToString()); }
-                        if (reader["SiglaUnidadeFederativa"] != null) { item.SiglaUnidadeFederativa.CodigoEstado = Int32.Parse(reader["SiglaUnidadeFederativa"].ToString()); }
-                        if (reader["IndicadorUtilizacaoAuxiliarCidade"] != null) { item.IndicadorUtilizacaoAuxiliarCidade = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarCidade"].ToString()); }
-                        if (reader["CodigoCidade"] != null) { item.CodigoCidade.CodigoMunicipio= Int32.Parse(reader["CodigoCidade"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarPais"] != null && reader["IndicadorUtilizacaoAuxiliarPais"] != DBNull.Value) { item.IndicadorUtilizacaoAuxiliarPais = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarPais"].ToString()); }
+                        if (reader["CodigoPais"] != null && reader["CodigoPais"] != DBNull.Value) { item.CodigoPais.CodigoPais = Int32.Parse(reader["CodigoPais"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != null && reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != DBNull.Value) { item.IndicadorUtilizacaoAuxiliarUnidadeFederativa = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"].ToString()); }
+                        if (reader["SiglaUnidadeFederativa"] != null && reader["SiglaUnidadeFederativa"] != DBNull.Value) { item.SiglaUnidadeFederativa.CodigoEstado = Int32.Parse(reader["SiglaUnidadeFederativa"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarCidade"] != null && reader["IndicadorUtilizacaoAuxiliarCidade"] != DBNull.Value) { item.IndicadorUtilizacaoAuxiliarCidade = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarCidade"].ToString()); }
+                        if (reader["CodigoCidade"] != null && reader["CodigoCidade"] != DBNull.Value) { item.CodigoCidade.CodigoMunicipio= Int32.Parse(reader["CodigoCidade"].ToString()); }
                         // The city, state and country indicator columns are each copied twice:
                         // once onto the item itself, and once onto the nested CodigoCidade,
                         // SiglaUnidadeFederativa and CodigoPais objects. Both copies come from the
                         // same column, so they always agree after a load.
-                        if (reader["IndicadorUtilizacaoAuxiliarCidade"] != null) { item.CodigoCidade.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarCidade"].ToString()); }
-                        if (reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != null) { item.SiglaUnidadeFederativa.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarCidade"] != null && reader["IndicadorUtilizacaoAuxiliarCidade"] != DBNull.Value) { item.CodigoCidade.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarCidade"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != null && reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != DBNull.Value) { item.SiglaUnidadeFederativa.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"].ToString()); }
                         // The city object also carries the state indicator, and the state object
                         // carries the country indicator, taken from the same row.
-                        if (reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != null) { item.CodigoCidade.IndicadorUtilizacaoTabelaAuxiliarUf = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"].ToString()); }
-                        if (reader["IndicadorUtilizacaoAuxiliarPais"] != null) { item.CodigoPais.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarPais"].ToString()); }
-                        if (reader["IndicadorUtilizacaoAuxiliarPais"] != null) { item.SiglaUnidadeFederativa.IndicadorUtilizacaoTabelaAuxiliarPais = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarPais"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != null && reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != DBNull.Value) { item.CodigoCidade.IndicadorUtilizacaoTabelaAuxiliarUf = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarPais"] != null && reader["IndicadorUtilizacaoAuxiliarPais"] != DBNull.Value) { item.CodigoPais.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarPais"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarPais"] != null && reader["IndicadorUtilizacaoAuxiliarPais"] != DBNull.Value) { item.SiglaUnidadeFederativa.IndicadorUtilizacaoTabelaAuxiliarPais = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarPais"].ToString()); }
                         item.PrestadorServicoEscrituracaoAcao.FormularioCadastral.Documento.NumeroSequencialDocumento = Int32.Parse(reader["NumeroSequencialDocumento"].ToString(), Idioma.Cultura);
                         item.PrestadorServicoEscrituracaoAcao.NumeroSequencialPrestadorServicoEscrituracaoAcao = Int32.Parse(reader["NumeroSequencialPrestadorServicoEscrituracaoAcao"].ToString(), Idioma.Cultura);
                         // NumeroSequencialEndereco was already set at the top of the loop without
@@ -389,17 +389,17 @@ namespace Torvazo.Formularios.Dados {
                         if (reader["NumeroDddFax"] != null) { item.NumeroDddFax = reader["NumeroDddFax"].ToString(); }
                         if (reader["NumeroFax"] != null) { item.NumeroFax = reader["NumeroFax"].ToString(); }
                         if (reader["TextoEnderecoEmail"] != null) { item.TextoEnderecoEmail = reader["TextoEnderecoEmail"].ToString(); }
-                        if (reader["IndicadorUtilizacaoAuxiliarPais"] != null) { item.IndicadorUtilizacaoAuxiliarPais = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarPais"].ToString()); }
-                        if (reader["CodigoPais"] != null) { item.CodigoPais.CodigoPais = Int32.Parse(reader["CodigoPais"].ToString()); }
-                        if (reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != null) { item.IndicadorUtilizacaoAuxiliarUnidadeFederativa = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"].ToString()); }
-                        if (reader["SiglaUnidadeFederativa"] != null) { item.SiglaUnidadeFederativa.CodigoEstado = Int32.Parse(reader["SiglaUnidadeFederativa"].ToString()); }
-                        if (reader["IndicadorUtilizacaoAuxiliarCidade"] != null) { item.IndicadorUtilizacaoAuxiliarCidade = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarCidade"].ToString()); }
-                        if (reader["CodigoCidade"] != null) { item.CodigoCidade.CodigoMunicipio= Int32.Parse(reader["CodigoCidade"].ToString()); }
-                        if (reader["IndicadorUtilizacaoAuxiliarCidade"] != null) { item.CodigoCidade.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarCidade"].ToString()); }
-                        if (reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != null) { item.SiglaUnidadeFederativa.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"].ToString()); }
-                        if (reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != null) { item.CodigoCidade.IndicadorUtilizacaoTabelaAuxiliarUf = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"].ToString()); }
-                        if (reader["IndicadorUtilizacaoAuxiliarPais"] != null) { item.CodigoPais.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarPais"].ToString()); }
-                        if (reader["IndicadorUtilizacaoAuxiliarPais"] != null) { item.SiglaUnidadeFederativa.IndicadorUtilizacaoTabelaAuxiliarPais = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarPais"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarPais"] != null && reader["IndicadorUtilizacaoAuxiliarPais"] != DBNull.Value) { item.IndicadorUtilizacaoAuxiliarPais = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarPais"].ToString()); }
+                        if (reader["CodigoPais"] != null && reader["CodigoPais"] != DBNull.Value) { item.CodigoPais.CodigoPais = Int32.Parse(reader["CodigoPais"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != null && reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != DBNull.Value) { item.IndicadorUtilizacaoAuxiliarUnidadeFederativa = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"].ToString()); }
+                        if (reader["SiglaUnidadeFederativa"] != null && reader["SiglaUnidadeFederativa"] != DBNull.Value) { item.SiglaUnidadeFederativa.CodigoEstado = Int32.Parse(reader["SiglaUnidadeFederativa"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarCidade"] != null && reader["IndicadorUtilizacaoAuxiliarCidade"] != DBNull.Value) { item.IndicadorUtilizacaoAuxiliarCidade = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarCidade"].ToString()); }
+                        if (reader["CodigoCidade"] != null && reader["CodigoCidade"] != DBNull.Value) { item.CodigoCidade.CodigoMunicipio= Int32.Parse(reader["CodigoCidade"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarCidade"] != null && reader["IndicadorUtilizacaoAuxiliarCidade"] != DBNull.Value) { item.CodigoCidade.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarCidade"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != null && reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != DBNull.Value) { item.SiglaUnidadeFederativa.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != null && reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"] != DBNull.Value) { item.CodigoCidade.IndicadorUtilizacaoTabelaAuxiliarUf = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarUnidadeFederativa"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarPais"] != null && reader["IndicadorUtilizacaoAuxiliarPais"] != DBNull.Value) { item.CodigoPais.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarPais"].ToString()); }
+                        if (reader["IndicadorUtilizacaoAuxiliarPais"] != null && reader["IndicadorUtilizacaoAuxiliarPais"] != DBNull.Value) { item.SiglaUnidadeFederativa.IndicadorUtilizacaoTabelaAuxiliarPais = Convert.ToBoolean(reader["IndicadorUtilizacaoAuxiliarPais"].ToString()); }
                         item.PrestadorServicoEscrituracaoAcao.FormularioCadastral.Documento.NumeroSequencialDocumento = Int32.Parse(reader["NumeroSequencialDocumento"].ToString(), Idioma.Cultura);
                         item.PrestadorServicoEscrituracaoAcao.NumeroSequencialPrestadorServicoEscrituracaoAcao = Int32.Parse(reader["NumeroSequencialPrestadorServicoEscrituracaoAcao"].ToString(), Idioma.Cultura);
                         item.NumeroSequencialEndereco = Int32.Parse(reader["NumeroSequencialEndereco"].ToString(), Idioma.Cultura);
