@@ -480,19 +480,19 @@ namespace Torvazo.Formularios.Dados
                 sql.AppendLine(" ,      COD_TIPO_END ");
                 sql.AppendLine(" ,      COD_SUB_TIPO_END ");
                 sql.AppendLine(" ,      NUM_SEQ_DOCM ");
-                // This query has no WHERE clause, so it returns the links of every document in the
-                // table, not only the one this instance was built for.
+                // The query is limited to the document this instance was built for.
                 sql.AppendLine(" FROM   TFREEND_RESP_CNTD_FRML_REF");
+                sql.AppendLine(" WHERE  NUM_SEQ_DOCM = @NUM_SEQ_DOCM");
 
                 Database.CreateSqlStringCommand(sql.ToString());
+                Database.AddInParameter("@NUM_SEQ_DOCM", _numeroSequencialDocumento);
 
                 using (IDataReader reader = Database.ExecuteReader())
                 {
                     while (reader.Read())
                     {
                         // Fresh lookup objects are built for each row here; the loaders receive
-                        // this instance's document number even when the row belongs to another
-                        // document.
+                        // this instance's document number.
                         enderecoResponsavel = new EnderecoResponsavelConteudoFormulario();
                         responsavelDados = new ResponsavelConteudoFormularioDados(Database, ASSINATURA_RESPONSAVEL, _numeroSequencialDocumento);
                         enderecoDados = new EnderecoDados(Database, ASSINATURA_ENDERECO);
