@@ -117,12 +117,12 @@ namespace Torvazo.Formularios.Dados
             {
                 StringBuilder sqlCommand = new StringBuilder();
                 sqlCommand.Append(" UPDATE TFREEND_DIRE_RELC_INVS SET ");
-                // Each SET expression has the form "value OR parameter IS NULL". Any change here
-                // must still run on the target database.
-                sqlCommand.Append(" NUM_SEQ_DOCM = @NumeroSequencialDocumento OR @NumeroSequencialDocumento IS NULL, ");
-                sqlCommand.Append(" NUM_DIRE_RELC_INVS = @NumeroDiretorRelacaoInvestidor OR @NumeroDiretorRelacaoInvestidor IS NULL, ");
-                sqlCommand.Append(" COD_TIPO_END = @CodigoTipoEndereco OR @CodigoTipoEndereco IS NULL, ");
-                sqlCommand.Append(" COD_STIP_END = @CodigoSubTipoEndereco OR @CodigoSubTipoEndereco IS NULL ");
+                // Each SET expression keeps the current column value when its parameter is NULL.
+                // Any change here must still run on the target database.
+                sqlCommand.Append(" NUM_SEQ_DOCM = COALESCE(@NumeroSequencialDocumento, NUM_SEQ_DOCM), ");
+                sqlCommand.Append(" NUM_DIRE_RELC_INVS = COALESCE(@NumeroDiretorRelacaoInvestidor, NUM_DIRE_RELC_INVS), ");
+                sqlCommand.Append(" COD_TIPO_END = COALESCE(@CodigoTipoEndereco, COD_TIPO_END), ");
+                sqlCommand.Append(" COD_STIP_END = COALESCE(@CodigoSubTipoEndereco, COD_STIP_END) ");
                 sqlCommand.Append(" WHERE ");
                 // The row is located only by its previous key values, so those values must match
                 // the stored row exactly. If they do not match, no row is updated and no error is
@@ -166,9 +166,9 @@ namespace Torvazo.Formularios.Dados
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.NUM_DIRE_RELC_INVS AS NumeroDiretorRelacaoInvestidor, ");
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.COD_TIPO_END AS CodigoTipoEndereco, ");
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.COD_STIP_END AS CodigoSubTipoEndereco ");
-                // The table alias given here differs from the prefix used in the column list and
+                // The table alias given here matches the prefix used in the column list and
                 // the WHERE clause. Keep the alias and the prefix in step when editing.
-                sqlCommand.Append(" FROM TFREEND_DIRE_RELC_INVS EnderecoDiretorRelacaoInvestidor ");
+                sqlCommand.Append(" FROM TFREEND_DIRE_RELC_INVS EnderecoPrestadorServicoEscrituracaoAcao ");
                 sqlCommand.Append(" WHERE ");
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.NUM_DIRE_RELC_INVS = @NumeroDiretorRelacaoInvestidor AND ");
@@ -219,7 +219,7 @@ namespace Torvazo.Formularios.Dados
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.NUM_DIRE_RELC_INVS AS NumeroDiretorRelacaoInvestidor, ");
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.COD_TIPO_END AS CodigoTipoEndereco, ");
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.COD_STIP_END AS CodigoSubTipoEndereco ");
-                sqlCommand.Append(" FROM TFREEND_DIRE_RELC_INVS EnderecoDiretorRelacaoInvestidor ");
+                sqlCommand.Append(" FROM TFREEND_DIRE_RELC_INVS EnderecoPrestadorServicoEscrituracaoAcao ");
 
                 Database.CreateSqlStringCommand(sqlCommand.ToString());
 
