@@ -84,8 +84,8 @@ namespace Torvazo.Formularios.Dados
                 Database.CreateSqlStringCommand(sqlCommand.ToString());
                 Database.AddInParameter("@NumeroSequencialEndereco", enderecoResponsavelTecnico.NumeroSequencialEndereco);
                 // The insert stores the domain option code. The object-based delete further down
-                // binds TipoEndereco and SubTipoEndereco themselves, so the two methods pass
-                // different values for the same columns.
+                // binds the same option codes, so the two methods pass the same values for the
+                // same columns.
                 Database.AddInParameter("@CodigoTipoEndereco", enderecoResponsavelTecnico.TipoEndereco.Dominio.CodigoOpcao);
                 Database.AddInParameter("@CodigoSubTipoEndereco", enderecoResponsavelTecnico.SubTipoEndereco.Dominio.CodigoOpcao);
                 Database.AddInParameter("@NumeroSequencialDocumento", enderecoResponsavelTecnico.NumeroSequencialDocumento);
@@ -145,20 +145,20 @@ namespace Torvazo.Formularios.Dados
             try
             {
                 StringBuilder sqlCommand = new StringBuilder();
-                // This targets TFREEND_RESP_TECNCO_AUD_FRML_REF, not the table used by Salvar and
+                // This targets TFREEND_RESP_TECNCO_AUD, the table used by Salvar and
                 // by the document-level Excluir.
-                sqlCommand.Append(" DELETE TFREEND_RESP_TECNCO_AUD_FRML_REF WHERE ");
+                sqlCommand.Append(" DELETE TFREEND_RESP_TECNCO_AUD WHERE ");
                 sqlCommand.Append(" NUM_SEQ_END = @NumeroSequencialEndereco");
                 sqlCommand.Append(" AND COD_TIPO_END = @CodigoTipoEndereco");
-                sqlCommand.Append(" AND COD_STIP_END = @CodigoSubTipoEndereco");
+                sqlCommand.Append(" AND COD_SUB_TIPO_END = @CodigoSubTipoEndereco");
                 sqlCommand.Append(" AND NUM_SEQ_DOCM = @NumeroSequencialDocumento");
                 sqlCommand.Append(" AND COD_IDT_AUD_CAD_PESS = @CodigoPessoaAuditor");
                 sqlCommand.Append(" AND COD_IDT_RESP_TECNCO_CAD_PESS = @CodigoPessoaResponsavelTecnico");
 
                 Database.CreateSqlStringCommand(sqlCommand.ToString());
                 Database.AddInParameter("@NumeroSequencialEndereco", enderecoResponsavelTecnico.NumeroSequencialEndereco);
-                Database.AddInParameter("@CodigoTipoEndereco", enderecoResponsavelTecnico.TipoEndereco);
-                Database.AddInParameter("@CodigoSubTipoEndereco", enderecoResponsavelTecnico.SubTipoEndereco);
+                Database.AddInParameter("@CodigoTipoEndereco", enderecoResponsavelTecnico.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEndereco", enderecoResponsavelTecnico.SubTipoEndereco.Dominio.CodigoOpcao);
                 Database.AddInParameter("@NumeroSequencialDocumento", enderecoResponsavelTecnico.NumeroSequencialDocumento);
                 Database.AddInParameter("@CodigoPessoaAuditor", enderecoResponsavelTecnico.CodigoPessoaAuditor);
                 Database.AddInParameter("@CodigoPessoaResponsavelTecnico", enderecoResponsavelTecnico.CodigoPessoaResposavelTecnico);
@@ -239,22 +239,37 @@ namespace Torvazo.Formularios.Dados
             try
             {
                 StringBuilder sqlCommand = new StringBuilder();
-                // This statement operates on the filler address table, TFREEND_DIRE_RELC_INVS, not
-                // on TFREEND_RESP_TECNCO_AUD.
-                sqlCommand.Append(" UPDATE TFREEND_DIRE_RELC_INVS SET ");
-                sqlCommand.Append(" NUM_SEQ_DOCM = @NumeroSequencialDocumento OR @NumeroSequencialDocumento IS NULL, ");
-                sqlCommand.Append(" NUM_DIRE_RELC_INVS = @NumeroDiretorRelacaoInvestidor OR @NumeroDiretorRelacaoInvestidor IS NULL, ");
-                sqlCommand.Append(" COD_TIPO_END = @CodigoTipoEndereco OR @CodigoTipoEndereco IS NULL, ");
-                sqlCommand.Append(" COD_STIP_END = @CodigoSubTipoEndereco OR @CodigoSubTipoEndereco IS NULL ");
+                // This statement operates on TFREEND_RESP_TECNCO_AUD, the table used by Salvar.
+                sqlCommand.Append(" UPDATE TFREEND_RESP_TECNCO_AUD SET ");
+                sqlCommand.Append(" NUM_SEQ_END = @NumeroSequencialEndereco, ");
+                sqlCommand.Append(" COD_TIPO_END = @CodigoTipoEndereco, ");
+                sqlCommand.Append(" COD_SUB_TIPO_END = @CodigoSubTipoEndereco, ");
+                sqlCommand.Append(" NUM_SEQ_DOCM = @NumeroSequencialDocumento, ");
+                sqlCommand.Append(" COD_IDT_AUD_CAD_PESS = @CodigoPessoaAuditor, ");
+                sqlCommand.Append(" COD_IDT_RESP_TECNCO_CAD_PESS = @CodigoPessoaResponsavelTecnico ");
                 sqlCommand.Append(" WHERE ");
-                sqlCommand.Append(" NUM_SEQ_DOCM = @NumeroSequencialDocumentoAnterior AND ");
-                sqlCommand.Append(" NUM_DIRE_RELC_INVS = @NumeroDiretorRelacaoInvestidorAnterior AND ");
+                sqlCommand.Append(" NUM_SEQ_END = @NumeroSequencialEnderecoAnterior AND ");
                 sqlCommand.Append(" COD_TIPO_END = @CodigoTipoEnderecoAnterior AND ");
-                sqlCommand.Append(" COD_STIP_END = @CodigoSubTipoEnderecoAnterior ");
+                sqlCommand.Append(" COD_SUB_TIPO_END = @CodigoSubTipoEnderecoAnterior AND ");
+                sqlCommand.Append(" NUM_SEQ_DOCM = @NumeroSequencialDocumentoAnterior AND ");
+                sqlCommand.Append(" COD_IDT_AUD_CAD_PESS = @CodigoPessoaAuditorAnterior AND ");
+                sqlCommand.Append(" COD_IDT_RESP_TECNCO_CAD_PESS = @CodigoPessoaResponsavelTecnicoAnterior ");
 
-                // The statement declares placeholders but no parameters are bound before it runs.
+                // Every placeholder in the statement is bound below.
                 // Keep the placeholders and the bound parameters in step when editing.
                 Database.CreateSqlStringCommand(sqlCommand.ToString());
+                Database.AddInParameter("@NumeroSequencialEndereco", enderecoResponsavelTecnico.NumeroSequencialEndereco);
+                Database.AddInParameter("@CodigoTipoEndereco", enderecoResponsavelTecnico.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEndereco", enderecoResponsavelTecnico.SubTipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@NumeroSequencialDocumento", enderecoResponsavelTecnico.NumeroSequencialDocumento);
+                Database.AddInParameter("@CodigoPessoaAuditor", enderecoResponsavelTecnico.CodigoPessoaAuditor);
+                Database.AddInParameter("@CodigoPessoaResponsavelTecnico", enderecoResponsavelTecnico.CodigoPessoaResposavelTecnico);
+                Database.AddInParameter("@NumeroSequencialEnderecoAnterior", enderecoResponsavelTecnicoAnterior.NumeroSequencialEndereco);
+                Database.AddInParameter("@CodigoTipoEnderecoAnterior", enderecoResponsavelTecnicoAnterior.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEnderecoAnterior", enderecoResponsavelTecnicoAnterior.SubTipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@NumeroSequencialDocumentoAnterior", enderecoResponsavelTecnicoAnterior.NumeroSequencialDocumento);
+                Database.AddInParameter("@CodigoPessoaAuditorAnterior", enderecoResponsavelTecnicoAnterior.CodigoPessoaAuditor);
+                Database.AddInParameter("@CodigoPessoaResponsavelTecnicoAnterior", enderecoResponsavelTecnicoAnterior.CodigoPessoaResposavelTecnico);
 
                 Database.ExecuteNonQuery();
             }
@@ -284,7 +299,7 @@ namespace Torvazo.Formularios.Dados
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.NUM_DIRE_RELC_INVS AS NumeroDiretorRelacaoInvestidor, ");
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.COD_TIPO_END AS CodigoTipoEndereco, ");
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.COD_STIP_END AS CodigoSubTipoEndereco ");
-                sqlCommand.Append(" FROM TFREEND_DIRE_RELC_INVS EnderecoDiretorRelacaoInvestidor ");
+                sqlCommand.Append(" FROM TFREEND_DIRE_RELC_INVS EnderecoPrestadorServicoEscrituracaoAcao ");
                 sqlCommand.Append(" WHERE ");
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.NUM_DIRE_RELC_INVS = @NumeroDiretorRelacaoInvestidor AND ");
@@ -335,7 +350,7 @@ namespace Torvazo.Formularios.Dados
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.NUM_DIRE_RELC_INVS AS NumeroDiretorRelacaoInvestidor, ");
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.COD_TIPO_END AS CodigoTipoEndereco, ");
                 sqlCommand.Append(" EnderecoPrestadorServicoEscrituracaoAcao.COD_STIP_END AS CodigoSubTipoEndereco ");
-                sqlCommand.Append(" FROM TFREEND_DIRE_RELC_INVS EnderecoDiretorRelacaoInvestidor ");
+                sqlCommand.Append(" FROM TFREEND_DIRE_RELC_INVS EnderecoPrestadorServicoEscrituracaoAcao ");
 
                 Database.CreateSqlStringCommand(sqlCommand.ToString());
 
