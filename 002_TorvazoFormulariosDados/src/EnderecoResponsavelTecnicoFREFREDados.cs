@@ -230,7 +230,7 @@ namespace Torvazo.Formularios.Dados
                             // throws a FormatException.
                             item.IndicadorUtilizacaoAuxiliarPais = Convert.ToBoolean(reader["IndicadorUtilizacaoPaisAuxiliar"].ToString());
                         }
-                        if (reader["CodigoPais"] != null)
+                        if (reader["CodigoPais"] != null && reader["CodigoPais"] != DBNull.Value)
                         {
                             // This assumes item.CodigoPais is already created. The same holds for
                             // SiglaUnidadeFederativa, CodigoCidade, TipoEndereco and
@@ -241,7 +241,7 @@ namespace Torvazo.Formularios.Dados
                         {
                             item.IndicadorUtilizacaoAuxiliarUnidadeFederativa = Convert.ToBoolean(reader["IndicadorUtilizacaoUfAuxiliar"].ToString());
                         }
-                        if (reader["CodigoUf"] != null)
+                        if (reader["CodigoUf"] != null && reader["CodigoUf"] != DBNull.Value)
                         {
                             item.SiglaUnidadeFederativa.CodigoEstado = int.Parse(reader["CodigoUf"].ToString());
                         }
@@ -249,7 +249,7 @@ namespace Torvazo.Formularios.Dados
                         {
                             item.IndicadorUtilizacaoAuxiliarCidade = Convert.ToBoolean(reader["IndicadorUtilizacaoCidadeAuxiliar"].ToString());
                         }
-                        if (reader["CodigoCidade"] != null)
+                        if (reader["CodigoCidade"] != null && reader["CodigoCidade"] != DBNull.Value)
                         {
                             item.CodigoCidade.CodigoMunicipio = int.Parse(reader["CodigoCidade"].ToString());
                         }
