@@ -204,10 +204,10 @@ namespace Torvazo.Formularios.Dados
                 _stringBuilder.Append(" COD_SUB_TIPO_END = @p_COD_SUB_TIPO_END ");
 
                 this.Database.CreateSqlStringCommand(_stringBuilder.ToString());
-                // The update writes the Contato property, while Salvar writes NomeContatoSede.
+                // The update writes the NomeContatoSede property, as Salvar does.
                 // Listar fills both from the same column, so objects read through Listar carry the
                 // same value in each.
-                this.Database.AddInParameter("@nome_cont_sede", enderecoSede.Contato);
+                this.Database.AddInParameter("@nome_cont_sede", enderecoSede.NomeContatoSede);
                 this.Database.AddInParameter("@num_seq_docm", enderecoSede.FormularioCadastral.Documento.NumeroSequencialDocumento);
                 this.Database.AddInParameter("@cod_tipo_end", enderecoSede.TipoEndereco.Dominio.CodigoOpcao);
                 this.Database.AddInParameter("@COD_SUB_TIPO_END", enderecoSede.SubTipoEndereco.Dominio.CodigoOpcao);
@@ -401,7 +401,7 @@ namespace Torvazo.Formularios.Dados
                             // FormatException.
                             _enderecoSede.IndicadorUtilizacaoAuxiliarPais = Convert.ToBoolean(_dataReader["IndicadorUtilizacaoPaisAuxiliar"].ToString());
                         }
-                        if (_dataReader["CodigoPais"] != null)
+                        if (_dataReader["CodigoPais"] != DBNull.Value)
                         {
                             _enderecoSede.CodigoPais.CodigoPais = int.Parse(_dataReader["CodigoPais"].ToString());
                         }
@@ -409,7 +409,7 @@ namespace Torvazo.Formularios.Dados
                         {
                             _enderecoSede.IndicadorUtilizacaoAuxiliarUnidadeFederativa = Convert.ToBoolean(_dataReader["IndicadorUtilizacaoUfAuxiliar"].ToString());
                         }
-                        if (_dataReader["CodigoUf"] != null)
+                        if (_dataReader["CodigoUf"] != DBNull.Value)
                         {
                             _enderecoSede.SiglaUnidadeFederativa.CodigoEstado = int.Parse(_dataReader["CodigoUf"].ToString());
                         }
@@ -417,7 +417,7 @@ namespace Torvazo.Formularios.Dados
                         {
                             _enderecoSede.IndicadorUtilizacaoAuxiliarCidade = Convert.ToBoolean(_dataReader["IndicadorUtilizacaoCidadeAuxiliar"].ToString());
                         }
-                        if (_dataReader["CodigoCidade"] != null)
+                        if (_dataReader["CodigoCidade"] != DBNull.Value)
                         {
                             _enderecoSede.CodigoCidade.CodigoMunicipio = int.Parse(_dataReader["CodigoCidade"].ToString());
                         }
