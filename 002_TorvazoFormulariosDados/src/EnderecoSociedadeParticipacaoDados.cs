@@ -65,15 +65,15 @@ namespace Torvazo.Formularios.Dados
 
                 sb.Append(" INSERT INTO Endereco_Sociedades_Emissor_Participa ( ");
                 sb.Append(" NUM_SEQ_DOCM, ");
-                sb.Append(" Item_Sociedade_Emissor_Participa ");
-                sb.Append(" NUM_SEQ_END ");
+                sb.Append(" Item_Sociedade_Emissor_Participa, ");
+                sb.Append(" NUM_SEQ_END, ");
                 sb.Append(" COD_TIPO_END, ");
-                sb.Append(" COD_STIP_END, ");
+                sb.Append(" COD_STIP_END ");
                 sb.Append(" ) VALUES ( ");
                 sb.Append(" @NumeroSequencialDocumento, ");
                 sb.Append(" @ItemSociedadeEmissorParticipa, ");
                 sb.Append(" @NumeroSequencialEndereco, ");
-                sb.Append(" @CodigoTipoEnderco ");
+                sb.Append(" @CodigoTipoEnderco, ");
                 sb.Append(" @CodigoSubTipoEnderco ");
                 sb.Append(" ) ");
 
@@ -151,12 +151,12 @@ namespace Torvazo.Formularios.Dados
                 StringBuilder sb = new StringBuilder();
 
                 sb.Append(" UPDATE TFREEND_SEDE SET ");
-                sb.Append(" NUM_SEQ_DOCM = @NumeroSequencialDocumento OR @NumeroSequencialDocumento IS NULL, ");
-                sb.Append(" COD_TIPO_END = @CodigoTipoEndereco OR @CodigoTipoEndereco IS NULL, ");
-                sb.Append(" COD_STIP_END = @CodigoSubTipoEndereco OR @CodigoSubTipoEndereco IS NULL, ");
-                sb.Append(" NOME_CONT_SEDE = @NomeContatoSede OR @NomeContatoSede IS NULL ");
+                sb.Append(" NUM_SEQ_DOCM = COALESCE(@NumeroSequencialDocumento, NUM_SEQ_DOCM), ");
+                sb.Append(" COD_TIPO_END = COALESCE(@CodigoTipoEndereco, COD_TIPO_END), ");
+                sb.Append(" COD_STIP_END = COALESCE(@CodigoSubTipoEndereco, COD_STIP_END), ");
+                sb.Append(" NOME_CONT_SEDE = COALESCE(@NomeContatoSede, NOME_CONT_SEDE) ");
                 sb.Append(" WHERE ");
-                sb.Append(" NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
+                sb.Append(" NUM_SEQ_DOCM = @NumeroSequencialDocumentoAnterior AND ");
                 sb.Append(" COD_TIPO_END = @CodigoTipoEndereco AND ");
                 sb.Append(" COD_STIP_END = @CodigoSubTipoEndereco ");
 
