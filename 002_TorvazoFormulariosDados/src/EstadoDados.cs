@@ -61,7 +61,7 @@ namespace Torvazo.Formularios.Dados
             {
                 // This looks for an existing entry first so the same state is not inserted twice.
                 // SiglaEstado must not be null, because Trim is called on it.
-                Estado estadoAux = SelecionarTabelaAuxiliar(estado.CodigoEstado, estado.SiglaEstado.Trim());
+                Estado estadoAux = SelecionarTabelaAuxiliar(estado.CodigoEstado, estado.SiglaEstado.Trim(), estado.Pais.CodigoPais);
 
                 // An insert happens only when no match exists. Otherwise the stored entry replaces
                 // the argument in the return value.
@@ -168,6 +168,11 @@ namespace Torvazo.Formularios.Dados
         /// <returns></returns>
         public Estado SelecionarTabelaAuxiliar(int codigoEstado, string siglaEstado)
         {
+            return SelecionarTabelaAuxiliar(codigoEstado, siglaEstado, null);
+        }
+
+        private Estado SelecionarTabelaAuxiliar(int codigoEstado, string siglaEstado, int? codigoPais)
+        {
             Estado estadoEntidade = null;
             try
             {
@@ -192,6 +197,10 @@ namespace Torvazo.Formularios.Dados
                 {
                     // UPPER on both sides makes the match case-insensitive, so "sp" finds "SP".
                     sb.Append(" UPPER(SIGL_OUTR_UF) = UPPER(@SiglaEstado)");
+                    if (codigoPais.HasValue)
+                    {
+                        sb.Append(" AND COD_PAIS = @CodigoPais");
+                    }
                 }
 
                 Database.CreateSqlStringCommand(sb.ToString());
@@ -205,6 +214,10 @@ namespace Torvazo.Formularios.Dados
                 else
                 {
                     Database.AddInParameter("@SiglaEstado", siglaEstado);
+                    if (codigoPais.HasValue)
+                    {
+                        Database.AddInParameter("@CodigoPais", codigoPais.Value);
+                    }
                 }
 
                 using (IDataReader dr = Database.ExecuteReader())
