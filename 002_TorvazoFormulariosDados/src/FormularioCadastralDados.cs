@@ -502,11 +502,10 @@ namespace Torvazo.Formularios.Dados
 
                 Database.ExecuteNonQuery();
 
-                // The auditor and shareholder department updates are keyed by the previous
-                // document number. DRI and service provider use the new form's number. Both keys
-                // are the same row only when the number did not change.
-                AtualizarIndicadorExistenciaAuditor(formularioCadastral.IndicadorExistenciaAuditor, formularioCadastroAnterior.Documento.NumeroSequencialDocumento);
-                AtualizarIndicadorExistenciaDepartamentoAcionista(formularioCadastral.IndicadorExistenciaDepartamentoAcionista, formularioCadastroAnterior.Documento.NumeroSequencialDocumento);
+                // All four indicator updates are keyed by the new form's document number, which
+                // is the number the row carries after the UPDATE above.
+                AtualizarIndicadorExistenciaAuditor(formularioCadastral.IndicadorExistenciaAuditor, formularioCadastral.Documento.NumeroSequencialDocumento);
+                AtualizarIndicadorExistenciaDepartamentoAcionista(formularioCadastral.IndicadorExistenciaDepartamentoAcionista, formularioCadastral.Documento.NumeroSequencialDocumento);
                 AtualizarIndicadorExistenciaDRI(formularioCadastral);
                 AtualizarIndicadorExistenciaPrestador(formularioCadastral);
             }
