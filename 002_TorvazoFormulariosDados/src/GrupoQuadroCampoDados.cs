@@ -557,15 +557,17 @@ namespace Torvazo.Formularios.Dados
                 consulta.Append(" Inner Join TFRETITU_LITE On TFRETITU_LITE.COD_IDIO = TFRETITU_GRUP_QDRO_CAMP.COD_IDIO ");
                 consulta.Append(" And TFRETITU_LITE.NUM_VERS_LITE = TFRETITU_GRUP_QDRO_CAMP.NUM_VERS_LITE ");
                 consulta.Append(" And TFRETITU_LITE.COD_LITE = TFRETITU_GRUP_QDRO_CAMP.COD_LITE ");
-                // The second query filters by the version found above, not by document type. It
+                // The second query filters by the document type and the version found above. It
                 // keeps only rows with related control name '999' and the free-text flag set.
                 consulta.Append(" Where TFREGRUP_QDRO_CAMP.NUM_VERS_GRUP_QDRO_CAMP = @NumeroVersaoGrupoQuadroCampo ");
+                consulta.Append(" And TFREGRUP_QDRO_CAMP.COD_TIPO_DOCM = @CodigoTipoDocumento ");
                 consulta.Append(" And TFREGRUP_QDRO_CAMP.NOME_CTRL_RELC = '999' ");
                 consulta.Append(" And TFRETITU_GRUP_QDRO_CAMP.COD_IDIO = @CodigoIdioma ");
                 consulta.Append(" And TFREGRUP_QDRO_CAMP.IND_TXT_LIVR = 1 ");
 
                 Database.CreateSqlStringCommand(consulta.ToString());
 
+                Database.AddInParameter("@CodigoTipoDocumento", codigoTipoDocumento);
                 Database.AddInParameter("@NumeroVersaoGrupoQuadroCampo", versaoAtiva);
                 Database.AddInParameter("@CodigoIdioma", codigoIdioma);
 
