@@ -765,7 +765,7 @@ namespace Torvazo.Formularios.Dados
 
                 Database.ExecuteNonQuery();
             }
-            catch { }
+            catch { throw; }
             finally { FecharConexao(); }
         }
 
@@ -1466,7 +1466,8 @@ namespace Torvazo.Formularios.Dados
                         Database.ExecuteNonQuery();
 
                         // Only a single period removes DVA rows: those of the document whose
-                        // NUM_IDT_PERI_DFIN equals that period. With period 0 the DVA rows are
+                        // NUM_IDT_PERI_DFIN equals that period, of the given information type
+                        // when one is passed. With period 0 the DVA rows are
                         // left untouched, both here and in the update above.
                         if (NumeroIdentificacaoPeriodo != 0)
                         {
@@ -1475,11 +1476,15 @@ namespace Torvazo.Formularios.Dados
                             Instrucao.Append("WHERE NUM_SEQ_DOCM = @NumeroSequencialDocumento3 ");
                             Instrucao.Append("AND COD_TIPO_DFIN = " + Convert.ToInt32(TipoDemonstracaoFinanceira.DVA).ToString());
                             Instrucao.Append(" AND NUM_IDT_PERI_DFIN = @NumeroIdentificacaoPeriodoDFin");
+                            if (CodigoTipoInformacaoFinanceira != string.Empty)
+                                Instrucao.Append(" AND COD_TIPO_INFO_FINA = @CodigoTipoInformacaoFinanceira3");
 
                             Database.CreateSqlStringCommand(Instrucao.ToString());
 
                             Database.AddInParameter("@NumeroSequencialDocumento3", NumeroSequencialDocumento);
                             Database.AddInParameter("@NumeroIdentificacaoPeriodoDFin", NumeroIdentificacaoPeriodo);
+                            if (CodigoTipoInformacaoFinanceira != string.Empty)
+                                Database.AddInParameter("@CodigoTipoInformacaoFinanceira3", CodigoTipoInformacaoFinanceira);
 
                             Database.ExecuteNonQuery();
                         }
