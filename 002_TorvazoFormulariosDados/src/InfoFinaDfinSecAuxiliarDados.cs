@@ -1424,9 +1424,10 @@ namespace Torvazo.Formularios.Dados
                                 case 12:
                                     commandText.Append("VAL_CON12 = 0 ");
                                     break;
-                                // For a period outside 0 to 12, no SET column is added to the
-                                // statement.
+                                // For a period outside 0 to 12, VAL_CON1 is set to itself, so no
+                                // value changes.
                                 default:
+                                    commandText.Append("VAL_CON1 = VAL_CON1 ");
                                     break;
                             }
                         }
