@@ -368,11 +368,11 @@ namespace Torvazo.Formularios.Dados
 
                 stbSql.Append("InfoFinanDemonstFin.COD_TIPO_INFO_FINA IN (@CodigoTipoInformacaoFinanceira, 3) ");
                 // The break logic needs all rows of one entry to be adjacent. Ordering by
-                // NUM_ORDE_CON keeps them together only if each entry has its own order number
-                // within the filtered set. Ordering by period then fixes the column order inside
-                // an entry. Example: rows for ids 10, 10, 11 give two entries, one with two
-                // columns and one with one.
-                stbSql.Append("ORDER BY PlanoConta.NUM_ORDE_CON, Col.NUM_IDT_PERI_DFIN ");
+                // NUM_ORDE_CON and then by the entry identifier keeps them together even when
+                // several entries share an order number. Ordering by period then fixes the column
+                // order inside an entry. Example: rows for ids 10, 10, 11 give two entries, one
+                // with two columns and one with one.
+                stbSql.Append("ORDER BY PlanoConta.NUM_ORDE_CON, InfoFinanDemonstFin.NUM_IDT_INFO_FINA_DFIN, Col.NUM_IDT_PERI_DFIN ");
 
                 //Cria comando e parametros
                 Database.CreateSqlStringCommand(stbSql.ToString());
@@ -646,6 +646,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@numeroSequencialDocumento", numeroSequencialDocumento);
 
                 int chave = 0;
+                int idiomaChave = 0;
 
                 //Popula Lista com Banco de Dados
                 using (IDataReader dr = Database.ExecuteReader())
@@ -752,10 +753,14 @@ namespace Torvazo.Formularios.Dados
                             informacaoFinanceiraDemonstracaoFinanceira.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira = new List<DescricaoContaInformacaoFinanceiraDemonstracaoFinanceira>();
                             // Only the description on the entry's first row is kept. If an entry
                             // has descriptions in several languages, the rows of the other
-                            // languages add column items to the same entry but never add a
+                            // languages are skipped, so they add neither column items nor a
                             // description.
                             informacaoFinanceiraDemonstracaoFinanceira.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira.Add(new DescricaoContaInformacaoFinanceiraDemonstracaoFinanceira(informacaoFinanceiraDemonstracaoFinanceira, new Idioma(Convert.ToInt32(dr["CodigoIdioma"].ToString()), "", ""), dr["DescricaoConta"].ToString()));
+                            idiomaChave = Convert.ToInt32(dr["CodigoIdioma"].ToString());
                         }
+
+                        if (Convert.ToInt32(dr["CodigoIdioma"].ToString()) != idiomaChave)
+                            continue;
 
                         itemColuna = new ColunasInformacaoFinanceiraDemonstracaoFinanceira();
 
