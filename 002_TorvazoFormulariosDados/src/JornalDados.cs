@@ -389,14 +389,14 @@ namespace Torvazo.Formularios.Dados
                         // int.MaxValue throws OverflowException.
                         jornal.FormularioCadastral.Documento.NumeroSequencialDocumento = int.Parse(data["NumeroSequencialDocumento"].ToString(), Idioma.Cultura);
                         jornal.NumeroSequencialJornal = int.Parse(data["NumeroSequencialJornal"].ToString(), Idioma.Cultura);
-                        if (data["CodigoJornal"] != null)
+                        if (data["CodigoJornal"] != DBNull.Value)
                         {
                             jornal.CodigoJornal = Convert.ToInt32(data["CodigoJornal"].ToString(), Idioma.Cultura);
                         }
                         // A bit column is read as a bool whose ToString gives "True" or "False",
                         // which Convert.ToBoolean accepts.
                         jornal.IndicadorUtilizacaoTabelaAuxiliarJornal = Convert.ToBoolean(data["IndicadorUtilizacaoTabelaAuxiliarJornal"].ToString(), Idioma.Cultura);
-                        if (data["CodigoUnidadeFederativa"] != null)
+                        if (data["CodigoUnidadeFederativa"] != DBNull.Value)
                         {
                             jornal.Estado.CodigoEstado = int.Parse(data["CodigoUnidadeFederativa"].ToString(), Idioma.Cultura);
                         }
@@ -498,7 +498,7 @@ namespace Torvazo.Formularios.Dados
                     {
                         jornal = new Jornal();
                         
-                        if (data["CodigoOpcaoDominio"] != null)
+                        if (data["CodigoOpcaoDominio"] != DBNull.Value)
                         {
                             jornal.CodigoJornal = int.Parse(data["CodigoOpcaoDominio"].ToString(), Idioma.Cultura);
                         }
@@ -575,7 +575,7 @@ namespace Torvazo.Formularios.Dados
                     {
                         jornal = new Jornal();
 
-                        if (data["CodigoJornal"] != null)
+                        if (data["CodigoJornal"] != DBNull.Value)
                         {
                             jornal.CodigoJornal = int.Parse(data["CodigoJornal"].ToString(), Idioma.Cultura);
                         }
@@ -694,15 +694,15 @@ namespace Torvazo.Formularios.Dados
                         {
                             jornal.NomeJornal = data["NomeJornal"].ToString();
                         }
-                        if (data["IndicadorUtilizacaoTabelaAuxiliarJornal"] != null)
+                        if (data["IndicadorUtilizacaoTabelaAuxiliarJornal"] != DBNull.Value)
                         {
                             jornal.IndicadorUtilizacaoTabelaAuxiliarJornal = Convert.ToBoolean(data["IndicadorUtilizacaoTabelaAuxiliarJornal"].ToString(), Idioma.Cultura);
                         }
-                        if (data["CodigoUnidadeFederativa"] != null)
+                        if (data["CodigoUnidadeFederativa"] != DBNull.Value)
                         {
                             jornal.Estado.CodigoEstado = int.Parse(data["CodigoUnidadeFederativa"].ToString(), Idioma.Cultura);
                         }
-                        if (data["IndicadorUtilizacaoTabelaAuxiliarUf"] != null)
+                        if (data["IndicadorUtilizacaoTabelaAuxiliarUf"] != DBNull.Value)
                         {
                             jornal.Estado.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(data["IndicadorUtilizacaoTabelaAuxiliarUf"].ToString(), Idioma.Cultura);
                         }
@@ -770,17 +770,17 @@ namespace Torvazo.Formularios.Dados
 
                         jornal.CodigoJornal = int.Parse(data["CodigoJornal"].ToString(), Idioma.Cultura);
                         
-                        if (data["IndicadorUtilizacaoTabelaAuxiliarJornal"] != null)
+                        if (data["IndicadorUtilizacaoTabelaAuxiliarJornal"] != DBNull.Value)
                         {
                             jornal.IndicadorUtilizacaoTabelaAuxiliarJornal = Convert.ToBoolean(data["IndicadorUtilizacaoTabelaAuxiliarJornal"].ToString(), Idioma.Cultura);
                         }
                         
-                        if (data["CodigoUnidadeFederativa"] != null)
+                        if (data["CodigoUnidadeFederativa"] != DBNull.Value)
                         {
                             jornal.Estado.CodigoEstado = int.Parse(data["CodigoUnidadeFederativa"].ToString(), Idioma.Cultura);
                         }
                         
-                        if (data["IndicadorUtilizacaoTabelaAuxiliarUf"] != null)
+                        if (data["IndicadorUtilizacaoTabelaAuxiliarUf"] != DBNull.Value)
                         {
                             jornal.Estado.IndicadorUtilizacaoTabelaAuxiliar = Convert.ToBoolean(data["IndicadorUtilizacaoTabelaAuxiliarUf"].ToString(), Idioma.Cultura);
                         }
@@ -835,7 +835,7 @@ namespace Torvazo.Formularios.Dados
                     {
                         jornalObj = new Jornal();
                         
-                        if (data["CodigoJornal"] != null)
+                        if (data["CodigoJornal"] != DBNull.Value)
                         {
                             jornalObj.CodigoJornal = int.Parse(data["CodigoJornal"].ToString(), Idioma.Cultura);
                         }
