@@ -218,14 +218,14 @@ namespace Torvazo.Formularios.Dados
                             liberacaoAutomatica.Documento.CodigoTipoDocumento = Convert.ToInt32(dr["CodigoTipoDocumento"].ToString());
                         }
 
-                        if (dr["CodigoSituacaoArquivoVerificacaoSatisfatoria"] != null)
+                        if (dr["CodigoSituacaoArquivoVerificacaoSatisfatoria"] != DBNull.Value)
                         {
                             // Status codes are converted as Int64, unlike the two key columns,
                             // which are converted as Int32.
                             liberacaoAutomatica.CodigoSituacaoArquivoVerificacaoSatisfatoria = Convert.ToInt64(dr["CodigoSituacaoArquivoVerificacaoSatisfatoria"].ToString());
                         }
 
-                        if (dr["IndicadorExibicaoSiteVerificacaoSatisfatoria"] != null)
+                        if (dr["IndicadorExibicaoSiteVerificacaoSatisfatoria"] != DBNull.Value)
                         {
                             // Convert.ToBoolean on a string accepts only "True" or "False", in any
                             // letter case, so a bit column must come back as a value whose
@@ -234,12 +234,12 @@ namespace Torvazo.Formularios.Dados
                             liberacaoAutomatica.IndicadorExibicaoSiteVerificacaoSatisfatoria = Convert.ToBoolean(dr["IndicadorExibicaoSiteVerificacaoSatisfatoria"].ToString());
                         }
 
-                        if (dr["CodigoSituacaoArquivoVerificacaoNaoSatisfatoria"] != null)
+                        if (dr["CodigoSituacaoArquivoVerificacaoNaoSatisfatoria"] != DBNull.Value)
                         {
                             liberacaoAutomatica.CodigoSituacaoArquivoVerificacaoNaoSatisfatoria = Convert.ToInt64(dr["CodigoSituacaoArquivoVerificacaoNaoSatisfatoria"].ToString());
                         }
 
-                        if (dr["IndicadorExibicaoSiteVerificacaoNaoSatisfatoria"] != null)
+                        if (dr["IndicadorExibicaoSiteVerificacaoNaoSatisfatoria"] != DBNull.Value)
                         {
                             liberacaoAutomatica.IndicadorExibicaoSiteVerificacaoNaoSatisfatoria = Convert.ToBoolean(dr["IndicadorExibicaoSiteVerificacaoNaoSatisfatoria"].ToString());
                         }
