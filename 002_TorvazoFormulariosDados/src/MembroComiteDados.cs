@@ -1019,8 +1019,8 @@ namespace Torvazo.Formularios.Dados
         public void Atualizar(MembroComite comite, MembroComite comiteTemp, int codigoTipoDocumento)
         {
             _codigoTipoDocumento = codigoTipoDocumento;
-            // If comite.Numero is 0, this removes the convictions of every member of the document.
-            ExcluirCondenacao(comite.Documento.NumeroSequencialDocumento, comite.Numero);
+            // This removes the stored member's convictions, which are then rewritten under that same number.
+            ExcluirCondenacao(comite.Documento.NumeroSequencialDocumento, comiteTemp.Numero);
             Atualizar(comite, comiteTemp);
         }
 
