@@ -176,7 +176,7 @@ namespace Torvazo.Formularios.Dados
                     while (result.Read())
                     {
                         MembrosDiretoriaConselhoComite membro = new MembrosDiretoriaConselhoComite();
-                        if (result["NUM_SEQ_DOCM"] != null)
+                        if (result["NUM_SEQ_DOCM"] != DBNull.Value)
                         {
                             // The document is loaded through docDados before the row's own fields
                             // are copied. Its number is parsed as a long to match
@@ -187,7 +187,7 @@ namespace Torvazo.Formularios.Dados
                         // optional columns below.
                         membro.NumeroMembroDiretoria = int.Parse(result["NUM_IDT_ADM"].ToString());
 
-                        if (result["QTE_ANO_IDAD_MEMB"] != null)
+                        if (result["QTE_ANO_IDAD_MEMB"] != DBNull.Value)
                         {
                             // Age is parsed as a short, so a stored value outside the short range
                             // throws here.
@@ -205,7 +205,7 @@ namespace Torvazo.Formularios.Dados
                         {
                             membro.DescricaoCurriculo = result["DESC_CV"].ToString();
                         }
-                        if (result["COD_IDT_MEMB_CNS_CAD_PESS"] != null)
+                        if (result["COD_IDT_MEMB_CNS_CAD_PESS"] != DBNull.Value)
                         {
                             membro.Pessoa = this.pessoaDados.Selecionar(int.Parse(result["COD_IDT_MEMB_CNS_CAD_PESS"].ToString()));
                         }
@@ -255,12 +255,12 @@ namespace Torvazo.Formularios.Dados
                     if (result.Read())
                     {
                         membro = new MembrosDiretoriaConselhoComite();
-                        if (result["NUM_SEQ_DOCM"] != null)
+                        if (result["NUM_SEQ_DOCM"] != DBNull.Value)
                         {
                             membro.Documento = this.docDados.Selecionar(long.Parse(result["NUM_SEQ_DOCM"].ToString()));
                         }
                         membro.NumeroMembroDiretoria = int.Parse(result["NUM_IDT_ADM"].ToString());
-                        if (result["QTE_ANO_IDAD_MEMB"] != null)
+                        if (result["QTE_ANO_IDAD_MEMB"] != DBNull.Value)
                         {
                             membro.Idade = short.Parse(result["QTE_ANO_IDAD_MEMB"].ToString());
                         }
@@ -276,7 +276,7 @@ namespace Torvazo.Formularios.Dados
                         {
                             membro.DescricaoCurriculo = result["DESC_CV"].ToString();
                         }
-                        if (result["COD_IDT_MEMB_CNS_CAD_PESS"] != null)
+                        if (result["COD_IDT_MEMB_CNS_CAD_PESS"] != DBNull.Value)
                         {
                             membro.Pessoa = this.pessoaDados.Selecionar(int.Parse(result["COD_IDT_MEMB_CNS_CAD_PESS"].ToString()));
                         }
