@@ -210,14 +210,14 @@ namespace Torvazo.Formularios.Dados
                         // The language code is parsed as Int32 with Idioma.Cultura, so the
                         // reader's text must follow that culture's number format.
                         retorno.TituloLiteral.Idioma.CodigoIdioma = Int32.Parse(dr["CodigoIdioma"].ToString(), Idioma.Cultura);
-                        if (dr["DataInicioExibicaoMensagem"] != null)
+                        if (dr["DataInicioExibicaoMensagem"] != DBNull.Value)
                         {
                             // The date goes through ToString() and then back through
                             // Convert.ToDateTime with Idioma.Cultura. Both steps need to agree on
                             // the date format, or the value is misread or throws FormatException.
                             retorno.DataInicioExibicaoMensagem = Convert.ToDateTime(dr["DataInicioExibicaoMensagem"].ToString(), Idioma.Cultura);
                         }
-                        if (dr["DataFimExibicaoMensagem"] != null)
+                        if (dr["DataFimExibicaoMensagem"] != DBNull.Value)
                         {
                             retorno.DataFimExibicaoMensagem = Convert.ToDateTime(dr["DataFimExibicaoMensagem"].ToString(), Idioma.Cultura);
                         }
@@ -279,13 +279,13 @@ namespace Torvazo.Formularios.Dados
                         // throws here, so Listar returns nothing rather than a partial list.
                         mensagemMarcador.TituloLiteral.Literal.VersaoLiteral.NumeroVersaoLiteral = Int16.Parse(dr["NumeroVersaoLiteral"].ToString());
                         mensagemMarcador.TituloLiteral.Idioma.CodigoIdioma = Int32.Parse(dr["CodigoIdioma"].ToString(), Idioma.Cultura);
-                        if (dr["DataInicioExibicaoMensagem"] != null)
+                        if (dr["DataInicioExibicaoMensagem"] != DBNull.Value)
                         {
                             // Uses the same culture-dependent string round-trip as Selecionar, so
                             // the date format rule applies to every row.
                             mensagemMarcador.DataInicioExibicaoMensagem = Convert.ToDateTime(dr["DataInicioExibicaoMensagem"].ToString(), Idioma.Cultura);
                         }
-                        if (dr["DataFimExibicaoMensagem"] != null)
+                        if (dr["DataFimExibicaoMensagem"] != DBNull.Value)
                         {
                             mensagemMarcador.DataFimExibicaoMensagem = Convert.ToDateTime(dr["DataFimExibicaoMensagem"].ToString(), Idioma.Cultura);
                         }
