@@ -208,6 +208,7 @@ namespace Torvazo.Formularios.Dados
 
 						// RetornarCampo receives the property's current value, so a default
 						// applies when the column has no usable value.
+						motivoReapresentacaoDocumento.CodigoIdioma = RetornarCampo(dataReader["CodigoIdioma"], motivoReapresentacaoDocumento.CodigoIdioma);
 						motivoReapresentacaoDocumento.NumeroSequencialDocumento = RetornarCampo(dataReader["NumeroSequencialDocumento"], motivoReapresentacaoDocumento.NumeroSequencialDocumento);
 						motivoReapresentacaoDocumento.VersaoDocumento = RetornarCampo(dataReader["VersaoDocumento"], motivoReapresentacaoDocumento.VersaoDocumento);
 						motivoReapresentacaoDocumento.Descricao = RetornarCampo(dataReader["Descricao"], motivoReapresentacaoDocumento.Descricao);
