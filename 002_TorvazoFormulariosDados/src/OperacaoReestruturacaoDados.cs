@@ -143,8 +143,8 @@ namespace Torvazo.Formularios.Dados
         {
             try
             {
-                Database.CreateSqlStringCommand("DELETE FROM HFREHIST_OPRC_RETR           ");
-                Database.CreateSqlStringCommand("      WHERE NUM_SEQ_DOCM = @NUM_SEQ_DOCM ");
+                Database.CreateSqlStringCommand("DELETE FROM HFREHIST_OPRC_RETR           " +
+                                                "      WHERE NUM_SEQ_DOCM = @NUM_SEQ_DOCM ");
 
                 Database.AddInParameter("@NUM_SEQ_DOCM", numeroSequencialDocumento);
 
