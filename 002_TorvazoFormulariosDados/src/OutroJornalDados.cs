@@ -110,8 +110,8 @@ namespace Torvazo.Formularios.Dados
             {
                 StringBuilder sbQueryString = new StringBuilder();
                 sbQueryString.Append(" UPDATE TFREJORN SET ");
-                sbQueryString.Append(" CodigoOutroJornal = @CodigoOutroJornal OR @CodigoOutroJornal IS NULL, ");
-                sbQueryString.Append(" NomeOutroJornal = @NomeOutroJornal OR @NomeOutroJornal IS NULL ");
+                sbQueryString.Append(" CodigoOutroJornal = @CodigoOutroJornal, ");
+                sbQueryString.Append(" NomeOutroJornal = @NomeOutroJornal ");
                 sbQueryString.Append(" WHERE ");
                 // The row is found by the previous code, which lets the update change the code
                 // itself.
