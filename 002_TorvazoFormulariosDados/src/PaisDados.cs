@@ -61,8 +61,8 @@ namespace Torvazo.Formularios.Dados
                 // before any query.
                 Pais paisAux = Selecionar(pais.CodigoPais, pais.NomePais.Trim());
 
-                // When a match exists, the argument is returned unchanged, without copying the
-                // stored code into it.
+                // When a match exists, the stored code is copied into the argument before it is
+                // returned.
                 if (paisAux == null)
                 {
                     StringBuilder stringBuilder = new StringBuilder();
@@ -87,6 +87,10 @@ namespace Torvazo.Formularios.Dados
                     Database.CreateSqlStringCommand("Select @@Identity");
                     pais.CodigoPais = Int32.Parse(Database.ExecuteScalar().ToString(), Idioma.Cultura);
                     pais.IndicadorUtilizacaoTabelaAuxiliar = true;
+                }
+                else
+                {
+                    pais.CodigoPais = paisAux.CodigoPais;
                 }
             }
             catch (Exception)
