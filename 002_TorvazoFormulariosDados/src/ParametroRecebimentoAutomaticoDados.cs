@@ -238,7 +238,7 @@ namespace Torvazo.Formularios.Dados
                             parametroRecebimentoAutomatico.NomeProcedimentoExecutado = dr["NomeProcedimentoExecutado"].ToString();
                         }
 
-                        if (dr["IndicadorRestricaoItemVerificado"] != null)
+                        if (dr["IndicadorRestricaoItemVerificado"] != DBNull.Value)
                         {
                             // Boolean.Parse accepts only the texts True or False, ignoring case.
                             // Any other string form of the stored flag, including an empty one,
