@@ -143,18 +143,18 @@ namespace Torvazo.Formularios.Dados
                 sb.Append("UPDATE");
                 sb.Append(" TFREPARM_SITU_DOCM");
                 sb.Append(" SET");
-                sb.Append(" COD_INST = @CodigoInstituicao OR @CodigoInstituicao IS NULL");
-                sb.Append(", COD_SITU_ARQ = @CodigoSituacaoArquivo OR @CodigoSituacaoArquivo IS NULL");
-                sb.Append(", IND_EXIB_SITE = @IndicadorExibeSite OR @IndicadorExibeSite IS NULL");
-                sb.Append(", COD_TIPO_DOCM = @CodigoTipoDocumento OR @CodigoTipoDocumento IS NULL");
-                sb.Append(", DESC_GRUP_ACAO_DOCM = @DescricaoGrupoAcaoDocumento OR @DescricaoGrupoAcaoDocumento IS NULL");
+                sb.Append(" COD_INST = @CodigoInstituicao");
+                sb.Append(", COD_SITU_ARQ = @CodigoSituacaoArquivo");
+                sb.Append(", IND_EXIB_SITE = @IndicadorExibeSite");
+                sb.Append(", COD_TIPO_DOCM = @CodigoTipoDocumento");
+                sb.Append(", DESC_GRUP_ACAO_DOCM = @DescricaoGrupoAcaoDocumento");
 
                 sb.Append(" WHERE");
                 sb.Append(" COD_INST = @CodigoInstituicaoAnterior");
-                sb.Append(", COD_SITU_ARQ = @CodigoSituacaoArquivoAnterior");
-                sb.Append(", IND_EXIB_SITE = @IndicadorExibeSiteAnterior");
-                sb.Append(", COD_TIPO_DOCM = @CodigoTipoDocumentoAnterior");
-                sb.Append(", DESC_GRUP_ACAO_DOCM = @DescricaoGrupoAcaoDocumentoAnterior");
+                sb.Append(" AND COD_SITU_ARQ = @CodigoSituacaoArquivoAnterior");
+                sb.Append(" AND IND_EXIB_SITE = @IndicadorExibeSiteAnterior");
+                sb.Append(" AND COD_TIPO_DOCM = @CodigoTipoDocumentoAnterior");
+                sb.Append(" AND DESC_GRUP_ACAO_DOCM = @DescricaoGrupoAcaoDocumentoAnterior");
 
                 Database.CreateSqlStringCommand(sb.ToString());
 
@@ -170,6 +170,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@CodigoSituacaoArquivoAnterior", parametroSituacaoDocumentoAnterior.SituacaoArquivo.CodigoSituacaoArquivo);
                 Database.AddInParameter("@IndicadorExibeSiteAnterior", parametroSituacaoDocumentoAnterior.IndicadorExibicaoSite);
                 Database.AddInParameter("@CodigoTipoDocumentoAnterior", parametroSituacaoDocumentoAnterior.CodigoTipoDocumento);
+                Database.AddInParameter("@DescricaoGrupoAcaoDocumentoAnterior", parametroSituacaoDocumentoAnterior.DescricaoGrupoAcaoDocumento);
 
                 Database.ExecuteNonQuery();
                 
