@@ -271,28 +271,28 @@ namespace Torvazo.Formularios.Dados
                         planoConta.VersaoPlanoConta.CodigoTipoInformacaoFinanceira = dataReader["CodigoTipoInformacaoFinanceira"].ToString();
                         planoConta.VersaoPlanoConta.NumeroVersaoPlanoConta = dataReader["NumeroVersaoPlanoConta"].ToString();
                         planoConta.NumeroConta = dataReader["NumeroConta"].ToString();
-                        if (dataReader["IndicadorContaFixa"] != null)
+                        if (dataReader["IndicadorContaFixa"] != DBNull.Value)
                         {
                             // Convert.ToBoolean on a string accepts only "True" or "False",
                             // ignoring case and surrounding spaces. Any other stored text, such as
                             // "1" or "S", throws a FormatException and aborts the whole read.
                             planoConta.IndicadorContaFixa = Convert.ToBoolean(dataReader["IndicadorContaFixa"].ToString(), Idioma.Cultura);
                         }
-                        if (dataReader["NumeroOrdemConta"] != null)
+                        if (dataReader["NumeroOrdemConta"] != DBNull.Value)
                         {
                             // A value that is not an integer throws a FormatException. A value
                             // outside the Int32 range throws an OverflowException.
                             planoConta.NumeroOrdemConta = Convert.ToInt32(dataReader["NumeroOrdemConta"].ToString(), Idioma.Cultura);
                         }
-                        if (dataReader["IndicadorQuantidade"] != null)
+                        if (dataReader["IndicadorQuantidade"] != DBNull.Value)
                         {
                             planoConta.IndicadorQuantidade = Convert.ToBoolean(dataReader["IndicadorQuantidade"].ToString(), Idioma.Cultura);
                         }
-                        if (dataReader["IndicadorDecimal"] != null)
+                        if (dataReader["IndicadorDecimal"] != DBNull.Value)
                         {
                             planoConta.IndicadorDecimal = Convert.ToBoolean(dataReader["IndicadorDecimal"].ToString(), Idioma.Cultura);
                         }
-                        if (dataReader["IndicadorValidacaoNivel"] != null)
+                        if (dataReader["IndicadorValidacaoNivel"] != DBNull.Value)
                         {
                             planoConta.IndicadorValidacaoNivel = Convert.ToBoolean(dataReader["IndicadorValidacaoNivel"].ToString(), Idioma.Cultura);
                         }
@@ -357,23 +357,23 @@ namespace Torvazo.Formularios.Dados
                             pconte.VersaoPlanoConta.CodigoTipoInformacaoFinanceira = dataReader["CodigoTipoInformacaoFinanceira"].ToString();
                             pconte.VersaoPlanoConta.NumeroVersaoPlanoConta = dataReader["NumeroVersaoPlanoConta"].ToString();
                             pconte.NumeroConta = dataReader["NumeroConta"].ToString();
-                            if (dataReader["IndicadorContaFixa"] != null)
+                            if (dataReader["IndicadorContaFixa"] != DBNull.Value)
                             {
                                 pconte.IndicadorContaFixa = Convert.ToBoolean(dataReader["IndicadorContaFixa"].ToString(), Idioma.Cultura);
                             }
-                            if (dataReader["NumeroOrdemConta"] != null)
+                            if (dataReader["NumeroOrdemConta"] != DBNull.Value)
                             {
                                 pconte.NumeroOrdemConta = Convert.ToInt32(dataReader["NumeroOrdemConta"].ToString(), Idioma.Cultura);
                             }
-                            if (dataReader["IndicadorQuantidade"] != null)
+                            if (dataReader["IndicadorQuantidade"] != DBNull.Value)
                             {
                                 pconte.IndicadorQuantidade = Convert.ToBoolean(dataReader["IndicadorQuantidade"].ToString(), Idioma.Cultura);
                             }
-                            if (dataReader["IndicadorDecimal"] != null)
+                            if (dataReader["IndicadorDecimal"] != DBNull.Value)
                             {
                                 pconte.IndicadorDecimal = Convert.ToBoolean(dataReader["IndicadorDecimal"].ToString(), Idioma.Cultura);
                             }
-                            if (dataReader["IndicadorValidacaoNivel"] != null)
+                            if (dataReader["IndicadorValidacaoNivel"] != DBNull.Value)
                             {
                                 pconte.IndicadorValidacaoNivel = Convert.ToBoolean(dataReader["IndicadorValidacaoNivel"].ToString(), Idioma.Cultura);
                             }
