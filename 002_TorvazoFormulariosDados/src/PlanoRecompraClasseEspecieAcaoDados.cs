@@ -355,15 +355,13 @@ namespace Torvazo.Formularios.Dados
                 sql.Append("  FROM HFREHIST_PLA_REPR_CLAS_ESPE_ACAO");
                 sql.Append(" WHERE NUM_SEQ_DOCM=@NumeroSequencialDocumento"); 
                 sql.Append("       AND NUM_IDT_PLA_REPR=@NumeroIdentificacaoPlano");
-                sql.Append("       AND NUM_IDT_PLA_REPR_CLAS_ESPE_ACAO=@NumeroIdentificacaoPlanoClasseEspecieAcao");
 
                 
                 
                 Database.CreateSqlStringCommand(sql.ToString());
 
-                Database.AddInParameter("@NumeroSequencialDocumento",  entidade.HistoricoPlanoRecompra.Documento.NumeroSequencialDocumento);
-                Database.AddInParameter("@NumeroIdentificacaoPlano", entidade.NumeroIdentificacaoPlanoRecompraClasseEspecieAcao);
-                Database.AddInParameter("@NumeroIdentificacaoPlanoClasseEspecieAcao", entidade.NumeroIdentificacaoPlanoRecompraClasseEspecieAcao);
+                Database.AddInParameter("@NumeroSequencialDocumento",  numeroSequencialDocumento);
+                Database.AddInParameter("@NumeroIdentificacaoPlano", numeroIdentificacaoPlano);
 
                 using (IDataReader dr = Database.ExecuteReader())
                 {
@@ -376,7 +374,7 @@ namespace Torvazo.Formularios.Dados
                         entidade = new HistoricoPlanoRecompraClasseEspecieAcao();
                         entidade.NumeroIdentificacaoPlanoRecompraClasseEspecieAcao = Convert.ToInt32(RetornarCampo<int>(dr["NumeroIdentificacaoPlanoClasseEspecieAcao"]));
                         entidade.HistoricoPlanoRecompra.Documento.NumeroSequencialDocumento = Convert.ToInt32(dr["NumeroSequencialDocumento"]);
-                        entidade.NumeroIdentificacaoPlanoRecompraClasseEspecieAcao = Convert.ToInt32(dr["NumeroIdentificacaoPlano"]);
+                        entidade.HistoricoPlanoRecompra.NumeroIdentificacaoPlanoRecompra = Convert.ToInt32(dr["NumeroIdentificacaoPlanoRecompra"]);
                         entidade.CodigoEspecieAcaoAdquirida = Convert.ToInt32(dr["CodigoEspecieAcao"]);
                         entidade.CodigoClasseAcaoAdquirida = Convert.ToInt32(dr["CodigoClasseAcao"]);
                         entidade.QuantidadeAcoesAdquirida = Convert.ToInt64(dr["QuantidadeAcoes"]);
