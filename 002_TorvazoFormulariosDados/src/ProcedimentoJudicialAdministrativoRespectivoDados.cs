@@ -170,29 +170,29 @@ namespace Torvazo.Formularios.Dados
                             procedimentoResp.Documento = docDados.Selecionar(long.Parse(reader["NUM_SEQ_DOCM"].ToString()));
                         }
 
-                        if (reader["COD_ESPE_PROS"] != null)
+                        if (reader["COD_ESPE_PROS"] != DBNull.Value)
                         {
                             procedimentoResp.CodEspecieProcesso = int.Parse(reader["COD_ESPE_PROS"].ToString());
                         }
 
-                        if (reader["COD_TIPO_PATE_PROS_JUDI"] != null)
+                        if (reader["COD_TIPO_PATE_PROS_JUDI"] != DBNull.Value)
                         {
                             procedimentoResp.CodTipoParteProcesso = int.Parse(reader["COD_TIPO_PATE_PROS_JUDI"].ToString());
                         }
 
-                        if (reader["COD_TIPO_PROS"] != null)
+                        if (reader["COD_TIPO_PROS"] != DBNull.Value)
                         {
                             procedimentoResp.CodTipoProcesso = int.Parse(reader["COD_TIPO_PROS"].ToString());
                         }
 
-                        if (reader["VAL_PRCN_JUDI_ADMI_REPE"] != null)
+                        if (reader["VAL_PRCN_JUDI_ADMI_REPE"] != DBNull.Value)
                         {
                             // The amount is parsed from the column's text form with decimal.Parse,
                             // which uses the current culture's separators.
                             procedimentoResp.ValorEnvolvido = decimal.Parse(reader["VAL_PRCN_JUDI_ADMI_REPE"].ToString());
                         }
 
-                        if (reader["VAL_PRVS_JUDI_ADMI_REPE"] != null)
+                        if (reader["VAL_PRVS_JUDI_ADMI_REPE"] != DBNull.Value)
                         {
                             procedimentoResp.ValorProvisionado = decimal.Parse(reader["VAL_PRVS_JUDI_ADMI_REPE"].ToString());
                         }
@@ -261,27 +261,27 @@ namespace Torvazo.Formularios.Dados
                             procedimentoResp.Documento = docDados.Selecionar(long.Parse(reader["NUM_SEQ_DOCM"].ToString()));
                         }
 
-                        if (reader["COD_ESPE_PROS"] != null)
+                        if (reader["COD_ESPE_PROS"] != DBNull.Value)
                         {
                             procedimentoResp.CodEspecieProcesso = int.Parse(reader["COD_ESPE_PROS"].ToString());
                         }
 
-                        if (reader["COD_TIPO_PATE_PROS_JUDI"] != null)
+                        if (reader["COD_TIPO_PATE_PROS_JUDI"] != DBNull.Value)
                         {
                             procedimentoResp.CodTipoParteProcesso = int.Parse(reader["COD_TIPO_PATE_PROS_JUDI"].ToString());
                         }
 
-                        if (reader["COD_TIPO_PROS"] != null)
+                        if (reader["COD_TIPO_PROS"] != DBNull.Value)
                         {
                             procedimentoResp.CodTipoProcesso = int.Parse(reader["COD_TIPO_PROS"].ToString());
                         }
 
-                        if (reader["VAL_PRCN_JUDI_ADMI_REPE"] != null)
+                        if (reader["VAL_PRCN_JUDI_ADMI_REPE"] != DBNull.Value)
                         {
                             procedimentoResp.ValorEnvolvido = decimal.Parse(reader["VAL_PRCN_JUDI_ADMI_REPE"].ToString());
                         }
 
-                        if (reader["VAL_PRVS_JUDI_ADMI_REPE"] != null)
+                        if (reader["VAL_PRVS_JUDI_ADMI_REPE"] != DBNull.Value)
                         {
                             procedimentoResp.ValorProvisionado = decimal.Parse(reader["VAL_PRVS_JUDI_ADMI_REPE"].ToString());
                         }
