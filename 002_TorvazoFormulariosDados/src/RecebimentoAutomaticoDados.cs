@@ -119,12 +119,12 @@ namespace Torvazo.Formularios.Dados
                 sql.Append("UPDATE");
                 sql.Append(" TFRERECB_AUTO");
                 sql.Append(" SET");
-                sql.Append(" COD_INST = @CodigoInstituicao OR @CodigoInstituicao IS NULL");
-                sql.Append(", COD_TIPO_DOCM = @CodigoTipoDocumento OR @CodigoTipoDocumento IS NULL");
-                sql.Append(", COD_SITU_ARQ_VERI_SATI = @CodigoSituacaoArquivoVerificacaoSatisfatoria OR @CodigoSituacaoArquivoVerificacaoSatisfatoria IS NULL");
-                sql.Append(", IND_EXIB_SITE_VERI_SATI = @IndicadorExibicaoSiteVerificacaoSatisfatoria OR @IndicadorExibicaoSiteVerificacaoSatisfatoria IS NULL");
-                sql.Append(", COD_SITU_ARQ_VERI_NAO_SATI = @CodigoSituacaoArquivoVerificacaoNaoSatisfatoria OR @CodigoSituacaoArquivoVerificacaoNaoSatisfatoria IS NULL");
-                sql.Append(", IND_EXIB_SITE_VERI_NAO_SATI = @IndicadorExibicaoSiteVerificacaoNaoSatisfatoria OR @IndicadorExibicaoSiteVerificacaoNaoSatisfatoria IS NULL");
+                sql.Append(" COD_INST = @CodigoInstituicao");
+                sql.Append(", COD_TIPO_DOCM = @CodigoTipoDocumento");
+                sql.Append(", COD_SITU_ARQ_VERI_SATI = @CodigoSituacaoArquivoVerificacaoSatisfatoria");
+                sql.Append(", IND_EXIB_SITE_VERI_SATI = @IndicadorExibicaoSiteVerificacaoSatisfatoria");
+                sql.Append(", COD_SITU_ARQ_VERI_NAO_SATI = @CodigoSituacaoArquivoVerificacaoNaoSatisfatoria");
+                sql.Append(", IND_EXIB_SITE_VERI_NAO_SATI = @IndicadorExibicaoSiteVerificacaoNaoSatisfatoria");
                 sql.Append(" WHERE");
                 // The row to change is located by the old institution and document type, which
                 // allows the key itself to be changed to the new values.
@@ -201,16 +201,16 @@ namespace Torvazo.Formularios.Dados
                         // value throws.
                         recebimentoAutomatico.Instituicao.CodigoInstituicao = int.Parse(itemLeitura["CodigoInstituicao"].ToString(), Idioma.Cultura);
                         recebimentoAutomatico.CodigoTipoDocumento = int.Parse(itemLeitura["CodigoTipoDocumento"].ToString());
-                        if (itemLeitura["CodigoSituacaoArquivoVerificacaoSatisfatoria"] != null)
+                        if (itemLeitura["CodigoSituacaoArquivoVerificacaoSatisfatoria"] != DBNull.Value)
                             recebimentoAutomatico.CodigoSituacaoArquivoVerificacaoSatisfatoria = int.Parse(itemLeitura["CodigoSituacaoArquivoVerificacaoSatisfatoria"].ToString());
                         // bool.Parse accepts only "True" or "False" (case-insensitive). This works
                         // when the provider returns the flag column as a boolean, whose ToString
                         // yields those words.
-                        if (itemLeitura["IndicadorExibicaoSiteVerificacaoSatisfatoria"] != null)
+                        if (itemLeitura["IndicadorExibicaoSiteVerificacaoSatisfatoria"] != DBNull.Value)
                             recebimentoAutomatico.IndicadorExibicaoSiteVerificacaoSatisfatoria = bool.Parse(itemLeitura["IndicadorExibicaoSiteVerificacaoSatisfatoria"].ToString());
-                        if (itemLeitura["CodigoSituacaoArquivoVerificacaoNaoSatisfatoria"] != null)
+                        if (itemLeitura["CodigoSituacaoArquivoVerificacaoNaoSatisfatoria"] != DBNull.Value)
                             recebimentoAutomatico.CodigoSituacaoArquivoVerificacaoNaoSatisfatoria = int.Parse(itemLeitura["CodigoSituacaoArquivoVerificacaoNaoSatisfatoria"].ToString());
-                        if (itemLeitura["IndicadorExibicaoSiteVerificacaoNaoSatisfatoria"] != null)
+                        if (itemLeitura["IndicadorExibicaoSiteVerificacaoNaoSatisfatoria"] != DBNull.Value)
                             recebimentoAutomatico.IndicadorExibicaoSiteVerificacaoNaoSatisfatoria = bool.Parse(itemLeitura["IndicadorExibicaoSiteVerificacaoNaoSatisfatoria"].ToString());
                     }
                 }
@@ -289,13 +289,13 @@ namespace Torvazo.Formularios.Dados
                         RecebimentoAutomatico itemRecebimentoAutomatico = new RecebimentoAutomatico();
                         itemRecebimentoAutomatico.Instituicao.CodigoInstituicao = int.Parse(itemLeitura["CodigoInstituicao"].ToString(), Idioma.Cultura);
                         itemRecebimentoAutomatico.CodigoTipoDocumento = int.Parse(itemLeitura["CodigoTipoDocumento"].ToString());
-                        if (itemLeitura["CodigoSituacaoArquivoVerificacaoSatisfatoria"] != null)
+                        if (itemLeitura["CodigoSituacaoArquivoVerificacaoSatisfatoria"] != DBNull.Value)
                             itemRecebimentoAutomatico.CodigoSituacaoArquivoVerificacaoSatisfatoria = int.Parse(itemLeitura["CodigoSituacaoArquivoVerificacaoSatisfatoria"].ToString());
-                        if (itemLeitura["IndicadorExibicaoSiteVerificacaoSatisfatoria"] != null)
+                        if (itemLeitura["IndicadorExibicaoSiteVerificacaoSatisfatoria"] != DBNull.Value)
                             itemRecebimentoAutomatico.IndicadorExibicaoSiteVerificacaoSatisfatoria = bool.Parse(itemLeitura["IndicadorExibicaoSiteVerificacaoSatisfatoria"].ToString());
-                        if (itemLeitura["CodigoSituacaoArquivoVerificacaoNaoSatisfatoria"] != null)
+                        if (itemLeitura["CodigoSituacaoArquivoVerificacaoNaoSatisfatoria"] != DBNull.Value)
                             itemRecebimentoAutomatico.CodigoSituacaoArquivoVerificacaoNaoSatisfatoria = int.Parse(itemLeitura["CodigoSituacaoArquivoVerificacaoNaoSatisfatoria"].ToString());
-                        if (itemLeitura["IndicadorExibicaoSiteVerificacaoNaoSatisfatoria"] != null)
+                        if (itemLeitura["IndicadorExibicaoSiteVerificacaoNaoSatisfatoria"] != DBNull.Value)
                             itemRecebimentoAutomatico.IndicadorExibicaoSiteVerificacaoNaoSatisfatoria = bool.Parse(itemLeitura["IndicadorExibicaoSiteVerificacaoNaoSatisfatoria"].ToString());
                         // The list is created on the first row only, which is why an empty result
                         // returns null.
