@@ -187,9 +187,9 @@ namespace Torvazo.Formularios.Dados
                         remRetornar.QuantidadeMembros = RetornarCampo(dataReader["QuantidadeMembroOrgao"], remRetornar.QuantidadeMembros);
                         remRetornar.ValorMenorRemuneracao = RetornarCampo(dataReader["ValorMenorRemuneracao"], remRetornar.ValorMenorRemuneracao);
                         remRetornar.ValorMedioRemuneracao = RetornarCampo(dataReader["ValorMediaRemuneracao"], remRetornar.ValorMedioRemuneracao);
-                        // The description column is written to DescricaoOrgaoAdministrador here,
-                        // but to Observacao in Listar.
-                        remRetornar.DescricaoOrgaoAdministrador = RetornarCampo(dataReader["DescricaoRemuneracaoOrgao"], remRetornar.DescricaoOrgaoAdministrador);
+                        // The description column is written to Observacao here,
+                        // as in Listar.
+                        remRetornar.Observacao = RetornarCampo(dataReader["DescricaoRemuneracaoOrgao"], remRetornar.Observacao);
                         remRetornar.QtdMembrosRemunerados = RetornarCampo(dataReader["QtdMembrosRemunerados"], remRetornar.QtdMembrosRemunerados);
                     }
                 }
