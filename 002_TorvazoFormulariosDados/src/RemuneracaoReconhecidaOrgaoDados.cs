@@ -219,7 +219,7 @@ namespace Torvazo.Formularios.Dados
 
                 System.Text.StringBuilder sqlExt = new System.Text.StringBuilder();
                 sqlExt.Append(" DELETE ");
-                sqlExt.Append(" FROM  HFREHIST_REMU_RECNTO_ORGO ");
+                sqlExt.Append(" FROM  HFREHIST_REMU_RECNTO_ORGO_EXTS ");
                 sqlExt.Append(" WHERE");
                 sqlExt.Append(" NUM_SEQ_DOCM = @NUM_SEQ_DOCM");
                 sqlExt.Append(" AND NUM_EXSO = @NUM_EXSO");
@@ -268,7 +268,7 @@ namespace Torvazo.Formularios.Dados
 
                 sql = new System.Text.StringBuilder();
                 sql.Append(" DELETE ");
-                sql.Append("   FROM HFREHIST_REMU_RECNTO_ORGO ");
+                sql.Append("   FROM HFREHIST_REMU_RECNTO_ORGO_EXTS ");
                 sql.Append("  WHERE ");
                 sql.Append("   NUM_SEQ_DOCM = @NUM_SEQ_DOCM");
                 Database.CreateSqlStringCommand(sql.ToString());
