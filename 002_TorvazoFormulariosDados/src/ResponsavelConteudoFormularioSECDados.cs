@@ -275,7 +275,7 @@ namespace Torvazo.Formularios.Dados
                 queryDelete.Append("  WHERE NUM_SEQ_DOCM = @NumeroSequencialDocumento");
 
                 Database.CreateSqlStringCommand(queryDelete.ToString());
-                Database.AddInParameter("@NumeroSequencialDocumento", _numeroSequencialDocumento);
+                Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocto);
                 Database.ExecuteNonQuery();
 
             }
