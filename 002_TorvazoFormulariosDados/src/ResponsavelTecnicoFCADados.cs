@@ -101,21 +101,20 @@ namespace Torvazo.Formularios.Dados
         }
 
         /// <summary>
-        /// Exclui um registro de TFRERESP_TECNCO_AUD_FRML_AUD da tabela
-        /// TFRERESP_TECNCO_AUD_FRML_AUD.
+        /// Exclui um registro de TFRERESP_TECNCO_AUD_FRML_CAD da tabela
+        /// TFRERESP_TECNCO_AUD_FRML_CAD.
         /// </summary>
         /// <param name="numeroSequencialDocumento">Código do Número Sequencial do Documento (Chave Primária)</param>
         public void Excluir(long numeroSequencialDocumento,
                             int codigoPessoaAuditor,
                             int codigoPessoaResponsavelTecnico)
         {
-            // Deletes from TFRERESP_TECNCO_AUD_FRML_AUD, not from the _CAD table that Salvar and
-            // Listar use.
+            // Deletes from TFRERESP_TECNCO_AUD_FRML_CAD, the table that Salvar and Listar use.
             try
             {
                 StringBuilder comando = new StringBuilder();
 
-                comando.Append("DELETE FROM TFRERESP_TECNCO_AUD_FRML_AUD ");
+                comando.Append("DELETE FROM TFRERESP_TECNCO_AUD_FRML_CAD ");
                 comando.Append(" WHERE ");
                 comando.Append(" COD_IDT_RESP_TECNCO_CAD_PESS = @CodigoPessoaResponsavelTecnico ");
                 comando.Append(" AND NUM_SEQ_DOCM = @NumeroSequencialDocumento ");
