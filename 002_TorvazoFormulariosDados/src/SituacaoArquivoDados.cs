@@ -208,19 +208,19 @@ namespace Torvazo.Formularios.Dados
                         situacaoArquivo.Instituicao.CodigoInstituicao = int.Parse(reader["CodigoInstituicao"].ToString());
                         situacaoArquivo.Instituicao.RegistroNorrovio.NumeroSequencialRegistroNorrovio = int.Parse(reader["NumeroSequencialRegistroNorrovio"].ToString());
 
-                        if (reader["CodigoSituacaoArquivo"] != null)
+                        if (reader["CodigoSituacaoArquivo"] != DBNull.Value)
                         {
                             situacaoArquivo.CodigoSituacaoArquivo = int.Parse(reader["CodigoSituacaoArquivo"].ToString());
                         }
 
-                        if (reader["IndicadorExibicaoArquivoSite"] != null)
+                        if (reader["IndicadorExibicaoArquivoSite"] != DBNull.Value)
                         {
                             // Convert.ToBoolean on a string accepts only "True" or "False", in any
                             // case and with surrounding spaces allowed. A column holding "1" or
                             // "0" as text would throw FormatException.
                             situacaoArquivo.IndicadorExibicaoArquivoSite = Convert.ToBoolean(reader["IndicadorExibicaoArquivoSite"].ToString(), Idioma.Cultura);
                         }
-                        if (reader["TextoLogRecebimentoAutomatico"] != null)
+                        if (reader["TextoLogRecebimentoAutomatico"] != DBNull.Value)
                         {                                                        
                             situacaoArquivo.TextoLogRecebimentoAutomatico = reader["TextoLogRecebimentoAutomatico"].ToString();
                         }
@@ -272,12 +272,12 @@ namespace Torvazo.Formularios.Dados
                         situacaoArquivo.Instituicao.CodigoInstituicao = int.Parse(reader["CodigoInstituicao"].ToString());
                         situacaoArquivo.Instituicao.RegistroNorrovio.NumeroSequencialRegistroNorrovio = int.Parse(reader["NumeroSequencialRegistroNorrovio"].ToString());
                         
-                        if (reader["CodigoSituacaoArquivo"] != null)
+                        if (reader["CodigoSituacaoArquivo"] != DBNull.Value)
                         {
                             situacaoArquivo.CodigoSituacaoArquivo = int.Parse(reader["CodigoSituacaoArquivo"].ToString());
                         }
 
-                        if (reader["IndicadorExibicaoArquivoSite"] != null)
+                        if (reader["IndicadorExibicaoArquivoSite"] != DBNull.Value)
                         {
                             situacaoArquivo.IndicadorExibicaoArquivoSite = Convert.ToBoolean(reader["IndicadorExibicaoArquivoSite"].ToString(), Idioma.Cultura);
                         }
@@ -344,7 +344,7 @@ namespace Torvazo.Formularios.Dados
                             situacaoArquivo.CodigoSituacaoArquivo = int.Parse(reader["CodigoSituacaoArquivo"].ToString());
                         }  
 
-                        if (reader["IndicadorExibicaoArquivoSite"] != null)
+                        if (reader["IndicadorExibicaoArquivoSite"] != DBNull.Value)
                         {
                             situacaoArquivo.IndicadorExibicaoArquivoSite = Convert.ToBoolean(reader["IndicadorExibicaoArquivoSite"].ToString(), Idioma.Cultura);
                         }
