@@ -92,7 +92,7 @@ namespace Torvazo.Formularios.Dados
                         {
                             sociedadeEmissora.NomePregao = reader["NomePregao"].ToString();
                         }
-                        if (reader["CodigoClassificacaoSociedadeEmissora"] != null)
+                        if (reader["CodigoClassificacaoSociedadeEmissora"] != null && reader["CodigoClassificacaoSociedadeEmissora"] != DBNull.Value)
                         {
                             // The classification and exchange-registration codes are parsed from
                             // text. Text that is not numeric throws FormatException and leaves the
@@ -110,7 +110,7 @@ namespace Torvazo.Formularios.Dados
                         {
                             sociedadeEmissora.TextoMesEncerramentoExercicioSocial = reader["TextoMesEncerramentoExercicioSocial"].ToString();
                         }
-                        if (reader["CodigoSituacaoRegistroBolsa"] != null)
+                        if (reader["CodigoSituacaoRegistroBolsa"] != null && reader["CodigoSituacaoRegistroBolsa"] != DBNull.Value)
                         {
                             sociedadeEmissora.CodigoSituacaoRegistroBolsa = int.Parse(reader["CodigoSituacaoRegistroBolsa"].ToString());
                         }
