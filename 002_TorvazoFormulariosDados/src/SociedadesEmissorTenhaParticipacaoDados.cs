@@ -224,7 +224,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@DescricaoRazaoAquisicao", soem.RazaoAquisicaoManutencao);
                 Database.AddInParameter("@NumeroIdentificadorPessoaSoemParticipante", soem.PessoaSoemParticipante.NumeroPessoa);
                 Database.AddInParameter("@NumeroSequencialDocumento", soem.FormularioReferencia.Documento.NumeroSequencialDocumento);
-                Database.AddInParameter("@IndicadorUtilizaTabelaOutroPais", false);
+                Database.AddInParameter("@IndicadorUtilizaTabelaOutroPais", soem.Pais != null ? soem.Pais.IndicadorUtilizacaoTabelaAuxiliar : false);
                 // An absent country is written as code 0 rather than skipped, so the parameter
                 // list stays complete and matches every placeholder in QueryAtualizar.
                 Database.AddInParameter("@CodigoPais", soem.Pais != null ? soem.Pais.CodigoPais : 0);
