@@ -510,9 +510,8 @@ namespace Torvazo.Formularios.Dados
                 StringBuilder strSQL = new StringBuilder();
 
                 strSQL.Append(" UPDATE TFREVALID_FRML_SCRD SET ");
-                // The key is set to its own value, so the row keeps its identity. Unlike Salvar,
-                // this method writes zero ids as 0 and not as NULL.
-                strSQL.Append(" NUM_IDT_VALID = @NumerIdentificacaoVerificador, ");
+                // The key is used only in the WHERE clause, so the row keeps its identity. Like
+                // Salvar, this method writes zero ids as NULL.
                 strSQL.Append(" NUM_IDT_VALID_RELC = @NumerIdentificacaoVerificadorRelacionado, ");
                 strSQL.Append(" NUM_SEQ_DOCM = @NumeroSequencialDocumento, ");
                 strSQL.Append(" COD_TIPO_DOCM = @CodigoTipoDocumento, ");
@@ -531,15 +530,15 @@ namespace Torvazo.Formularios.Dados
                 Database.CreateSqlStringCommand(strSQL.ToString());
 
                 Database.AddInParameter("@NumerIdentificacaoVerificador", validacao.NumerIdentificacaoVerificador);
-                Database.AddInParameter("@NumerIdentificacaoVerificadorRelacionado", validacao.NumerIdentificacaoVerificadorRelacionado);
+                Database.AddInParameter("@NumerIdentificacaoVerificadorRelacionado", validacao.NumerIdentificacaoVerificadorRelacionado > 0 ? (object)validacao.NumerIdentificacaoVerificadorRelacionado : DBNull.Value);
                 Database.AddInParameter("@NumeroSequencialDocumento", validacao.NumeroSequencialDocumento);
                 Database.AddInParameter("@CodigoTipoDocumento", validacao.CodigoTipoDocumento);
-                Database.AddInParameter("@CodigoGrupoQuadroCampo", validacao.CodigoGrupoQuadroCampo);
+                Database.AddInParameter("@CodigoGrupoQuadroCampo", validacao.CodigoGrupoQuadroCampo > 0 ? (object)validacao.CodigoGrupoQuadroCampo : DBNull.Value);
                 Database.AddInParameter("@NomeControleRelacionado", validacao.NomeControleRelacionado);
                 Database.AddInParameter("@TagPagina", validacao.TagPagina);
-                Database.AddInParameter("@NumeroIdentificacaoValorMobiliario", validacao.NumeroIdentificacaoValorMobiliario);
-                Database.AddInParameter("@NumeroIdentificacaoEmissao", validacao.NumeroIdentificacaoEmissao);
-                Database.AddInParameter("@NumeroIdentificacaoSerie", validacao.NumeroIdentificacaoSerie);
+                Database.AddInParameter("@NumeroIdentificacaoValorMobiliario", validacao.NumeroIdentificacaoValorMobiliario > 0 ? (object)validacao.NumeroIdentificacaoValorMobiliario : DBNull.Value);
+                Database.AddInParameter("@NumeroIdentificacaoEmissao", validacao.NumeroIdentificacaoEmissao > 0 ? (object)validacao.NumeroIdentificacaoEmissao : DBNull.Value);
+                Database.AddInParameter("@NumeroIdentificacaoSerie", validacao.NumeroIdentificacaoSerie > 0 ? (object)validacao.NumeroIdentificacaoSerie : DBNull.Value);
                 Database.AddInParameter("@TipoErro", validacao.TipoErro);
                 Database.AddInParameter("@DescricacaoGrupoQuadroCampo", validacao.DescricacaoGrupoQuadroCampo);
                 Database.AddInParameter("@DescricaoErro", validacao.DescricaoErro);
@@ -831,9 +830,9 @@ namespace Torvazo.Formularios.Dados
                 }
                 else
                 {
-                    // In this branch the issue is joined by the error's security id, not by its
-                    // issue id. The series is joined by the error's own series id.
-                    strSQL.Append(" LEFT JOIN TFREEMIS_VLMO B ON A.NUM_IDT_VLMO = B.NUM_IDT_VLMO ");
+                    // In this branch the issue is joined by the error's own issue id. The series
+                    // is joined by the error's own series id.
+                    strSQL.Append(" LEFT JOIN TFREEMIS_VLMO B ON A.NUM_IDT_EMIS = B.NUM_IDT_EMIS ");
                     strSQL.Append(" LEFT JOIN TFRESERI_EMIS_VLMO C ON A.NUM_IDT_SERI_EMIS = C.NUM_IDT_SERI_EMIS ");
                 }
                 strSQL.Append(" WHERE A.NUM_SEQ_DOCM = @NumeroSequencialDocumento");
