@@ -174,7 +174,7 @@ namespace Torvazo.Formularios.Dados
                         // the column holds a non-integer text.
                         result.TabelaDominio.CodigoTabelaDominio = int.Parse(dr["CodigoTabelaDominio"].ToString(), Idioma.Cultura);
                         result.NumeroVersaoDominio = int.Parse(dr["NumeroVersaoDominio"].ToString());
-                        if (dr["IndicadorVersaoAtiva"] != null)
+                        if (dr["IndicadorVersaoAtiva"] != DBNull.Value)
                         {
                             // Convert.ToBoolean on the text accepts only "True" or "False" in any
                             // letter case. Any other text, such as "1", throws FormatException.
