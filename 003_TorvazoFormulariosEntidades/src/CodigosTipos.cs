@@ -143,13 +143,13 @@ namespace Torvazo.Formularios.Entidades
         /// These short names are defined from TipoDocumento, so the two enums always keep the same
         /// values.
         /// </summary>
-        FCA = TipoDocumento.FormularioCadastral,
-        FRE = TipoDocumento.FormularioReferencia,
-        ITR = TipoDocumento.InformacoesTrimestrais,
-        DFP = TipoDocumento.DemonstracaoFinanceira,
-        SEC = TipoDocumento.SEC,
-        IPE = TipoDocumento.InformacoesPeriodicasEventuais,
-        NovoFRE = TipoDocumento.NovoFormularioReferencia,
+        FCA = (int)TipoDocumento.FormularioCadastral,
+        FRE = (int)TipoDocumento.FormularioReferencia,
+        ITR = (int)TipoDocumento.InformacoesTrimestrais,
+        DFP = (int)TipoDocumento.DemonstracaoFinanceira,
+        SEC = (int)TipoDocumento.SEC,
+        IPE = (int)TipoDocumento.InformacoesPeriodicasEventuais,
+        NovoFRE = (int)TipoDocumento.NovoFormularioReferencia,
         // Names the code uses besides those above, most of them for the same values.
         Anual = FCA,
         CADASTRAL = FCA,
