@@ -67,6 +67,7 @@ namespace Torvazo.Formularios.Entidades
             _paisConstituicaoHistoricoEmissor = paisConstituicaoHistoricoEmissor;
             _dataPrazoDuracaoHistoricoEmissor = dataPrazoDuracaoHistoricoEmissor;
             _dataRegistroNorrovioHistoricoEmissor = dataRegistroNorrovioHistoricoEmissor;
+            _indicadorRequisicaoRegistroNorrovioHistoricoEmissor = dataRequisicaoRegistroNorrovio;
         }
         #endregion
 
@@ -131,7 +132,7 @@ namespace Torvazo.Formularios.Entidades
         }
 
         /// <summary>
-        /// This flag is read and written only through this property in the code shown.
+        /// This flag is read through this property and written through it or the full constructor.
         /// </summary>
         public bool IndicadorRequisicaoRegistroNorrovioHistoricoEmissor
         {
