@@ -36,9 +36,8 @@ namespace Torvazo.Formularios.Entidades
             _dataInicioPrestacaoServicoEscrituracaoAcao = DateTime.MinValue;
             _dataFimPrestacaoServicoEscrituracaoAcao = DateTime.MinValue;
             _pessoa = new Pessoa();
-            // Only this constructor creates the address list; the other leaves it null, so
-            // AdicionarEndereco throws NullReferenceException on such an instance until the list
-            // is assigned.
+            // Both constructors create the address list, so AdicionarEndereco can be called
+            // right after construction.
             _enderecosPrestadorServicoEscrituracaoAcao = new List<EnderecoPrestadorServicoEscrituracaoAcao>();
             _versaoDocumentoCadastrado = 0;
             _dataReferenciaDocumentoCadastrado = DateTime.MinValue;
@@ -57,6 +56,7 @@ namespace Torvazo.Formularios.Entidades
             _dataInicioPrestacaoServicoEscrituracaoAcao = dataInicioPrestacaoServicoEscrituracaoAcao;
             _dataFimPrestacaoServicoEscrituracaoAcao = dataFimPrestacaoServicoEscrituracaoAcao;
             _pessoa = pessoa;
+            _enderecosPrestadorServicoEscrituracaoAcao = new List<EnderecoPrestadorServicoEscrituracaoAcao>();
             _versaoDocumentoCadastrado = versaoDocumento;
             _dataReferenciaDocumentoCadastrado = dataReferenciaDocumento;
         }
