@@ -77,11 +77,13 @@ namespace Torvazo.Formularios.Gerenciador
             {
                 using (new GerenciadorBD())
                 {
-                    // The scope is never completed, so on return it is disposed and rolls back
-                    // every write the import made inside it.
-                    using (new TransactionScope(TransactionScopeOption.Required))
+                    // The scope is completed once the import returns, so its writes are committed
+                    // together; if the import throws, they are rolled back.
+                    using (TransactionScope escopo = new TransactionScope(TransactionScopeOption.Required))
                     {
-                        return _capitalSocial.ImportarXml(caminhoArquivo, parametros);
+                        object resultado = _capitalSocial.ImportarXml(caminhoArquivo, parametros);
+                        escopo.Complete();
+                        return resultado;
                     }
                 }
 
