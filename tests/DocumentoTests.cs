@@ -385,6 +385,49 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void Fre_ExerciciosComPenultimoSemTermino_SalvosDeNovo()
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(SalvarExerciciosDuasVezes);
+                Assert.Equal("", dominio.GetData("falha"));
+                Assert.Equal("01/01/2013 01/01/0001", dominio.GetData("penultimo"));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        /// <summary>
+        /// An FRE's fiscal years saved as the document screen's manager saves them, the second-to-last year with its start
+        /// and no end (stored as NULL), then saved again as a second save of the screen does; the second-to-last year read back.
+        /// </summary>
+        private static void SalvarExerciciosDuasVezes()
+        {
+            NaJanelaPrincipal((mdi, registro, ano) =>
+            {
+                long documento = FormulariosTests.SalvarDocumento(registro, TipoDocumento.FormularioReferencia, "31/12/2015", 0);
+                for (int vez = 0; vez < 2; vez++)
+                {
+                    DatasExerciciosSociaisGerenciador exercicios = new DatasExerciciosSociaisGerenciador(-1);
+                    exercicios.AtribuirDataInicioEmCurso("01/01/2015");
+                    exercicios.AtribuirDataFimEmCurso("31/12/2015");
+                    exercicios.AtribuirDataInicioUltimo("01/01/2014");
+                    exercicios.AtribuirDataFimUltimo("31/12/2014");
+                    exercicios.AtribuirDataInicioPenultimo("01/01/2013");
+                    exercicios.AtribuirDataFimPenultimo("  /  /");
+                    exercicios.AtribuirNumeroSequencialDocumento((int)documento);
+                    exercicios.Salvar();
+                }
+                typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                DatasExerciciosSociais penultimo = new DatasExerciciosSociaisGerenciador((int)documento).Listar().Single(d => d.NumeroExercicioSocial == 3);
+                AppDomain.CurrentDomain.SetData("penultimo", penultimo.DtInicioExercicio.ToString("dd/MM/yyyy") + " " + penultimo.DtFimExercicio.ToString("dd/MM/yyyy"));
+            });
+        }
+
+        [Fact]
         public void NovoFre_ReaproveitandoOAnterior_TrazAComposicaoDaAdministracao()
         {
             AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
