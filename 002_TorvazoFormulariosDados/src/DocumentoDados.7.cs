@@ -331,13 +331,13 @@ namespace Torvazo.Formularios.Dados
                         if (reader["DataFimCompetenciaArquivo"] != DBNull.Value && reader["DataFimCompetenciaArquivo"].ToString() != string.Empty)
                         {
                             documento.DataFimCompetenciaArquivo = DateTime.Parse(reader["DataFimCompetenciaArquivo"].ToString());
-                            documento.DataFimCompetenciaArquivo = DateTime.Parse(documento.DataFimCompetenciaArquivo.ToString("dd-MM-yyyy HH:mm:ss"));
+                            documento.DataFimCompetenciaArquivo = DateTime.ParseExact(documento.DataFimCompetenciaArquivo.ToString("dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture), "dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                         }
 
                         if (reader["DataInicioCompetenciaArquivo"] != DBNull.Value && reader["DataInicioCompetenciaArquivo"].ToString() != string.Empty)
                         {
                             documento.DataInicioCompetenciaArquivo = DateTime.Parse(reader["DataInicioCompetenciaArquivo"].ToString());
-                            documento.DataInicioCompetenciaArquivo = DateTime.Parse(documento.DataInicioCompetenciaArquivo.ToString("dd-MM-yyyy HH:mm:ss"));
+                            documento.DataInicioCompetenciaArquivo = DateTime.ParseExact(documento.DataInicioCompetenciaArquivo.ToString("dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture), "dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                         }
 
                         if (reader["TamanhoArquivo"] != DBNull.Value && reader["TamanhoArquivo"].ToString() != string.Empty)
