@@ -177,9 +177,9 @@ namespace Torvazo.Formularios.Dados {
 
                 Database.ExecuteNonQuery();
 
-                // The returned number is the highest NUM_SEQ_DOCM in the table, read right after
-                // the insert and taken as the key of the new row.
-                Database.CreateSqlStringCommand("select max(num_seq_docm) from TFREDOCM");
+                // The returned number is the identity value produced by this insert, read right
+                // after it on the same connection.
+                Database.CreateSqlStringCommand("Select @@Identity");
                 // The scalar is parsed through its string form with the application culture. A
                 // null result would throw here.
                 numeroSequencialDocumento = int.Parse(Database.ExecuteScalar().ToString(), Idioma.Cultura);
