@@ -435,7 +435,7 @@ namespace Torvazo.Formularios.Testes
             {
                 dominio.DoCallBack(ReaproveitarFreAnterior);
                 Assert.Equal("", dominio.GetData("falha"));
-                Assert.Equal("2025: MARIA SILVA, 2026: MARIA SILVA", dominio.GetData("composicao"));
+                Assert.Equal("2024: , 2025: MARIA SILVA, 2026: MARIA SILVA", dominio.GetData("composicao"));
             }
             finally
             {
@@ -445,13 +445,14 @@ namespace Torvazo.Formularios.Testes
 
         /// <summary>
         /// Formulário → Novo: an FRE of 31/12/2025 with one person put in its Composição da Administração through its manager,
-        /// then one of 31/12/2026, the question "use the previous document's data" answered Yes: each FRE's Composição.
+        /// then one of 31/12/2026, the question "use the previous document's data" answered Yes, then one of 31/12/2024 (no
+        /// filing before it, so nothing to reuse): each FRE's Composição.
         /// </summary>
         private static void ReaproveitarFreAnterior()
         {
             NaJanelaPrincipal((mdi, registro, ano) =>
             {
-                foreach (int ultimo in new[] { 2024, 2025 })
+                foreach (int ultimo in new[] { 2024, 2025, 2023 })
                 {
                     Novo(mdi, registro, TipoDocumento.FormularioReferencia, formulario =>
                     {
