@@ -365,6 +365,7 @@ namespace Torvazo.Formularios.Dados
 					{
 						MotivoReapresentacaoDocumento motivoReapresentacaoDocumento = new MotivoReapresentacaoDocumento();
 
+						motivoReapresentacaoDocumento.CodigoIdioma = RetornarCampo(dataReader["CodigoIdioma"], motivoReapresentacaoDocumento.CodigoIdioma);
 						motivoReapresentacaoDocumento.NumeroSequencialDocumento = RetornarCampo(dataReader["NumeroSequencialDocumento"], motivoReapresentacaoDocumento.NumeroSequencialDocumento);
 						motivoReapresentacaoDocumento.VersaoDocumento = RetornarCampo(dataReader["VersaoDocumento"], motivoReapresentacaoDocumento.VersaoDocumento);
 						motivoReapresentacaoDocumento.Descricao = RetornarCampo(dataReader["Descricao"], motivoReapresentacaoDocumento.Descricao);
