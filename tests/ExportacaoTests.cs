@@ -274,6 +274,38 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void ValidarSec_ErroDeValorMobiliarioComDuasEmissoes_ListadoUmaVez()
+        {
+            Assert.Equal("1", ExecutarNoDominio(ErroDeValorMobiliarioComDuasEmissoes));
+        }
+
+        /// <summary>
+        /// A SEC whose security has two issues, with the checks its document screen saves and, under its first quadro, one
+        /// check of that security (no issue): the times the check listing holds that check.
+        /// </summary>
+        private static void ErroDeValorMobiliarioComDuasEmissoes()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                long sec = FormulariosTests.SalvarDocumento(Versoes(mdi).Single().NumeroSequencialRegistroNorrovio, TipoDocumento.SEC, "31/03/2026", 0);
+                FormulariosTests.CadastrarSecuritizadora(sec, 2);
+                typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                List<Validacao> validacoes = (List<Validacao>)typeof(FormularioMdi).GetMethod("CarregarValidacao", Privado).Invoke(mdi, new object[] { mdi.RetornarNodeSec(), sec });
+                Validacao quadro = validacoes[0].Filhos[0];
+                quadro.Filhos.Add(new Validacao { NumeroSequencialDocumento = sec, CodigoTipoDocumento = quadro.CodigoTipoDocumento, NomeControleRelacionado = quadro.NomeControleRelacionado,
+                    TagPagina = "1_1", TipoErro = "Atencao", DescricacaoGrupoQuadroCampo = "Erro do valor mobiliário", DescricaoErro = "",
+                    NumeroIdentificacaoValorMobiliario = new ValorMobiliarioSecuritizadoraGerenciador().Listar(sec, false).Single().NumeroIdentificacaoValorMobiliario });
+                new ValidacaoSecGerenciador().Salvar(validacoes);
+                return Listadas(new ValidacaoSecGerenciador().Listar(sec)).Count(v => v.DescricacaoGrupoQuadroCampo == "Erro do valor mobiliário").ToString();
+            });
+        }
+
+        private static IEnumerable<Validacao> Listadas(List<Validacao> validacoes)
+        {
+            return validacoes.SelectMany(v => new[] { v }.Concat(Listadas(v.Filhos)));
+        }
+
+        [Fact]
         public void ItrCriadoDeArquivoDeValores_TrazOValorDaConta()
         {
             Assert.Equal("1500", ExecutarNoDominio(ImportarValoresItr));

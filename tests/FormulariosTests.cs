@@ -376,9 +376,10 @@ namespace Torvazo.Formularios.Testes
 
         /// <summary>
         /// The securitisation filing's own rows, saved as its document screen (FormularioDocumentoFSE2) saves them: the form
-        /// with its period type, the periods, and one security (CRI, with a trustee regime) with one issue and one series.
+        /// with its period type, the periods, and one security (CRI, with a trustee regime) with one issue and one series (or as
+        /// many issues as asked, each with one series).
         /// </summary>
-        internal static void CadastrarSecuritizadora(long documento)
+        internal static void CadastrarSecuritizadora(long documento, int emissoes = 1)
         {
             FormularioSecuritizadoraGerenciador formulario = new FormularioSecuritizadoraGerenciador();
             formulario.AtribuirCodigoTipoPeriodoFormulario((int)TipoPeriodoSecuritizadora.Trimestral);
@@ -399,8 +400,11 @@ namespace Torvazo.Formularios.Testes
             valores.AtribuirLinhaSelecionada(-1);
             valores.AtribuirCodigoTipoValorMobiliario((int)ValoresMobiliariosFSE.CRI);
             valores.AtribuirIndicadorInstituicaoRegimeFiduciario((int)RegimeFiduciario.Sim);
-            valores.AtribuirEmissao("1", 0);
-            valores.AtribuirSerie("1", 0);
+            for (int i = 0; i < emissoes; i++)
+            {
+                valores.AtribuirEmissao((i + 1).ToString(), i);
+                valores.AtribuirSerie("1", i);
+            }
             valores.SalvarItemValorMobiliarioSecuritizadora();
             valores.AtribuirNumeroSequencialDocumento(documento);
             valores.Salvar(null);
