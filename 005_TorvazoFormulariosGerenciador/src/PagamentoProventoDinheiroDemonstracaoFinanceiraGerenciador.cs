@@ -242,9 +242,11 @@ namespace Torvazo.Formularios.Gerenciador
             {
                 using (new GerenciadorBD())
                 {
-                    using (new TransactionScope(TransactionScopeOption.Required))
+                    using (TransactionScope escopo = new TransactionScope(TransactionScopeOption.Required))
                     {
-                        return _pagamentoProvento.ImportarXml(caminhoArquivo, parametros);
+                        object resultado = _pagamentoProvento.ImportarXml(caminhoArquivo, parametros);
+                        escopo.Complete();
+                        return resultado;
                     }
                 }
             }

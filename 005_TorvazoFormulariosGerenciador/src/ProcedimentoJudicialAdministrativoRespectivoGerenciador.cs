@@ -448,9 +448,8 @@ namespace Torvazo.Formularios.Gerenciador
         }
 
         /// <summary>
-        /// The transaction scope here is never completed before the return, so the scope is
-        /// disposed uncompleted: anything the import writes is rolled back unless an outer
-        /// transaction decides otherwise.
+        /// The transaction scope is completed once the import returns, so its writes are
+        /// committed together; if the import throws, they are rolled back.
         /// </summary>
         public override object ImportarXml(string caminhoArquivo, params object[] parametros)
         {
@@ -462,7 +461,9 @@ namespace Torvazo.Formularios.Gerenciador
                     using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required))
                     {
 
-                        return this._procedimentoRespNegocios.ImportarXml(caminhoArquivo, parametros);
+                        object resultado = this._procedimentoRespNegocios.ImportarXml(caminhoArquivo, parametros);
+                        scope.Complete();
+                        return resultado;
                     }
                 }
 

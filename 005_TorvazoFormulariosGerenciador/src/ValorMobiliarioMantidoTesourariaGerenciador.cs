@@ -721,11 +721,11 @@ namespace Torvazo.Formularios.Gerenciador
             {
                 using (new GerenciadorBD())
                 {
-                    using (new TransactionScope(TransactionScopeOption.Required))
+                    using (TransactionScope escopo = new TransactionScope(TransactionScopeOption.Required))
                     {
-                        // The import result is returned from inside the transaction scope, and
-                        // this method never calls Complete on that scope.
-                        return _valorMantidoNegocios.ImportarXml(caminhoArquivo, parametros);
+                        object resultado = _valorMantidoNegocios.ImportarXml(caminhoArquivo, parametros);
+                        escopo.Complete();
+                        return resultado;
                     }
                 }
             }
