@@ -237,6 +237,43 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void ImportarQuadroOperacaoReestruturacaoFre_TrazALinhaDeVolta()
+        {
+            Assert.Equal("diálogo 'Atenção': Deseja importar o quadro, as informações existentes serão substituidas? / "
+                + "diálogo 'Importação do Quadro': Importação do Quadro realizada com sucesso.|Incorporação", ExecutarNoDominio(ImportarQuadroOperacaoReestruturacao));
+        }
+
+        /// <summary>
+        /// An FRE with one row saved in Operações de reestruturação; the quadro selected in the tree, Exportar → Quadro, then
+        /// Importar of the exported file on the quadro: the import's dialogs and the rows the quadro holds again.
+        /// </summary>
+        private static void ImportarQuadroOperacaoReestruturacao()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                long fre = FormulariosTests.SalvarDocumento(Versoes(mdi).Single().NumeroSequencialRegistroNorrovio, TipoDocumento.FormularioReferencia, "31/12/2015", 2014);
+                OperacaoReestruturacaoGerenciador operacoes = new OperacaoReestruturacaoGerenciador(new Documento { NumeroSequencialDocumento = fre });
+                operacoes.IncluirItem();
+                operacoes.AtribuirDataOperacaoReestruturacao("01/06/2015");
+                operacoes.AtribuirCodigoEventoSocietario(operacoes.ListarEventosSocietariosDominio().First().Dominio.CodigoOpcao);
+                operacoes.AtribuirDescricaoOperacaoReestruturacao("Incorporação");
+                operacoes.SalvarItem();
+                operacoes.Salvar();
+                typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                TreeNodeGrupoQuadroCampoSubCampo versao = Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.FormularioReferencia);
+                Selecionar(mdi, versao);
+                versao.ExpandAll();
+                Selecionar(mdi, Nos(versao.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>().First(n => n.FormularioAbrir == "FormularioOperacaoReestruturacaoFRE"));
+                Clicar(mdi, "menuExportarQuadro_Click");
+                AppDomain.CurrentDomain.SetData("arquivo", Path.Combine((string)AppDomain.CurrentDomain.GetData("pasta"), "FormularioOperacaoReestruturacaoFRE.xml"));
+                dialogos.Clear();
+                Clicar(mdi, "btnImportar_Click");
+                return string.Join(" / ", dialogos) + "|" + string.Join(", ", new OperacaoReestruturacaoGerenciador(new Documento { NumeroSequencialDocumento = fre })
+                    .RetornarLista().Select(o => o.DescricaoOperacaoReestruturacao));
+            });
+        }
+
+        [Fact]
         public void ImportarSec_TrazAArvoreDeVerificacaoUmaVez()
         {
             Assert.Equal("Importado sucesso|0|Características Gerais, Dados da Securitizadora", ExecutarNoDominio(ImportarSec));
