@@ -439,6 +439,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             dgvMensagens.Top = dgvEditavel.Height + 50;
             dgvMensagens.Width = dgvEditavel.Width;
             btnContrairExpandir.Image = Torvazo.Formularios.Apresentacao.Controles.Properties.Resources.Contrair;
+            btnContrairExpandir.Click -= btnContrair_Click;
             btnContrairExpandir.Click += btnContrair_Click;
             // gbxInconsistencias.Tag must hold the literal key; a null Tag throws here.
             gbxInconsistencias.Text = LiteralTraduzida(gbxInconsistencias.Tag.ToString()).DescricaoLiteral;
