@@ -150,8 +150,6 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                     nomesCollumn = nomesCollumn.Substring(0, nomesCollumn.Length - 2);
                 }
             }
-            // Only C1 to C10 are recognised as the result column; C11 or C12 leave valorResultado
-            // at 0.
             switch (colResultado.ToUpper())
             {
                 case "C1":
@@ -223,6 +221,20 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                         iFinanceirasEspelho.ValorColuna10 = "0";
                     }
                     valorResultado = valorResultado + Convert.ToDecimal(iFinanceirasEspelho.ValorColuna10);
+                    break;
+                case "C11":
+                    if (string.IsNullOrEmpty(iFinanceirasEspelho.ValorColuna11))
+                    {
+                        iFinanceirasEspelho.ValorColuna11 = "0";
+                    }
+                    valorResultado = valorResultado + Convert.ToDecimal(iFinanceirasEspelho.ValorColuna11);
+                    break;
+                case "C12":
+                    if (string.IsNullOrEmpty(iFinanceirasEspelho.ValorColuna12))
+                    {
+                        iFinanceirasEspelho.ValorColuna12 = "0";
+                    }
+                    valorResultado = valorResultado + Convert.ToDecimal(iFinanceirasEspelho.ValorColuna12);
                     break;
             }
             // Strips the leading letter, so "C3" becomes "ValorColuna3", which matches the grid
