@@ -587,7 +587,8 @@ namespace Torvazo.Formularios.Testes
 
         /// <summary>
         /// In the program's domain: the ITR's individual balance sheet (assets) opened from the tree, a value typed into the
-        /// current quarter column of an account line, saved with the screen's button and read back through the manager.
+        /// current quarter column of an account line, text pasted over it, the grid checked with its own button, saved with the
+        /// screen's button and read back through the manager.
         /// </summary>
         private static void SalvarBalancoPatrimonialITR()
         {
@@ -596,6 +597,14 @@ namespace Torvazo.Formularios.Testes
                 TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.CodigoTipoDocumento == 3 && q.FormularioAbrir == "ITR.FormularioDemonstracaoFinanceiraITR|1|2|0");
                 Form tela = Abrir(mdi, menu, quadro, vigia);
                 DigitarNaGrade(tela, "1.01.01", "ValorColuna2", "1500");
+                // Text that is no number, pasted (Ctrl+V) into the same cell, is not taken, and the grid's own check runs.
+                Control grade = (Control)Campo(tela, "gdvDemonstracaoFinanceira");
+                DataGridView dados = (DataGridView)Campo(grade, "dgvEditavel");
+                dados.BeginEdit(true);
+                Clipboard.SetText("abc");
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dados.EditingControl, new object[] { new KeyEventArgs(Keys.Control | Keys.V) });
+                dados.EndEdit();
+                Clicar((Control)Campo(grade, "btnValidar"));
                 Clicar((Control)Campo(tela, "btnSalvar"));
                 Assert.Empty(vigia.Dialogos.Where(EhErro));
 
