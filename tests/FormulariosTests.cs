@@ -376,9 +376,10 @@ namespace Torvazo.Formularios.Testes
 
         /// <summary>
         /// The securitisation filing's own rows, saved as its document screen (FormularioDocumentoFSE2) saves them: the form
-        /// with its period type, the periods, and one security (CRI, with a trustee regime) with one issue and one series.
+        /// with its period type, the periods, and one security (CRI, with a trustee regime) with one issue and one series (or as
+        /// many issues as asked, each with one series).
         /// </summary>
-        internal static void CadastrarSecuritizadora(long documento)
+        internal static void CadastrarSecuritizadora(long documento, int emissoes = 1)
         {
             FormularioSecuritizadoraGerenciador formulario = new FormularioSecuritizadoraGerenciador();
             formulario.AtribuirCodigoTipoPeriodoFormulario((int)TipoPeriodoSecuritizadora.Trimestral);
@@ -399,8 +400,11 @@ namespace Torvazo.Formularios.Testes
             valores.AtribuirLinhaSelecionada(-1);
             valores.AtribuirCodigoTipoValorMobiliario((int)ValoresMobiliariosFSE.CRI);
             valores.AtribuirIndicadorInstituicaoRegimeFiduciario((int)RegimeFiduciario.Sim);
-            valores.AtribuirEmissao("1", 0);
-            valores.AtribuirSerie("1", 0);
+            for (int i = 0; i < emissoes; i++)
+            {
+                valores.AtribuirEmissao((i + 1).ToString(), i);
+                valores.AtribuirSerie("1", i);
+            }
             valores.SalvarItemValorMobiliarioSecuritizadora();
             valores.AtribuirNumeroSequencialDocumento(documento);
             valores.Salvar(null);
@@ -583,7 +587,8 @@ namespace Torvazo.Formularios.Testes
 
         /// <summary>
         /// In the program's domain: the ITR's individual balance sheet (assets) opened from the tree, a value typed into the
-        /// current quarter column of an account line, saved with the screen's button and read back through the manager.
+        /// current quarter column of an account line, text pasted over it, the grid checked with its own button, saved with the
+        /// screen's button and read back through the manager.
         /// </summary>
         private static void SalvarBalancoPatrimonialITR()
         {
@@ -592,6 +597,14 @@ namespace Torvazo.Formularios.Testes
                 TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.CodigoTipoDocumento == 3 && q.FormularioAbrir == "ITR.FormularioDemonstracaoFinanceiraITR|1|2|0");
                 Form tela = Abrir(mdi, menu, quadro, vigia);
                 DigitarNaGrade(tela, "1.01.01", "ValorColuna2", "1500");
+                // Text that is no number, pasted (Ctrl+V) into the same cell, is not taken, and the grid's own check runs.
+                Control grade = (Control)Campo(tela, "gdvDemonstracaoFinanceira");
+                DataGridView dados = (DataGridView)Campo(grade, "dgvEditavel");
+                dados.BeginEdit(true);
+                Clipboard.SetText("abc");
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dados.EditingControl, new object[] { new KeyEventArgs(Keys.Control | Keys.V) });
+                dados.EndEdit();
+                Clicar((Control)Campo(grade, "btnValidar"));
                 Clicar((Control)Campo(tela, "btnSalvar"));
                 Assert.Empty(vigia.Dialogos.Where(EhErro));
 
