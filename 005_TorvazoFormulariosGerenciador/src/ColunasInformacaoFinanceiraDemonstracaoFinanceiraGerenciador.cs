@@ -104,11 +104,13 @@ namespace Torvazo.Formularios.Gerenciador
             {
                 using (new GerenciadorBD())
                 {
-                    // The scope is never completed, so on return it is disposed and rolls back
-                    // every write the import made inside it.
-                    using (new TransactionScope(TransactionScopeOption.Required))
+                    // The scope is completed after the import, so every write the import made
+                    // inside it is committed.
+                    using (TransactionScope escopo = new TransactionScope(TransactionScopeOption.Required))
                     {
-                        return _colunasInformacao.ImportarXml(caminhoArquivo, parametros);
+                        object resultado = _colunasInformacao.ImportarXml(caminhoArquivo, parametros);
+                        escopo.Complete();
+                        return resultado;
                     }
                 }
             }
