@@ -65,7 +65,8 @@ namespace Torvazo.Formularios.Gerenciador
         {
             // The business layer's sender is passed on unchanged as the sender of this event, and
             // the event arguments are replaced with EventArgs.Empty.
-            OnHouveAlteracao(((bool)(sender)), EventArgs.Empty);
+            EventHandler handler = OnHouveAlteracao;
+            if (handler != null) handler(sender, EventArgs.Empty);
         }
 
         #endregion
