@@ -104,10 +104,11 @@ namespace Torvazo.Formularios.Gerenciador
 
         public void Excluir(Int64 NumeroSequencialDocumento, Int32 CodigoTipoInformacaoFinanceira, Int32 CodigoTipoDemonstracaoFinanceira, Int32 codigoTipoDocumento, Int32 codigoTipoEmpresa)
         {
-            // This delete runs without a transaction or commit in this method.
-            using (GerenciadorBD gerenciadorBD = new GerenciadorBD())
+            // This delete runs in a transaction and commits only after the business call returns.
+            using (GerenciadorBD gerenciadorBD = new GerenciadorBD(true))
             {
                 _informacaoFinanceiraDemonstracaoFinanceiraNegocios.Excluir(NumeroSequencialDocumento, CodigoTipoInformacaoFinanceira, CodigoTipoDemonstracaoFinanceira, codigoTipoDocumento, codigoTipoEmpresa);
+                gerenciadorBD.CommitTransaction();
             }
         }
         /// <summary>
