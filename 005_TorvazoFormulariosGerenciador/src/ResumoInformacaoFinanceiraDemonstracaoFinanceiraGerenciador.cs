@@ -90,7 +90,9 @@ namespace Torvazo.Formularios.Gerenciador
                     using (new GerenciadorBD())
                     using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required))
                     {
-                        return _resumoInformacaoFinanceira.ImportarXml(caminhoArquivo, parametros);
+                        object resultado = _resumoInformacaoFinanceira.ImportarXml(caminhoArquivo, parametros);
+                        scope.Complete();
+                        return resultado;
                     }
                 }
                 catch (Exception)
