@@ -92,14 +92,16 @@ namespace Torvazo.Formularios.Gerenciador
             {
                 using (GerenciadorBD gerenciadorBD = new GerenciadorBD())
                 {
-                    // Complete is never called on the scope, so when it is disposed the ambient
-                    // transaction rolls back and any database writes made by the import are
-                    // undone.
+                    // Complete is called on the scope once the import returns, so when it is
+                    // disposed the database writes made by the import are committed; an exception
+                    // skips Complete and rolls them back.
                     using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required))
                     {
                         // Parameter order matters to the business layer: creditor code of the
                         // company first, then balance sheet code.
-                        return this._resumoPlanoConta.ImportarXml(caminhoArquivo, parametros);
+                        object resultado = this._resumoPlanoConta.ImportarXml(caminhoArquivo, parametros);
+                        scope.Complete();
+                        return resultado;
                     } 
                     
                 }
