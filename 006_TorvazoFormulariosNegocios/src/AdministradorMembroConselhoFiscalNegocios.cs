@@ -938,9 +938,9 @@ namespace Torvazo.Formularios.Negocios
                 }
                 try
                 {
-                    // An unset election date formats as "01/01/0001", which parses back to the
+                    // An unset election date formats as the minimum date, which parses back to the
                     // minimum date and is reported as not filled.
-                    AtribuirDataEleicao(administradorMembroConselhoFiscal.DataEleicao.ToString("dd/MM/yyyy"));//DataEleicao
+                    AtribuirDataEleicao(administradorMembroConselhoFiscal.DataEleicao.ToString("d", Idioma.Cultura));//DataEleicao
                 }
                 catch (Exception ex)
                 {
