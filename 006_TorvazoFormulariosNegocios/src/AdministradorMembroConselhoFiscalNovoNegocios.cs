@@ -1008,9 +1008,8 @@ namespace Torvazo.Formularios.Negocios
                                 }
                                 else
                                 {
-                                    // From version 3 on, the conviction lists are compared too.
-                                    // List<T> == matches only when both entries refer to the same
-                                    // list instance, not when they hold equal items.
+                                    // From version 3 on, the conviction lists are compared too,
+                                    // item by item.
                                     if (lst[a].CodEleitoPeloControlador == lst[foo].CodEleitoPeloControlador &&
                                         lst[a].CodTipoOrgaoAdministracao == lst[foo].CodTipoOrgaoAdministracao &&
                                         lst[a].CodTipoOrgaoFuncaoExercida == lst[foo].CodTipoOrgaoFuncaoExercida &&
@@ -1025,7 +1024,7 @@ namespace Torvazo.Formularios.Negocios
                                          && lst[a].DataNascimento == lst[foo].DataNascimento
                                         && lst[a].QteMandatosConsecutivos == lst[foo].QteMandatosConsecutivos
                                         && lst[a].PercParticipacaoReunioes == lst[foo].PercParticipacaoReunioes
-                                        && lst[a].lstCondenacao == lst[foo].lstCondenacao)
+                                        && MesmasCondenacoes(lst[a].lstCondenacao, lst[foo].lstCondenacao))
                                     {
                                         lst.RemoveAt(foo);
                                         a = -1;
@@ -1063,11 +1062,16 @@ namespace Torvazo.Formularios.Negocios
         }
 
         /// <summary>
-        /// Deletes every member already stored for the document before importing, so the file
-        /// replaces the table's content instead of adding to it.
+        /// Reads the file first and only then deletes every member already stored for the
+        /// document, so the file replaces the table's content instead of adding to it, and a file
+        /// that cannot be read leaves the stored members in place.
         /// </summary>
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
+            String caminhoXml = caminhoArquivo.Contains(".xml") ? caminhoArquivo : caminhoArquivo + "\\" + NOME_ARQUIVO_XML;
+            if (Serializador.DeserializarXml<List<AdministradorMembroConselhoFiscal>>(caminhoXml) == null)
+                throw new ValorInvalidoExcecao("OBJETO_DESERIALIZADO_VAZIO");
+
             using (AdministradorMembroConselhoFiscalDados dados = new AdministradorMembroConselhoFiscalDados(Database, ASSINATURA))
             {
                 dados.Excluir(numeroSequencialDocto);
@@ -1085,8 +1089,8 @@ namespace Torvazo.Formularios.Negocios
         /// <summary>
         /// Builds the form's error list by running each stored member through the same Atribuir*
         /// setters the screen uses and catching what they throw. The setters write to the class
-        /// field _adm, not to the loop variable of the same name, so running this overwrites the
-        /// working entity and may set HouveAlteracao.
+        /// field _adm, which holds a copy of each stored member while the check runs; the working
+        /// entity, the person helper and HouveAlteracao are put back afterwards.
         /// </summary>
         public override IList<Validador> VerificarErros()
         {
@@ -1139,9 +1143,15 @@ namespace Torvazo.Formularios.Negocios
                 }
             }
 
+            AdministradorMembroConselhoFiscal admEdicao = this._adm;
+            PessoaNegocios pessoaEdicao = _pessoa;
+            Boolean houveAlteracaoEdicao = _houveAlteracao;
+            _pessoa = new PessoaNegocios();
+
             foreach (AdministradorMembroConselhoFiscal _adm in _lstConselho)
             {
-                
+                CopiarEntidade2018(_adm);
+
                 //CPF
                 try
                 {
@@ -1225,10 +1235,9 @@ namespace Torvazo.Formularios.Negocios
                 try
                 {
                     DateTime data = _adm.DataNascimento;
-                    // This uses ToString() without a format, so the text follows the current
-                    // culture and is parsed back with Idioma.Cultura. Errors are reported under
-                    // the age label (LblIdade).
-                    AtribuirDataNascimento(data.ToString());
+                    // The text is written and parsed back with Idioma.Cultura. Errors are
+                    // reported under the age label (LblIdade).
+                    AtribuirDataNascimento(data.ToString(Idioma.Cultura));
                 }
                 catch (Exception ex)
                 {
@@ -1456,8 +1465,19 @@ namespace Torvazo.Formularios.Negocios
 
             }
 
+            this._adm = admEdicao;
+            _pessoa = pessoaEdicao;
+            _houveAlteracao = houveAlteracaoEdicao;
 
             return lstVal;
+        }
+
+        private static bool MesmasCondenacoes(List<Condenacao> l1, List<Condenacao> l2)
+        {
+            if (l1 == null || l2 == null)
+                return l1 == l2;
+            return l1.Count == l2.Count && l1.All(c => l2.Any(d => d.TipoCondenacao == c.TipoCondenacao
+                && d.DescTipoCondenacao == c.DescTipoCondenacao && d.DescricaoCondenacao == c.DescricaoCondenacao));
         }
 
         #endregion
