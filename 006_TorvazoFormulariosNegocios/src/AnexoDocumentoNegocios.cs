@@ -556,7 +556,7 @@ namespace Torvazo.Formularios.Negocios
     }
 
     /// <summary>
-    /// Writes only the current single entity, not a list, to AnexoDocumento.xml, replacing any file
+    /// Writes the current single entity as a one-item list to AnexoDocumento.xml, replacing any file
     /// already there.
     /// </summary>
     public override void ExportarXml(string caminhoArquivo)
@@ -564,7 +564,7 @@ namespace Torvazo.Formularios.Negocios
       caminhoArquivo = caminhoArquivo + @"\" + NOME_ARQUIVO_XML;
       if (_anexoDocumento != null)
       {
-        Serializador.SerializarXml<AnexoDocumento>(_anexoDocumento, caminhoArquivo);
+        Serializador.SerializarXml<List<AnexoDocumento>>(new List<AnexoDocumento> { _anexoDocumento }, caminhoArquivo);
       }
     }
 
