@@ -141,6 +141,7 @@ namespace Torvazo.Formularios.Negocios
                     // save.
                     anexoTextoDados.Excluir(_textoAnexo);
                     int contador = 0;
+                    string textoCompleto = _textoAnexo.Texto;
 
                     // Texts longer than 3800 characters are stored as several rows of at most 3800
                     // characters each. Each row takes the next item number, starting at 1. For
@@ -161,8 +162,8 @@ namespace Torvazo.Formularios.Negocios
                         textoAnexo.Texto = _textoAnexo.Texto.Substring(0, 3800);
 
                         // The field itself is cut down on each pass. After the loop,
-                        // _textoAnexo.Texto holds only the last chunk (at most 3800 characters),
-                        // not the full text.
+                        // _textoAnexo.Texto holds only the last chunk (at most 3800 characters)
+                        // until the full text is put back once that chunk is saved.
                         _textoAnexo.Texto = _textoAnexo.Texto.Substring(3800);
 
                         anexoTextoDados.Salvar(textoAnexo);
@@ -175,6 +176,7 @@ namespace Torvazo.Formularios.Negocios
                     // The remainder is saved even when it is empty, so a saved attachment always
                     // has at least one row.
                     anexoTextoDados.Salvar(_textoAnexo);
+                    _textoAnexo.Texto = textoCompleto;
                 }
                 using (DocumentoDados documentoDados = new DocumentoDados(Database, ASSINATURA_DOCUMENTO))
                 {
