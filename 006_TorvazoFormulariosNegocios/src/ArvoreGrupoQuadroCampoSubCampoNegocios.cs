@@ -140,8 +140,9 @@ namespace Torvazo.Formularios.Negocios
 
             using (ArvoreGrupoQuadroCampoSubCampoDados arvoreGrupoQuadroCampoDados = new ArvoreGrupoQuadroCampoSubCampoDados(Database, ASSINATURA_ARVORE_GRUPO_QUADRO_CAMPO))
             {
-                // Rows are appended to listaAll and never cleared. A second call on the same
-                // instance flattens the rows of both calls together.
+                // listaAll is cleared and refilled with the rows of this call only before
+                // they are flattened.
+                listaAll.Clear();
                 listaAll.AddRange(arvoreGrupoQuadroCampoDados.ListarGrupoQuadroPorTipoDocumento(idioma, versao, orderBy, codSubGrupo, codTipoDocm, numeroVersaoGrpQrdoCamp));
                 listaMenu.AddRange(Agrupar());
             }
