@@ -685,11 +685,13 @@ namespace Torvazo.Formularios.Negocios
             }           
 
             // Each field is checked in its own try block so that one failing field does not hide
-            // errors in the others. The Atribuir methods write each value into the currently
-            // selected entity while checking it.
+            // errors in the others. The Atribuir methods write each value into a scratch entity
+            // while checking it, and the selected entity is restored after the loop.
+            PatentesMarcasFranquias entidadeSelecionada = _cloneEntidadeSelecionada;
             for (int i = 0; i < _lista.Count; i++)
             {      
                 PatentesMarcasFranquias intangiveis = _lista[i];
+                _cloneEntidadeSelecionada = new PatentesMarcasFranquias();
 
                  try
                  {
@@ -790,6 +792,7 @@ namespace Torvazo.Formularios.Negocios
                  }
             }
 
+            _cloneEntidadeSelecionada = entidadeSelecionada;
             return lstValidador;
         }        
 
