@@ -2395,10 +2395,9 @@ namespace Torvazo.Formularios.Negocios
                             if (a.DataFimAtuacaoAuditor == DateTime.MaxValue)
                             {
                                 // When the edited auditor has equal start and end dates, an
-                                // open-ended element has its start date cleared to MinValue here.
-                                // Its end is then restored to MinValue below, so that element
-                                // leaves the check with both dates at MinValue.
-                                a.DataInicioAtuacaoAuditor = DateTime.MinValue;
+                                // open-ended element has its end restored to MinValue here,
+                                // before the early return, and keeps its start date.
+                                a.DataFimAtuacaoAuditor = DateTime.MinValue;
                             }
                             return false;
                         }
@@ -2416,7 +2415,7 @@ namespace Torvazo.Formularios.Negocios
                         {
                             if (a.DataFimAtuacaoAuditor == DateTime.MaxValue)
                             {
-                                a.DataInicioAtuacaoAuditor = DateTime.MinValue;
+                                a.DataFimAtuacaoAuditor = DateTime.MinValue;
                             }
                             return false;
                         }
