@@ -2133,6 +2133,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 responsavelTecnicoDados.Excluir(numeroSequencialDocto);
             }
+            _auditoresFormularioReferenciaExportarImportar = new List<AuditorFormularioReferencia_v2>();
             // The document number is passed as a parameter, but ImportarXml does not read its
             // parameters. It uses _numeroSequencialDocumento from the constructor, so the two must
             // refer to the same document.
