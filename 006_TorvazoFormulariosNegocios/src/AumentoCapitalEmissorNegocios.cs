@@ -1134,8 +1134,8 @@ namespace Torvazo.Formularios.Negocios
                 try
                 {
                     // This check compares the issue date with the working record's deliberation
-                    // date, which the loop never assigns, so what it checks depends on the last
-                    // record edited or loaded.
+                    // date, which is first copied from the record being checked.
+                    _historicoAcrescimoCapitalEmissor.DataDeliberacao = historicoAcrescimoCapitalEmissor.DataDeliberacao;
                     this.AtribuirDataEmissao(historicoAcrescimoCapitalEmissor.DataEmissao);
                 }
                 catch (Exception ex)
@@ -1190,10 +1190,10 @@ namespace Torvazo.Formularios.Negocios
 
                     try
                     {
-                        // The class-sum check is requested here, but it runs against the working
-                        // record's class rows, not those of the record being checked. The explicit
-                        // sum further down checks this record's own rows.
-                        this.AtribuirQuantidadeAcaoPreferencial(historicoAcrescimoCapitalEmissor.QuantidadeAcaoPreferencial, true);
+                        // The class-sum check is not requested here, because it would run against
+                        // the working record's class rows. The explicit sum further down checks
+                        // this record's own rows.
+                        this.AtribuirQuantidadeAcaoPreferencial(historicoAcrescimoCapitalEmissor.QuantidadeAcaoPreferencial, false);
                     }
                     catch (Exception ex)
                     {
