@@ -98,6 +98,7 @@ namespace Torvazo.Formularios.Negocios
         public BensAtivosNaoCirculanteNegocios(Documento documento)
         {
             _documento = documento;
+            _numeroSequencialDocumento = documento.NumeroSequencialDocumento;
             _bem = new BensAtivosNaoCirculante();
             _bens = new BindingList<BensAtivosNaoCirculante>(Listar(documento.NumeroSequencialDocumento));
             _bensExcluidos = new BindingList<BensAtivosNaoCirculante>();
@@ -151,6 +152,7 @@ namespace Torvazo.Formularios.Negocios
         public void AtribuirNumeroSequencialDocumento(Documento documento)
         {
             _documento = documento;
+            _numeroSequencialDocumento = documento.NumeroSequencialDocumento;
         }
 
         /// <summary>
@@ -499,7 +501,7 @@ namespace Torvazo.Formularios.Negocios
 
                     // This runs only after every asset has gone through Excluir, Salvar or
                     // Atualizar. It passes _numeroSequencialDocumento, which stays 0 when the
-                    // instance was built from a Documento or with no arguments.
+                    // instance was built with no arguments and no document was assigned.
                     AtualizarPendenciaDocumento(true, false, _numeroSequencialDocumento);
             }
         }    
@@ -664,8 +666,8 @@ namespace Torvazo.Formularios.Negocios
             ArvoreGrupoQuadroCampoSubCampoNegocios arvoreNegocios = new ArvoreGrupoQuadroCampoSubCampoNegocios();
             Documento documento = new Documento();
             DocumentoNegocios documentoNegocios = new DocumentoNegocios();
-            // The document is loaded from _numeroSequencialDocumento, which is set only by the
-            // constructor that takes a number.
+            // The document is loaded from _numeroSequencialDocumento, which is set by the
+            // constructors that take a number or a Documento, or by AtribuirNumeroSequencialDocumento.
             documento = documentoNegocios.Selecionar(_numeroSequencialDocumento);
             tagGrupoQuadro = arvoreNegocios.SelecionarDadosGrupoQuadro(documento.NumeroSequencialDocumento, documento.CodigoTipoDocumento, "FormularioBensAtivosNaoCirculante");
             GrupoQuadroCampoNegocios grupoQuadroCampo = new GrupoQuadroCampoNegocios(tagGrupoQuadro, _numeroSequencialDocumento);
@@ -691,7 +693,9 @@ namespace Torvazo.Formularios.Negocios
 
             // Each asset is checked through the same Atribuir methods the editor uses, and every
             // field is validated on its own so one asset can report several errors. These calls
-            // also overwrite the fields of the current _bem.
+            // write into a temporary _bem, and the current _bem is restored afterwards.
+            BensAtivosNaoCirculante bemAtual = _bem;
+            _bem = new BensAtivosNaoCirculante();
             foreach (BensAtivosNaoCirculante bem in _bens)
             {
                 try
@@ -733,6 +737,7 @@ namespace Torvazo.Formularios.Negocios
                     erros.Add(new Validador(ex.Message, grupoQuadroCampo.RetornaExcecao(tagGrupoQuadro + "5", TipoVerificacaoErro.Erro), "BensAtivosNaoCirculante", tagGrupoQuadro + "5"));
                 }
             }
+            _bem = bemAtual;
 
             return erros;
         }
