@@ -143,11 +143,16 @@ namespace Torvazo.Formularios.Negocios
                 // Saving replaces the document's whole set: every stored entry is deleted first
                 // and the given list is inserted. An empty list leaves the document with no
                 // entries.
-                objDados.Excluir(_documento.NumeroSequencialDocumento);
-
-                foreach (CapitalSocial item in capitais)
+                using (TransactionScope transacao = new TransactionScope(TransactionScopeOption.Required))
                 {
-                    objDados.InserirCapitalSocial(item);
+                    objDados.Excluir(_documento.NumeroSequencialDocumento);
+
+                    foreach (CapitalSocial item in capitais)
+                    {
+                        objDados.InserirCapitalSocial(item);
+                    }
+
+                    transacao.Complete();
                 }
 
                 // Reloading after the inserts makes the returned list and the working lists
