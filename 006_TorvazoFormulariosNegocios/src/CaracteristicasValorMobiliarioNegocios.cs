@@ -216,9 +216,9 @@ namespace Torvazo.Formularios.Negocios
 
             try
             {
-                // The date is turned into text as dd/MM/yyyy and parsed again by the current
-                // culture. An unset date (MinValue) is reported as not filled.
-                this.AtribuirDataVencimento(_caracteristicasValorMobiliario.DataVencimento.ToString("dd/MM/yyyy"));
+                // The date is turned into text with the current culture's short date pattern and
+                // parsed again by the same culture. An unset date (MinValue) is reported as not filled.
+                this.AtribuirDataVencimento(_caracteristicasValorMobiliario.DataVencimento.ToShortDateString());
             }
             catch (Exception e)
             {
