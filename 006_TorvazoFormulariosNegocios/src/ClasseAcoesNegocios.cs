@@ -95,7 +95,7 @@ namespace Torvazo.Formularios.Negocios
 			// The file name is always appended with a backslash, so the argument must be a folder
 			// path.
 			caminhoArquivo += "\\" + NOME_ARQUIVO_XML;
-			IList<ClasseAcoes> lista = new List<ClasseAcoes>();
+			IList<ClasseAcoes> lista = Listar();
 
 			if (lista != null)
 			    Serializador.SerializarXml<IList<ClasseAcoes>>(lista, caminhoArquivo);
@@ -138,10 +138,15 @@ namespace Torvazo.Formularios.Negocios
 
 		public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
 		{   
-            // Existing classes are deleted outside any transaction before the import, so a failed
-            // import leaves the document with no classes.
-            _classeAcoesDados.Excluir(numeroSequencialDocto);
-            return ImportarXml(caminhoArquivo, numeroSequencialDocto);
+            // Existing classes are deleted and the imported ones saved in one transaction, so a
+            // failed import keeps the previous classes.
+            using (TransactionScope escopo = new TransactionScope())
+            {
+                _classeAcoesDados.Excluir(numeroSequencialDocto);
+                object retorno = ImportarXml(caminhoArquivo, numeroSequencialDocto);
+                escopo.Complete();
+                return retorno;
+            }
 		}
 
 		#endregion
