@@ -554,7 +554,7 @@ namespace Torvazo.Formularios.Negocios
                 {
                     throw;
                 }
-                return null;
+                return cia;
         }
 
         public override object ImportarXmlQuadro(string caminhoArquivo,long numeroSequencialDocto)
