@@ -265,8 +265,16 @@ namespace Torvazo.Formularios.Negocios
             // Creates the fixed Outros and Total child rows under the given parent id. It then
             // returns every row already in the list with that parent, so rows added earlier are
             // returned too.
+            int linhaSelecionada = _linhaSelecionadaAcionistas;
+            ControleAcionarioAcionista controleSelecionado = _controleAcionista;
+            _linhaSelecionadaAcionistas = -1;
             InserirRegistrosFixosOutros(value);
             InserirRegistrosFixosTotal(value);
+            if (linhaSelecionada > -1)
+            {
+                _linhaSelecionadaAcionistas = linhaSelecionada;
+                _controleAcionista = controleSelecionado;
+            }
             
             List<ControleAcionarioAcionista> retorno = new List<ControleAcionarioAcionista>();
             foreach (ControleAcionarioAcionista item in _controlesAcionistas)
@@ -1931,9 +1939,10 @@ namespace Torvazo.Formularios.Negocios
             _controlesPreferenciaisExcluidos.Add(_controlePreferencial);
             _controlesPreferenciais.Remove(_controlePreferencial);
 
-            // Also removes the class at the same index from the selected shareholder's own list.
-            // This assumes both lists are in the same order.
-            if (_controlesAcionistas[_linhaSelecionadaAcionistas].ControlesAcionariosPreferenciais.Count > _linhaSelecionadaPreferenciais)
+            // Also removes the class at the same index from the selected shareholder's own list,
+            // when that list is a separate object. This assumes both lists are in the same order.
+            if (_controlesAcionistas[_linhaSelecionadaAcionistas].ControlesAcionariosPreferenciais != _controlesPreferenciais &&
+                _controlesAcionistas[_linhaSelecionadaAcionistas].ControlesAcionariosPreferenciais.Count > _linhaSelecionadaPreferenciais)
             {
                 _controlesAcionistas[_linhaSelecionadaAcionistas].ControlesAcionariosPreferenciais.RemoveAt(_linhaSelecionadaPreferenciais);
             }
