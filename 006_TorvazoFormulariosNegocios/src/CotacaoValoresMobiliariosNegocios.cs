@@ -298,10 +298,8 @@ namespace Torvazo.Formularios.Negocios
             {
                 cotacaoDados.ExcluirTodos(numeroSequencialRegistroNorrovio);
             }
-            // This overload reads the document number from the unused cotacao field, whose
-            // Formulario is not set in this class, so the pending status update depends on that
-            // entity's defaults.
-            AtualizarPendenciaDocumento(true, false, cotacao.Formulario.Documento.NumeroSequencialDocumento);
+            // The pending status is updated for the document loaded in this instance.
+            AtualizarPendenciaDocumento(true, false, _documento.NumeroSequencialDocumento);
         }
         public void ExcluirTodos(long numeroSequencialDocumento) 
         {
@@ -599,13 +597,18 @@ namespace Torvazo.Formularios.Negocios
         /// <returns>utiliza o primeiro parametro para validar os registros que foram importados</returns>
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
+            string caminhoLeitura = caminhoArquivo;
+            if (!caminhoLeitura.Contains(".xml"))
+                caminhoLeitura = caminhoLeitura + @"\" + NOME_ARQUIVO_XML;
+            if (Serializador.DeserializarXml<List<CotacaoValoresMobiliarios>>(caminhoLeitura) == null)
+                throw new ValorInvalidoExcecao("COTACAO_NAO_IMPORTADA_VAZIA");
             // Remover todos os registros antes de importar (limpar o formulario)
             using (CotacaoValoresMobiliariosDados cotacaoDados = new CotacaoValoresMobiliariosDados(Database, ASSINATURA_DADOS))
             {
                 cotacaoDados.ExcluirTodos(numeroSequencialDocto);
             }
-            // Existing rows for the document are deleted before reading the file, so a missing or
-            // malformed file leaves the section empty.
+            // The file is read before existing rows for the document are deleted, so a missing or
+            // malformed file leaves them in place.
             return ImportarXml(caminhoArquivo, numeroSequencialDocto);
         }
 
