@@ -253,10 +253,9 @@ namespace Torvazo.Formularios.Negocios
             {
                 dado.ExcluirTodos(numeroSequencialRegistroNorrovio);
             }
-            // This overload reads the document number from the cotacao field, which the
-            // constructors never fill from the database; the long overload below uses its own
-            // argument instead.
-            AtualizarPendenciaDocumento(true, false, cotacao.Formulario.Documento.NumeroSequencialDocumento);
+            // This overload reads the document number from the document loaded by the
+            // constructor; the long overload below uses its own argument instead.
+            AtualizarPendenciaDocumento(true, false, _documento.NumeroSequencialDocumento);
         }
 
         public void ExcluirTodos(long numeroSequencialDocumento)
