@@ -167,10 +167,7 @@ namespace Torvazo.Formularios.Negocios
                             throw new ValorInvalidoExcecao("DATA_INCIO_ULTIMA_INFORMACAO_CONTABIL_INVALIDA");
                         }
 
-                        // The start date is stored before the period check, so if the check
-                        // throws, the out-of-range value stays in both the field and the entity.
-                        _dataInicio = data;
-                        _dataUltimaInformacaoContabil.DataInicio = _dataInicio;
+                        // The start date is stored only after the period check passes.
 
                         DatasExerciciosSociaisNegocios datasEx = new DatasExerciciosSociaisNegocios(Convert.ToInt32(_numeroSequencialDocumento));
                         datasEx.ListarDatas();
@@ -623,6 +620,8 @@ namespace Torvazo.Formularios.Negocios
                     // exported from.
                     entidade.Documento.NumeroSequencialDocumento = numeroSequencialDocumento;
                     _dataUltimaInformacaoContabil = entidade;
+                    _numeroSequencialDocumento = numeroSequencialDocumento;
+                    _numeroExercicioSocial = entidade.DatasExerciciosSociais.NumeroExercicioSocial;
 
 
                     // Salvar writes the record, or deletes it when the imported DataInicio is
