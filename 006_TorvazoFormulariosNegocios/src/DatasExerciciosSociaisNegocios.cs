@@ -502,7 +502,7 @@ namespace Torvazo.Formularios.Negocios
                         throw new ValorInvalidoExcecao("DATA_INICIO_ULTIMO_INVALIDA");
                     }
 
-                    if (_dataInicioUltimo >= _dataFimEmCurso)
+                    if (data >= _dataFimEmCurso)
                         throw new ValorInvalidoExcecao("DATA_ULTIMO_MAIOR_INTERVALO_EM_CURSO");
                 }
                 else
