@@ -77,6 +77,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 _datasPublicacoes = dbObj.Selecionar(numeroSequencialDocumento, numeroExercicioSocial, codigoPublicacao, dataPublicacao);
             }
+            _numeroSequencialDocumento = numeroSequencialDocumento;
             // When no stored row matches, an empty entry is built for this document so later
             // setters do not hit null members.
             if (_datasPublicacoes == null)
@@ -301,9 +302,13 @@ namespace Torvazo.Formularios.Negocios
             }
             else
             {
-                // This new entry has no Documento, DatasExerciciosSociais or TipoPublicacao set,
-                // unlike the ones built in the constructors.
+                // This new entry gets empty Documento, DatasExerciciosSociais and TipoPublicacao,
+                // like the ones built in the constructors.
                 _datasPublicacoes = new DatasPublicacoes();
+                _datasPublicacoes.Documento = new Documento();
+                _datasPublicacoes.DatasExerciciosSociais = new DatasExerciciosSociais();
+                _datasPublicacoes.TipoPublicacao = new DetalheDominio();
+                _datasPublicacoes.Documento.NumeroSequencialDocumento = _numeroSequencialDocumento;
             }
             _linhaSelecionada = linhaSelecionada;
         }
