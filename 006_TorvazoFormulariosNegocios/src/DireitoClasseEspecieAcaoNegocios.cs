@@ -1124,6 +1124,8 @@ namespace Torvazo.Formularios.Negocios
 
             foreach (DireitoClasseEspecieAcao direito in _direitos)
             {
+                identificacoesRegistrosErros = new List<IdentificacaoRegistroErro>();
+
                 // Each entry adds its share type and class descriptions to the identifying data of
                 // its errors, with "-" when a description is empty.
                 if (!String.IsNullOrEmpty(direito.DescricaoEspecieAcao)) identificacoesRegistrosErros.Add(new IdentificacaoRegistroErro(tagGrupoQuadro + "1" , direito.DescricaoEspecieAcao));
