@@ -1249,8 +1249,8 @@ namespace Torvazo.Formularios.Negocios
 
         /// <summary>
         /// Validation runs each stored entry through the same setters the screen uses and turns
-        /// every thrown exception into a validator. These calls overwrite the current entry's
-        /// fields and set the edit and change flags as a side effect.
+        /// every thrown exception into a validator. These calls fill a separate working entry,
+        /// restore the current entry afterwards and set the edit and change flags as a side effect.
         /// </summary>
         public override IList<Validador> VerificarErros()
         {
@@ -1288,11 +1288,13 @@ namespace Torvazo.Formularios.Negocios
                 }
             }
 
-            // The identifications list is shared by all entries and only grows. Each validator
-            // therefore copies the identifications of every entry processed so far, including the
-            // current one.
+            // Each entry starts its own identifications list, so each validator copies only the
+            // identifications of the entry being checked.
+            DireitoClasseEspecieAcao direitoSelecionado = _direito;
+            _direito = new DireitoClasseEspecieAcao();
             foreach (DireitoClasseEspecieAcao bonus in _direitos)
             {
+                listaRegistroErro = new List<Torvazo.Formularios.Entidades.IdentificacaoRegistroErro>();
                 // Both identifications use "-" when the description is empty, so each entry always
                 // adds exactly two items.
                 if (!String.IsNullOrEmpty(bonus.DescricaoEspecieAcao))
@@ -1629,6 +1631,7 @@ namespace Torvazo.Formularios.Negocios
                     lstValidador.Add(objValidador);
                 }
             }
+            _direito = direitoSelecionado;
             return lstValidador;
         }
 
@@ -1671,10 +1674,10 @@ namespace Torvazo.Formularios.Negocios
 
             using (DominioNegocios dominioNegocios = new DominioNegocios())
             {
-                // The version is taken from the old document's redeemable-option domain and used
+                // The version is taken from the old document's share-class domain and used
                 // to read that document's entries.
                 versaoFormularioReferencia = Convert.ToInt16(dominioNegocios.
-                    RetornarDominioAtual(numeroSequencialDocumentoAntigo, (int)TipoDominio.OpcaoDeResgatavel).NumeroVersaoDominio.ToString());
+                    RetornarDominioAtual(numeroSequencialDocumentoAntigo, (int)TipoDominio.ClasseAcaoOuCda).NumeroVersaoDominio.ToString());
             }
 
             using (DireitoClasseEspecieAcaoDados dados = new DireitoClasseEspecieAcaoDados(Database, ASSINATURA_DIREITO_CLASSE_ESPECIE_ACAO))
