@@ -1141,11 +1141,11 @@ namespace Torvazo.Formularios.Negocios
                 _linhaSelecionada = count;
                 _diretorRelacaoInvestidorPessoaEquiparada = diretor;
                 //pessoa fisica autora é a que não precisa de identifica o que não precisa de endereços
+                pessoaAutora = false;
                 if (_diretorRelacaoInvestidorPessoaEquiparada.CodigoTipoResponsabilidade == (Int32)tiposResponsabilidadesDRI.ResponsavelPelaAuditoriaIndependente)
                 {
-                    // Once an independent-audit entry is met, this stays true for all later
-                    // entries in the loop. Their person, type and address errors are then not
-                    // reported either.
+                    // This is decided per entry. Only an independent-audit entry skips its own
+                    // person, type and address errors.
                     pessoaAutora = true;
                 }
 
@@ -1302,7 +1302,7 @@ namespace Torvazo.Formularios.Negocios
 
                 try
                 {
-                    AttribuirListaEnderecos(diretor.EnderecosDiretorRelacaoInvestidor);
+                    AttribuirListaEnderecos(new List<EnderecoDiretorRelacaoInvestidor>(diretor.EnderecosDiretorRelacaoInvestidor));
                     EnderecoNegocios enderecoNegocios = new EnderecoNegocios();
                     // Address fields are checked as stored in the database for this document, not
                     // as held in memory.
