@@ -226,7 +226,7 @@ namespace Torvazo.Formularios.Negocios
         /// <param name="lstDiretoriaComparacao">lstDiretoriaComparacao : List<DiretoriaConselhoComite></param>
         private void ExcluiNaoExistentes(List<DiretoriaConselhoComite> lstDiretoriaComparacao)
         {
-            // Deletes every stored entry whose number and code pair is absent from the given list;
+            // Deletes every stored entry whose number is absent from the given list;
             // an empty list deletes all entries that Listar returns.
             IList<DiretoriaConselhoComite> lst = null;
             bool encontrou = false;
@@ -242,10 +242,9 @@ namespace Torvazo.Formularios.Negocios
                 {
                     foreach (DiretoriaConselhoComite diretoriaObjeto in lstDiretoriaComparacao)
                     {
-                        // Both number and code must match; an entry whose code changed on screen
-                        // counts as not found and is deleted.
-                        if (diretorias_Excluir.NumeroDiretoriaConselhoComite == diretoriaObjeto.NumeroDiretoriaConselhoComite
-                            && diretorias_Excluir.CodDiretoriaConselhoComite == diretoriaObjeto.CodDiretoriaConselhoComite)
+                        // Only the number must match; an entry whose code changed on screen
+                        // is kept here and updated by Salvar.
+                        if (diretorias_Excluir.NumeroDiretoriaConselhoComite == diretoriaObjeto.NumeroDiretoriaConselhoComite)
                         {
                             encontrou = true;
                             break;
