@@ -820,6 +820,7 @@ namespace Torvazo.Formularios.Negocios
                 // The loaded debts are discarded before import, so the file replaces them rather
                 // than adding to them.
                 _listaDividas = new List<Divida>();
+                _listaDividasPorExercicioSocial = new List<Divida>();
 
                 if (listaDividas != null)
                 {
@@ -888,9 +889,9 @@ namespace Torvazo.Formularios.Negocios
             tagFormulario = controleNegocios.SelecionarDadosGrupoQuadro(_documento.NumeroSequencialDocumento, _documento.CodigoTipoDocumento, "FormularioDividasNovo");
             GrupoQuadroCampoNegocios negociosGrupoQC = new GrupoQuadroCampoNegocios(tagFormulario, _documento.NumeroSequencialDocumento);
 
-            // An empty merged list is reported as a global error. This is only complete when no
-            // debts are still held in the per-year list.
-            if (!(_listaDividas.Count > 0))
+            // An empty set, counting the merged list and the per-year list, is reported as a
+            // global error.
+            if (!(_listaDividas.Count + (_listaDividasPorExercicioSocial == null ? 0 : _listaDividasPorExercicioSocial.Count) > 0))
             {
                 try
                 {
@@ -911,10 +912,16 @@ namespace Torvazo.Formularios.Negocios
             // _listaDividas as years change.
             List<Divida> copiaLista = new List<Divida>();
             copiaLista.AddRange(_listaDividas);
+            if (_listaDividasPorExercicioSocial != null)
+            {
+                copiaLista.AddRange(_listaDividasPorExercicioSocial);
+            }
+            Divida dividaEditada = _divida;
 
             for (int i = 0; i < copiaLista.Count; i++)
             {
                 Divida divida = copiaLista[i];
+                _divida = divida;
 
                 if (_ExercicioSocialSelecionado.NumeroExercicioSocial != divida.ExercicioSocial.NumeroExercicioSocial)
                 {
@@ -990,6 +997,7 @@ namespace Torvazo.Formularios.Negocios
 
             // Any exception that escapes the loop leaves this flag set, which keeps the validation
             // rules for duplicates active in later edits.
+            _divida = dividaEditada;
             _estaValidando = false;
             return listaErros;
         }
