@@ -24,7 +24,7 @@ namespace Torvazo.Formularios.Negocios
             // use NOME_ARQUIVO_XML_IPE and every other type uses NOME_ARQUIVO_XML. A backslash is
             // added, so caminhoArquivo is expected to be a folder path without a trailing
             // separator.
-            if (_documento.CodigoTipoDocumento == TipoDocumento.InformacoesPeriodicas.GetHashCode())
+            if (_documento != null && _documento.CodigoTipoDocumento == TipoDocumento.InformacoesPeriodicas.GetHashCode())
                 caminhoArquivo = caminhoArquivo + @"\" + NOME_ARQUIVO_XML_IPE;
             
             else
@@ -683,13 +683,14 @@ namespace Torvazo.Formularios.Negocios
                     _documento.CompanhiaAberta = empresaExistente;
                     _boolImportar = true;
 
+                    Random geradorChaves = new Random();
                     foreach (MotivoReapresentacaoDocumento motivoReapresentacaoDocumento in _documento.MotivosReapresentacaoDocumento)
                     {
                         // Each reason takes the document key, which is 0 at this point. Each also
                         // gets a negative or zero random key, so it cannot collide with existing
                         // positive keys before saving.
                         motivoReapresentacaoDocumento.NumeroSequencialDocumento = _documento.NumeroSequencialDocumento;
-                        motivoReapresentacaoDocumento.NumeroSequencialMotivoReapresentacao = new Random().Next() * -1;
+                        motivoReapresentacaoDocumento.NumeroSequencialMotivoReapresentacao = geradorChaves.Next() * -1;
                     }
 
                     // A related document is kept only when _FCARelacionado is set, and then it
