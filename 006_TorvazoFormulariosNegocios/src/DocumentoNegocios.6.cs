@@ -342,11 +342,11 @@ namespace Torvazo.Formularios.Negocios
                             if (formularioCadastralNegocios.VerificarDiferencasCategoriaEmissorDocumentos(_documento.DocumentoRelacionado.Value, docLocal.DocumentoRelacionado.Value))
                             {
                                 CotacaoValoresMobiliariosNegocios cotacaoValoresMobiliariosNegocios = new CotacaoValoresMobiliariosNegocios();
-                                cotacaoValoresMobiliariosNegocios.ExcluirTodos(_documento.NumeroSequencialDocumento);
+                                cotacaoValoresMobiliariosNegocios.ExcluirTodos(docLocal.NumeroSequencialDocumento);
                                 MovimentacaoValoresMobiliariosMantidosTesourariaNegocios movimentacaoValoresMobiliariosMantidosTesourariaNegocios = new MovimentacaoValoresMobiliariosMantidosTesourariaNegocios();
-                                movimentacaoValoresMobiliariosMantidosTesourariaNegocios.ExcluirTodos(_documento.NumeroSequencialDocumento);
+                                movimentacaoValoresMobiliariosMantidosTesourariaNegocios.ExcluirTodos(docLocal.NumeroSequencialDocumento);
                                 OutrosValoresMobiliariosEmitidosNegocios outrosValoresMobiliariosEmitidosNegocios = new OutrosValoresMobiliariosEmitidosNegocios();
-                                outrosValoresMobiliariosEmitidosNegocios.ExcluirTodos(_documento.NumeroSequencialDocumento);
+                                outrosValoresMobiliariosEmitidosNegocios.ExcluirTodos(docLocal.NumeroSequencialDocumento);
                             }
                         }
                         SalvarMotivosReapresentacao(chave);                        
