@@ -756,6 +756,7 @@ namespace Torvazo.Formularios.Negocios
                                             DocumentoNegocios documentoNegocios = new DocumentoNegocios(documentoIPEExistente);
                                             documentoNegocios.Excluir();
                                             DELETAR_DOC_ATUAL = true;
+                                            DELETAR_FCA = true;
                                             _carregarTreeView = true;
                                         }
                                         else
@@ -769,14 +770,15 @@ namespace Torvazo.Formularios.Negocios
                                         _carregarTreeView = true;
                                     }
 
-                                    // A second prompt appears for the same IPE id when it has no
-                                    // delivery protocol. Answering yes here sets DELETAR_FCA,
-                                    // which is what the type-7 import later requires.
+                                    // A second prompt appears for the same IPE id when it is still
+                                    // stored and has no delivery protocol. Answering yes to
+                                    // either prompt sets DELETAR_FCA, which is what the type-7
+                                    // import later requires.
                                     if (documentoIPEExistente > 0)
                                     {
                                         Entidades.Documento vDocumento = RecuperarDocumento(documentoIPEExistente);
 
-                                        if (String.IsNullOrEmpty(vDocumento.ProtocoloEntrega))
+                                        if (vDocumento != null && String.IsNullOrEmpty(vDocumento.ProtocoloEntrega))
                                         {
                                             String literalDocumentoIpeJaExistente = LiteralTraduzida("DOCUMENTO_IPE_JA_EXISTE").DescricaoCompletaLiteral;
                                             if (MetroMessageBox.Show((IWin32Window)formularioPrincipal, literalPerguntaSubstituirDocumento.Trim(), literalDocumentoIpeJaExistente.Trim(),
@@ -818,6 +820,8 @@ namespace Torvazo.Formularios.Negocios
                                         // dfp, sec or ipe file. Here the FCA is the main document,
                                         // so the decision goes to DELETAR_DOC_ATUAL rather than
                                         // DELETAR_FCA.
+                                        ultimoDoc = VerificarExistenciaDocumento(caminhoDestinoFCA);
+
                                         if (ultimoDoc > 0)
                                         {
                                             String literalDocumentoFCAJaExistente = LiteralTraduzida("DOCUMENTO_FCA_JA_EXISTE").DescricaoCompletaLiteral;
@@ -1031,7 +1035,7 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             // An IPE is only imported when DELETAR_FCA is set,
                                             // which happens in the IPE branch above when no copy
-                                            // existed or the user agreed to the second prompt.
+                                            // existed or the user agreed to replace it.
                                             if (arquivoFormularioIPETemp != null && (!String.IsNullOrEmpty(arquivoFormularioIPETemp.FullName)))
                                             {
                                                 if (DELETAR_FCA)
