@@ -324,8 +324,8 @@ namespace Torvazo.Formularios.Negocios
 
         /// <summary>
         /// Updates each reason with VersaoDocumento &gt; 0, linking it to the current document. The
-        /// inner loop writes every reason in the list once for each qualifying outer item, so a
-        /// list of n reasons gives up to n × n update calls.
+        /// inner loop writes only the list entry that is the outer item, so each qualifying reason
+        /// is updated once.
         /// </summary>
         private void AtualizarMotivosReapresentacao(object documentoId)
         {
@@ -337,7 +337,7 @@ namespace Torvazo.Formularios.Negocios
                     {
                         for (int i = 0; i < _documento.MotivosReapresentacaoDocumento.Count; i++)
                         {
-                            if (motivoReapresentacaoDocumento.VersaoDocumento > 0)
+                            if (ReferenceEquals(_documento.MotivosReapresentacaoDocumento[i], motivoReapresentacaoDocumento) && motivoReapresentacaoDocumento.VersaoDocumento > 0)
                             {
                                 motivoReapresentacaoDocumento.NumeroSequencialDocumento = _documento.NumeroSequencialDocumento;
                               
@@ -352,7 +352,7 @@ namespace Torvazo.Formularios.Negocios
         /// <summary>
         /// Links reasons with a positive version to the saved document and sets their version. If
         /// the previous protocol already has a reason row it is moved to this document; otherwise
-        /// the first reason in the list is inserted, whichever item is being visited.
+        /// the reason being visited is inserted.
         /// </summary>
         private void SalvarMotivosReapresentacao(object documentoId, int numeroVersaoDocumento)
         {
@@ -378,7 +378,7 @@ namespace Torvazo.Formularios.Negocios
                             }
                             else
                             { 
-                                motivoReapresentacaoDocumentoDados.SalvarIpe(_documento, _documento.MotivosReapresentacaoDocumento[0]);                            
+                                motivoReapresentacaoDocumentoDados.SalvarIpe(_documento, motivoReapresentacaoDocumento);                            
                             }
                         }
                         
