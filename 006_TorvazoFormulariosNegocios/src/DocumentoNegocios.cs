@@ -109,6 +109,7 @@ namespace Torvazo.Formularios.Negocios
         public DocumentoNegocios(Documento documento)
         {
             this._documento = documento;
+            _motivosReapresentacaoRemovidos = new List<MotivoReapresentacaoDocumento>();
         }
 
         public string RetornarNomeXml()
@@ -561,8 +562,7 @@ namespace Torvazo.Formularios.Negocios
                 _houveAlteracao = true;
 
                 // Removed reasons are kept in a separate list so they can be deleted from storage
-                // later; the parameterless constructor and the loading constructors create this
-                // list, but the constructor that takes a Documento leaves it null.
+                // later; every constructor creates this list.
                 _motivosReapresentacaoRemovidos.Add(motivo);
                 _documento.MotivosReapresentacaoDocumento.Remove(motivo);
             }
