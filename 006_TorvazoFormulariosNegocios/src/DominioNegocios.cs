@@ -32,7 +32,7 @@ namespace Torvazo.Formularios.Negocios
         #region Propridades de Classe
 
         /// <summary>
-        /// The last list returned is kept here so that Dispose can clear it. Callers share this
+        /// The last list returned is kept here so that Dispose can release it. Callers share this
         /// same list instance.
         /// </summary>
         private IList<DetalheDominio> _dominios;
@@ -152,13 +152,13 @@ namespace Torvazo.Formularios.Negocios
 
         public void Dispose()
         {
-            // Clears the list in place. Any caller still holding the list from ListarDominios will
-            // see it empty afterwards.
+            // Releases the reference to the list. Any caller still holding the list from
+            // ListarDominios keeps its contents.
             if (this._dominios != null)
             {
                 if (this._dominios.Count > 0)
                 {
-                    this._dominios.Clear();
+                    this._dominios = null;
                 }
             }
         }
