@@ -54,10 +54,13 @@ namespace Torvazo.Formularios.Negocios
                 // domain table so the screen can show it.
                 if (String.IsNullOrEmpty(enderecoDepartamento.SiglaUnidadeFederativa.SiglaEstado))
                 {
-                    enderecoDepartamento.SiglaUnidadeFederativa.SiglaEstado =
-                        estadoNegocios.SelecionarTabelaDominio(enderecoDepartamento.SiglaUnidadeFederativa.CodigoEstado).SiglaOpcaoDominio;
+                    var estadoDominio = estadoNegocios.SelecionarTabelaDominio(enderecoDepartamento.SiglaUnidadeFederativa.CodigoEstado);
 
-                    if (enderecoDepartamento.SiglaUnidadeFederativa == null)
+                    if (estadoDominio != null)
+                    {
+                        enderecoDepartamento.SiglaUnidadeFederativa.SiglaEstado = estadoDominio.SiglaOpcaoDominio;
+                    }
+                    else
                     {
                         enderecoDepartamento.SiglaUnidadeFederativa =
                             estadoNegocios.SelecionarTabelaAuxiliar(
@@ -70,10 +73,13 @@ namespace Torvazo.Formularios.Negocios
                 // the city code.
                 if (String.IsNullOrEmpty(enderecoDepartamento.CodigoCidade.NomeMunicipio))
                 {
-                    enderecoDepartamento.CodigoCidade.NomeMunicipio =
-                        municipioNegocios.SelecionarTabelaDominio(enderecoDepartamento.CodigoCidade.CodigoMunicipio).DescricaoOpcaoDominio;
+                    var municipioDominio = municipioNegocios.SelecionarTabelaDominio(enderecoDepartamento.CodigoCidade.CodigoMunicipio);
 
-                    if (enderecoDepartamento.CodigoCidade == null)
+                    if (municipioDominio != null)
+                    {
+                        enderecoDepartamento.CodigoCidade.NomeMunicipio = municipioDominio.DescricaoOpcaoDominio;
+                    }
+                    else
                     {
                         enderecoDepartamento.CodigoCidade =
                             municipioNegocios.SelecionarTabelaAuxiliar(enderecoDepartamento.CodigoCidade.CodigoMunicipio,
@@ -233,6 +239,7 @@ namespace Torvazo.Formularios.Negocios
 
                 if (administradores != null)
                 {
+                    _documento.NumeroSequencialDocumento = idDocumento;
                     foreach (var administrador in administradores)
                     {
                         administrador.DepartamentoAcionista.FormularioCadastral.Documento.NumeroSequencialDocumento = idDocumento;
