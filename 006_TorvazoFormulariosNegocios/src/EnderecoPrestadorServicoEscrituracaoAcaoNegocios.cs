@@ -64,9 +64,13 @@ namespace Torvazo.Formularios.Negocios
                 // are kept.
                 if (String.IsNullOrEmpty(endereco.SiglaUnidadeFederativa.SiglaEstado))
                 {
-                    endereco.SiglaUnidadeFederativa.SiglaEstado = estado.SelecionarTabelaDominio(endereco.SiglaUnidadeFederativa.CodigoEstado).SiglaOpcaoDominio;
+                    var opcaoEstado = estado.SelecionarTabelaDominio(endereco.SiglaUnidadeFederativa.CodigoEstado);
 
-                    if (endereco.SiglaUnidadeFederativa == null)
+                    if (opcaoEstado != null)
+                    {
+                        endereco.SiglaUnidadeFederativa.SiglaEstado = opcaoEstado.SiglaOpcaoDominio;
+                    }
+                    else
                     {
                         endereco.SiglaUnidadeFederativa = estado.SelecionarTabelaAuxiliar(endereco.SiglaUnidadeFederativa.CodigoEstado,
                                                                                            endereco.SiglaUnidadeFederativa.SiglaEstado);
@@ -75,9 +79,13 @@ namespace Torvazo.Formularios.Negocios
 
                 if (String.IsNullOrEmpty(endereco.CodigoCidade.NomeMunicipio))
                 {
-                    endereco.CodigoCidade.NomeMunicipio = municipioNegocios.SelecionarTabelaDominio(endereco.CodigoCidade.CodigoMunicipio).DescricaoOpcaoDominio;
+                    var opcaoMunicipio = municipioNegocios.SelecionarTabelaDominio(endereco.CodigoCidade.CodigoMunicipio);
 
-                    if (endereco.CodigoCidade == null)
+                    if (opcaoMunicipio != null)
+                    {
+                        endereco.CodigoCidade.NomeMunicipio = opcaoMunicipio.DescricaoOpcaoDominio;
+                    }
+                    else
                     {
                         endereco.CodigoCidade = municipioNegocios.SelecionarTabelaAuxiliar(endereco.CodigoCidade.CodigoMunicipio,
                                                                                            endereco.CodigoCidade.NomeMunicipio);
@@ -259,11 +267,12 @@ namespace Torvazo.Formularios.Negocios
 
                 if (enderecos != null)
                 {
+                    _documento.NumeroSequencialDocumento = novoNumeroSequencialDocumento;
+
                     foreach (EnderecoPrestadorServicoEscrituracaoAcao endereco in enderecos)
                     {
-                        // Only the document inside each address gets the new number; _documento
-                        // keeps its own, and Salvar then sets each address's document to
-                        // _documento.
+                        // The document inside each address and _documento both get the new
+                        // number, and Salvar then sets each address's document to _documento.
                         endereco.PrestadorServicoEscrituracaoAcao.FormularioCadastral.Documento.NumeroSequencialDocumento = novoNumeroSequencialDocumento;
                         // Imported addresses are marked Nenhuma and added to whatever the list
                         // already holds, so earlier entries are saved again too.
