@@ -340,14 +340,15 @@ namespace Torvazo.Formularios.Negocios
                                         codResponsavel = responsavelDados.Salvar(valores.Value[i].ResponsavelConteudoFormulario);
                                     }
                                     dados.Salvar(codResponsavel, valores.Value[i].Endereco.NumeroSequencialEndereco, ((EnderecoDominio)valores.Value[i].Endereco).TipoEndereco.Dominio.CodigoOpcao, ((EnderecoDominio)valores.Value[i].Endereco).SubTipoEndereco.Dominio.CodigoOpcao);
+                                    valores.Value[i].ResponsavelConteudoFormulario.CodResponsavel = codResponsavel;
                                 }
                                 else
                                 {
                                     responsavelDados.Atualizar(valores.Value[i].ResponsavelConteudoFormulario);
 
-                                    // When dados.Buscar() returns nothing, the link is inserted;
-                                    // otherwise the existing row is updated.
-                                    List<EnderecoResponsavelConteudoFormulario> lstEnderecosResponsavelExistentes = dados.Buscar();
+                                    // When dados.Buscar() has no row for this responsible and
+                                    // address, the link is inserted; otherwise the existing row is updated.
+                                    List<EnderecoResponsavelConteudoFormulario> lstEnderecosResponsavelExistentes = dados.Buscar().FindAll(e => e.ResponsavelConteudoFormulario.CodResponsavel == valores.Value[i].ResponsavelConteudoFormulario.CodResponsavel && e.Endereco.NumeroSequencialEndereco == valores.Value[i].Endereco.NumeroSequencialEndereco);
 
                                     if (lstEnderecosResponsavelExistentes.Count.Equals(0))
                                     {
@@ -440,16 +441,18 @@ namespace Torvazo.Formularios.Negocios
                         // Imported rows are attached to the target document passed in parametros,
                         // not to the one this instance was built with.
                         _numeroSequencialDocumento = numeroSequencial;
+                        Dictionary<int, int> codigosImportados = new Dictionary<int, int>();
                         foreach (EnderecoResponsavelConteudoFormulario end in lstEnderecosResponsaveis)
                         {
-                            // The keys are reset to 0 so Salvar(end) inserts a new address and
-                            // responsible instead of pointing at ids from the exporting database.
-                            end.ResponsavelConteudoFormulario.CodResponsavel = 0;
+                            // The keys are reset so Salvar(end) inserts a new address and, once per
+                            // person, a new responsible instead of pointing at ids from the exporting database.
+                            int codOriginal = end.ResponsavelConteudoFormulario.CodResponsavel;
+                            end.ResponsavelConteudoFormulario.CodResponsavel = codigosImportados.ContainsKey(codOriginal) ? codigosImportados[codOriginal] : 0;
                             end.Endereco.NumeroSequencialEndereco = 0;
-                            // Each row is saved on its own, so every address inserts a separate
-                            // responsible; a person with two addresses comes back as two
-                            // responsibles.
+                            // Each row is saved on its own; later addresses of the same person reuse
+                            // the responsible inserted for the first one.
                             Salvar(end);
+                            codigosImportados[codOriginal] = end.ResponsavelConteudoFormulario.CodResponsavel;
                         }
                     }
                     else
