@@ -226,7 +226,6 @@ namespace Torvazo.Formularios.Negocios
                             // Passa dois valores zero 0, para que ele não entre na validação de alteração
                             objEnderecoSede.CodigoPais.CodigoPais = 0;
 
-                            objPaisNegocios.Salvar(objEnderecoSede.CodigoPais);
                             objEnderecoSede.CodigoPais = objPaisNegocios.Salvar(objEnderecoSede.CodigoPais);
                         }
 
