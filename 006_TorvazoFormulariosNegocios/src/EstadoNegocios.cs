@@ -195,10 +195,10 @@ namespace Torvazo.Formularios.Negocios
 
                     foreach (Estado estadoOutro in listaEstadoOutros)
                     {
-                        // Only SiglaEstado on the argument is checked for null before this
-                        // comparison, and that check comes after it, so a null sigla throws here
-                        // when the auxiliary table has any rows.
-                        if (estadoOutro.SiglaEstado.ToUpper() == estado.SiglaEstado.ToUpper()
+                        // A null SiglaEstado on the argument skips this comparison and is
+                        // handled by the blank check below.
+                        if (estado.SiglaEstado != null
+                            && estadoOutro.SiglaEstado.ToUpper() == estado.SiglaEstado.ToUpper()
                             && estadoOutro.Pais.CodigoPais == estado.Pais.CodigoPais
                             && estadoOutro.Pais.IndicadorUtilizacaoTabelaAuxiliar == estado.Pais.IndicadorUtilizacaoTabelaAuxiliar)
                         {
