@@ -77,6 +77,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 // The value is stored before the check, so an empty or null text is still kept,
                 // and Salvar will write it. Only the exception reports the problem to the caller.
+                if (valor != _textoImpactoDosEventosDePre_Pagamento) _houveAlteracao = true;
                 _textoImpactoDosEventosDePre_Pagamento = valor;
                 if (string.IsNullOrEmpty(_textoImpactoDosEventosDePre_Pagamento))
                 {
@@ -97,6 +98,7 @@ namespace Torvazo.Formularios.Negocios
         {
             try
             {
+                if (valor != _textoAnaliseDoImpactoDosEventosDePre_Pagamento) _houveAlteracao = true;
                 _textoAnaliseDoImpactoDosEventosDePre_Pagamento = valor;
                 if (string.IsNullOrEmpty(_textoAnaliseDoImpactoDosEventosDePre_Pagamento))
                 {
@@ -117,6 +119,7 @@ namespace Torvazo.Formularios.Negocios
         {
             try
             {
+                if (valor != _textoAnaliseDoImpactoDeOutrosEventosPrevistos) _houveAlteracao = true;
                 _textoAnaliseDoImpactoDeOutrosEventosPrevistos = valor;
                 if (string.IsNullOrEmpty(_textoAnaliseDoImpactoDeOutrosEventosPrevistos))
                 {
@@ -137,6 +140,7 @@ namespace Torvazo.Formularios.Negocios
         {
             try
             {
+                if (valor != _textoAnaliseDoImpactoDosDemaisFatosOcorridos) _houveAlteracao = true;
                 _textoAnaliseDoImpactoDosDemaisFatosOcorridos = valor;
                 if (string.IsNullOrEmpty(_textoAnaliseDoImpactoDosDemaisFatosOcorridos))
                 {
@@ -494,8 +498,8 @@ namespace Torvazo.Formularios.Negocios
         /// </summary>
         public bool HouveAlteracao
         {
-            // Within this class only Salvar writes this flag, and only to false after a complete
-            // save.
+            // The setters set this flag to true when a text changes, and Salvar sets it to false
+            // after a complete save.
             get { return _houveAlteracao;}
         }
 
