@@ -184,8 +184,8 @@ namespace Torvazo.Formularios.Negocios
         }
 
         /// <summary>
-        /// With validar true, the form is saved, the stored attachments are deleted, required
-        /// fields are checked, and the form is saved again before re-inserting attachments. With
+        /// With validar true, the form is saved, required fields are checked, the stored attachments
+        /// are deleted, and the form is saved again before re-inserting attachments. With
         /// validar false, only the attachments are deleted and re-inserted, and no checks run.
         /// </summary>
         public void Salvar()
@@ -229,6 +229,14 @@ namespace Torvazo.Formularios.Negocios
                     _formularioCadastralNegocios.AtribuirFormularioCadastral(formulario);
                     _formularioCadastralNegocios.Salvar();
 
+                    // This runs before deletion, so a validation failure leaves the stored
+                    // attachments in place; _tipoExcecao records "A" or "I" for the
+                    // caller.
+                    foreach (AnexoDocumento anexoDocumento in _alteracaoCadastro.AnexosDocumento)
+                    {
+                        ValidarCamposObrigatorios(anexoDocumento);
+                    }
+
                     #region Apagar AnexoDocumento antes de inserir o novo
                     // Existing attachments are removed first, so the saves below insert them fresh
                     // instead of duplicating them.
@@ -240,14 +248,6 @@ namespace Torvazo.Formularios.Negocios
                         }
                     }
                     #endregion
-
-                    // This runs after deletion, so a validation failure leaves the document
-                    // without its stored attachments; _tipoExcecao records "A" or "I" for the
-                    // caller.
-                    foreach (AnexoDocumento anexoDocumento in _alteracaoCadastro.AnexosDocumento)
-                    {
-                        ValidarCamposObrigatorios(anexoDocumento);
-                    }
 
                     #region Inserir
                     // The form is read again after the first save, so normally the stored form
@@ -393,6 +393,11 @@ namespace Torvazo.Formularios.Negocios
                     // stops the export after the XML has already been written.
                     fileInfo = new FileInfo(anexo.TextoCaminhoArquivoOriginal);
 
+                    if (string.Equals(fileInfo.FullName, Path.GetFullPath(caminho + "\\" + fileInfo.Name), StringComparison.OrdinalIgnoreCase))
+                    {
+                        continue;
+                    }
+
                     if (File.Exists(caminho + "\\" + fileInfo.Name))
                     {
                         File.Delete(caminho + "\\" + fileInfo.Name);
@@ -502,7 +507,7 @@ namespace Torvazo.Formularios.Negocios
                     // Errors raised while assigning the path are reported under tag 1_1_8_2: as
                     // informational when the path is blank, otherwise as an error. A null path
                     // throws outside this catch.
-                    AtribuirTextoCaminhoArquivoOriginal(anexoDocumento.TextoCaminhoArquivoOriginal);
+                    anexoDocumento.TextoCaminhoArquivoOriginal = anexoDocumento.TextoCaminhoArquivoOriginal;
                 }
                 catch (Exception e2)
                 {
