@@ -444,6 +444,11 @@ namespace Torvazo.Formularios.Negocios
                 _formularioCadastral.CompanhiaAberta.NumeroSequencialRegistroNorrovio = _companhiaAberta.NumeroSequencialRegistroNorrovio;
             }
 
+            if (_formularioCadastral == null)
+            {
+                _formularioCadastral = new FormularioCadastral();
+            }
+
             // Carrega o documento do formulario cadastral
             using (DocumentoDados documentoDados = new DocumentoDados(Database, ASSINATURA_DOCUMENTO))
             {
@@ -2564,11 +2569,11 @@ namespace Torvazo.Formularios.Negocios
                     _houveAlteracao = true;
                 }
             }
-            // A null address is turned into an empty string, but the next line stores the argument
-            // again, so null stays null and the Trim below throws NullReferenceException.
+            // A null address is turned into an empty string before it is stored, so the form
+            // keeps an empty string and the Trim below works on it.
             if (String.IsNullOrEmpty(nomePaginaWeb))
             {
-                _formularioCadastral.NomePaginaWeb = string.Empty;
+                nomePaginaWeb = string.Empty;
             }
 
             _formularioCadastral.NomePaginaWeb = nomePaginaWeb;
