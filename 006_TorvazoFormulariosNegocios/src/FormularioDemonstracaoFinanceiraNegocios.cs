@@ -37,7 +37,7 @@ namespace Torvazo.Formularios.Negocios
 
             // With onlyEnet set, the latest executable version is not looked up, so
             // VersaoExecutavelSistema stays as the document lookup returned it.
-            if (!onlyEnet)
+            if (!onlyEnet && _documento != null)
             {
                 using (var versaoExecutavelSistema = new VersaoExecutavelSistemaDados(Database, ASSINATURA_VERSAO_EXECUTAVEL_SISTEMA))
                 {
@@ -71,6 +71,7 @@ namespace Torvazo.Formularios.Negocios
             _documento = new Documento();
             var documentoNegocios = new DocumentoNegocios();
             _documento = documentoNegocios.Selecionar(numeroSequencialDocumento);
+            if (_documento != null)
             using (var versaoExecutavelSistema = new VersaoExecutavelSistemaDados(Database, ASSINATURA_VERSAO_EXECUTAVEL_SISTEMA))
             {
                 _documento.VersaoExecutavelSistema = versaoExecutavelSistema.SelecionarUltimaVersao();
