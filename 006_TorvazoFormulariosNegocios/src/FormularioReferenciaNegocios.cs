@@ -555,12 +555,12 @@ namespace Torvazo.Formularios.Negocios
 
                 //REGRA 77 - DataPrazoDuracaoHistoricoEmissor (2)
                 DateTime dtExsoAux = DateTime.MinValue;
-                // The company constitution date comes from the registration form of this
-                // document's number, not from the related document. It is read without the culture
+                // The company constitution date comes from the registration form of the related
+                // document. It is read without the culture
                 // used above; if it is empty, MinValue is used and any date passes.
-                FormularioCadastralNegocios formularioCadastralNegocios = new FormularioCadastralNegocios(_numeroSequencialDocumento);
-                if (!String.IsNullOrEmpty(formularioCadastralNegocios.RetornarDataConstituicaoEmpresa()))
-                    dtExsoAux = DateTime.Parse(formularioCadastralNegocios.RetornarDataConstituicaoEmpresa());
+                string dataConstituicaoEmpresa = this.RetornarDataConstituicaoEmpresa();
+                if (!String.IsNullOrEmpty(dataConstituicaoEmpresa))
+                    dtExsoAux = DateTime.Parse(dataConstituicaoEmpresa);
 
                 if (data != DateTime.MinValue)
                 {
@@ -947,6 +947,7 @@ namespace Torvazo.Formularios.Negocios
                     if (_importacao != null)
                     { 
                         this._formularioReferencia = _importacao;
+                        this._numeroSequencialDocumento = codigo;
                         // The imported form is attached to the given document number before
                         // saving, so the number stored in the file is not used.
                         this._formularioReferencia.Documento.NumeroSequencialDocumento = codigo;
@@ -1008,12 +1009,13 @@ namespace Torvazo.Formularios.Negocios
             catch (Exception ex) { Validadores.Add(new Validador(ex.Message, grupoQuadroCampoNegocios.RetornaExcecao(aba + "1_3", TipoVerificacaoErro.VaziosInvalidos), "ConstituicaoEmissor", aba + "1_3")); }
 
             // ToShortDateString on DateTime.MinValue gives a date, not an empty string, so the
-            // "empty" branch of these setters is not reached from here. The MinValue and
+            // "empty" branch of the deadline setter is not reached from here; the registration
+            // date passes an empty string for MinValue. The MinValue and
             // blank-field checks inside the setters handle that case instead.
             try { this.AtribuirDataPrazoDuracaoHistoricoEmissor(this._formularioReferencia.DataPrazoDuracaoHistoricoEmissor.ToShortDateString()); }
             catch (Exception ex) { Validadores.Add(new Validador(ex.Message, grupoQuadroCampoNegocios.RetornaExcecao(aba + "2_1", TipoVerificacaoErro.VaziosInvalidos), "ConstituicaoEmissor", aba + "2_1")); }
 
-            try { this.AtribuirDataRegistroNorrovioHistoricoEmissor(this._formularioReferencia.DataRegistroNorrovioHistoricoEmissor.ToShortDateString()); }
+            try { this.AtribuirDataRegistroNorrovioHistoricoEmissor(this._formularioReferencia.DataRegistroNorrovioHistoricoEmissor == DateTime.MinValue ? string.Empty : this._formularioReferencia.DataRegistroNorrovioHistoricoEmissor.ToShortDateString()); }
             catch (Exception ex) { Validadores.Add(new Validador(ex.Message, grupoQuadroCampoNegocios.RetornaExcecao(aba + "3_1", TipoVerificacaoErro.VaziosInvalidos), "ConstituicaoEmissor", aba + "3_1")); }
 
             try { this.AtribuirIndicadorRequisicaoRegistroNorrovioHistoricoEmissor(this._formularioReferencia.IndicadorRequisicaoRegistroNorrovioHistoricoEmissor); }
