@@ -50,7 +50,8 @@ namespace Torvazo.Formularios.Negocios
         public FormularioSecuritizadoraNegocios()
         {
             _formularioSecuritizadora = new FormularioSecuritizadora();
-            Documento = new Documento();
+            _documento = new Documento();
+            Documento = _documento;
         }
 
         #region Override
