@@ -262,6 +262,7 @@ namespace Torvazo.Formularios.Negocios
                 // Deletions run before the writes. Excluir accepts null, so an empty queue does
                 // nothing.
                 Excluir(_historicosExclusao);
+                _historicosExclusao = null;
 
                 if (_historicos != null)
                 {
