@@ -65,8 +65,7 @@ namespace Torvazo.Formularios.Negocios
             if (_listaIndicacaoDevedorCoobrigado == null)
             {
                 // Five blank entries stand for the five rows of the form when nothing is stored.
-                // This happens only on null. A shorter non-null list is not padded, so indexes
-                // past its count throw in the indexed accessors.
+                // A shorter non-null list is padded below with blank entries up to five.
                 _listaIndicacaoDevedorCoobrigado = new List<IndicacaoDevedorCoobrigado>();
                 _listaIndicacaoDevedorCoobrigado.Add(new IndicacaoDevedorCoobrigado());
                 _listaIndicacaoDevedorCoobrigado.Add(new IndicacaoDevedorCoobrigado());
@@ -79,6 +78,13 @@ namespace Torvazo.Formularios.Negocios
                 {
                     idc.NumeroIdentificacaoValorMobiliario = numeroIdentificacaoValorMobiliario;
                 }
+            }
+
+            while (_listaIndicacaoDevedorCoobrigado.Count < 5)
+            {
+                IndicacaoDevedorCoobrigado idcVazio = new IndicacaoDevedorCoobrigado();
+                idcVazio.NumeroIdentificacaoValorMobiliario = numeroIdentificacaoValorMobiliario;
+                _listaIndicacaoDevedorCoobrigado.Add(idcVazio);
             }
         }
 
@@ -147,8 +153,8 @@ namespace Torvazo.Formularios.Negocios
         public void SalvarImportacao(List<IndicacaoDevedorCoobrigado> lista)
         {
             // The imported list is cut to its first five entries, as in Listar, so the form never
-            // holds more than five debtors or co-obligors. A shorter list, or null, is kept
-            // exactly as given.
+            // holds more than five debtors or co-obligors. A shorter list is kept exactly as
+            // given; null leaves the list empty.
             _listaIndicacaoDevedorCoobrigado = new List<IndicacaoDevedorCoobrigado>();
 
             if (lista != null && lista.Count >= 5)
@@ -158,7 +164,7 @@ namespace Torvazo.Formularios.Negocios
                     _listaIndicacaoDevedorCoobrigado.Add(lista[i]);
                 }
             }
-            else
+            else if (lista != null)
             {
                 _listaIndicacaoDevedorCoobrigado = lista;
             }
@@ -177,10 +183,18 @@ namespace Torvazo.Formularios.Negocios
             {
                 using (IndicacaoDevedorCoobrigadoDados idcd = new IndicacaoDevedorCoobrigadoDados(Database, ASSINATURA_FORMULARIO_FSE))
                 {
-                    // The delete is keyed on the security loaded by the constructor, not on the
-                    // ids held by the entries. Entries moved to another security are still
-                    // written, but the old rows of that security are not cleared first.
+                    // The delete is keyed on the security loaded by the constructor and on the
+                    // ids held by the entries, so old rows of every target security are cleared
+                    // before writing.
                     idcd.Excluir(_valorMobiliarioSecuritizadora.NumeroIdentificacaoValorMobiliario);
+
+                    foreach (IndicacaoDevedorCoobrigado idcExcluir in _listaIndicacaoDevedorCoobrigado)
+                    {
+                        if (idcExcluir.NumeroIdentificacaoValorMobiliario > 0 && idcExcluir.NumeroIdentificacaoValorMobiliario != _valorMobiliarioSecuritizadora.NumeroIdentificacaoValorMobiliario)
+                        {
+                            idcd.Excluir(idcExcluir.NumeroIdentificacaoValorMobiliario);
+                        }
+                    }
 
                     IndicacaoDevedorCoobrigado idcAux;
 
@@ -430,14 +444,16 @@ namespace Torvazo.Formularios.Negocios
         {
             // The records of the old security replace whatever the form held, capped at five by
             // Listar.
-            _listaIndicacaoDevedorCoobrigado = Listar(numeroIdentificacaoValorMobiliarioAntigo);
+            List<IndicacaoDevedorCoobrigado> listaAntiga = Listar(numeroIdentificacaoValorMobiliarioAntigo);
 
-            if (_listaIndicacaoDevedorCoobrigado == null)
+            if (listaAntiga == null)
             {
-                // With no stored records nothing is copied or saved, and the form keeps the list
-                // just loaded as null.
+                // With no stored records nothing is copied or saved, and the form keeps its
+                // current list.
                 return;
             }
+
+            _listaIndicacaoDevedorCoobrigado = listaAntiga;
 
             foreach (IndicacaoDevedorCoobrigado idc in _listaIndicacaoDevedorCoobrigado)
             {
