@@ -856,14 +856,17 @@ namespace Torvazo.Formularios.Negocios
         }
 
         /// <summary>
-        /// Every stored value of the document is removed before saving, so the saved list replaces
+        /// When excluirAnteriores is true, every stored value of the document is removed before saving, so the saved list replaces
         /// all earlier rows and not only those of numeroIdentificacaoPeriodo.
         /// </summary>
         public void SalvarValoresPlanoConta(List<InfoFinaDFin> informacoes, int numeroIdentificacaoPeriodo, bool excluirAnteriores, long numeroSequencialDocumento)
         {
             using (InfoFinaDFinDados dados = new InfoFinaDFinDados(this.Database, ASSINATURA_INFO_FINA_DFIN))
             {
-                dados.Excluir(numeroSequencialDocumento, string.Empty, string.Empty);
+                if (excluirAnteriores)
+                {
+                    dados.Excluir(numeroSequencialDocumento, string.Empty, string.Empty);
+                }
                 this.SalvarValoresPlanoConta(informacoes, numeroIdentificacaoPeriodo);
             }
         }
