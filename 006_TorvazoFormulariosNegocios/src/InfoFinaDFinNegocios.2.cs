@@ -14,6 +14,10 @@ namespace Torvazo.Formularios.Negocios
     {
         #region [ InfoFinaDFin ]
 
+        // Statement and information types the cached chart of accounts version belongs to.
+        private int? _codigoTipoDemonstracaoVersaoCache;
+        private int? _codigoTipoInformacaoVersaoCache;
+
         #region [ Listar ]
         /// <summary>
         /// Lists the items for one statement type, information type and period in the configured
@@ -36,9 +40,17 @@ namespace Torvazo.Formularios.Negocios
                 }
 
                 // The chart of accounts version is cached in a field across calls. It is looked up
-                // once per instance, keyed by document type, company type, statement type and
-                // information type. The first call's statement and information types decide the
-                // version that later calls reuse until Excluir clears it.
+                // by document type, company type, statement type and information type. Later calls
+                // for the same statement and information types reuse it until Excluir clears it;
+                // a different pair resolves the version again.
+                if (_codigoTipoDemonstracaoVersaoCache.HasValue &&
+                    (_codigoTipoDemonstracaoVersaoCache.Value != codigoTipoDemonstracaoFinanceira || _codigoTipoInformacaoVersaoCache.Value != codigoTipoInformacaoFinanceira))
+                {
+                    numeroVersaoPlanoConta = 0;
+                }
+                _codigoTipoDemonstracaoVersaoCache = codigoTipoDemonstracaoFinanceira;
+                _codigoTipoInformacaoVersaoCache = codigoTipoInformacaoFinanceira;
+
                 if (numeroVersaoPlanoConta == 0)
                 {
                     using (ControleVersaoPlanoContaDados versaoPlanoContaDados = new ControleVersaoPlanoContaDados(Database, ASSINATURA_CONTROLE_VERSAO_PLANO_CONTAS))
