@@ -460,9 +460,8 @@ namespace Torvazo.Formularios.Negocios
 
                         if (numeroSequencialDocumentoDFPAnterior > 0)
                         {
-                            // The previous-year ITR number is passed here where the DFP number is
-                            // expected, unlike the parameterless path.
-                            this.ReaproveitarFormularioDFPUltimoExercicioITR(ref listaInfoFinaDFinNovo, formDFinNovo, documentoNovo, numeroSequencialDocumentoITRAnoAnterior,
+                            // The previous DFP number is passed here, as in the parameterless path.
+                            this.ReaproveitarFormularioDFPUltimoExercicioITR(ref listaInfoFinaDFinNovo, formDFinNovo, documentoNovo, numeroSequencialDocumentoDFPAnterior,
                                                                                 periodos, compatibilizarBalancos, tipoCompatibilizacao);
                         }
 
