@@ -280,12 +280,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta2) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "2", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta2 != Convert.ToDecimal(ifEspelho[l].ValorConta2))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "2", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo3)
@@ -294,12 +294,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta3) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "3", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta3 != Convert.ToDecimal(ifEspelho[l].ValorConta3))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "3", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo4)
@@ -308,12 +308,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta4) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "4", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta4 != Convert.ToDecimal(ifEspelho[l].ValorConta4))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "4", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo5)
@@ -322,12 +322,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta5) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "5", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta5 != Convert.ToDecimal(ifEspelho[l].ValorConta5))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "5", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo6)
@@ -336,12 +336,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta6) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "6", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta6 != Convert.ToDecimal(ifEspelho[l].ValorConta6))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "6", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo7)
@@ -350,12 +350,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta7) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "7", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta7 != Convert.ToDecimal(ifEspelho[l].ValorConta7))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "7", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo8)
@@ -364,12 +364,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta8) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "8", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta8 != Convert.ToDecimal(ifEspelho[l].ValorConta8))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "8", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo9)
@@ -378,12 +378,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta9) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "9", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta9 != Convert.ToDecimal(ifEspelho[l].ValorConta9))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "9", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo10)
@@ -392,12 +392,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta10) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "10", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta10 != Convert.ToDecimal(ifEspelho[l].ValorConta10))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "10", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo11)
@@ -406,12 +406,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta11) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "11", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta11 != Convert.ToDecimal(ifEspelho[l].ValorConta11))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "11", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo12)
@@ -420,12 +420,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta12) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "12", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta12 != Convert.ToDecimal(ifEspelho[l].ValorConta12))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "12", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     #endregion
