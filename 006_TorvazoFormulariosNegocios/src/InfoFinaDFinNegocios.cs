@@ -472,8 +472,8 @@ namespace Torvazo.Formularios.Negocios
                     else
                     {
                         _informacaoFinanceiraDemonstracaoFinanceira.PlanoConta = planoConta.PlanoConta;
-                        // Atualizar also writes the field and not its argument. Here both point to
-                        // the same object, so the line just re-linked is the one saved.
+                        // Atualizar writes its argument, so the line just re-linked is the one
+                        // saved.
                         Atualizar(_informacaoFinanceiraDemonstracaoFinanceira);
                     }
                 }
@@ -601,7 +601,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 using (InfoFinaDFinDados informacaoFinanceiraDemonstracaoFinanceiraDados = new InfoFinaDFinDados(Database, ASSINATURA_INFO_FINA_DFIN))
                 {
-                    informacaoFinanceiraDemonstracaoFinanceiraDados.Atualizar(_informacaoFinanceiraDemonstracaoFinanceira);
+                    informacaoFinanceiraDemonstracaoFinanceiraDados.Atualizar(infoFinaDFin);
                 }
 
                 // Each update marks the document as pending too. Because of this,
