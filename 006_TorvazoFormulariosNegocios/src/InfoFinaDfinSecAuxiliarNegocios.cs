@@ -2258,13 +2258,12 @@ namespace Torvazo.Formularios.Negocios
                                             }
                                             else
                                             {
-                                                // This conversion runs before the lookup. A token
-                                                // that does not parse as a number goes to the catch
-                                                // and is passed on verbatim, even if an account with
-                                                // that number exists. Operators take this path and
+                                                // The lookup runs first. A token that matches no
+                                                // account is converted as a number, and one that
+                                                // does not parse goes to the catch and is passed on
+                                                // verbatim. Operators take this path and
                                                 // stay as text for CalcularEquacao. Parsing depends
                                                 // on the current culture.
-                                                unitarioValue = Convert.ToDecimal(unitario);
                                                 InfoFinaDfinSecAuxiliar iFinanceirasEspelhoUnitario = ifEspelho.Find(
                                                                     delegate(InfoFinaDfinSecAuxiliar i)
                                                                     {
@@ -2278,6 +2277,8 @@ namespace Torvazo.Formularios.Negocios
                                                     unitarioValue =
                                                         Convert.ToDecimal(iFinanceirasEspelhoUnitario.ValorConta1);
                                                 }
+                                                else
+                                                    unitarioValue = Convert.ToDecimal(unitario);
                                             }
                                             formulaItem = formulaItem + unitarioValue.ToString() + "|";
                                         }
@@ -2335,7 +2336,6 @@ namespace Torvazo.Formularios.Negocios
                                             }
                                             else
                                             {
-                                                unitarioValue = Convert.ToDecimal(unitario);
                                                 InfoFinaDfinSecAuxiliar iFinanceirasEspelhoUnitario = ifEspelho.Find(
                                                                     delegate(InfoFinaDfinSecAuxiliar i)
                                                                     {
@@ -2349,6 +2349,8 @@ namespace Torvazo.Formularios.Negocios
                                                     unitarioValue =
                                                         Convert.ToDecimal(iFinanceirasEspelhoUnitario.ValorConta2);
                                                 }
+                                                else
+                                                    unitarioValue = Convert.ToDecimal(unitario);
                                             }
                                             formulaItem = formulaItem + unitarioValue.ToString() + "|";
                                         }
@@ -2403,7 +2405,6 @@ namespace Torvazo.Formularios.Negocios
                                             }
                                             else
                                             {
-                                                unitarioValue = Convert.ToDecimal(unitario);
                                                 InfoFinaDfinSecAuxiliar iFinanceirasEspelhoUnitario = ifEspelho.Find(
                                                                     delegate(InfoFinaDfinSecAuxiliar i)
                                                                     {
@@ -2417,6 +2418,8 @@ namespace Torvazo.Formularios.Negocios
                                                     unitarioValue =
                                                         Convert.ToDecimal(iFinanceirasEspelhoUnitario.ValorConta4);
                                                 }
+                                                else
+                                                    unitarioValue = Convert.ToDecimal(unitario);
                                             }
                                             formulaItem = formulaItem + unitarioValue.ToString() + "|";
                                         }
@@ -3053,9 +3056,8 @@ namespace Torvazo.Formularios.Negocios
         }
 
         /// <summary>
-        /// Reports whether the given column holds data. For column 4, the result is true when any
-        /// row is non-zero or the total is non-zero. For columns 1 and 2, any row at all clears
-        /// existePeriodo, so a non-empty list always returns true. An empty list, or any other
+        /// Reports whether the given column holds data. For columns 1, 2 and 4, the result is true
+        /// when any row is non-zero or the total is non-zero. An empty list, or any other
         /// column number, returns false.
         /// </summary>
         private bool ExisteValorDemonstracaoPeriodo(IList<InfoFinaDfinSecAuxiliar> informacoes, int coluna)
@@ -3066,12 +3068,14 @@ namespace Torvazo.Formularios.Negocios
             {
                 if (coluna == 1)
                 {
-                    existePeriodo = false;
+                    if (idi.ValorConta1 != Decimal.Zero)
+                        existePeriodo = false;
                     valores = valores + idi.ValorConta1;
                 }
                 else if (coluna == 2)
                 {
-                    existePeriodo = false;
+                    if (idi.ValorConta2 != Decimal.Zero)
+                        existePeriodo = false;
                     valores = valores + idi.ValorConta2;
                 }
                 else if (coluna == 4)
