@@ -386,23 +386,25 @@ namespace Torvazo.Formularios.Negocios
                                         }
                                     } else {
                                         // Different start date: period 2 is always cleared, and
-                                        // period 3 takes the value held by the period 1 column.
-                                        // That column is the same object that was just zeroed when
-                                        // the new document has period 3. If no period 1 column
+                                        // period 3 takes the value the period 1 column held before
+                                        // it was zeroed, which happens when the new document has
+                                        // period 3. If no period 1 column
                                         // came before, period 3 takes the value of an empty
                                         // instance.
                                         ColunasInformacaoFinanceiraDemonstracaoFinanceira colunasInfoAtualPeriodo1 =
                                           new ColunasInformacaoFinanceiraDemonstracaoFinanceira();
+                                        var valorPeriodo1 = colunasInfoAtualPeriodo1.ValorConta;
 
                                         foreach(
                                           ColunasInformacaoFinanceiraDemonstracaoFinanceira colunaInfo in informacaoAtual.ColunasInformacaoFinanceiraDemonstracaoFinanceira) {
                                             if(colunaInfo.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == 1 && temPeriodo3) {
+                                                valorPeriodo1 = colunaInfo.ValorConta;
                                                 colunaInfo.ValorConta = decimal.Zero;
                                                 colunasInfoAtualPeriodo1 = colunaInfo;
                                             } else if(colunaInfo.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == 2) {
                                                 colunaInfo.ValorConta = decimal.Zero;
                                             } else if(colunaInfo.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == 3) {
-                                                colunaInfo.ValorConta = colunasInfoAtualPeriodo1.ValorConta;
+                                                colunaInfo.ValorConta = valorPeriodo1;
                                             }
                                             if(colunaInfo.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == 4 && temPeriodo4) {
                                                 colunaInfo.ValorConta = decimal.Zero;
@@ -441,12 +443,9 @@ namespace Torvazo.Formularios.Negocios
                                     ColunasInformacaoFinanceiraDemonstracaoFinanceira colunasInfoAtualPeriodo1 = new ColunasInformacaoFinanceiraDemonstracaoFinanceira();
                                     ColunasInformacaoFinanceiraDemonstracaoFinanceira colunasInfoAtualPeriodo2 = new ColunasInformacaoFinanceiraDemonstracaoFinanceira();
 
-                                    // The source columns are located in a first pass. They are
-                                    // still the same objects changed in the next loop, so the
-                                    // value copied depends on whether its source was already
-                                    // overwritten earlier in the list. For example, with period 1
-                                    // present, period 1 is zeroed first and period 2 then receives
-                                    // 0.
+                                    // The source columns are located in a first pass, and their
+                                    // values are read before the next loop changes those same
+                                    // objects, so the order of the list does not matter.
                                     foreach(
                                       ColunasInformacaoFinanceiraDemonstracaoFinanceira colunaInfo in informacaoAtual.ColunasInformacaoFinanceiraDemonstracaoFinanceira) {
                                         if(colunaInfo.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == 1) {
@@ -455,6 +454,8 @@ namespace Torvazo.Formularios.Negocios
                                             colunasInfoAtualPeriodo2 = colunaInfo;
                                         }
                                     }
+                                    var valorPeriodo1 = colunasInfoAtualPeriodo1.ValorConta;
+                                    var valorPeriodo2 = colunasInfoAtualPeriodo2.ValorConta;
 
                                     foreach(
                                       ColunasInformacaoFinanceiraDemonstracaoFinanceira colunaInfo in informacaoAtual.ColunasInformacaoFinanceiraDemonstracaoFinanceira) {
@@ -464,11 +465,11 @@ namespace Torvazo.Formularios.Negocios
                                         } else if(colunaInfo.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == 2 && temPeriodo2Aux) {
                                             // Applies only when the new document has period 2.
                                             // Otherwise the old period 2 value is kept.
-                                            colunaInfo.ValorConta = colunasInfoAtualPeriodo1.ValorConta;
+                                            colunaInfo.ValorConta = valorPeriodo1;
                                         } else if(colunaInfo.PeriodoDemonstracaoFinanceira.NumeroIdentificacaoPeriodo == 3) {
-                                            // Period 3 always takes period 2's current value,
-                                            // whether or not the new document has period 3.
-                                            colunaInfo.ValorConta = colunasInfoAtualPeriodo2.ValorConta;
+                                            // Period 3 always takes period 2's value from before
+                                            // this loop, whether or not the new document has period 3.
+                                            colunaInfo.ValorConta = valorPeriodo2;
                                         }
                                     }
                                 }
