@@ -77,11 +77,11 @@ namespace Torvazo.Formularios.Negocios
 
                         if (item.PlanoConta.IndicadorQuantidade)
                         {
-                            ifinEspelho.Descricao = "info.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira[0].DescricaoConta";
+                            ifinEspelho.Descricao = item.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira.Count > 0 ? item.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira[0].DescricaoConta : string.Empty;
                         }
                         else {
                            
-                            ifinEspelho.Descricao = "info.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira[0].DescricaoConta";
+                            ifinEspelho.Descricao = item.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira.Count > 0 ? item.DescricoesContaInformacaoFinanceiraDemonstracaoFinanceira[0].DescricaoConta : string.Empty;
                         }
 
                         // The flags and formulas come from the first row of the group. Later rows
