@@ -99,7 +99,7 @@ namespace Torvazo.Formularios.Negocios
 
                             // Statement type codes are compared as strings, so the enum values are
                             // turned into their numeric text before the comparison.
-                            if (documento.CodigoTipoDocumento == Convert.ToInt32(TipoDocumento.DFP))
+                            if (documento.CodigoTipoDocumento == Convert.ToInt32(TipoDocumento.ITR))
                             {
 
                                 if (lista[i].PlanoConta.VersaoPlanoConta.CodigoTipoDemonstracaoFinanceira == Convert.ToInt32(TipoDemonstracaoFinanceira.BalancoPatrimonialAtivo).ToString())
@@ -377,10 +377,10 @@ namespace Torvazo.Formularios.Negocios
                                     }
                                 }
                             }
-                            else if (documento.CodigoTipoDocumento == Convert.ToInt32(TipoDocumento.ITR))
+                            else if (documento.CodigoTipoDocumento == Convert.ToInt32(TipoDocumento.DFP))
                             {
-                                // In the ITR document type the equity changes headings repeat the
-                                // DFP rules exactly, so a change to one block has to be copied to
+                                // In the DFP document type the equity changes headings repeat the
+                                // ITR rules exactly, so a change to one block has to be copied to
                                 // the other.
                                 if (lista[i].PlanoConta.VersaoPlanoConta.CodigoTipoDemonstracaoFinanceira == Convert.ToInt32(TipoDemonstracaoFinanceira.DemonstracaoMutacoesPatrimonioLiquidoConsolidadaIndividual).ToString())
                                 {
@@ -501,7 +501,7 @@ namespace Torvazo.Formularios.Negocios
                                 }
                                 else if (lista[i].PlanoConta.VersaoPlanoConta.CodigoTipoDemonstracaoFinanceira == Convert.ToInt32(TipoDemonstracaoFinanceira.BalancoPatrimonialAtivo).ToString() || lista[i].PlanoConta.VersaoPlanoConta.CodigoTipoDemonstracaoFinanceira == Convert.ToInt32(TipoDemonstracaoFinanceira.BalancoPatrimonialPassivo).ToString())
                                 {
-                                    // In ITR both balance sheets are labelled by position as the
+                                    // In DFP both balance sheets are labelled by position as the
                                     // last, second-to-last and third-to-last years, showing only
                                     // the end date of each period.
                                     if (colunasInformacaoFinceiraDF.Count > 0)
@@ -521,7 +521,7 @@ namespace Torvazo.Formularios.Negocios
                                 }
                                 else
                                 {
-                                    // Every other ITR statement type falls through to here and
+                                    // Every other DFP statement type falls through to here and
                                     // gets three positional year labels with both start and end
                                     // dates.
                                     if (colunasInformacaoFinceiraDF.Count > 0)
