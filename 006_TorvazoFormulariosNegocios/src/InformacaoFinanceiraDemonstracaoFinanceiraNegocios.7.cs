@@ -315,6 +315,8 @@ namespace Torvazo.Formularios.Negocios {
                                 // Document type and company type come from the item's own
                                 // document, not from a separately loaded document as in the other
                                 // save methods.
+                                coluna.InformacaoFinanceiraDemonstracaoFinanceira.FormularioDemonstracaoFinanceira.Documento.NumeroSequencialDocumento =
+                                        _numeroSequencialDocumento;
                                 coluna.InformacaoFinanceiraDemonstracaoFinanceira.PlanoConta.VersaoPlanoConta.CodigoTipoDocumento =
                                         informacoesFinanceiraConsobj.FormularioDemonstracaoFinanceira.Documento.CodigoTipoDocumento.ToString();
                                 coluna.InformacaoFinanceiraDemonstracaoFinanceira.PlanoConta.VersaoPlanoConta.CodigoTipoEmpresa =
