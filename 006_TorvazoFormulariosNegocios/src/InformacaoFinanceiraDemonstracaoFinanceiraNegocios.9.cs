@@ -41,7 +41,7 @@ namespace Torvazo.Formularios.Negocios
                     // the column's period exists and reset before the column is evaluated, so it
                     // is false again at the start of the next column.
                     bool find = false;
-                    List<PeriodoDemonstracaoFinanceira> periodos = null;
+                    List<PeriodoDemonstracaoFinanceira> periodos = new List<PeriodoDemonstracaoFinanceira>();
                     // informacoes is a field, not a local. It is loaded only when still null and
                     // then reused by later calls, even if those calls pass different statement,
                     // information or period codes.
@@ -49,9 +49,8 @@ namespace Torvazo.Formularios.Negocios
                     {
                         informacoes = ListarBasico(codigoTipoDemonstracaoFinanceira, codigoTipoInformacaoFinanceira, numeroIdentificacaoPeriodo);
                     }
-                    // If nothing is loaded, periodos stays null. The brace and arithmetic branches
-                    // both read periodos without a null check, so they depend on this load having
-                    // returned data.
+                    // If nothing is loaded, periodos stays empty, so the brace and arithmetic
+                    // branches check no periods.
                     if(informacoes != null && informacoes.Count > 0)
                     {
                         periodos = new List<PeriodoDemonstracaoFinanceira>();
@@ -166,7 +165,7 @@ namespace Torvazo.Formularios.Negocios
                             // A second field of "5" is replaced by the document type code of the
                             // loaded filing, so one rule can refer to whichever document is being
                             // validated.
-                            if (aux2[1] == "5")//Para as aba Correspondentes foi varíavel documento.
+                            if (aux2[1] == "5" && informacoes != null && informacoes.Count > 0)//Para as aba Correspondentes foi varíavel documento.
                                 aux2[1] = informacoes[0].FormularioDemonstracaoFinanceira.Documento.CodigoTipoDocumento.ToString();
 
                             // Every entry whose trimmed code equals the origin account is checked.
