@@ -84,6 +84,8 @@ namespace Torvazo.Formularios.Negocios
                 _jornaisPublicacoes.TipoPublicacao = new DetalheDominio();
                 _numeroSequencialDocumento = numeroSequencialDocumento;
             }
+
+            _numeroSequencialDocumento = numeroSequencialDocumento;
         }
 
 
@@ -680,6 +682,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 try
                 {
+                    _jornaisPublicacoes.Jornal = jornalPublicacao.Jornal;
                     AtribuirJornal(jornalPublicacao.Jornal);
                 }
                 catch (Exception e3)
