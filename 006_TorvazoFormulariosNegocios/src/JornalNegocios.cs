@@ -279,6 +279,7 @@ namespace Torvazo.Formularios.Negocios
                 // Salvar works only on _jornal, so each copy must be assigned before saving. After
                 // the loop, _jornal holds the last copy.
                 AtribuirJornal(jornal);
+                AtribuirNumeroSequencialDocumento(numeroSequencialDocumentoNovo);
                 Salvar();
             }
 
@@ -578,7 +579,7 @@ namespace Torvazo.Formularios.Negocios
                     AtribuirJornal(jornal);
                     // The document number given by the caller replaces whatever the file held, so
                     // the import is saved against the current document.
-                    _jornal.Documento.NumeroSequencialDocumento = NumeroSequencialDocumento;
+                    AtribuirNumeroSequencialDocumento(NumeroSequencialDocumento);
 
                     //Utilizar o método salvar da classe para interagir com o banco.
                     Salvar();
