@@ -1059,12 +1059,15 @@ namespace Torvazo.Formularios.Negocios
 			// Each stored member is passed through the same Atribuir methods the screen uses, so
 			// the rules for the form and for validation stay the same. Each field has its own try,
 			// so one member can report several errors.
+			MembroComite comiteEditado = _comite;
+			bool houveAlteracaoEditado = _houveAlteracao;
 			foreach (MembroComite membroComite in membrosComite)
 			{
+				CopiarEntidade(membroComite);
 				try
 				{
-					// These calls overwrite _comite field by field. After VerificarErros, the
-					// record being edited holds the values of the last member checked.
+					// These calls overwrite _comite field by field, so each member is checked on a
+					// copy and the record being edited is put back after the loop.
 					AtribuirCpf(membroComite.PessoaMembro.IdentificacaoPessoa);
 				}
 				catch (Exception ex)
@@ -1333,6 +1336,8 @@ namespace Torvazo.Formularios.Negocios
 					listaValidadores.Add(validador);
 				}
 			}
+			_comite = comiteEditado;
+			_houveAlteracao = houveAlteracaoEditado;
 			return listaValidadores;
 		}
 		#endregion
