@@ -602,9 +602,13 @@ namespace Torvazo.Formularios.Negocios
                 _houveAlteracao = true;
             }
 
-            // Parsing uses the current thread culture, not Idioma.Cultura, so the decimal
-            // separator follows the machine settings; an empty value throws FormatException here.
-            _comite.PercParticipacaoReunioes = decimal.Parse(PercParticipacaoReunioes);
+            // Parsing uses Idioma.Cultura, like the date setters; an empty value is reported as
+            // not filled before parsing.
+            if (string.IsNullOrEmpty(PercParticipacaoReunioes))
+            {
+                throw new ValorInvalidoExcecao("CAMPO_NAO_PREENCHIDO");
+            }
+            _comite.PercParticipacaoReunioes = decimal.Parse(PercParticipacaoReunioes, Idioma.Cultura);
 
             if (string.IsNullOrEmpty(_comite.PercParticipacaoReunioes.ToString()))
             {
@@ -1250,10 +1254,9 @@ namespace Torvazo.Formularios.Negocios
                                     }
                                     else
                                     {
-                                        // lstCondenacao is compared with ==, which for List<T> is
-                                        // reference equality, so two deserialized members whose
-                                        // condenação lists hold equal items still count as
-                                        // different here unless both lists are null.
+                                        // lstCondenacao is compared item by item, so two
+                                        // deserialized members whose condenação lists hold equal
+                                        // items count as equal here.
                                         if (lstListaMembroComite[x].CodTipoCargo == lstListaMembroComite[z].CodTipoCargo
                                         && lstListaMembroComite[x].CodTipoComite == lstListaMembroComite[z].CodTipoComite
                                         && lstListaMembroComite[x].DataEleicao == lstListaMembroComite[z].DataEleicao
@@ -1270,7 +1273,7 @@ namespace Torvazo.Formularios.Negocios
                                         && lstListaMembroComite[x].QteMandatosConsecutivos == lstListaMembroComite[z].QteMandatosConsecutivos
                                         && lstListaMembroComite[x].PercParticipacaoReunioes == lstListaMembroComite[z].PercParticipacaoReunioes 
                                         && lstListaMembroComite[x].CodTipoAuditoria == lstListaMembroComite[z].CodTipoAuditoria
-                                        && lstListaMembroComite[x].lstCondenacao == lstListaMembroComite[z].lstCondenacao)
+                                        && CondenacoesIguais(lstListaMembroComite[x].lstCondenacao, lstListaMembroComite[z].lstCondenacao))
                                         {
                                             lstListaMembroComite.RemoveAt(z);
                                             x = -1;
@@ -1364,10 +1367,10 @@ namespace Torvazo.Formularios.Negocios
                                     // into DescricaoCargo, truncated to its first 100 characters
                                     // after trimming. For example, a 130-character text keeps
                                     // characters 0 through 99.
-                                    if (!string.IsNullOrEmpty(outroCargo) && outroCargo.Trim().Length > 100 )
+                                    if (!string.IsNullOrEmpty(outroCargo))
                                     {
                                         lstListaMembroComite[count].DescricaoOutroCargo = "";
-                                        lstListaMembroComite[count].DescricaoCargo = outroCargo.Trim().Substring(0, 100);
+                                        lstListaMembroComite[count].DescricaoCargo = outroCargo.Trim().Length > 100 ? outroCargo.Trim().Substring(0, 100) : outroCargo.Trim();
                                     }
                                     else
                                     {
@@ -1831,6 +1834,19 @@ namespace Torvazo.Formularios.Negocios
             IList<DetalheDominio> detalheDominios = dominiosNegocios.ListarDominios(Idioma.IdiomaConfigurado, versaoDominioAtual, versaoDominioRecursivo, tipoDominio, tipoDominioRecursivo, opcaoDominio);
             return (List<DetalheDominio>)detalheDominios;
         }
+        private static bool CondenacoesIguais(List<Condenacao> a, List<Condenacao> b)
+        {
+            if (a == null || b == null) return a == b;
+            if (a.Count != b.Count) return false;
+            for (int k = 0; k < a.Count; k++)
+            {
+                if (a[k].TipoCondenacao != b[k].TipoCondenacao
+                    || a[k].DescTipoCondenacao != b[k].DescTipoCondenacao
+                    || a[k].DescricaoCondenacao != b[k].DescricaoCondenacao) return false;
+            }
+            return true;
+        }
+
         /// <summary>
         /// Deletes the stored members of the document whose Numero is absent from the incoming
         /// list. New members with Numero 0 match nothing stored and so cause no deletion.
