@@ -112,7 +112,7 @@ namespace Torvazo.Formularios.Negocios
             if (_membro.Idade != idade) {
                 _houveAlteracao = true;
             }
-            if(idade == 0 || idade > 190)
+            if(idade != 0 && idade <= 190)
                 _membro.Idade = idade;
         }
         /// <summary>
