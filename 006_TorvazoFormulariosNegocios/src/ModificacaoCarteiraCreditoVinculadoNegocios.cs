@@ -145,6 +145,7 @@ namespace Torvazo.Formularios.Negocios
             GrupoQuadroCampoNegocios grupoBase = new GrupoQuadroCampoNegocios(tag.Substring(0, tag.Length - 1), _documento.NumeroSequencialDocumento);
 
             // Carregamento dos objetos base para validação
+            ModificacaoCarteiraCreditoVinculado entidadeAtual = _modificacaoCarteiraCreditoVinculado;
             _modificacaoCarteiraCreditoVinculado = new ModificacaoCarteiraCreditoVinculado();
 
             List<IdentificacaoRegistroErro> listaRegistrosErro = null;
@@ -184,6 +185,7 @@ namespace Torvazo.Formularios.Negocios
                 }
 
                 // Retorno dos erros
+                _modificacaoCarteiraCreditoVinculado = entidadeAtual;
                 return listaErros;
             }
             #endregion
@@ -191,8 +193,8 @@ namespace Torvazo.Formularios.Negocios
             #region Validação para campos carregados.
             // Each record is checked by passing its fields through the same Atribuir* setters the
             // screen uses. They write into the shared _modificacaoCarteiraCreditoVinculado and can
-            // set _houveAlteracao, so after this loop the current entity holds the last record's
-            // values.
+            // set _houveAlteracao; the current entity from before validation is restored after
+            // this loop.
             foreach (ModificacaoCarteiraCreditoVinculado entidade in _listaModificacaoCarteiraCreditoVinculado)
             {
                 listaRegistrosErro = new List<IdentificacaoRegistroErro>();
@@ -327,6 +329,7 @@ namespace Torvazo.Formularios.Negocios
             }
             #endregion
 
+            _modificacaoCarteiraCreditoVinculado = entidadeAtual;
             return listaErros;
         }
 
@@ -364,6 +367,7 @@ namespace Torvazo.Formularios.Negocios
                 // security are never saved under this one.
                 _listaModificacaoCarteiraCreditoVinculado = new List<ModificacaoCarteiraCreditoVinculado>();
                 _numeroIdentificacaoValorMobiliario = vlmo.NumeroIdentificacaoValorMobiliario;
+                _valorMobiliarioSecuritizadora.NumeroIdentificacaoValorMobiliario = vlmo.NumeroIdentificacaoValorMobiliario;
 
                 // Carregamento dos eventos alterações dos VMOs.
                 List<ArquivoImportacaoSecuritizadora> eventosModificacao = informacoesImportar.FindAll(a => vlmo.NumeroIdentificacaoValorMobiliario == a.NumeroIdentificacaoValorMobiliario);
