@@ -906,7 +906,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 // If the current format cannot be read, the file is read again in the older
                 // movement format together with its separate holdings file. Any failure here is
-                // swallowed, so the import can finish without error and without saving.
+                // passed on to the caller.
                 try
                 {
                     List<MovimentacaoValoresMobiliariosMantidosTesouraria> listaMovimentacao;
@@ -914,8 +914,9 @@ namespace Torvazo.Formularios.Negocios
 
                     listaValoresMobiliariosMantidosTesouraria = Serializador.DeserializarXml<List<ValorMobiliarioMantidoTesouraria>>(caminhoArquivoValoresMantidos);
 
-                    if (listaMovimentacao != null && listaMovimentacao.Count > 0)
+                    if (listaMovimentacao != null)
                     {
+                        this.listaMovimentacao = new List<MovimentacaoValoresMobiliariosMantidosTesouraria2016>();
 
                         foreach (MovimentacaoValoresMobiliariosMantidosTesouraria itemAntigo in listaMovimentacao)
                         {
@@ -942,7 +943,9 @@ namespace Torvazo.Formularios.Negocios
                     }
                 }
                 catch (Exception)
-                { }
+                {
+                    throw;
+                }
             }
 
 
@@ -995,6 +998,7 @@ namespace Torvazo.Formularios.Negocios
             }
 
 
+            int linhaSelecionadaAnterior = _linhaSelecionada;
             foreach (MovimentacaoValoresMobiliariosMantidosTesouraria2016 itemLista in listaMovimentacao)
             {
                 // Each row in turn becomes the current record because ValidarRegistroExistente
@@ -1024,8 +1028,9 @@ namespace Torvazo.Formularios.Negocios
                 try
                 {
                     registroNomeObjeto.Add(new IdentificacaoRegistroErro(codigoGrupoQuadro + "2_4", this.movimentacao.DescricaoValorMobiliario)); //CodigoPai_CodigoFilho	
-                    // Checks the row against the whole list for duplicates. No row is selected
-                    // here, so a row matching any other row is flagged.
+                    // Checks the row against the whole list for duplicates. The row itself is
+                    // treated as selected, so only a match with another row is flagged.
+                    _linhaSelecionada = listaMovimentacao.IndexOf(itemLista);
                     ValidarRegistroExistente();
                 }
                 catch (Exception Excecao)
@@ -1041,6 +1046,7 @@ namespace Torvazo.Formularios.Negocios
                 }
             }
 
+            _linhaSelecionada = linhaSelecionadaAnterior;
             return ListaErros;
         }
 
