@@ -831,6 +831,7 @@ namespace Torvazo.Formularios.Negocios
                 { 
                     this.AtualizarPendenciaDocumento(true, false, _documento.NumeroSequencialDocumento);
                 }
+                scope.Complete();
             }
         }
 
