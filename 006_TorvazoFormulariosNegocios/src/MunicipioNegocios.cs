@@ -169,7 +169,8 @@ namespace Torvazo.Formularios.Negocios
                         // The match ignores case, but the stored name is not trimmed here, unlike
                         // the comparisons above. The state code and the state's own auxiliary flag
                         // must also agree.
-                        if (outroMunicipio.NomeMunicipio.ToUpper() == municipio.NomeMunicipio.ToUpper()
+                        if (municipio.NomeMunicipio != null
+                            && outroMunicipio.NomeMunicipio.ToUpper() == municipio.NomeMunicipio.ToUpper()
                             && outroMunicipio.Estado.CodigoEstado == municipio.Estado.CodigoEstado
                             && outroMunicipio.Estado.IndicadorUtilizacaoTabelaAuxiliar == municipio.Estado.IndicadorUtilizacaoTabelaAuxiliar
                             && municipio.IndicadorUtilizacaoTabelaAuxiliar)
