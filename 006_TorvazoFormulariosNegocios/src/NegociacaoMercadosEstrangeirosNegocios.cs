@@ -114,14 +114,19 @@ namespace Torvazo.Formularios.Negocios
 
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
+            string caminhoCompleto = caminhoArquivo.Contains(".xml") ? caminhoArquivo : caminhoArquivo + "\\" + NOME_ARQUIVO_XML;
+            if (!File.Exists(caminhoCompleto) || Serializador.DeserializarXml<List<NegociacaoMercadosEstrangeiros>>(caminhoCompleto) == null)
+            {
+                return ImportarXml(caminhoArquivo, numeroSequencialDocto);
+            }
             // All rows of the document are deleted before the import, so this replaces the
             // section's content instead of merging with it.
             using (NegociacaoMercadosEstrangeirosDados dados = new NegociacaoMercadosEstrangeirosDados(Database, ASSINATURA))
             {
                 dados.ExcluirTodos(numeroSequencialDocto);
             }
-            // The deletion above is already committed when the import runs; if the file is absent
-            // the section is left empty.
+            // The deletion above is already committed when the import runs; an absent or
+            // unreadable file is detected before it and leaves the section untouched.
             return ImportarXml(caminhoArquivo, numeroSequencialDocto);
         }
 
@@ -762,7 +767,7 @@ namespace Torvazo.Formularios.Negocios
             }
 
             // A null description with the option false reaches this length check.
-            if (descricao.Length > 100)
+            if (descricao != null && descricao.Length > 100)
             {
                 throw new TamanhoInvalidoExcecao("TAMANHO_INVALIDO");
             }
@@ -784,7 +789,7 @@ namespace Torvazo.Formularios.Negocios
                 throw new ValorInvalidoExcecao("CAMPO_OBRIGATORIO");
             }
 
-            if (descricao.Length > 100)
+            if (descricao != null && descricao.Length > 100)
             {
                 throw new TamanhoInvalidoExcecao("TAMANHO_INVALIDO");
             }
@@ -806,7 +811,7 @@ namespace Torvazo.Formularios.Negocios
                 throw new ValorInvalidoExcecao("CAMPO_OBRIGATORIO");
             }
 
-            if (descricao.Length > 100)
+            if (descricao != null && descricao.Length > 100)
             {
                 throw new TamanhoInvalidoExcecao("TAMANHO_INVALIDO");
             }
@@ -828,7 +833,7 @@ namespace Torvazo.Formularios.Negocios
                 throw new ValorInvalidoExcecao("CAMPO_OBRIGATORIO");
             }
 
-            if (descricao.Length > 100)
+            if (descricao != null && descricao.Length > 100)
             {
                 throw new TamanhoInvalidoExcecao("TAMANHO_INVALIDO");
             }
