@@ -160,7 +160,7 @@ namespace Torvazo.Formularios.Negocios
         {
             using (DocumentoDados documentoDados = new DocumentoDados(Database, ASSINATURA_DOCUMENTO))
             {
-                documentoDados.AtualizarPendenciaDocumento(true, false, numeroSequencialDocumento);
+                documentoDados.AtualizarPendenciaDocumento(pendente, arquivoValido, numeroSequencialDocumento);
             }
         }
 
