@@ -454,13 +454,16 @@ namespace Torvazo.Formularios.Negocios
                         quadroNegocio.RetornaExcecao(codigoQuadro, TipoVerificacaoErro.Exclusao), "Nivel Endividamento Emissor", codigoQuadro));
             }
             Int32 contNivelEndividamentoEmissor = 0;
+            NivelEndividamentoEmissor nivelEndividamentoEmissorAtual = _nivelEndividamentoEmissor;
+            Int32 linhaSelecionadaAtual = _linhaSelecionada;
 
             foreach (NivelEndividamentoEmissor item in _nivelEndividamentoEmissorList)
             {
 
-                // Each entry is validated as an update at its own position. This leaves the
-                // selected line and the current entry changed once the method returns.
+                // Each entry is validated as an update at its own position, on a separate entry;
+                // the selected line and the current entry are restored after the loop.
                 _linhaSelecionada = contNivelEndividamentoEmissor; //seta para validar como atualização
+                _nivelEndividamentoEmissor = new NivelEndividamentoEmissor();
                 try
                 {
                     this.AtribuirExercicioSocial(item.ExercicioSocial);
@@ -538,6 +541,8 @@ namespace Torvazo.Formularios.Negocios
                 }
                 contNivelEndividamentoEmissor += 1;
             }
+            _nivelEndividamentoEmissor = nivelEndividamentoEmissorAtual;
+            _linhaSelecionada = linhaSelecionadaAtual;
             return lstValidador;
         }
         #endregion
