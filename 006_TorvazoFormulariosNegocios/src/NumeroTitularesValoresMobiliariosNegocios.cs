@@ -344,10 +344,12 @@ namespace Torvazo.Formularios.Negocios
                 // comma as decimal mark; under a dot-decimal culture this turns "1.5" into "1,5",
                 // which may parse as fifteen or fail.
                 quantidadeValor = quantidadeValor.Replace(".", ",");
-                // A failed parse leaves zero, and zero skips the length check, so non-numeric text
-                // is accepted here and stored as zero without any error.
-                decimal.TryParse(quantidadeValor, out valorTemp);
-                if (valorTemp != decimal.Zero)
+                // A failed parse reports VALOR_INVALIDO; a parsed zero skips the length check.
+                if (!decimal.TryParse(quantidadeValor, out valorTemp))
+                {
+                    erro = "VALOR_INVALIDO";
+                }
+                else if (valorTemp != decimal.Zero)
                 {
                     // Splitting on a comma assumes the current culture formats decimals with a
                     // comma; with a dot separator the whole number, fraction included, is measured
