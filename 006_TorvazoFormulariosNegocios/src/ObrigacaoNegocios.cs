@@ -140,6 +140,9 @@ namespace Torvazo.Formularios.Negocios
         {
             // Deletes this document's rows before importing; ImportarXml saves right after, so the
             // document's rows end up being those of the file.
+            string caminhoVerificado = caminhoArquivo.Contains(".xml") ? caminhoArquivo : caminhoArquivo + "\\" + NOME_ARQUIVO_XML;
+            if (Serializador.DeserializarXml<List<Divida>>(caminhoVerificado) == null)
+                throw new ValorInvalidoExcecao("AUDITOR_NAO_IMPORTADO_VAZIO");
             using (ObrigacaoDados dados = new ObrigacaoDados(Database, ASSINATURA))
             {
                 Divida divida = new Divida();
@@ -173,7 +176,7 @@ namespace Torvazo.Formularios.Negocios
             tagCampo = a.SelecionarDadosGrupoQuadro(_documento.NumeroSequencialDocumento, _documento.CodigoTipoDocumento, "FormularioObrigacao");
             GrupoQuadroCampoNegocios grupoQuadroCampoNegocios = new GrupoQuadroCampoNegocios(tagCampo, _documento.NumeroSequencialDocumento);
 
-            if (_listaObrigacoes.Count <= 0)
+            if (_listaObrigacoes.Count + (_listaObrigacoesPorExercicioSocial == null ? 0 : _listaObrigacoesPorExercicioSocial.Count) <= 0)
             {
                 try
                 {
@@ -195,9 +198,13 @@ namespace Torvazo.Formularios.Negocios
             // the per-year list.
             List<Divida> _tempObrigacoesPorExercicioSocial = new List<Divida>();
             _tempObrigacoesPorExercicioSocial.AddRange(_listaObrigacoes);
+            if (_listaObrigacoesPorExercicioSocial != null)
+                _tempObrigacoesPorExercicioSocial.AddRange(_listaObrigacoesPorExercicioSocial);
+            Divida obrigacaoEmEdicao = _obrigacao;
             for (int i = 0; i < _tempObrigacoesPorExercicioSocial.Count; i++)
             {
                 Divida obrigacao = _tempObrigacoesPorExercicioSocial[i];
+                _obrigacao = obrigacao;
                 if (_ExercicioSocialSelecionado.NumeroExercicioSocial != obrigacao.ExercicioSocial.NumeroExercicioSocial)
                 {
                     this.SelecionarPorExercicioSocial(obrigacao.ExercicioSocial);
@@ -205,8 +212,8 @@ namespace Torvazo.Formularios.Negocios
 
                 try
                 {
-                    // The setters write into _obrigacao, the row being edited, so validation
-                    // overwrites its type, guarantee and values with each checked row in turn.
+                    // The setters write into _obrigacao, which points at the checked row itself
+                    // during validation; the row being edited is restored afterwards.
                     this.AtribuirCodigoTipoObrigacao(obrigacao.CodigoTipoObrigacao);
                 }
                 catch (Exception ex)
@@ -309,6 +316,7 @@ namespace Torvazo.Formularios.Negocios
                 }
 
             }
+            _obrigacao = obrigacaoEmEdicao;
             _estaValidando = false;
             return validadores;
         }
