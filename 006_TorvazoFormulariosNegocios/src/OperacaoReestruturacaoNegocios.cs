@@ -314,6 +314,7 @@ namespace Torvazo.Formularios.Negocios
             ArvoreGrupoQuadroCampoSubCampoNegocios arvoreGrupoQuadroCampoSubCampoNegocios = new ArvoreGrupoQuadroCampoSubCampoNegocios();
             tagGrupoQuadro = arvoreGrupoQuadroCampoSubCampoNegocios.SelecionarDadosGrupoQuadro(_documento.NumeroSequencialDocumento, _documento.CodigoTipoDocumento, "FormularioOperacaoReestruturacaoFRE");
             GrupoQuadroCampoNegocios negociosTrata = new GrupoQuadroCampoNegocios(tagGrupoQuadro, _documento.NumeroSequencialDocumento);
+            OperacaoReestruturacao cloneAnterior = _cloneEntidadeSelecionada;
 
             if (this._lista.Count > 0)
             {
@@ -321,8 +322,7 @@ namespace Torvazo.Formularios.Negocios
                 {
                     // Each item becomes the selected clone in turn, because
                     // ValidarOutroEventoSocietario reads UtilizacaoOutroEventoSocietario from that
-                    // field. After this loop the selection points at the last list item, not a
-                    // copy.
+                    // field. The previous selection is restored after the loop.
                     _cloneEntidadeSelecionada = this._lista[i];
 
                     try
@@ -375,6 +375,7 @@ namespace Torvazo.Formularios.Negocios
                         listaInformacoesService.Add(informacao);
                     }
                 }
+                _cloneEntidadeSelecionada = cloneAnterior;
             }
             else
             {
@@ -616,11 +617,14 @@ namespace Torvazo.Formularios.Negocios
 
                 listaOperacaoReestruturacao = Serializador.DeserializarXml<List<OperacaoReestruturacao>>(caminhoArquivo);
 
-                // When deserialization returns null the existing list is kept, but the loop below
-                // then iterates null and throws.
+                // When deserialization returns null the import stops with an empty-import error.
                 if (listaOperacaoReestruturacao != null)
                 {
                     _lista = new List<OperacaoReestruturacao>();
+                }
+                else
+                {
+                    throw new ValorInvalidoExcecao("OPERACAO_REESTRUTURACAO_NAO_IMPORTADO_VAZIO");
                 }
 
                 foreach (OperacaoReestruturacao opRe in listaOperacaoReestruturacao)
@@ -675,6 +679,9 @@ namespace Torvazo.Formularios.Negocios
 
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
+            string caminhoVerificado = caminhoArquivo.Contains(".xml") ? caminhoArquivo : caminhoArquivo + "\\" + NOME_ARQUIVO_XML;
+            if (Serializador.DeserializarXml<List<OperacaoReestruturacao>>(caminhoVerificado) == null)
+                throw new ValorInvalidoExcecao("OPERACAO_REESTRUTURACAO_NAO_IMPORTADO_VAZIO");
             using (OperacaoReestruturacaoDados opReEventoSocietarioDados = new OperacaoReestruturacaoDados(Database, ASSINATURA))
             {
                 // All existing entries of the document are removed first, so importing a section
