@@ -76,7 +76,10 @@ namespace Torvazo.Formularios.Negocios
             _numeroSequencialDocumento = _documento.NumeroSequencialDocumento;
             Documento = _documento;            
 
-            VerificaVersaoSistemaParaAtribuirLista();
+            if (onlyEnet)
+                _outrosValoresList.AddRange(this.Listar(_documento.NumeroSequencialDocumento, onlyEnet));
+            else
+                VerificaVersaoSistemaParaAtribuirLista();
         }
 
         public OutrosValoresMobiliariosEmitidos2016Negocios(long numero)
@@ -625,7 +628,8 @@ namespace Torvazo.Formularios.Negocios
                 // Dots are turned into commas before parsing, so "1.5" and "1,5" parse alike under
                 // a culture whose decimal separator is a comma.
                 quantidadeValor = quantidadeValor.Replace(".", ",");
-                Decimal.TryParse(quantidadeValor, out valorTemp);
+                if (!Decimal.TryParse(quantidadeValor, out valorTemp))
+                    validaExcecao = "VALOR_INVALIDO";
                 // Zero skips the length check because it can never exceed the limit.
                 if (valorTemp != Decimal.Zero)
                 {
@@ -1128,11 +1132,14 @@ namespace Torvazo.Formularios.Negocios
 
         public override object ImportarXmlQuadro(String caminhoArquivo, Int64 numeroSequencialDocto)
         {
+            String caminhoLeitura = caminhoArquivo.Contains(".xml") ? caminhoArquivo : caminhoArquivo + "\\" + NOME_ARQUIVO_XML;
+            if (Serializador.DeserializarXml<List<OutrosValoresMobiliariosEmitidos>>(caminhoLeitura) == null)
+                throw new ValorInvalidoExcecao("OBJETO_DESERIALIZADO_VAZIO");
 
             using (OutrosValoresMobiliariosEmitidosDados dadosQtdAcoesFormularioItem = new OutrosValoresMobiliariosEmitidosDados(Database, ASSINATURA))
             {
-                // Existing rows of the document are deleted before the file is read; if the import
-                // then throws, this deletion is not reversed here.
+                // Existing rows of the document are deleted only after the file has been read;
+                // if saving then throws, this deletion is not reversed here.
                 dadosQtdAcoesFormularioItem.Excluir(numeroSequencialDocto);
 
             }
