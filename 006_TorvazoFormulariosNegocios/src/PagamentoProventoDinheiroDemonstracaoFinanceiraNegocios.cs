@@ -764,8 +764,13 @@ namespace Torvazo.Formularios.Negocios
 
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
-            // All rows of the target document are removed first so the import replaces the section
-            // rather than adding to it.
+            // The file is read first; once it is readable and not empty, all rows of the target
+            // document are removed so the import replaces the section rather than adding to it.
+            string caminhoVerificacao = caminhoArquivo.Contains(".xml") ? caminhoArquivo : caminhoArquivo + "\\" + NOME_ARQUIVO_XML;
+            if (Serializador.DeserializarXml<List<PagamentoProventoDinheiroDemonstracaoFinanceira>>(caminhoVerificacao) == null)
+            {
+                throw new ValorInvalidoExcecao("AUDITOR_NAO_IMPORTADO_VAZIO");
+            }
             new PagamentoProventoDinheiroDemonstracaoFinanceiraDados(Database, ASSINATURA_PROVENTO_DINHEIRO).Excluir(numeroSequencialDocto);
             return ImportarXml(caminhoArquivo, numeroSequencialDocto);
         }
@@ -974,7 +979,7 @@ namespace Torvazo.Formularios.Negocios
                     {
                         // A date of DateTime.MinValue is formatted to text and parsed back, giving
                         // MinValue again and hitting the "not filled" branch.
-                        AtribuirDataAprovacaoProvento(provento.DataAprovacaoProvento.ToString("dd/MM/yyyy"));
+                        AtribuirDataAprovacaoProvento(provento.DataAprovacaoProvento.ToString("d", Entidades.Idioma.Cultura));
                     }
                     catch (ValorInvalidoExcecao excecao)
                     {
