@@ -54,16 +54,15 @@ namespace Torvazo.Formularios.Negocios
                 {
                     // The exact comparison uses the untrimmed name, and both sides are
                     // upper-cased, so case never matters. A name with outer spaces can still match
-                    // through the substring test below.
+                    // through the trimmed test below.
                     if (p.NomePais.ToUpper() == pais.NomePais.ToUpper())
                     {
                         return p;
                     }
 
-                    // The trimmed name is matched as a substring, so "bras" also returns an
-                    // existing "BRASIL". Only the first country in domain-list order is returned,
-                    // so a short name can reuse a country that was not intended.
-                    if (p.NomePais.ToUpper().Contains(pais.NomePais.Trim().ToUpper()))
+                    // The trimmed names are compared as whole names, so outer spaces never matter.
+                    // Only the first country in domain-list order is returned.
+                    if (p.NomePais.Trim().ToUpper() == pais.NomePais.Trim().ToUpper())
                         return p;
                 }
                 return dados.Salvar(pais);
