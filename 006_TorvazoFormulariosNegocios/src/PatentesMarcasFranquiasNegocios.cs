@@ -657,12 +657,14 @@ namespace Torvazo.Formularios.Negocios
             }
             #endregion
 
-            // Each entity is checked by calling the Atribuir methods, which write into the current
-            // selected copy and throw on the first failed rule. This yields at most one error per
+            // Each entity is checked by calling the Atribuir methods, which write into a temporary
+            // copy of the entity and throw on the first failed rule. This yields at most one error per
             // field per entity.
+            PatentesMarcasFranquias cloneEmEdicao = _cloneEntidadeSelecionada;
             for (int i = 0; i < _lista.Count; i++)
             {
                 PatentesMarcasFranquias entidade = _lista[i];
+                _cloneEntidadeSelecionada = ClonarEntidade(entidade);
 
                 #region Ativo
 
@@ -819,6 +821,7 @@ namespace Torvazo.Formularios.Negocios
 
                 #endregion Territorio
             }
+            _cloneEntidadeSelecionada = cloneEmEdicao;
 
             return listaErros;
         }
