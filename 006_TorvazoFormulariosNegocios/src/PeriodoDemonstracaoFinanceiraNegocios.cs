@@ -891,10 +891,9 @@ namespace Torvazo.Formularios.Negocios
                throw new ValorInvalidoExcecao("CAMPO_OBRIGATORIO");
             }
 
-            // The end of the last fiscal year must not be earlier than 31/12/2010. This literal
-            // has the day first. Convert.ToDateTime uses the thread culture, so under a culture
-            // with the month first it throws FormatException instead of failing validation.
-            if (_dataFimUltimoDfp < System.Convert.ToDateTime("31/12/2010"))
+            // The end of the last fiscal year must not be earlier than 31/12/2010. The cutoff is
+            // built from its year, month and day, so it does not depend on the thread culture.
+            if (_dataFimUltimoDfp < new DateTime(2010, 12, 31))
             {
                throw new ValorInvalidoExcecao("MENSAGEM_DATA_CORTE");
             }
