@@ -53,7 +53,6 @@ namespace Torvazo.Formularios.Negocios
 
             FormularioSecuritizadoraNegocios formulario = new FormularioSecuritizadoraNegocios();
             _formularioSecuritizadora = formulario.Selecionar(numeroSequencialDocumento);
-            _documento = _formularioSecuritizadora.Documento;
 
             // A null result from the data layer becomes an empty list below, so later code can
             // loop over it without a null check.
@@ -64,6 +63,8 @@ namespace Torvazo.Formularios.Negocios
 
             if (_formularioSecuritizadora == null)
                 _formularioSecuritizadora = new FormularioSecuritizadora();
+
+            _documento = _formularioSecuritizadora.Documento;
 
             // Period rows are matched by NumeroIdentificacaoPeriodo. If two rows share an
             // identifier, the last one read wins. Rows with any other identifier stay in the list
@@ -386,6 +387,7 @@ namespace Torvazo.Formularios.Negocios
                 if (_dataInicioExercicioSocialInformacao != new DateTime())
                 {
                     _houveAlteracao = true;
+                    LimparInicioPeriodo((int)PeriodosFSE.ExercicioSocialInformacao);
                 }
 
                 _dataInicioExercicioSocialInformacao = new DateTime();
@@ -480,6 +482,7 @@ namespace Torvazo.Formularios.Negocios
                 if (_dataInicioTrimestreInformacao != new DateTime())
                 {
                     _houveAlteracao = true;
+                    LimparInicioPeriodo((int)PeriodosFSE.TrimestreInformacao);
                 }
 
                 _dataInicioTrimestreInformacao = new DateTime();
@@ -580,6 +583,7 @@ namespace Torvazo.Formularios.Negocios
                 if (_dataInicioAcumuladoInformacao != new DateTime())
                 {
                     _houveAlteracao = true;
+                    LimparInicioPeriodo((int)PeriodosFSE.AcumuladoInformacao);
                 }
 
                 _dataInicioAcumuladoInformacao = new DateTime();
@@ -656,6 +660,24 @@ namespace Torvazo.Formularios.Negocios
                 _dataTerminoAcumuladoInformacao = new DateTime();
 
                 throw new ValorInvalidoExcecao("PREENCHER_DATAS_PERIODO");
+            }
+        }
+
+        /// <summary>
+        /// Clears the start date of list entries for the given period, so Salvar deletes the
+        /// stored row instead of updating it with the old dates.
+        /// </summary>
+        private void LimparInicioPeriodo(int numeroIdentificacaoPeriodo)
+        {
+            if (_periodosFSE == null)
+                return;
+
+            foreach (PeriodoSecuritizadora item in _periodosFSE)
+            {
+                if (item.NumeroIdentificacaoPeriodo == numeroIdentificacaoPeriodo)
+                {
+                    item.DataInicio = new DateTime();
+                }
             }
         }
 
