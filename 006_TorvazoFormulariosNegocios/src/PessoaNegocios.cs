@@ -405,7 +405,7 @@ namespace Torvazo.Formularios.Negocios
                     if (pessoaEncontrada != null)
                     {
                         _pessoasSelecionadas.Add(pessoaEncontrada);
-                        _pessoas.Add(_pessoa);
+                        _pessoas.Add(pessoaEncontrada);
                     }
                     else
                     {
@@ -508,14 +508,14 @@ namespace Torvazo.Formularios.Negocios
                 pessoa = Serializador.DeserializarXml<Pessoa>(caminhoArquivo);
                 if (pessoa != null)
                 {
-                    // The values are applied in this order, so the identification is checked
-                    // against the current type before the imported type is set. Any validation
+                    // The values are applied in this order, so the imported type is set before
+                    // the identification is checked against it. Any validation
                     // failure is thrown to the caller. The method always returns null, and the
                     // imported data ends up in this instance's current entity.
                     AtribuirNumeroPessoa(pessoa.NumeroPessoa);
                     AtribuirNomePessoa(pessoa.NomePessoa);
-                    AtribuirCpfCnpj(pessoa.IdentificacaoPessoa);
                     AtribuirTipo(pessoa.TipoPessoa);
+                    AtribuirCpfCnpj(pessoa.IdentificacaoPessoa);
                 }
                 return null;
             }
