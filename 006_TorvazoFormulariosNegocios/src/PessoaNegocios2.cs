@@ -97,8 +97,7 @@ namespace Torvazo.Formularios.Negocios
         /// <returns></returns>
         public Pessoa SelecionarPessoa(int numeroPessoa)
         {
-            // Found or not, the result is appended to _pessoas, so an entry already in the list is
-            // added again each time it is looked up.
+            // The result is appended to _pessoas only when it is not already in the list.
             Pessoa pessoa = _pessoas.Find(p => p.NumeroPessoa == numeroPessoa);
 
             if (pessoa == null)
@@ -110,7 +109,7 @@ namespace Torvazo.Formularios.Negocios
             }
             
 
-            if (pessoa != null)
+            if (pessoa != null && !_pessoas.Contains(pessoa))
             {
                 _pessoas.Add(pessoa);
             }
@@ -138,7 +137,7 @@ namespace Torvazo.Formularios.Negocios
             }
             
 
-            if (pessoa != null)
+            if (pessoa != null && !_pessoas.Contains(pessoa))
             {
                 _pessoas.Add(pessoa);
             }
@@ -213,8 +212,7 @@ namespace Torvazo.Formularios.Negocios
             try
             {
                 // The imported list replaces _pessoas but not _pessoasCache, so imported entries
-                // with numbers are not updated by Salvar unless the same numbers are already
-                // cached.
+                // with numbers that are not cached are always updated by Salvar.
                 _pessoas = Serializador.DeserializarXml<List<Pessoa>>(caminhoArquivo);
             }
             catch (Exception)
@@ -275,8 +273,12 @@ namespace Torvazo.Formularios.Negocios
                             Pessoa pessoaCache = _pessoasCache.Find(p => pessoa.NumeroPessoa == p.NumeroPessoa);
 
                             // An entry with a number but no cached copy, for example one added by
-                            // SelectionarPessoa or ImportarXml, is neither inserted nor updated.
-                            if (pessoaCache != null)
+                            // SelectionarPessoa or ImportarXml, is always updated.
+                            if (pessoaCache == null)
+                            {
+                                dados.Atualizar(pessoa);
+                            }
+                            else
                             {
                                 // Each field check ends in continue, so Atualizar runs at most
                                 // once per entry however many fields differ.
@@ -293,9 +295,8 @@ namespace Torvazo.Formularios.Negocios
                                 }
 
                                 // Any entry whose ListaCondenacao has items is updated even if
-                                // nothing else changed. The Count is read before the null test, so
-                                // a null list throws here.
-                                if ((pessoaCache.DataNascimento != pessoa.DataNascimento) || !(pessoa.ListaCondenacao.Count <= 0 || pessoa.ListaCondenacao == null))
+                                // nothing else changed. A null list counts as empty.
+                                if ((pessoaCache.DataNascimento != pessoa.DataNascimento) || !(pessoa.ListaCondenacao == null || pessoa.ListaCondenacao.Count <= 0))
                                 {
                                     dados.Atualizar(pessoa);
                                     continue;
