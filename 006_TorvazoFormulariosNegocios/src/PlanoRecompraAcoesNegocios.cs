@@ -188,7 +188,7 @@ namespace Torvazo.Formularios.Negocios
             get
             {
                 if (_listaHistoricoPlanoRecompra == null)
-                    ListarPlanosRecompra();
+                    _listaHistoricoPlanoRecompra = new List<HistoricoPlanoRecompra>(ListarPlanosRecompra());
                 return _listaHistoricoPlanoRecompra;
             }
         }
@@ -450,15 +450,16 @@ namespace Torvazo.Formularios.Negocios
             // Parsed with the configured culture. For example, the string "1234" gives document
             // 1234.
             long numeroSequencialDocto = Int64.Parse(parametros[0].ToString(), Idioma.Cultura);
-            _listaHistoricoPlanoRecompra = new List<HistoricoPlanoRecompra>();
+            List<HistoricoPlanoRecompra> listaImportada = new List<HistoricoPlanoRecompra>();
             try
             {
                 // The deserialized list replaces the in-memory plans before saving. An empty file
                 // yields a null list and the import is refused.
-                _listaHistoricoPlanoRecompra = Serializador.DeserializarXml<List<HistoricoPlanoRecompra>>(caminhoArquivo);
+                listaImportada = Serializador.DeserializarXml<List<HistoricoPlanoRecompra>>(caminhoArquivo);
 
-                if (_listaHistoricoPlanoRecompra != null)
+                if (listaImportada != null)
                 {
+                    _listaHistoricoPlanoRecompra = listaImportada;
                     _numeroSequencialDocumento = numeroSequencialDocto;
                     // Salvar deletes the document's stored plans and inserts the imported ones in
                     // one transaction.
@@ -1729,8 +1730,8 @@ namespace Torvazo.Formularios.Negocios
             _indexAcoes = indexAcoes;
             if (!(indexAcoes < 0))
             {
-                if (_listaHistoricoPlanoRecompra.Count > 0
-                    && _listaHistoricoPlanoRecompra[_indexPlano].HistoricosPlanosRecompraClasseEspecieAcao.Count > 0)
+                if (_indexPlano >= 0 && _listaHistoricoPlanoRecompra.Count > _indexPlano
+                    && _listaHistoricoPlanoRecompra[_indexPlano].HistoricosPlanosRecompraClasseEspecieAcao.Count > indexAcoes)
                 {
                     _historicoPlanoRecompraClasseEspecieAcao =
                         _listaHistoricoPlanoRecompra[_indexPlano].HistoricosPlanosRecompraClasseEspecieAcao[indexAcoes];
