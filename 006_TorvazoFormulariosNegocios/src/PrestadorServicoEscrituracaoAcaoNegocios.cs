@@ -180,8 +180,15 @@ namespace Torvazo.Formularios.Negocios
                             // The state is looked up by its code and the address's country code,
                             // so the country has to be resolved first.
                             estado = estadoNegocios.RecuperarEstado(end.SiglaUnidadeFederativa.CodigoEstado, end.CodigoPais.CodigoPais);
-                            end.SiglaUnidadeFederativa.NomeEstado = estado.NomeEstado;
-                            end.SiglaUnidadeFederativa.SiglaEstado = estado.SiglaEstado;
+                            if (estado != null)
+                            {
+                                end.SiglaUnidadeFederativa.NomeEstado = estado.NomeEstado;
+                                end.SiglaUnidadeFederativa.SiglaEstado = estado.SiglaEstado;
+                            }
+                            else
+                            {
+                                end.SiglaUnidadeFederativa = new Estado();
+                            }
                         }
 
                         #endregion
@@ -210,7 +217,14 @@ namespace Torvazo.Formularios.Negocios
                             // block, which may have replaced SiglaUnidadeFederativa with a blank
                             // Estado.
                             municipio = municipioNegocios.RecuperarMunicipio(end.CodigoCidade.CodigoMunicipio, end.SiglaUnidadeFederativa.CodigoEstado);
-                            end.CodigoCidade.NomeMunicipio = municipio.NomeMunicipio;
+                            if (municipio != null)
+                            {
+                                end.CodigoCidade.NomeMunicipio = municipio.NomeMunicipio;
+                            }
+                            else
+                            {
+                                end.CodigoCidade = new Municipio();
+                            }
                         }
 
                         #endregion
@@ -431,10 +445,12 @@ namespace Torvazo.Formularios.Negocios
                 throw new ValorInvalidoExcecao("CAMPO_NAO_PREENCHIDO");
             }
 
+            List<EnderecoPrestadorServicoEscrituracaoAcao> enderecosCopia = new List<EnderecoPrestadorServicoEscrituracaoAcao>(enderecosPrestadorServicoEscrituracaoAcao);
+
             //limpar a lista de endereco que carrega no caso de alteracao
             _prestadorServicoEscrituracaoAcao.EnderecosPrestadorServicoEscrituracaoAcao.Clear();
 
-            foreach (EnderecoPrestadorServicoEscrituracaoAcao enderecoPrestadorServicoEscrituracaoAcao in enderecosPrestadorServicoEscrituracaoAcao)
+            foreach (EnderecoPrestadorServicoEscrituracaoAcao enderecoPrestadorServicoEscrituracaoAcao in enderecosCopia)
             {
                 _prestadorServicoEscrituracaoAcao.AdicionarEndereco(enderecoPrestadorServicoEscrituracaoAcao);
             }
@@ -1501,8 +1517,8 @@ namespace Torvazo.Formularios.Negocios
         /// Builds the validation list for the section. Each provider is replayed through the same
         /// setters the screen uses, and its exceptions become Condicional or Bloqueante messages
         /// keyed by the form's codes. A blank value usually gives Condicional and a bad value gives
-        /// Bloqueante. Side effect: the setters overwrite _linhaSelecionada and the selected
-        /// provider's fields and addresses.
+        /// Bloqueante. Each provider is selected in turn while its setters run, and the previous
+        /// selection is restored at the end.
         /// </summary>
         public override IList<Validador> VerificarErros()
         {
@@ -1535,6 +1551,8 @@ namespace Torvazo.Formularios.Negocios
                 return validador;
             }
 
+            int linhaSelecionadaAnterior = _linhaSelecionada;
+            PrestadorServicoEscrituracaoAcao prestadorSelecionadoAnterior = _prestadorServicoEscrituracaoAcao;
             int indice = 0;
             bool existeAberto = false;
             foreach (PrestadorServicoEscrituracaoAcao prestadorServicoEscrituracaoAcao in _prestadoresServicoEscrituracaoAcao)
@@ -1542,6 +1560,7 @@ namespace Torvazo.Formularios.Negocios
                 // Setting the row before the setters run makes the overlap checks inside them skip
                 // this provider's own entry.
                 _linhaSelecionada = indice;
+                _prestadorServicoEscrituracaoAcao = prestadorServicoEscrituracaoAcao;
 
                 if (_indicadorExistePrestador)
                 {
@@ -1921,6 +1940,9 @@ namespace Torvazo.Formularios.Negocios
 
                 indice++;
             }
+
+            _linhaSelecionada = linhaSelecionadaAnterior;
+            _prestadorServicoEscrituracaoAcao = prestadorSelecionadoAnterior;
 
             if (_prestadoresServicoEscrituracaoAcao != null &&
                 _prestadoresServicoEscrituracaoAcao.Count > 0 &&
