@@ -194,12 +194,13 @@ namespace Torvazo.Formularios.Negocios
 						{
 							foreach (ProcessoJudicial processoJudicialExclusao in _processosJudiciaisExclusao)
 							{
-								// A record typed back in with the same document and procedure
+								// A record typed back in with the same document and nonzero procedure
 								// number as one removed in this session is marked Encontrado and
 								// is not added. The loop below skips Encontrado records, so no
 								// insert or update is issued for it.
 								if (processoJudicialExclusao.Documento.NumeroSequencialDocumento ==
 								    _processoJudicial.Documento.NumeroSequencialDocumento &&
+								    _processoJudicial.NumeroIdentificacaoProcedimentoJudicial != 0 &&
 								    processoJudicialExclusao.NumeroIdentificacaoProcedimentoJudicial == _processoJudicial.NumeroIdentificacaoProcedimentoJudicial)
 								{
 									existeExclusao = true;
@@ -1319,8 +1320,12 @@ namespace Torvazo.Formularios.Negocios
 				}	
 			}
 
-			// Side effect: each setter below writes into _processoJudicial and sets the change
-			// flags, so the screen entity holds the last record's values when this returns.
+			// Each setter below writes into a scratch _processoJudicial and sets the change
+			// flags; the screen entity and flags are restored when the loop ends.
+			var processoJudicialTela = _processoJudicial;
+			var houveAlteracaoTela = _houveAlteracao;
+			var alterarAntesFecharTela = _alterarAntesFechar;
+			_processoJudicial = new ProcessoJudicial();
 			foreach (var processo in _processosJudiciais)
 			{
 				identificacoes = new List<IdentificacaoRegistroErro>();
@@ -1619,6 +1624,10 @@ namespace Torvazo.Formularios.Negocios
 					listaValidadors.Add(validador);
 				}
 			}
+
+			_processoJudicial = processoJudicialTela;
+			_houveAlteracao = houveAlteracaoTela;
+			_alterarAntesFechar = alterarAntesFecharTela;
 
 			return listaValidadors;
 		}
