@@ -207,7 +207,12 @@ namespace Torvazo.Formularios.Negocios
                             // Atualizar rather than Inserir: the loop below checks the database
                             // and falls back to insert if no row exists yet.
                             _processoJudicialParteContrariaAdministrador.TipoAcaoRealizada = TipoAcaoRealizada.Atualizar;
-                            _processosJudiciaisParteContrariaAdministrador.Add(_processoJudicialParteContrariaAdministrador);
+                            if (_indexSelecionado < 0 || _indexSelecionado >= _processosJudiciaisParteContrariaAdministrador.Count ||
+                                !Object.ReferenceEquals(_processosJudiciaisParteContrariaAdministrador[_indexSelecionado], _processoJudicialParteContrariaAdministrador))
+                            {
+                                _processosJudiciaisParteContrariaAdministrador.Add(_processoJudicialParteContrariaAdministrador);
+                            }
+                            _alterarAntesFechar = false;
                         }
                     }
                 }
@@ -1493,6 +1498,12 @@ namespace Torvazo.Formularios.Negocios
                 }
             }
 
+            ProcessoJudicialParteContrariaAdministrador processoJudicialEmEdicao = _processoJudicialParteContrariaAdministrador;
+            bool houveAlteracaoAnterior = _houveAlteracao;
+            bool alterarAntesFecharAnterior = _alterarAntesFechar;
+            bool primeiroAcessoAnterior = _primeiroAcesso;
+            _processoJudicialParteContrariaAdministrador = new ProcessoJudicialParteContrariaAdministrador();
+
             foreach (ProcessoJudicialParteContrariaAdministrador processoJudicialPJContrariaAdministrador in _processosJudiciaisParteContrariaAdministrador)
             {
                 // A new identification list is built for each record, so every error from this
@@ -1826,6 +1837,11 @@ namespace Torvazo.Formularios.Negocios
                     listaErros.Add(erro);
                 }
             }
+
+            _processoJudicialParteContrariaAdministrador = processoJudicialEmEdicao;
+            _houveAlteracao = houveAlteracaoAnterior;
+            _alterarAntesFechar = alterarAntesFecharAnterior;
+            _primeiroAcesso = primeiroAcessoAnterior;
 
             return listaErros;
         }
