@@ -1078,8 +1078,11 @@ namespace Torvazo.Formularios.Negocios
                 // Errors are tied to their row by the deliberation date, formatted as dd/MM/yyyy.
                 listaErros.Add(new IdentificacaoRegistroErro(tag + "1", historico.DataDeliberacao.ToString("dd/MM/yyyy")));
 
+                HistoricoReducaoCapitalEmissor historicoSelecionado = _historicoReducaoCapitalEmissor;
+                _historicoReducaoCapitalEmissor = historico;
                 try { AtribuirDataReducaoCapital(historico.DataReducaoCapital); }
                 catch (Exception ex) { if (historico.DataReducaoCapital == DateTime.MinValue) { validadorErros.Add(new Validador(ex.Message, grupoQuadroCampoNegocios.RetornaExcecao(tag + "2", TipoVerificacaoErro.NaoPodeSerNulo), "ReducaoCapitalEmissor", tag + "2", listaErros)); } else { validadorErros.Add(new Validador(ex.Message, grupoQuadroCampoNegocios.RetornaExcecao(tag + "2", TipoVerificacaoErro.FormatoInvalido), "ReducaoCapitalEmissor", tag + "2", listaErros)); } }
+                _historicoReducaoCapitalEmissor = historicoSelecionado;
 
                 try { AtribuirValorTotalReducaoCapital(historico.ValorTotalReducaoCapital); }
                 catch (Exception ex) { if (historico.ValorTotalReducaoCapital == 0) { validadorErros.Add(new Validador(ex.Message, grupoQuadroCampoNegocios.RetornaExcecao(tag + "3", TipoVerificacaoErro.NaoPodeSerNulo), "ReducaoCapitalEmissor", tag + "3", listaErros)); } else { validadorErros.Add(new Validador(ex.Message, grupoQuadroCampoNegocios.RetornaExcecao(tag + "3", TipoVerificacaoErro.FormatoInvalido), "ReducaoCapitalEmissor", tag + "3", listaErros)); } }
@@ -1197,6 +1200,18 @@ namespace Torvazo.Formularios.Negocios
         private DetalheDominio AchaDetalheDominioHistoricoReducaoCapitalEmissorClasse(int codigoClasseAcaoPreferencial)
         {
             DetalheDominio detalheEncontrado = new DetalheDominio();
+
+            if (detalhesDominioHistoricoReducaoCapitalEmissorClasse == null)
+            {
+                if (_documento == null)
+                {
+                    using (DocumentoDados documentoDados = new DocumentoDados(Database, ASSINATURA_DOCUMENTOS))
+                    {
+                        _documento = documentoDados.Selecionar(_numeroSequencialDocumento);
+                    }
+                }
+                detalhesDominioHistoricoReducaoCapitalEmissorClasse = ListarDominios(1, TipoDominio.TipoClasseAcaoPreferencial, TipoDominio.TipoEspecieAcao, 2);
+            }
 
             foreach (DetalheDominio detalheDominio in detalhesDominioHistoricoReducaoCapitalEmissorClasse)
             {
