@@ -499,18 +499,22 @@ namespace Torvazo.Formularios.Negocios
         }
 
         /// <summary>
-        /// The delete here runs on its own, before the import. Each imported record is then saved
-        /// in its own transaction by Salvar, so a failure partway leaves the document with only the
-        /// records saved before it.
+        /// The delete and the import share one scope, so if the file cannot be read or any record
+        /// fails to save, Complete is never reached and the old records come back.
         /// </summary>
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
-            using (var relacaoConjugal = new RelacaoConjugalDados(Database, ASSINATURA))
+            using (var transaction = new TransactionScope(TransactionScopeOption.Required))
             {
-                relacaoConjugal.Excluir(numeroSequencialDocto);
-            }
+                using (var relacaoConjugal = new RelacaoConjugalDados(Database, ASSINATURA))
+                {
+                    relacaoConjugal.Excluir(numeroSequencialDocto);
+                }
 
-            return this.ImportarXml(caminhoArquivo, numeroSequencialDocto);
+                object resultado = this.ImportarXml(caminhoArquivo, numeroSequencialDocto);
+                transaction.Complete();
+                return resultado;
+            }
         }
 
         public override object ImportarXmlQuadroITRDFP(string caminhoArquivo, string FormularioAbrir, long numeroSequencialDocto)
@@ -568,11 +572,11 @@ namespace Torvazo.Formularios.Negocios
                 }
             }
 
-            // lstIdentificacoes is never cleared between records. Each error copies the list as it
-            // stands, so an error on the third record carries six identifications: two for each of
-            // the three records.
+            // lstIdentificacoes is cleared at the start of each record. Each error copies the list
+            // as it stands, so an error carries only the two identifications of its own record.
             foreach (var item in this._relacoes)
             {
+                lstIdentificacoes.Clear();
                 //Identificações das linhas de erros .. ficarão no campo da Tag 1
                 if (!string.IsNullOrEmpty(item.PessoaAdministrador.NomePessoa))
                 {
@@ -636,7 +640,7 @@ namespace Torvazo.Formularios.Negocios
 
                     // This branch trims the value before testing it, so a CPF of only spaces
                     // counts as not informed, the same way ValidarCpf treats it.
-                    if (string.IsNullOrEmpty(item.PessoaAdministrador.IdentificacaoPessoa.Trim()))
+                    if (string.IsNullOrEmpty((item.PessoaAdministrador.IdentificacaoPessoa ?? string.Empty).Trim()))
                     {
                         validador.TipoExcecao = negocios.RetornaExcecao(validador.TagCampo, TipoVerificacaoErro.CampoObrigatorioNaoInformado);
                     }
