@@ -252,6 +252,7 @@ namespace Torvazo.Formularios.Negocios
                 // The fields are copied onto the stored instance rather than swapping in rem, so
                 // any reference to that list element keeps seeing the new values.
                 _listaRem[indice].DescricaoOrgaoAdministrador = rem.DescricaoOrgaoAdministrador;
+                _listaRem[indice].Observacao = rem.Observacao;
                 _listaRem[indice].QuantidadeMembros = rem.QuantidadeMembros;
                 _listaRem[indice].ValorMaiorRemuneracao = rem.ValorMaiorRemuneracao;
                 _listaRem[indice].ValorMenorRemuneracao = rem.ValorMenorRemuneracao;
