@@ -234,6 +234,7 @@ namespace Torvazo.Formularios.Negocios
 				// The existing row object is updated field by field rather than replaced, so other
 				// references to it keep seeing the new values.
 				_listaRem[indice].DescricaoOrgaoAdministrador = rem.DescricaoOrgaoAdministrador;
+				_listaRem[indice].Observacao = rem.Observacao;
 				_listaRem[indice].QuantidadeMembros = rem.QuantidadeMembros;
 				_listaRem[indice].QtdMembrosRemunerados = rem.QtdMembrosRemunerados;
 				_listaRem[indice].ValorMaiorRemuneracao = rem.ValorMaiorRemuneracao;
