@@ -310,7 +310,7 @@ namespace Torvazo.Formularios.Negocios
                 dados.Excluir(numeroSequencialDocto);
             }
 
-            return this.ImportarXml(caminhoArquivo, numeroSequencialDocto);
+            return this.ImportarXml(caminhoArquivo, numeroSequencialDocto, new DocumentoNegocios().Selecionar(numeroSequencialDocto).CodigoTipoDocumento);
         }
 
         #endregion
@@ -1565,9 +1565,9 @@ namespace Torvazo.Formularios.Negocios
         /// <param name="valor">Valor a ser validado</param>
         public void ValidarObservacao(string valor)
         {
-            // valor must not be null, because Length is read directly. The limit is 4000
+            // valor may be null. The limit is 4000
             // characters.
-            if (valor.Length > 4000)
+            if (valor != null && valor.Length > 4000)
                 throw new ValorInvalidoExcecao("TAMANHO_INVALIDO");
         }
 
