@@ -743,9 +743,9 @@ namespace Torvazo.Formularios.Negocios
 
 
                         // The stored exercise holds only its number; it is replaced by the full
-                        // record with that number. When no exercise matches, the property becomes
-                        // null.
-                        entidade.DatasExerciciosSociais = datasExerciciosSociais.Find(member => member.NumeroExercicioSocial == entidade.DatasExerciciosSociais.NumeroExercicioSocial);
+                        // record with that number. When no exercise matches, the stored record is
+                        // kept.
+                        entidade.DatasExerciciosSociais = datasExerciciosSociais.Find(member => member.NumeroExercicioSocial == entidade.DatasExerciciosSociais.NumeroExercicioSocial) ?? entidade.DatasExerciciosSociais;
 
 
                         using (RemuneracaoReconhecidaOrgaoDados dadosOrgao = new RemuneracaoReconhecidaOrgaoDados(this.Database, ASSINATURA_CLASSE_DADOS_ORGAO))
@@ -795,7 +795,7 @@ namespace Torvazo.Formularios.Negocios
 
                         List<DatasExerciciosSociais> datasExerciciosSociais = new DatasExerciciosSociaisNegocios(Convert.ToInt32(_documento.NumeroSequencialDocumento)).Listar();
 
-                        entidade.DatasExerciciosSociais = datasExerciciosSociais.Find(member => member.NumeroExercicioSocial == entidade.DatasExerciciosSociais.NumeroExercicioSocial);
+                        entidade.DatasExerciciosSociais = datasExerciciosSociais.Find(member => member.NumeroExercicioSocial == entidade.DatasExerciciosSociais.NumeroExercicioSocial) ?? entidade.DatasExerciciosSociais;
 
                         using (RemuneracaoReconhecidaOrgaoDados dadosOrgao = new RemuneracaoReconhecidaOrgaoDados(this.Database, ASSINATURA_CLASSE_DADOS_ORGAO))
                         {
@@ -890,6 +890,9 @@ namespace Torvazo.Formularios.Negocios
                         {
                             //Exclui primeiro para depois salvar
                             dadosOrgao.Excluir(entidade);
+
+                            if (_entidadesExcluidos != null && _entidadesExcluidos.Contains(entidade))
+                                continue;
 
                             // An identifier of zero or less marks a record not yet stored. Import
                             // relies on this by zeroing NumeroIdentificacao, so imported rows are
@@ -1514,7 +1517,7 @@ namespace Torvazo.Formularios.Negocios
         public void ValidarObservacao(String valor)
         {
             // Remarks longer than 4000 characters are rejected with TAMANHO_INVALIDO.
-            if (valor.Length > 4000)
+            if (valor != null && valor.Length > 4000)
                 throw new ValorInvalidoExcecao("TAMANHO_INVALIDO");
         }
 
