@@ -530,11 +530,14 @@ namespace Torvazo.Formularios.Negocios
 
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
+            if (Serializador.DeserializarXml<List<CotacaoValoresMobiliarios>>(caminhoArquivo.Contains(".xml") ? caminhoArquivo : caminhoArquivo + "\\" + NOME_ARQUIVO_XML) == null)
+                throw new ValorInvalidoExcecao("COTACAO_NAO_IMPORTADA_VAZIA");
             //Atualizar dados Atuais
             using (CotacaoValoresMobiliariosDados dados = new CotacaoValoresMobiliariosDados(Database, ASSINATURA_DADOS))
             {
-                // Existing quotes for the document are deleted before importing, so the import
-                // replaces the table instead of adding to it.
+                // Existing quotes for the document are deleted once the file has been read, so the
+                // import replaces the table instead of adding to it, and a file that cannot be read
+                // leaves them in place.
                 dados.ExcluirTodos(numeroSequencialDocto);
             }
 
