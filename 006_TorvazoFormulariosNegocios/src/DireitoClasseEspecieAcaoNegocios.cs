@@ -1076,8 +1076,8 @@ namespace Torvazo.Formularios.Negocios
 
         /// <summary>
         /// Validates each listed entry by passing its fields through the Atribuir methods and
-        /// turning each thrown exception into a Validador. These calls overwrite the current entry
-        /// and set the change flags.
+        /// turning each thrown exception into a Validador. These calls fill a separate working entry,
+        /// restore the current entry afterwards and set the change flags.
         /// </summary>
         public override IList<Validador> VerificarErros()
         {
@@ -1122,6 +1122,8 @@ namespace Torvazo.Formularios.Negocios
                 }
             }
 
+            DireitoClasseEspecieAcao direitoSelecionado = _direito;
+            _direito = new DireitoClasseEspecieAcao();
             foreach (DireitoClasseEspecieAcao direito in _direitos)
             {
                 identificacoesRegistrosErros = new List<IdentificacaoRegistroErro>();
@@ -1363,6 +1365,7 @@ namespace Torvazo.Formularios.Negocios
                     validadores.Add(validador);
                 }
             }
+            _direito = direitoSelecionado;
             
             return validadores;            
         }
