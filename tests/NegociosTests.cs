@@ -136,5 +136,25 @@ namespace Torvazo.Formularios.Testes
             Assert.False(dicionario.ContainsKey(novo));
             Assert.Equal(DicionarioOperacaoTypes.Delete, dicionario[gravado]);
         }
+
+        [Fact]
+        public void DiretoriaConselhoComite_CodigoAlteradoDeLinhaGravadaESalvoSemPerderALinha()
+        {
+            long numeroSequencialDocumento = Convert.ToInt64(NovoDocumento(CadastrarCompanhia(), TipoDocumento.FormularioReferencia).Salvar());
+            Documento documento = new Documento();
+            documento.NumeroSequencialDocumento = numeroSequencialDocumento;
+            DiretoriaConselhoComite diretoria = new DiretoriaConselhoComite();
+            diretoria.Documento = documento;
+            diretoria.CodDiretoriaConselhoComite = 1;
+            new DiretoriaConselhoComiteNegocios(documento).Salvar(new System.Collections.Generic.List<DiretoriaConselhoComite> { diretoria });
+
+            // The saved line read back, its code changed on screen and the list saved again.
+            DiretoriaConselhoComite gravada = new DiretoriaConselhoComiteNegocios(documento).Listar()[0];
+            gravada.CodDiretoriaConselhoComite = 2;
+            new DiretoriaConselhoComiteNegocios(documento).Salvar(new System.Collections.Generic.List<DiretoriaConselhoComite> { gravada });
+
+            DiretoriaConselhoComite lida = Assert.Single(new DiretoriaConselhoComiteNegocios(documento).Listar());
+            Assert.Equal(2, lida.CodDiretoriaConselhoComite);
+        }
     }
 }
