@@ -214,6 +214,28 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void Importar_DoFcaAindaGuardado_PerguntaESubstitui()
+        {
+            Assert.Equal("diálogo 'Documento FCA já existe': Deseja substituir documento / diálogo 'Importado': Importado sucesso|1", ExecutarNoDominio(ReimportarFca));
+        }
+
+        /// <summary>
+        /// Exportar, then Importar of the exported file while the FCA is still stored: the import's dialogs and the FCAs the
+        /// tree lists.
+        /// </summary>
+        private static void ReimportarFca()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                Clicar(mdi, "Exportar_Click");
+                AppDomain.CurrentDomain.SetData("arquivo", Directory.GetFiles((string)AppDomain.CurrentDomain.GetData("pasta"), "*.bca").Single());
+                dialogos.Clear();
+                Clicar(mdi, "btnImportar_Click");
+                return string.Join(" / ", dialogos) + "|" + Versoes(mdi).Count(v => v.CodigoTipoDocumento == (int)TipoDocumento.FormularioCadastral);
+            });
+        }
+
+        [Fact]
         public void ImportarFre_MostraImportadoSucesso()
         {
             Assert.Equal("diálogo 'Importado': Importado sucesso|1", ExecutarNoDominio(ImportarFre));
