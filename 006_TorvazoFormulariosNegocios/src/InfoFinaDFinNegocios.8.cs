@@ -523,16 +523,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            // Convert.ToDecimal runs before the account lookup.
-                                                            // A token that does not parse as a decimal in the
-                                                            // current culture jumps straight to the catch and
-                                                            // goes into the equation as raw text, skipping the
-                                                            // lookup. Only a token that parses as a number can
-                                                            // be replaced by an account value. Operator tokens
-                                                            // such as "+" always take the catch path, which is
-                                                            // how the operators reach the equation.
-                                                            valor = Convert.ToDecimal(unitario);
-
+                                                            // The account lookup runs first. A token that matches
+                                                            // no account is converted as a decimal in the current
+                                                            // culture, and one that does not parse jumps to the
+                                                            // catch and goes into the equation as raw text.
+                                                            // Operator tokens such as "+" always take the catch
+                                                            // path, which is how the operators reach the equation.
                                                             // Account tokens are matched after trimming, and the
                                                             // first matching entry supplies the value for this
                                                             // column.
@@ -540,6 +536,8 @@ namespace Torvazo.Formularios.Negocios
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta1);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         // valor.ToString() uses the current culture, so the
                                                         // decimal separator in equacao follows the machine
@@ -608,12 +606,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta2);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -659,12 +657,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta3);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -712,12 +710,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta4);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -765,12 +763,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta5);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -816,12 +814,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta6);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -868,12 +866,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta7);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -920,12 +918,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta8);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -972,12 +970,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta9);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -1023,12 +1021,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta10);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -1074,12 +1072,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta11);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -1125,12 +1123,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta12);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
