@@ -1076,7 +1076,7 @@ namespace Torvazo.Formularios.Negocios
 
                     try
                     {
-                        AtribuirDataInicioPagamento(provento.DataInicioPagamento.ToString("dd/MM/yyyy"));
+                        AtribuirDataInicioPagamento(provento.DataInicioPagamento.ToString("d", Entidades.Idioma.Cultura));
                     }
                     catch (ValorInvalidoExcecao excecao)
                     {
