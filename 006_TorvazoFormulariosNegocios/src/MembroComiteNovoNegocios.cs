@@ -1556,9 +1556,9 @@ namespace Torvazo.Formularios.Negocios
 
                 try
                 {
-                    // DataNascimento is formatted with the current culture, and errors here are
-                    // tagged on the idade label.
-                    AtribuirDataNascimento(comite.DataNascimento.ToString());
+                    // DataNascimento is formatted with Idioma.Cultura, the culture its setter
+                    // parses with, and errors here are tagged on the idade label.
+                    AtribuirDataNascimento(comite.DataNascimento.ToString("d", Idioma.Cultura));
                 }
                 catch (Exception e)
                 {
