@@ -253,6 +253,36 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void MovimentacaoTesouraria2016_LinhaUnicaNaoEhDuplicadaNaVerificacao()
+        {
+            Assert.Equal("0", ExecutarNoDominio(MovimentacaoTesouraria2016Verificada));
+        }
+
+        /// <summary>
+        /// "Movimentação dos valores mantidos em tesouraria" (2016 on): one line saved, then the quadro checked: the number
+        /// of its errors that call a line a repeat of another.
+        /// </summary>
+        private static void MovimentacaoTesouraria2016Verificada()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioMovimentacaoValoresMobiliariosMantidosTesouraria2016");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "grdMovimentacaoValores");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                ((ComboBox)Campo(tela, "cmbExercicioSocial")).SelectedIndex = 1;
+                Escolher(tela, "cmbValorMobiliario", 2);
+                Digitar(tela, "txbQuantidadeFisicaSaldoInicial", "100");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                tela.Close();
+                Application.DoEvents();
+                AppDomain.CurrentDomain.SetData("resultado", new MovimentacaoValoresMobiliariosMantidosTesouraria2016Gerenciador(quadro.NumeroSequencialDocumento)
+                    .VerificarErros().Count(v => v.MensagemExcecao == "REGISTRO_DUPLICADO_NA_LISTA").ToString());
+            });
+        }
+
+        [Fact]
         public void Composicao2017_MostraOsTitulosDosCampos()
         {
             Assert.Equal("Administrador|Nome|CPF|Foi eleito pelo controlador|% de participação nas reuniões|Salvar|Nome", ExecutarNoDominio(Composicao2017));
