@@ -197,15 +197,11 @@ namespace Torvazo.Formularios.Gerenciador
                 }
             }
 
-            /// <summary>
-            /// The document number is passed through ImportarXml's params array, not through
-            /// ImportarXmlQuadro.
-            /// </summary>
             public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
             {
                 using (new GerenciadorBD())
                 {
-                    return this._remuneracaoReconhecidaAdministradoresNegocios.ImportarXml(caminhoArquivo, numeroSequencialDocto);
+                    return this._remuneracaoReconhecidaAdministradoresNegocios.ImportarXmlQuadro(caminhoArquivo, numeroSequencialDocto);
                 }
             }
 
