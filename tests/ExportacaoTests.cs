@@ -296,6 +296,43 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void ImportarQuadroRemuneracaoReconhecidaFre_TrazALinhaDeVolta()
+        {
+            Assert.Equal("diálogo 'Atenção': Deseja importar o quadro, as informações existentes serão substituidas? / "
+                + "diálogo 'Importação do Quadro': Importação do Quadro realizada com sucesso.|1500", ExecutarNoDominio(ImportarQuadroRemuneracaoReconhecida));
+        }
+
+        /// <summary>
+        /// As ImportarQuadroOperacaoReestruturacao, on the FRE 2015's Remuneração reconhecida (one year's total saved): the
+        /// import's dialogs and the totals the quadro holds again.
+        /// </summary>
+        private static void ImportarQuadroRemuneracaoReconhecida()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                long fre = FormulariosTests.SalvarDocumento(Versoes(mdi).Single().NumeroSequencialRegistroNorrovio, TipoDocumento.FormularioReferencia, "31/12/2015", 2014);
+                RemuneracaoReconhecidaAdministradoresGerenciador remuneracoes = new RemuneracaoReconhecidaAdministradoresGerenciador(new Documento { NumeroSequencialDocumento = fre });
+                RemuneracaoReconhecidaAdministradores remuneracao = new RemuneracaoReconhecidaAdministradores();
+                remuneracao.FormularioReferencia.Documento.NumeroSequencialDocumento = fre;
+                remuneracao.DatasExerciciosSociais = new DatasExerciciosSociaisGerenciador((int)fre).Listar().First();
+                remuneracao.ValorTotalRemuneracaoAdministradorExercicio = 1500;
+                remuneracoes.ListaEntidade.Add(remuneracao);
+                remuneracoes.Salvar();
+                typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                TreeNodeGrupoQuadroCampoSubCampo versao = Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.FormularioReferencia);
+                Selecionar(mdi, versao);
+                versao.ExpandAll();
+                Selecionar(mdi, Nos(versao.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>().First(n => n.FormularioAbrir == "FormularioRemuneracaoReconhecidaAdministradores"));
+                Clicar(mdi, "menuExportarQuadro_Click");
+                AppDomain.CurrentDomain.SetData("arquivo", Path.Combine((string)AppDomain.CurrentDomain.GetData("pasta"), "FormularioRemuneracaoReconhecidaAdministradores.xml"));
+                dialogos.Clear();
+                Clicar(mdi, "btnImportar_Click");
+                return string.Join(" / ", dialogos) + "|" + string.Join(", ", new RemuneracaoReconhecidaAdministradoresGerenciador(new Documento { NumeroSequencialDocumento = fre })
+                    .Listar().Select(r => r.ValorTotalRemuneracaoAdministradorExercicio.ToString("0")));
+            });
+        }
+
+        [Fact]
         public void ImportarSec_TrazAArvoreDeVerificacaoUmaVez()
         {
             Assert.Equal("Importado sucesso|0|Características Gerais, Dados da Securitizadora", ExecutarNoDominio(ImportarSec));
