@@ -66,8 +66,7 @@ namespace Torvazo.Formularios.Gerenciador
             using (new GerenciadorBD())
             {
                 _valorMantidoNegocios = new ValorMobiliarioMantidoTesourariaNegocios(documento);
-                // Listar uses this number. This constructor is the only one that takes it from a
-                // document.
+                // Listar uses this number. AtribuirDocumento also updates it from a document.
                 _numeroSequencialDocumento = documento.NumeroSequencialDocumento;
             }
         }
@@ -80,8 +79,7 @@ namespace Torvazo.Formularios.Gerenciador
             using (new GerenciadorBD())
             {
                 _valorMantidoNegocios = new ValorMobiliarioMantidoTesourariaNegocios();
-                // AtribuirDocumento does not change this field. A manager built with this
-                // constructor therefore always lists with document number zero.
+                // AtribuirDocumento replaces this value when a document is given later.
                 _numeroSequencialDocumento = 0;
             }
         }
@@ -96,12 +94,12 @@ namespace Torvazo.Formularios.Gerenciador
         /// <param name="doc">Documento</param>
         public void AtribuirDocumento(Documento doc)
         {
-            // Only the business object gets the new document. _numeroSequencialDocumento stays as
-            // the constructor set it, so Listar and ListarValorMobiliario may refer to different
-            // documents.
+            // The business object and _numeroSequencialDocumento both get the new document (a null
+            // one is ignored), so Listar and ListarValorMobiliario refer to the same document.
             using (new GerenciadorBD())
             {
                 _valorMantidoNegocios.AtribuirDocumento(doc);
+                if (doc != null) _numeroSequencialDocumento = doc.NumeroSequencialDocumento;
             }
         }
 
