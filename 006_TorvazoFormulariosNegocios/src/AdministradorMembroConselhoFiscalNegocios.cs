@@ -965,7 +965,7 @@ namespace Torvazo.Formularios.Negocios
                 {
                     // Called after the election date so the inauguration date is compared with
                     // this same record's election date.
-                    this.AtribuirDataPosse(administradorMembroConselhoFiscal.DataPosse.ToString("dd/MM/yyyy"));//DataPosse
+                    this.AtribuirDataPosse(administradorMembroConselhoFiscal.DataPosse.ToString("d", Idioma.Cultura));//DataPosse
                 }
                 catch (Exception ex)
                 {
