@@ -1181,10 +1181,10 @@ namespace Torvazo.Formularios.Negocios
                 try
                 {
                     DateTime data = _adm.DataEleicao;
-                    // The date goes back through text in dd/MM/yyyy form. An unset date becomes
-                    // "01/01/0001", which is not blank, so it parses to DateTime.MinValue and
-                    // AtribuirDataEleicao reports CAMPO_OBRIGATORIO.
-                    AtribuirDataEleicao(data.ToString("dd/MM/yyyy"));
+                    // The date goes back through text in Idioma.Cultura's short form. An unset
+                    // date becomes the minimum date's text, which is not blank, so it parses to
+                    // DateTime.MinValue and AtribuirDataEleicao reports CAMPO_OBRIGATORIO.
+                    AtribuirDataEleicao(data.ToString("d", Idioma.Cultura));
                 }
                 catch (Exception ex)
                 {
@@ -1211,7 +1211,7 @@ namespace Torvazo.Formularios.Negocios
                     // An unset DataPosse also round-trips to DateTime.MinValue. The setter skips
                     // the posse checks for that value, so a missing posse date is not an error
                     // here.
-                    AtribuirDataPosse(data.ToString("dd/MM/yyyy"));
+                    AtribuirDataPosse(data.ToString("d", Idioma.Cultura));
                 }
                 catch (Exception ex)
                 {
