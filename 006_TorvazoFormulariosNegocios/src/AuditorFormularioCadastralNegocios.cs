@@ -2824,9 +2824,9 @@ namespace Torvazo.Formularios.Negocios
 
                 try
                 {
-                    // MinValue formats as "01/01/0001", which parses back to MinValue, so an empty
-                    // date runs through the same path as a blank field.
-                    AtribuirDataFimAtuacaoAuditorNacional(auditorFormularioCadastral.DataFimAtuacaoAuditor.ToString("dd/MM/yyyy"));
+                    // MinValue formats as the minimum date, which parses back to MinValue, so an
+                    // empty date runs through the same path as a blank field.
+                    AtribuirDataFimAtuacaoAuditorNacional(auditorFormularioCadastral.DataFimAtuacaoAuditor.ToString("d", Idioma.Cultura));
                 }
                 catch (Exception ex)
                 {
@@ -2847,7 +2847,7 @@ namespace Torvazo.Formularios.Negocios
 
                 try
                 {
-                    AtribuirDataInicioAtuacaoAuditorNacional(auditorFormularioCadastral.DataInicioAtuacaoAuditor.ToString("dd/MM/yyyy"));
+                    AtribuirDataInicioAtuacaoAuditorNacional(auditorFormularioCadastral.DataInicioAtuacaoAuditor.ToString("d", Idioma.Cultura));
                 }
                 catch (Exception ex)
                 {
@@ -2992,7 +2992,7 @@ namespace Torvazo.Formularios.Negocios
 
                         try
                         {
-                            AtribuirDataInicioAtuacaoResponsavelNacional(responavelTecnicoFCA.DataInicialAtuacaoResponsavelTecnico.ToString("dd/MM/yyyy"));
+                            AtribuirDataInicioAtuacaoResponsavelNacional(responavelTecnicoFCA.DataInicialAtuacaoResponsavelTecnico.ToString("d", Idioma.Cultura));
                         }
                         catch (Exception ex)
                         {
@@ -3013,7 +3013,7 @@ namespace Torvazo.Formularios.Negocios
 
                         try
                         {
-                            AtribuirDataFimAtuacaoResponsavelNacional(responavelTecnicoFCA.DataTerminoAtuacaoResponsavelTecnico.ToString("dd/MM/yyyy"));
+                            AtribuirDataFimAtuacaoResponsavelNacional(responavelTecnicoFCA.DataTerminoAtuacaoResponsavelTecnico.ToString("d", Idioma.Cultura));
                         }
                         catch (Exception ex)
                         {
@@ -3081,7 +3081,7 @@ namespace Torvazo.Formularios.Negocios
                     {
                         // For 2019 and later the foreign end date is not validated at all.
                         if(Documento.DataReferenciaDocumento.Year < 2019)
-                            AtribuirDataFimAtuacaoAuditorEstrangeiro(auditorFormularioCadastral.DataFimAtuacaoAuditor.ToString("dd/MM/yyyy"));
+                            AtribuirDataFimAtuacaoAuditorEstrangeiro(auditorFormularioCadastral.DataFimAtuacaoAuditor.ToString("d", Idioma.Cultura));
                     }
                     catch (Exception ex)
                     {
@@ -3102,7 +3102,7 @@ namespace Torvazo.Formularios.Negocios
 
                     try
                     {
-                        AtribuirDataInicioAtuacaoAuditorEstrangeiro(auditorFormularioCadastral.DataInicioAtuacaoAuditor.ToString("dd/MM/yyyy"));
+                        AtribuirDataInicioAtuacaoAuditorEstrangeiro(auditorFormularioCadastral.DataInicioAtuacaoAuditor.ToString("d", Idioma.Cultura));
                     }
                     catch (Exception ex)
                     {
@@ -3205,7 +3205,7 @@ namespace Torvazo.Formularios.Negocios
 
                             try
                             {
-                                AtribuirDataInicioAtuacaoResponsavelEstrangeiro(responavelTecnicoFCA.DataInicialAtuacaoResponsavelTecnico.ToString("dd/MM/yyyy"));
+                                AtribuirDataInicioAtuacaoResponsavelEstrangeiro(responavelTecnicoFCA.DataInicialAtuacaoResponsavelTecnico.ToString("d", Idioma.Cultura));
                             }
                             catch (Exception ex)
                             {
@@ -3226,7 +3226,7 @@ namespace Torvazo.Formularios.Negocios
 
                             try
                             {
-                                AtribuirDataFimAtuacaoResponsavelEstrangeiro(responavelTecnicoFCA.DataTerminoAtuacaoResponsavelTecnico.ToString("dd/MM/yyyy"));
+                                AtribuirDataFimAtuacaoResponsavelEstrangeiro(responavelTecnicoFCA.DataTerminoAtuacaoResponsavelTecnico.ToString("d", Idioma.Cultura));
                             }
                             catch (Exception ex)
                             {
