@@ -3150,10 +3150,10 @@ namespace Torvazo.Formularios.Negocios
 
                 try
                 {
-                    // A MinValue date is formatted as "01/01/0001", which the setters parse back
-                    // into MinValue under a day-first culture. The catch then tells a missing
-                    // value (mandatory) from an invalid one (text) by testing for MinValue.
-                    AtribuirDataFimContratacaoAuditorServicoNacional(auditor.DataFimContratacaoAuditorServico.ToString("dd/MM/yyyy"));
+                    // A MinValue date is formatted as the minimum date, which the setters parse
+                    // back into MinValue. The catch then tells a missing value (mandatory) from an
+                    // invalid one (text) by testing for MinValue.
+                    AtribuirDataFimContratacaoAuditorServicoNacional(auditor.DataFimContratacaoAuditorServico.ToString("d", Idioma.Cultura));
                 }
                 
                 catch (Exception ex)
@@ -3175,7 +3175,7 @@ namespace Torvazo.Formularios.Negocios
 
                 try
                 {
-                    AtribuirDataInicioContratacaoAuditorServicoNacional(auditor.DataInicioContratacaoAuditorServico.ToString("dd/MM/yyyy"));
+                    AtribuirDataInicioContratacaoAuditorServicoNacional(auditor.DataInicioContratacaoAuditorServico.ToString("d", Idioma.Cultura));
                 }
                 catch (Exception ex)
                 {
@@ -3405,7 +3405,7 @@ namespace Torvazo.Formularios.Negocios
 
                         try
                         {
-                            AtribuirDataInicioAtuacaoResponsavelNacional(responsavelTecnicoFRE.DataInicialAtuacaoResponsavelTecnico.ToString("dd/MM/yyyy"));
+                            AtribuirDataInicioAtuacaoResponsavelNacional(responsavelTecnicoFRE.DataInicialAtuacaoResponsavelTecnico.ToString("d", Idioma.Cultura));
                         }
                         catch (Exception ex)
                         {
@@ -3426,7 +3426,7 @@ namespace Torvazo.Formularios.Negocios
 
                         try
                         {
-                            AtribuirDataFimAtuacaoResponsavelNacional(responsavelTecnicoFRE.DataTerminoAtuacaoResponsavelTecnico.ToString("dd/MM/yyyy"));
+                            AtribuirDataFimAtuacaoResponsavelNacional(responsavelTecnicoFRE.DataTerminoAtuacaoResponsavelTecnico.ToString("d", Idioma.Cultura));
                         }
                         catch (Exception ex)
                         {
@@ -3493,7 +3493,7 @@ namespace Torvazo.Formularios.Negocios
 
                     try
                     {
-                        AtribuirDataFimContratacaoAuditorServicoEstrangeiro(auditor.DataFimContratacaoAuditorServico.ToString("dd/MM/yyyy"));
+                        AtribuirDataFimContratacaoAuditorServicoEstrangeiro(auditor.DataFimContratacaoAuditorServico.ToString("d", Idioma.Cultura));
                     }
                     catch (Exception ex)
                     {
@@ -3514,7 +3514,7 @@ namespace Torvazo.Formularios.Negocios
 
                     try
                     {
-                        AtribuirDataInicioContratacaoAuditorServicoEstrangeiro(auditor.DataInicioContratacaoAuditorServico.ToString("dd/MM/yyyy"));
+                        AtribuirDataInicioContratacaoAuditorServicoEstrangeiro(auditor.DataInicioContratacaoAuditorServico.ToString("d", Idioma.Cultura));
                     }
                     catch (Exception ex)
                     {
@@ -3700,7 +3700,7 @@ namespace Torvazo.Formularios.Negocios
 
                             try
                             {
-                                AtribuirDataInicioAtuacaoResponsavelEstrangeiro(responsavelTecnicoFRE.DataInicialAtuacaoResponsavelTecnico.ToString("dd/MM/yyyy"));
+                                AtribuirDataInicioAtuacaoResponsavelEstrangeiro(responsavelTecnicoFRE.DataInicialAtuacaoResponsavelTecnico.ToString("d", Idioma.Cultura));
                             }
                             catch (Exception ex)
                             {
@@ -3721,7 +3721,7 @@ namespace Torvazo.Formularios.Negocios
 
                             try
                             {
-                                AtribuirDataFimAtuacaoResponsavelEstrangeiro(responsavelTecnicoFRE.DataTerminoAtuacaoResponsavelTecnico.ToString("dd/MM/yyyy"));
+                                AtribuirDataFimAtuacaoResponsavelEstrangeiro(responsavelTecnicoFRE.DataTerminoAtuacaoResponsavelTecnico.ToString("d", Idioma.Cultura));
                             }
                             catch (Exception ex)
                             {
