@@ -296,6 +296,46 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void ImportarQuadroComposicaoDaAdministracao_ArquivoIlegivelGuardaOsMembros()
+        {
+            Assert.Equal("erro|MARIA SILVA|importado|MARIASILVA", ExecutarNoDominio(ImportarQuadroComposicaoDaAdministracao));
+        }
+
+        /// <summary>
+        /// An FRE with one member saved in its Composição da Administração; a quadro import of a file that is no quadro, then
+        /// of the quadro's exported file with a control character in the name: each import's outcome and the names held after it.
+        /// </summary>
+        private static void ImportarQuadroComposicaoDaAdministracao()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                long fre = FormulariosTests.SalvarDocumento(Versoes(mdi).Single().NumeroSequencialRegistroNorrovio, TipoDocumento.FormularioReferencia, "31/12/2015", 2014);
+                Documento documento = new DocumentoGerenciador().Selecionar(fre);
+                new AdministradorMembroConselhoFiscalNovoGerenciador(documento).Salvar(
+                    new AdministradorMembroConselhoFiscal { Documento = documento, PessoaMembro = new Pessoa { NomePessoa = "MARIA SILVA" } });
+                string pasta = (string)AppDomain.CurrentDomain.GetData("pasta"), resultado = "";
+                new AdministradorMembroConselhoFiscalNovoGerenciador(documento).ExportarXml(pasta);
+                string exportado = Directory.GetFiles(pasta, "AdministradorMembroConselhoFiscal*.xml").Single(), ilegivel = Path.Combine(pasta, "Ilegivel.xml");
+                File.WriteAllText(ilegivel, "nenhum quadro");
+                File.WriteAllText(exportado, File.ReadAllText(exportado).Replace("MARIA SILVA", "MARIA&#x1;SILVA"));
+                foreach (string arquivo in new[] { ilegivel, exportado })
+                {
+                    try
+                    {
+                        new AdministradorMembroConselhoFiscalNovoGerenciador(documento).ImportarXmlQuadro(arquivo, fre);
+                        resultado += "importado|";
+                    }
+                    catch (Exception)
+                    {
+                        resultado += "erro|";
+                    }
+                    resultado += string.Join(" ", new AdministradorMembroConselhoFiscalNovoGerenciador(documento).Listar(fre).Select(a => a.PessoaMembro.NomePessoa)) + "|";
+                }
+                return resultado.TrimEnd('|');
+            });
+        }
+
+        [Fact]
         public void ImportarQuadroRemuneracaoReconhecidaFre_TrazALinhaDeVolta()
         {
             Assert.Equal("diálogo 'Atenção': Deseja importar o quadro, as informações existentes serão substituidas? / "
