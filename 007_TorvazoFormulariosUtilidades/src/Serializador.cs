@@ -63,9 +63,7 @@ namespace Torvazo.Formularios.Utilidades
                 try
                 {
                     StreamReader str = new StreamReader(caminhoArquivo);
-                    // The copy is opened in append mode, so output from an earlier failed load
-                    // stays at the start of the file and can break the second read.
-                    StreamWriter stw = new StreamWriter(caminhoArquivo.Trim() + ".xml", true, Encoding.Unicode);
+                    StreamWriter stw = new StreamWriter(caminhoArquivo.Trim() + ".xml", false, Encoding.Unicode);
 
                     string strlinha = string.Empty;
                     while ((strlinha = str.ReadLine()) != null)
