@@ -214,6 +214,28 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void Importar_DoFcaAindaGuardado_PerguntaESubstitui()
+        {
+            Assert.Equal("diálogo 'Documento FCA já existe': Deseja substituir documento / diálogo 'Importado': Importado sucesso|1", ExecutarNoDominio(ReimportarFca));
+        }
+
+        /// <summary>
+        /// Exportar, then Importar of the exported file while the FCA is still stored: the import's dialogs and the FCAs the
+        /// tree lists.
+        /// </summary>
+        private static void ReimportarFca()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                Clicar(mdi, "Exportar_Click");
+                AppDomain.CurrentDomain.SetData("arquivo", Directory.GetFiles((string)AppDomain.CurrentDomain.GetData("pasta"), "*.bca").Single());
+                dialogos.Clear();
+                Clicar(mdi, "btnImportar_Click");
+                return string.Join(" / ", dialogos) + "|" + Versoes(mdi).Count(v => v.CodigoTipoDocumento == (int)TipoDocumento.FormularioCadastral);
+            });
+        }
+
+        [Fact]
         public void ImportarFre_MostraImportadoSucesso()
         {
             Assert.Equal("diálogo 'Importado': Importado sucesso|1", ExecutarNoDominio(ImportarFre));
@@ -270,6 +292,83 @@ namespace Torvazo.Formularios.Testes
                 Clicar(mdi, "btnImportar_Click");
                 return string.Join(" / ", dialogos) + "|" + string.Join(", ", new OperacaoReestruturacaoGerenciador(new Documento { NumeroSequencialDocumento = fre })
                     .RetornarLista().Select(o => o.DescricaoOperacaoReestruturacao));
+            });
+        }
+
+        [Fact]
+        public void ImportarQuadroComposicaoDaAdministracao_ArquivoIlegivelGuardaOsMembros()
+        {
+            Assert.Equal("erro|MARIA SILVA|importado|MARIASILVA", ExecutarNoDominio(ImportarQuadroComposicaoDaAdministracao));
+        }
+
+        /// <summary>
+        /// An FRE with one member saved in its Composição da Administração; a quadro import of a file that is no quadro, then
+        /// of the quadro's exported file with a control character in the name: each import's outcome and the names held after it.
+        /// </summary>
+        private static void ImportarQuadroComposicaoDaAdministracao()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                long fre = FormulariosTests.SalvarDocumento(Versoes(mdi).Single().NumeroSequencialRegistroNorrovio, TipoDocumento.FormularioReferencia, "31/12/2015", 2014);
+                Documento documento = new DocumentoGerenciador().Selecionar(fre);
+                new AdministradorMembroConselhoFiscalNovoGerenciador(documento).Salvar(
+                    new AdministradorMembroConselhoFiscal { Documento = documento, PessoaMembro = new Pessoa { NomePessoa = "MARIA SILVA" } });
+                string pasta = (string)AppDomain.CurrentDomain.GetData("pasta"), resultado = "";
+                new AdministradorMembroConselhoFiscalNovoGerenciador(documento).ExportarXml(pasta);
+                string exportado = Directory.GetFiles(pasta, "AdministradorMembroConselhoFiscal*.xml").Single(), ilegivel = Path.Combine(pasta, "Ilegivel.xml");
+                File.WriteAllText(ilegivel, "nenhum quadro");
+                File.WriteAllText(exportado, File.ReadAllText(exportado).Replace("MARIA SILVA", "MARIA&#x1;SILVA"));
+                foreach (string arquivo in new[] { ilegivel, exportado })
+                {
+                    try
+                    {
+                        new AdministradorMembroConselhoFiscalNovoGerenciador(documento).ImportarXmlQuadro(arquivo, fre);
+                        resultado += "importado|";
+                    }
+                    catch (Exception)
+                    {
+                        resultado += "erro|";
+                    }
+                    resultado += string.Join(" ", new AdministradorMembroConselhoFiscalNovoGerenciador(documento).Listar(fre).Select(a => a.PessoaMembro.NomePessoa)) + "|";
+                }
+                return resultado.TrimEnd('|');
+            });
+        }
+
+        [Fact]
+        public void ImportarQuadroRemuneracaoReconhecidaFre_TrazALinhaDeVolta()
+        {
+            Assert.Equal("diálogo 'Atenção': Deseja importar o quadro, as informações existentes serão substituidas? / "
+                + "diálogo 'Importação do Quadro': Importação do Quadro realizada com sucesso.|1500", ExecutarNoDominio(ImportarQuadroRemuneracaoReconhecida));
+        }
+
+        /// <summary>
+        /// As ImportarQuadroOperacaoReestruturacao, on the FRE 2015's Remuneração reconhecida (one year's total saved): the
+        /// import's dialogs and the totals the quadro holds again.
+        /// </summary>
+        private static void ImportarQuadroRemuneracaoReconhecida()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                long fre = FormulariosTests.SalvarDocumento(Versoes(mdi).Single().NumeroSequencialRegistroNorrovio, TipoDocumento.FormularioReferencia, "31/12/2015", 2014);
+                RemuneracaoReconhecidaAdministradoresGerenciador remuneracoes = new RemuneracaoReconhecidaAdministradoresGerenciador(new Documento { NumeroSequencialDocumento = fre });
+                RemuneracaoReconhecidaAdministradores remuneracao = new RemuneracaoReconhecidaAdministradores();
+                remuneracao.FormularioReferencia.Documento.NumeroSequencialDocumento = fre;
+                remuneracao.DatasExerciciosSociais = new DatasExerciciosSociaisGerenciador((int)fre).Listar().First();
+                remuneracao.ValorTotalRemuneracaoAdministradorExercicio = 1500;
+                remuneracoes.ListaEntidade.Add(remuneracao);
+                remuneracoes.Salvar();
+                typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                TreeNodeGrupoQuadroCampoSubCampo versao = Versoes(mdi).Single(v => v.CodigoTipoDocumento == (int)TipoDocumento.FormularioReferencia);
+                Selecionar(mdi, versao);
+                versao.ExpandAll();
+                Selecionar(mdi, Nos(versao.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>().First(n => n.FormularioAbrir == "FormularioRemuneracaoReconhecidaAdministradores"));
+                Clicar(mdi, "menuExportarQuadro_Click");
+                AppDomain.CurrentDomain.SetData("arquivo", Path.Combine((string)AppDomain.CurrentDomain.GetData("pasta"), "FormularioRemuneracaoReconhecidaAdministradores.xml"));
+                dialogos.Clear();
+                Clicar(mdi, "btnImportar_Click");
+                return string.Join(" / ", dialogos) + "|" + string.Join(", ", new RemuneracaoReconhecidaAdministradoresGerenciador(new Documento { NumeroSequencialDocumento = fre })
+                    .Listar().Select(r => r.ValorTotalRemuneracaoAdministradorExercicio.ToString("0")));
             });
         }
 

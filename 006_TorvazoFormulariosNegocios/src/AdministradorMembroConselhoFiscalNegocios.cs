@@ -938,9 +938,9 @@ namespace Torvazo.Formularios.Negocios
                 }
                 try
                 {
-                    // An unset election date formats as "01/01/0001", which parses back to the
+                    // An unset election date formats as the minimum date, which parses back to the
                     // minimum date and is reported as not filled.
-                    AtribuirDataEleicao(administradorMembroConselhoFiscal.DataEleicao.ToString("dd/MM/yyyy"));//DataEleicao
+                    AtribuirDataEleicao(administradorMembroConselhoFiscal.DataEleicao.ToString("d", Idioma.Cultura));//DataEleicao
                 }
                 catch (Exception ex)
                 {
@@ -965,7 +965,7 @@ namespace Torvazo.Formularios.Negocios
                 {
                     // Called after the election date so the inauguration date is compared with
                     // this same record's election date.
-                    this.AtribuirDataPosse(administradorMembroConselhoFiscal.DataPosse.ToString("dd/MM/yyyy"));//DataPosse
+                    this.AtribuirDataPosse(administradorMembroConselhoFiscal.DataPosse.ToString("d", Idioma.Cultura));//DataPosse
                 }
                 catch (Exception ex)
                 {

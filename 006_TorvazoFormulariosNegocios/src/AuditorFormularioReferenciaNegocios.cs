@@ -2133,6 +2133,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 responsavelTecnicoDados.Excluir(numeroSequencialDocto);
             }
+            _auditoresFormularioReferenciaExportarImportar = new List<AuditorFormularioReferencia_v2>();
             // The document number is passed as a parameter, but ImportarXml does not read its
             // parameters. It uses _numeroSequencialDocumento from the constructor, so the two must
             // refer to the same document.
@@ -3149,10 +3150,10 @@ namespace Torvazo.Formularios.Negocios
 
                 try
                 {
-                    // A MinValue date is formatted as "01/01/0001", which the setters parse back
-                    // into MinValue under a day-first culture. The catch then tells a missing
-                    // value (mandatory) from an invalid one (text) by testing for MinValue.
-                    AtribuirDataFimContratacaoAuditorServicoNacional(auditor.DataFimContratacaoAuditorServico.ToString("dd/MM/yyyy"));
+                    // A MinValue date is formatted as the minimum date, which the setters parse
+                    // back into MinValue. The catch then tells a missing value (mandatory) from an
+                    // invalid one (text) by testing for MinValue.
+                    AtribuirDataFimContratacaoAuditorServicoNacional(auditor.DataFimContratacaoAuditorServico.ToString("d", Idioma.Cultura));
                 }
                 
                 catch (Exception ex)
@@ -3174,7 +3175,7 @@ namespace Torvazo.Formularios.Negocios
 
                 try
                 {
-                    AtribuirDataInicioContratacaoAuditorServicoNacional(auditor.DataInicioContratacaoAuditorServico.ToString("dd/MM/yyyy"));
+                    AtribuirDataInicioContratacaoAuditorServicoNacional(auditor.DataInicioContratacaoAuditorServico.ToString("d", Idioma.Cultura));
                 }
                 catch (Exception ex)
                 {
@@ -3404,7 +3405,7 @@ namespace Torvazo.Formularios.Negocios
 
                         try
                         {
-                            AtribuirDataInicioAtuacaoResponsavelNacional(responsavelTecnicoFRE.DataInicialAtuacaoResponsavelTecnico.ToString("dd/MM/yyyy"));
+                            AtribuirDataInicioAtuacaoResponsavelNacional(responsavelTecnicoFRE.DataInicialAtuacaoResponsavelTecnico.ToString("d", Idioma.Cultura));
                         }
                         catch (Exception ex)
                         {
@@ -3425,7 +3426,7 @@ namespace Torvazo.Formularios.Negocios
 
                         try
                         {
-                            AtribuirDataFimAtuacaoResponsavelNacional(responsavelTecnicoFRE.DataTerminoAtuacaoResponsavelTecnico.ToString("dd/MM/yyyy"));
+                            AtribuirDataFimAtuacaoResponsavelNacional(responsavelTecnicoFRE.DataTerminoAtuacaoResponsavelTecnico.ToString("d", Idioma.Cultura));
                         }
                         catch (Exception ex)
                         {
@@ -3492,7 +3493,7 @@ namespace Torvazo.Formularios.Negocios
 
                     try
                     {
-                        AtribuirDataFimContratacaoAuditorServicoEstrangeiro(auditor.DataFimContratacaoAuditorServico.ToString("dd/MM/yyyy"));
+                        AtribuirDataFimContratacaoAuditorServicoEstrangeiro(auditor.DataFimContratacaoAuditorServico.ToString("d", Idioma.Cultura));
                     }
                     catch (Exception ex)
                     {
@@ -3513,7 +3514,7 @@ namespace Torvazo.Formularios.Negocios
 
                     try
                     {
-                        AtribuirDataInicioContratacaoAuditorServicoEstrangeiro(auditor.DataInicioContratacaoAuditorServico.ToString("dd/MM/yyyy"));
+                        AtribuirDataInicioContratacaoAuditorServicoEstrangeiro(auditor.DataInicioContratacaoAuditorServico.ToString("d", Idioma.Cultura));
                     }
                     catch (Exception ex)
                     {
@@ -3699,7 +3700,7 @@ namespace Torvazo.Formularios.Negocios
 
                             try
                             {
-                                AtribuirDataInicioAtuacaoResponsavelEstrangeiro(responsavelTecnicoFRE.DataInicialAtuacaoResponsavelTecnico.ToString("dd/MM/yyyy"));
+                                AtribuirDataInicioAtuacaoResponsavelEstrangeiro(responsavelTecnicoFRE.DataInicialAtuacaoResponsavelTecnico.ToString("d", Idioma.Cultura));
                             }
                             catch (Exception ex)
                             {
@@ -3720,7 +3721,7 @@ namespace Torvazo.Formularios.Negocios
 
                             try
                             {
-                                AtribuirDataFimAtuacaoResponsavelEstrangeiro(responsavelTecnicoFRE.DataTerminoAtuacaoResponsavelTecnico.ToString("dd/MM/yyyy"));
+                                AtribuirDataFimAtuacaoResponsavelEstrangeiro(responsavelTecnicoFRE.DataTerminoAtuacaoResponsavelTecnico.ToString("d", Idioma.Cultura));
                             }
                             catch (Exception ex)
                             {

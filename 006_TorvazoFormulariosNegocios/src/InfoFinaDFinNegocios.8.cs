@@ -280,12 +280,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta2) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "2", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta2 != Convert.ToDecimal(ifEspelho[l].ValorConta2))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "2", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo3)
@@ -294,12 +294,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta3) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "3", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta3 != Convert.ToDecimal(ifEspelho[l].ValorConta3))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "3", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo4)
@@ -308,12 +308,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta4) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "4", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta4 != Convert.ToDecimal(ifEspelho[l].ValorConta4))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "4", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo5)
@@ -322,12 +322,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta5) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "5", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta5 != Convert.ToDecimal(ifEspelho[l].ValorConta5))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "5", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo6)
@@ -336,12 +336,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta6) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "6", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta6 != Convert.ToDecimal(ifEspelho[l].ValorConta6))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "6", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo7)
@@ -350,12 +350,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta7) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "7", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta7 != Convert.ToDecimal(ifEspelho[l].ValorConta7))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "7", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo8)
@@ -364,12 +364,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta8) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "8", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta8 != Convert.ToDecimal(ifEspelho[l].ValorConta8))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "8", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo9)
@@ -378,12 +378,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta9) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "9", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta9 != Convert.ToDecimal(ifEspelho[l].ValorConta9))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "9", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo10)
@@ -392,12 +392,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta10) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "10", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta10 != Convert.ToDecimal(ifEspelho[l].ValorConta10))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "10", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo11)
@@ -406,12 +406,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta11) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "11", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta11 != Convert.ToDecimal(ifEspelho[l].ValorConta11))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "11", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     if (periodo12)
@@ -420,12 +420,12 @@ namespace Torvazo.Formularios.Negocios
                                         {
                                             if (Convert.ToDecimal(ifEspelho[l].ValorConta12) != 0)
                                             {
-                                                dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                                dtMensagens.Rows.Add(l, "12", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                             }
                                         }
                                         else if (infoFinaReferencia.ValorConta12 != Convert.ToDecimal(ifEspelho[l].ValorConta12))
                                         {
-                                            dtMensagens.Rows.Add(l, "1", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
+                                            dtMensagens.Rows.Add(l, "12", "O valor da coluna %1% da conta " + conta_1.PlanoConta.NumeroConta + " é diferente da conta " + contaReferencia);
                                         }
                                     }
                                     #endregion
@@ -523,16 +523,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            // Convert.ToDecimal runs before the account lookup.
-                                                            // A token that does not parse as a decimal in the
-                                                            // current culture jumps straight to the catch and
-                                                            // goes into the equation as raw text, skipping the
-                                                            // lookup. Only a token that parses as a number can
-                                                            // be replaced by an account value. Operator tokens
-                                                            // such as "+" always take the catch path, which is
-                                                            // how the operators reach the equation.
-                                                            valor = Convert.ToDecimal(unitario);
-
+                                                            // The account lookup runs first. A token that matches
+                                                            // no account is converted as a decimal in the current
+                                                            // culture, and one that does not parse jumps to the
+                                                            // catch and goes into the equation as raw text.
+                                                            // Operator tokens such as "+" always take the catch
+                                                            // path, which is how the operators reach the equation.
                                                             // Account tokens are matched after trimming, and the
                                                             // first matching entry supplies the value for this
                                                             // column.
@@ -540,6 +536,8 @@ namespace Torvazo.Formularios.Negocios
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta1);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         // valor.ToString() uses the current culture, so the
                                                         // decimal separator in equacao follows the machine
@@ -608,12 +606,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta2);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -659,12 +657,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta3);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -712,12 +710,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta4);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -765,12 +763,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta5);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -816,12 +814,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta6);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -868,12 +866,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta7);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -920,12 +918,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta8);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -972,12 +970,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta9);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -1023,12 +1021,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta10);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -1074,12 +1072,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta11);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
@@ -1125,12 +1123,12 @@ namespace Torvazo.Formularios.Negocios
                                                         }
                                                         else
                                                         {
-                                                            valor = Convert.ToDecimal(unitario);
-
                                                             InfoFinaDFin conta_2 = ifEspelho.Find(item => item.PlanoConta.NumeroConta.Trim() == unitario.Trim()); if (conta_2 != null)
                                                             {
                                                                 valor = Convert.ToDecimal(conta_2.ValorConta12);
                                                             }
+                                                            else
+                                                                valor = Convert.ToDecimal(unitario);
                                                         }
                                                         equacao += valor.ToString() + "|";
                                                     }
