@@ -371,11 +371,13 @@ namespace Torvazo.Formularios.Negocios
 			_tagsControles.TagLblDescricaoCargo = CodigoGrupoQuadroCampo + "2";
 
 			GrupoQuadroCampoNegocios excecao = new GrupoQuadroCampoNegocios(_tagsControles.CodigoGrupoQuadroCampo, _documento.NumeroSequencialDocumento);
-			EnderecoResponsavelConteudoFormularioDados lista = new EnderecoResponsavelConteudoFormularioDados(Database, ASSINATURA_ENDERECO, _numeroSequencialDocumento);
 			List<EnderecoResponsavelConteudoFormulario> listaResponsaveisEnderecos = new List<EnderecoResponsavelConteudoFormulario>();
-			// Listar() is cast to List<T>; if the data layer ever returns another IList
-			// implementation this cast throws and no validation errors are collected at all.
-			listaResponsaveisEnderecos = (List<EnderecoResponsavelConteudoFormulario>)lista.Listar();
+			using (EnderecoResponsavelConteudoFormularioDados lista = new EnderecoResponsavelConteudoFormularioDados(Database, ASSINATURA_ENDERECO, _numeroSequencialDocumento))
+			{
+				// Listar() is cast to List<T>; if the data layer ever returns another IList
+				// implementation this cast throws and no validation errors are collected at all.
+				listaResponsaveisEnderecos = (List<EnderecoResponsavelConteudoFormulario>)lista.Listar();
+			}
 			List<IdentificacaoRegistroErro> indentificacaoRegistroErro = null;
 
 			// An empty filing is reported as a single form-level error tagged with the group code,
