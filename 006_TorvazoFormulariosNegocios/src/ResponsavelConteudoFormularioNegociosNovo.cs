@@ -520,8 +520,7 @@ namespace Torvazo.Formularios.Negocios
 
         /// <summary>
         /// Returns at most one Validador. The break stops the loop after the first error, and no
-        /// error is added once existe becomes true, either through a director option or through an
-        /// earlier matching option.
+        /// error is added once existe becomes true through a director option.
         /// </summary>
         public override IList<Validador> VerificarErros()
         {
@@ -559,6 +558,7 @@ namespace Torvazo.Formularios.Negocios
                 {
                     if (itemDominio.Dominio.CodigoOpcao != (int)CargosFuncoesFormularioEnum.Diretor)
                     {
+                        existe = false;
                         foreach (ResponsavelConteudoFormulario respForm in _respFormularioList)
                         {
                             if (itemDominio.DescricaoOpcaoDominio == respForm.DescricaoCargo)
