@@ -339,6 +339,8 @@ namespace Torvazo.Formularios.Negocios
                 // list, so Salvar will not write it again.
                 _respFormularioExclusaoList.Add(_respFormulario);
                 _respFormularioList.RemoveAt(_linhaSelecionada);
+                _linhaSelecionada = -1;
+                _respFormulario = new ResponsavelConteudoFormulario();
             }
 
         }
