@@ -461,6 +461,10 @@ using System;
                  Int32 numSeqRespEsclrmntDuvida = 0;
                  ResponsavelEsclarecimentoDuvidas resp = new ResponsavelEsclarecimentoDuvidas();
                  resp = respEscldird.Selecionar(numeroSequencialDocumentoAntigo);
+                 if (resp == null)
+                 {
+                     return;
+                 }
                  resp.Documento.NumeroSequencialDocumento = numeroSequencialDocumentoNovo;
                  numSeqRespEsclrmntDuvida = respEscldird.Salvar(resp);
              }
