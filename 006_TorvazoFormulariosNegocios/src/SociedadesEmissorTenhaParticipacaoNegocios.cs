@@ -214,6 +214,7 @@ namespace Torvazo.Formularios.Negocios
         {
             // The name is stored before it is validated, so a rejected value still stays on the
             // person.
+            if (this.IndicarAlteracao(_pessoaEntidade.NomePessoa, valor)) this._houveAlteracao = true;
             this._pessoaEntidade.NomePessoa = valor;
 
             if (string.IsNullOrEmpty(valor))
@@ -225,8 +226,6 @@ namespace Torvazo.Formularios.Negocios
             {
                 throw new ValorInvalidoExcecao("NOME_NECESSARIO_MAIS_UM_CARACTER_NAO_REPETIDOS");
             }
-
-            if (this.IndicarAlteracao(_pessoaEntidade.NomePessoa, valor)) this._houveAlteracao = true;
         }
 
         /// <summary>
@@ -289,6 +288,7 @@ namespace Torvazo.Formularios.Negocios
         {
             // The text is stored first, so an empty or over-long value still stays on the entity
             // after the exception.
+            if (this.IndicarAlteracao(this._soemEntidade.AtividadesDesenvolvidas, valor)) this._houveAlteracao = true;
             this._soemEntidade.AtividadesDesenvolvidas = valor;
 
             if (string.IsNullOrEmpty(valor))
@@ -300,8 +300,6 @@ namespace Torvazo.Formularios.Negocios
             retorno = retorno.CompareTo(1000);
             if (retorno.Equals(1))
                 throw new ValorInvalidoExcecao("TAMANHO_INVALIDO");
-
-            if (this.IndicarAlteracao(this._soemEntidade.AtividadesDesenvolvidas, valor)) this._houveAlteracao = true;
         }
 
         /// <summary>
@@ -352,6 +350,7 @@ namespace Torvazo.Formularios.Negocios
             // the filing is always marked as changed, even if the code was already empty.
             if (this.RetornarCodigoNorrovioHabilitado())
             {
+                if (this.IndicarAlteracao(_soemEntidade.CodigoNORROVIO, valor)) this._houveAlteracao = true;
                 _soemEntidade.CodigoNORROVIO = valor;
 
                 // An empty code is stored without a check-digit test, so a registered holding may
@@ -360,8 +359,6 @@ namespace Torvazo.Formularios.Negocios
                 {
                     if (!Funcoes.ValidarDigitoCodigoNorrovio(valor))
                         throw new ValorInvalidoExcecao("CODIGO_NORROVIO_INVALIDO");
-
-                    if (this.IndicarAlteracao(_soemEntidade.CodigoNORROVIO, valor)) this._houveAlteracao = true;
                 }
             }
             else
@@ -808,6 +805,7 @@ namespace Torvazo.Formularios.Negocios
             // the list size.
             decimal percentual = new decimal();
 
+            decimal.TryParse(valor, out percentual);
             if (this.IndicarAlteracao(this._soemEntidade.ListaValorContabilParticipacao[0].PercentualValorizacaoParticipacaoValorContabil, percentual)) this._houveAlteracao = true;
 
             _soemEntidade.ListaValorContabilParticipacao[0].PercentualValorizacaoParticipacaoValorContabil = percentual;
@@ -853,6 +851,7 @@ namespace Torvazo.Formularios.Negocios
         {
             decimal percentual = new decimal();
 
+            decimal.TryParse(valor, out percentual);
             if (this.IndicarAlteracao(this._soemEntidade.ListaValorContabilParticipacao[1].PercentualValorizacaoParticipacaoValorContabil, percentual)) this._houveAlteracao = true;
 
             _soemEntidade.ListaValorContabilParticipacao[1].PercentualValorizacaoParticipacaoValorContabil = percentual;
@@ -892,6 +891,7 @@ namespace Torvazo.Formularios.Negocios
         {
             decimal percentual = new decimal();
 
+            decimal.TryParse(valor, out percentual);
             if (this.IndicarAlteracao(this._soemEntidade.ListaValorContabilParticipacao[2].PercentualValorizacaoParticipacaoValorContabil, percentual)) this._houveAlteracao = true;
 
             _soemEntidade.ListaValorContabilParticipacao[2].PercentualValorizacaoParticipacaoValorContabil = percentual;
@@ -931,6 +931,7 @@ namespace Torvazo.Formularios.Negocios
         {
             decimal percentual = new decimal();
 
+            decimal.TryParse(valor, out percentual);
             if (this.IndicarAlteracao(this._soemEntidade.ListaValorContabilParticipacao[3].PercentualValorizacaoParticipacaoValorContabil, percentual)) this._houveAlteracao = true;
 
             _soemEntidade.ListaValorContabilParticipacao[3].PercentualValorizacaoParticipacaoValorContabil = percentual;
@@ -974,6 +975,7 @@ namespace Torvazo.Formularios.Negocios
             // zero.
             if (!string.IsNullOrEmpty(valor))
             {
+                decimal.TryParse(valor, out percentual);
                 if (this.IndicarAlteracao(this._soemEntidade.ListaValorContabilParticipacao[0].PercentualValorizacaoParticipacaoValorMercado, percentual)) this._houveAlteracao = true;
 
                 _soemEntidade.ListaValorContabilParticipacao[0].PercentualValorizacaoParticipacaoValorMercado = percentual;
@@ -1025,6 +1027,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 if (!string.IsNullOrEmpty(valor))
                 {
+                    decimal.TryParse(valor, out percentual);
                     if (this.IndicarAlteracao(this._soemEntidade.ListaValorContabilParticipacao[1].PercentualValorizacaoParticipacaoValorMercado, percentual)) this._houveAlteracao = true;
 
                     _soemEntidade.ListaValorContabilParticipacao[1].PercentualValorizacaoParticipacaoValorMercado = percentual;
@@ -1074,6 +1077,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 if (!string.IsNullOrEmpty(valor))
                 {
+                    decimal.TryParse(valor, out percentual);
                     if (this.IndicarAlteracao(this._soemEntidade.ListaValorContabilParticipacao[2].PercentualValorizacaoParticipacaoValorMercado, percentual)) this._houveAlteracao = true;
 
                     _soemEntidade.ListaValorContabilParticipacao[2].PercentualValorizacaoParticipacaoValorMercado = percentual;
@@ -1124,6 +1128,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 if (!string.IsNullOrEmpty(valor))
                 {
+                    decimal.TryParse(valor, out percentual);
                     if (this.IndicarAlteracao(this._soemEntidade.ListaValorContabilParticipacao[3].PercentualValorizacaoParticipacaoValorMercado, percentual)) this._houveAlteracao = true;
 
                     _soemEntidade.ListaValorContabilParticipacao[3].PercentualValorizacaoParticipacaoValorMercado = percentual;
@@ -1169,6 +1174,7 @@ namespace Torvazo.Formularios.Negocios
         {
             decimal montante = new decimal();
 
+            decimal.TryParse(valor, out montante);
             if (this.IndicarAlteracao(this._soemEntidade.ListaValorContabilParticipacao[0].ValorMontanteDividendoRecebido, montante)) this._houveAlteracao = true;
 
             this._soemEntidade.ListaValorContabilParticipacao[0].ValorMontanteDividendoRecebido = montante;
@@ -1209,6 +1215,7 @@ namespace Torvazo.Formularios.Negocios
         {
             decimal montante = new decimal();
 
+            decimal.TryParse(valor, out montante);
             if (this.IndicarAlteracao(this._soemEntidade.ListaValorContabilParticipacao[1].ValorMontanteDividendoRecebido, montante)) this._houveAlteracao = true;
 
             this._soemEntidade.ListaValorContabilParticipacao[1].ValorMontanteDividendoRecebido = montante;
@@ -1247,6 +1254,7 @@ namespace Torvazo.Formularios.Negocios
         {
             decimal montante = new decimal();
 
+            decimal.TryParse(valor, out montante);
             if (this.IndicarAlteracao(this._soemEntidade.ListaValorContabilParticipacao[2].ValorMontanteDividendoRecebido, montante)) this._houveAlteracao = true;
 
             this._soemEntidade.ListaValorContabilParticipacao[2].ValorMontanteDividendoRecebido = montante;
@@ -1285,6 +1293,7 @@ namespace Torvazo.Formularios.Negocios
         {
             decimal montante = new decimal();
 
+            decimal.TryParse(valor, out montante);
             if (this.IndicarAlteracao(this._soemEntidade.ListaValorContabilParticipacao[3].ValorMontanteDividendoRecebido, montante)) this._houveAlteracao = true;
 
             this._soemEntidade.ListaValorContabilParticipacao[3].ValorMontanteDividendoRecebido = montante;
@@ -1356,9 +1365,10 @@ namespace Torvazo.Formularios.Negocios
 
             this._soemEntidade.Uf = uf;
 
-            // The state is required only for country code 31. For other countries any state,
+            // A missing state is reported as required; its abbreviation is required only for
+            // country code 31. For other countries any state,
             // including one with no abbreviation, is accepted.
-            if (uf.Pais.CodigoPais == 31)
+            if (uf == null || uf.Pais.CodigoPais == 31)
             {
                 if (uf == null)
                     throw new ValorInvalidoExcecao("CAMPO_OBRIGATORIO");
@@ -1454,6 +1464,10 @@ namespace Torvazo.Formularios.Negocios
                             // written, so the history uses whatever identifier that save gives
                             // back.
                             soem = dados.SalvarTabelaSoemPar(soem);
+                            foreach (HistoricoValorizacaoAcaoParticipacaoEmissor item in soem.ListaValorContabilParticipacao)
+                            {
+                                item.NumeroIdentificadorSoemParticipante = soem.IdSoemParticipante;
+                            }
                             IncluirHistoricoValor(soem);
                         }
                         else
@@ -1558,7 +1572,7 @@ namespace Torvazo.Formularios.Negocios
             }
             catch
             {
-
+                throw;
             }
         }
 
@@ -2503,6 +2517,9 @@ namespace Torvazo.Formularios.Negocios
             }
 
 
+            SociedadesEmissorTenhaParticipacao soemSelecionado = _soemEntidade;
+            Pessoa pessoaSelecionada = _pessoaEntidade;
+
             for (int i = 0; i < _soemLista.Count; i++)
             {
                 // Each holding gets its own identification list (name under suffix 2, formatted
@@ -2512,6 +2529,8 @@ namespace Torvazo.Formularios.Negocios
                 SociedadesEmissorTenhaParticipacao soem = _soemLista[i];
 
                 pessoa = pessoaNegocios.SelecionarPessoa(soem.PessoaSoemParticipante.NumeroPessoa);
+                _soemEntidade = soem;
+                _pessoaEntidade = pessoa;
 
                 if (pessoa != null)
                 {
@@ -2887,6 +2906,9 @@ namespace Torvazo.Formularios.Negocios
                     }
                 }
             }
+
+            _soemEntidade = soemSelecionado;
+            _pessoaEntidade = pessoaSelecionada;
 
             return lstValidador;
         }
