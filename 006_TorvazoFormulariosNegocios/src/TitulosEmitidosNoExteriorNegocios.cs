@@ -382,11 +382,18 @@ namespace Torvazo.Formularios.Negocios
         }
 
         /// <summary>
-        /// Existing rows are removed first, so the import replaces the section instead of adding to
-        /// it.
+        /// Once the file is found and read, existing rows are removed first, so the import replaces
+        /// the section instead of adding to it.
         /// </summary>
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
+            string caminhoXml = caminhoArquivo;
+            if (!caminhoXml.Contains(".xml"))
+                caminhoXml = caminhoXml + @"\" + NOME_ARQUIVO_XML;
+            if (!File.Exists(caminhoXml))
+                return null;
+            if (Serializador.DeserializarXml<List<TitulosEmitidosExterior>>(caminhoXml) == null)
+                throw new ValorInvalidoExcecao("OBJETO_DESERIALIZADO_VAZIO");
             using (TitulosEmitidosNoExteriorDados dados = new TitulosEmitidosNoExteriorDados(Database, ASSINATURA))
             {
                 dados.ExcluirTodos(numeroSequencialDocto);
@@ -1185,7 +1192,8 @@ namespace Torvazo.Formularios.Negocios
             // Each stored item is checked by pointing the current entity at it and passing its own
             // values back through the Atribuir setters. The setters hold the field rules, so they
             // throw the same errors here as they do during editing. After the loop the current
-            // entity is the last item in the list.
+            // entity is restored to the one held before validation.
+            TitulosEmitidosExterior outrosValoresAtual = this._outrosValores;
             foreach (TitulosEmitidosExterior outrosValores in this._outrosValoresList)
             {
                 // The setters read and write _outrosValores, so this assignment is what makes them
@@ -1390,6 +1398,7 @@ namespace Torvazo.Formularios.Negocios
                 }
                 #endregion
             }
+            this._outrosValores = outrosValoresAtual;
 
             return listaErro;
         }
