@@ -258,11 +258,12 @@ namespace Torvazo.Formularios.Negocios
         /// </summary>
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
+            // The file is read before the delete, so an unreadable file leaves the rows in place.
+            if (Serializador.DeserializarXml<List<TransacaoComParteRelacionada>>(caminhoArquivo.Contains(".xml") ? caminhoArquivo : caminhoArquivo + @"\" + NOME_ARQUIVO_XML) == null)
+                throw new ValorInvalidoExcecao("OBJETO_DESERIALIZADO_VAZIO");
             //Excluir todos os registros das tabelas do quadro
             using (TransacaoComParteRelacionadaDados dados = new TransacaoComParteRelacionadaDados(Database, ASSINATURA_CLASSE_DADOS))
             {
-                // The delete runs outside the transaction that the import opens, so it stays in
-                // effect even if the import then fails.
                 dados.Excluir(Convert.ToInt32(numeroSequencialDocto));
             }
             return ImportarXml(caminhoArquivo, numeroSequencialDocto);
