@@ -240,6 +240,9 @@ namespace Torvazo.Formularios.Negocios
         }
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
+            // The file is read before the delete, so an unreadable file leaves the entries in place.
+            if (Serializador.DeserializarXml<List<TransacaoComParteRelacionada>>(caminhoArquivo.Contains(".xml") ? caminhoArquivo : caminhoArquivo + "\\" + NOME_ARQUIVO_XML) == null)
+                throw new ValorInvalidoExcecao("OBJETO_DESERIALIZADO_VAZIO");
             using (TransacaoComParteRelacionadaDados entidadeDados = new TransacaoComParteRelacionadaDados(Database, ASSINATURA_CLASSE_DADOS))
             {
                 // Removes every existing entry of the document before importing, so the import
