@@ -656,6 +656,9 @@ namespace Torvazo.Formularios.Negocios
         private IList<Validador> RetornarValidadores(Documento documento, GrupoQuadroCampo grupo, ValorMobiliarioSecuritizadora valorMobiliarioSecuritizadora, SerieEmissaoValorMobiliario serieEmissaoValorMobiliario)
         {
             IList<Validador> retorno = new List<Validador>();
+            _codigoTipoInformacaoFinanceira = 0;
+            _codigoTipoDemonstracaoFinanceira = 0;
+            _numeroIdentificacaoPeriodo = 0;
             if (grupo.IndicadorTextoLivre)
             {
                 using (WordNegocios wordNegocios = new WordNegocios(documento))
