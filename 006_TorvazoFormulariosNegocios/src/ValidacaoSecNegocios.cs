@@ -262,9 +262,9 @@ namespace Torvazo.Formularios.Negocios
                         _validacoes = _lstValidacao;
                         foreach (Validacao validacao in _validacoes)
                         {
-                            // Only the top-level nodes are re-stamped with the target document.
-                            // Children keep the number stored in the XML.
+                            // Every node, children included, is re-stamped with the target document.
                             validacao.NumeroSequencialDocumento = numeroSequencialDocumento;
+                            AtribuirDocumento(validacao.Filhos, numeroSequencialDocumento);
                         }
 
                         this.Salvar(_validacoes);
@@ -420,7 +420,7 @@ namespace Torvazo.Formularios.Negocios
                                 {
                                     // A change of validity drops the stored children. The loop
                                     // below then saves the incoming children in their place.
-                                    this.ExcluirFilhos(validacaoCadastrada.Filhos);
+                                    this.ExcluirFilhos(Listar(validacaoCadastrada.NumeroSequencialDocumento, validacaoCadastrada.NumerIdentificacaoVerificador));
 
                                     if (reaproveitamento)
                                     {
@@ -814,6 +814,18 @@ namespace Torvazo.Formularios.Negocios
         #endregion
 
         #region - Métodos Privados -
+
+        /// <summary>
+        /// Atribui o número sequencial do documento a todas as validações da árvore
+        /// </summary>
+        private void AtribuirDocumento(List<Validacao> validacoes, long numeroSequencialDocumento)
+        {
+            foreach (Validacao validacao in validacoes)
+            {
+                validacao.NumeroSequencialDocumento = numeroSequencialDocumento;
+                AtribuirDocumento(validacao.Filhos, numeroSequencialDocumento);
+            }
+        }
 
         #region **Métodos que tiram a validação do carregamento de uma arvore de grupo quadro campo
 
