@@ -106,10 +106,9 @@ namespace Torvazo.Formularios.Negocios.Validacoes
             bool valor = false;
             try
             {
-                // The result of the other overload is reused here, with tamanhoMinimo passed in
-                // the maximum position. The length is compared to tamanhoMaximo only when that
-                // call returned true.
-                valor = ValidarComprimentoDeString(stringDesejada, tamanhoMinimo);
+                // The lower bound is tested first. The length is compared to tamanhoMaximo only
+                // when the length is at least tamanhoMinimo.
+                valor = (stringDesejada.Length >= tamanhoMinimo);
                 if (valor)
                 {
                     valor = (stringDesejada.Length <= tamanhoMaximo);
