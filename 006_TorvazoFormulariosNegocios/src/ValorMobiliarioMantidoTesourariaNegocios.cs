@@ -288,8 +288,8 @@ namespace Torvazo.Formularios.Negocios
             }
             _valorMantido.DescricaoAcao = descricao;
             // An empty or blank description is accepted only when the security code is 1. The code
-            // must therefore be set before the description. A null description throws on Trim.
-            if (descricao.Trim() == "" && _valorMantido.CodValorMobiliario != 1)
+            // must therefore be set before the description. A null description is treated as empty.
+            if ((descricao ?? "").Trim() == "" && _valorMantido.CodValorMobiliario != 1)
             {
                 throw new ValorInvalidoExcecao("CAMPO_OBRIGATORIO");
             }
@@ -520,7 +520,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 literal = "CAMPO_OBRIGATORIO";
             }
-            else if (new decimal(100).CompareTo(decimal.Parse(percentualRelacao)).Equals(-1))
+            else if (new decimal(100).CompareTo(decimal.Parse(percentualRelacao.Replace(".", ","))).Equals(-1))
             {
                 literal = "VALOR_INVALIDO";
             }
