@@ -812,8 +812,8 @@ namespace Torvazo.Formularios.Negocios
                     codigoSituacaoRegistro = formularioCadastralNegocios
                         .RetornarCodigoSituacaoRegistroNorrovio();
 
-                    // tipoParticipante is only read on the unparsable path. When parsing succeeds
-                    // it stays 0 for the checks below.
+                    // tipoParticipante is read here on the unparsable path, and again below when
+                    // the parsed date is empty.
                     tipoParticipante = formularioCadastralNegocios.RetornarTipoParticipante();
                 }
                 if (codigoSituacaoRegistro != (int)OpcaoDominio.Sim
@@ -834,6 +834,11 @@ namespace Torvazo.Formularios.Negocios
                     return;
                 else
                 {
+                    using (FormularioCadastralNegocios formularioCadastralNegocios
+                        = new FormularioCadastralNegocios(_documentoSelecionado.NumeroSequencialDocumento))
+                    {
+                        tipoParticipante = formularioCadastralNegocios.RetornarTipoParticipante();
+                    }
                     if (tipoParticipante != (int)TipoParticipante.Administrador
                         && tipoParticipante != (int)TipoParticipante.Companhia_Hibrida)
                     {
@@ -944,11 +949,17 @@ namespace Torvazo.Formularios.Negocios
             // An empty relationship start is mandatory unless the participant is an administrator
             // or hybrid company. There is no BalcaoNaoOrganizado exemption here.
             if (result == DateTime.MinValue)
+            {
+                using (FormularioCadastralNegocios formularioCadastralNegocios = new FormularioCadastralNegocios(_documentoSelecionado.NumeroSequencialDocumento))
+                {
+                    tipoParticipante = formularioCadastralNegocios.RetornarTipoParticipante();
+                }
                 if (tipoParticipante != (int)TipoParticipante.Administrador
                     && tipoParticipante != (int)TipoParticipante.Companhia_Hibrida)
                 {
                     throw new ValorInvalidoExcecao("CAMPO_OBRIGATORIO");
                 }
+            }
 
             if (result > _mercadoNegociacao.DataFimRelc
                 && _mercadoNegociacao.DataFimRelc != DateTime.MinValue)
@@ -1261,6 +1272,7 @@ namespace Torvazo.Formularios.Negocios
         {
             List<ValorMobiliario> listaValorMobiliario = new List<ValorMobiliario>();
             List<ValorMobiliario> listaParaSalvar = new List<ValorMobiliario>();
+            _numeroSequencialDocumento = numeroSequencialDocumentoNovo;
 
             DocumentoNegocios documentoNegocios = new DocumentoNegocios();
             _documentoSelecionado = documentoNegocios.Selecionar(numeroSequencialDocumentoNovo);
@@ -1463,6 +1475,7 @@ namespace Torvazo.Formularios.Negocios
                         // End dates are assigned first and their errors ignored, only so the
                         // start-date checks can compare against them. Reversing the order would
                         // test each start against the previous market's end date.
+                        _mercadoNegociacao.DataInicioRelc = mn.DataInicioRelc;
                         AtribuirDataFimNegociacao(mn.DataFimNeg.ToString());
                     }
                     catch
@@ -1594,9 +1607,11 @@ namespace Torvazo.Formularios.Negocios
         /// </summary>
         public void ExcluirItemMercadoNegociacao()
         {
-            // Removes the market from the list entry directly. Nothing is queued, because Salvar
+            // Removes the market from the list entry directly, or from the buffer for a new
+            // security. Nothing is queued, because Salvar
             // deletes and rewrites all of a security's markets anyway.
-            _valoresMobiliarios[_indexSelecionado].MercadosNegociacao.Remove(_valoresMobiliarios[_indexSelecionado].MercadosNegociacao[_indexMercadoSelecionado]);
+            List<MercadoNegociacao> mercados = _indexSelecionado < 0 ? _valorMobiliario.MercadosNegociacao : _valoresMobiliarios[_indexSelecionado].MercadosNegociacao;
+            mercados.Remove(mercados[_indexMercadoSelecionado]);
             _mercadoNegociacao = new MercadoNegociacao();
             _indexMercadoSelecionado = -1;
         }
