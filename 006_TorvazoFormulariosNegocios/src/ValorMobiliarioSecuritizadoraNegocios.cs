@@ -136,6 +136,7 @@ namespace Torvazo.Formularios.Negocios
             _valoresMobiliarioFSE = Listar(documento.NumeroSequencialDocumento, false, codigoIdentificacao);
 
             _valorMobiliarioSecuritizadora.FormularioSecuritizadora.Documento = documento;
+            _documento = documento;
         }
 
         /// <summary> 
