@@ -90,6 +90,9 @@ namespace Torvazo.Formularios.Negocios
         public TreeNode[] VerificarWeb(out long numeroSequencialDocumentoWeb, out List<Documento> documentosEntregues)
         {
             Documento documento = new Documento();
+            if (_numeroSequencialDocumento > 0)
+                using (DocumentoNegocios documentoNegocios = new DocumentoNegocios(_numeroSequencialDocumento))
+                    documento = documentoNegocios.RetornarDocumento();
             documento.NumeroSequencialDocumento = _numeroSequencialDocumento;
 
             return VerificarWeb(documento, out numeroSequencialDocumentoWeb, out documentosEntregues);
@@ -100,6 +103,9 @@ namespace Torvazo.Formularios.Negocios
             Documento documento = new Documento();
             List<Documento> documentosEntregues = new List<Documento>();
 
+            if (_numeroSequencialDocumento > 0)
+                using (DocumentoNegocios documentoNegocios = new DocumentoNegocios(_numeroSequencialDocumento))
+                    documento = documentoNegocios.RetornarDocumento();
             documento.NumeroSequencialDocumento = _numeroSequencialDocumento;
 
             return VerificarWeb(documento, out numeroSequencialDocumentoWeb, out documentosEntregues);
@@ -1528,8 +1534,7 @@ namespace Torvazo.Formularios.Negocios
             IList<Validador> validadores = RetornarValidadoresIPE(documento);
 
                 TreeNode novoNo = new TreeNode();
-                // The same novoNo instance is reused for every validator, so its text and icon are
-                // overwritten each time.
+                // A new novoNo instance is created for each validator that produces a child.
                 foreach (Validador validador in validadores)
                 {                   
                     if (validador.TipoExcecao == TipodeExcecao.Erro)
@@ -1543,6 +1548,7 @@ namespace Torvazo.Formularios.Negocios
                     // child.
                     if (validador.ListaIdentificacoesRegistrosErro.Count > 0)
                     {
+                    novoNo = new TreeNode();
                     novoNo.Text = LiteralTraduzida(validador.MensagemExcecao.Trim()).DescricaoLiteral.Trim();
 
                     if (validador.ListaIdentificacoesRegistrosErro.Count > 0)
