@@ -35,6 +35,7 @@ namespace Torvazo.Formularios.Negocios
             using (TransactionScope tc = new TransactionScope(TransactionScopeOption.Required))
             {
                 _versaoDominioDados.Atualizar(versaoDominio, versaoDominioAnterior);
+                tc.Complete();
             }
         }
 
@@ -55,6 +56,7 @@ namespace Torvazo.Formularios.Negocios
             using (TransactionScope tc = new TransactionScope(TransactionScopeOption.Required))
             {
                 _versaoDominioDados.Salvar(versaoDominio);
+                tc.Complete();
             }
         }
 
