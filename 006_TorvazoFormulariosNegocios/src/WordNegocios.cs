@@ -234,7 +234,7 @@ namespace Torvazo.Formularios.Negocios
                                 {
                                     vazio = true;
                                 }
-                                else if (ad.ImagemObjetoArquivoPdf.Length == 0)
+                                else if (ad.ImagemObjetoArquivoPdf != null && ad.ImagemObjetoArquivoPdf.Length == 0)
                                 {
                                     vazio = true;
                                 }
