@@ -88,11 +88,9 @@ namespace Torvazo.Formularios.Utilidades
                 else if (tipoCodigoNorrovio == 5)
                 {
 
-                    // Type 5 accepts 91000 to 99999. Since the digit check reads six characters, a
-                    // five-digit value here only passes when written with a leading zero, for
-                    // example "091000". A bare "91000" throws in the digit check and ends as
-                    // false.
-                    if (Int32.Parse(codigoNorrovio) >= 91000 && Int32.Parse(codigoNorrovio) <= 99999)
+                    // Type 5 accepts 910000 to 999999 and then checks the digit, which reads six
+                    // characters.
+                    if (Int32.Parse(codigoNorrovio) >= 910000 && Int32.Parse(codigoNorrovio) <= 999999)
                     {
                         retorno = Funcoes.ValidarDigitoCodigoNorrovio(codigoNorrovio);
                     }
