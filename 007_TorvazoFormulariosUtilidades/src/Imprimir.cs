@@ -145,9 +145,11 @@ namespace Torvazo.Formularios.Utilidades
             // bitmap before anything is drawn.
             _linhaTreeView = 999;
             _paginaTreeView = 0;
-            _totalLinhaTreeView = 0;
+            // Starts at -1 so the first ControlaImagem call below, which only opens the first page,
+            // leaves the printed row count at 0.
+            _totalLinhaTreeView = -1;
             _paginaSendoImpressaTreeView = 0;
-            _totalNosTreeView = treeView.GetNodeCount(true);
+            _totalNosTreeView = ContarNosImpressos(treeView.Nodes);
 
             // Rounds the page count up, e.g. 120 nodes at 53 rows: 120 / 53 = 2, and 2 * 53 = 106
             // < 120, so 3 pages.
@@ -279,6 +281,17 @@ namespace Torvazo.Formularios.Utilidades
                 e.Graphics.DrawImage(_pictureBoxTreeView[_paginaSendoImpressaTreeView].Image, 0, 0);
                 e.HasMorePages = (++_paginaSendoImpressaTreeView < _totalPaginaTreeView);
             }
+        }
+
+        private int ContarNosImpressos(TreeNodeCollection nodes)
+        {
+            int total = 0;
+            foreach (TreeNode no in nodes)
+            {
+                if (no.ImageIndex >= 0 || !string.IsNullOrEmpty(no.ImageKey))
+                    total += 1 + ContarNosImpressos(no.Nodes);
+            }
+            return total;
         }
 
         private Bitmap ResizeImage(Bitmap b, int width, int height)
