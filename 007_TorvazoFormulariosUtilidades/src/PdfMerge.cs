@@ -181,7 +181,7 @@ namespace Torvazo.Formularios.Utilidades
                         float height = reader.GetPageSizeWithRotation(pageNum).Height;
 
                         // Landscape pages keep their rotated size; portrait pages use the
-                        // unrotated width and height.
+                        // rotated width and height.
                         if (width > height)
                         {
                             outputDocument.SetPageSize(reader.GetPageSizeWithRotation(pageNum));
@@ -191,8 +191,8 @@ namespace Torvazo.Formularios.Utilidades
                         }
                         else
                         {
-                            Rectangle rect = new Rectangle(reader.GetPageSize(pageNum).Width,
-                                                                reader.GetPageSize(pageNum).Height);
+                            Rectangle rect = new Rectangle(width,
+                                                                height);
 
 
                             outputDocument.SetPageSize(rect);
@@ -409,9 +409,8 @@ namespace Torvazo.Formularios.Utilidades
                     }
                 }
             }
-            // GetBuffer returns the stream's whole internal buffer, which can be longer than the
-            // written PDF, so callers may get trailing zero bytes.
-            return stream.GetBuffer();
+            // ToArray returns only the bytes written to the stream.
+            return stream.ToArray();
         }
 	}
 }
