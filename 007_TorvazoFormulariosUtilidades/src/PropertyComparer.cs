@@ -64,14 +64,14 @@ namespace Torvazo.Formularios.Utilidades
                 retorno = ((IComparable)x).CompareTo(y);
             }
             //Se são iguais retorna 0
-            else if (x.Equals(y))
+            else if (object.Equals(x, y))
             {
                 retorno = 0;
             }
             else //Compara usando a string
             {
                 // Convert.ToString accepts a null y, unlike y.ToString().
-                retorno = string.Compare(x.ToString(), Convert.ToString(y));
+                retorno = string.Compare(Convert.ToString(x), Convert.ToString(y));
             }
 
             return retorno;
