@@ -84,7 +84,16 @@ namespace Torvazo.Formularios.Utilidades
                         tempo = timeOut2;
 
                     xml = new XmlWeb(url);
-                    linhaRequisicao = new Thread(new ThreadStart(XmlWeb.CarregarXML));
+                    XmlWeb requisicao = xml;
+                    linhaRequisicao = new Thread(new ThreadStart(() =>
+                    {
+                        try
+                        {
+                            requisicao.documentoXML.Load(url);
+                            requisicao.terminoProcesso = true;
+                        }
+                        catch { }
+                    }));
                     linhaRequisicao.Start();
                     // Timeouts are in tenths of a second, so multiplying by 100 gives
                     // milliseconds. For example, 15 becomes 1500 ms. Join only waits: a request
@@ -187,12 +196,13 @@ namespace Torvazo.Formularios.Utilidades
     public class XmlWeb
     {
         /// <summary>
-        /// These fields are static, so every XmlWeb instance shares one flag, one document and one
-        /// URL. Creating a new instance resets the state that the running thread reads and writes.
+        /// Each XmlWeb instance holds its own flag, document and URL. The static CarregarXML
+        /// works on the most recently created instance.
         /// </summary>
-        private static Boolean _terminoProcesso;
-        private static XmlDocument _documentoXML;
-        private static String _url;
+        private Boolean _terminoProcesso;
+        private XmlDocument _documentoXML;
+        private String _url;
+        private static XmlWeb _ultimaInstancia;
 
         public Boolean terminoProcesso
         {
@@ -211,18 +221,20 @@ namespace Torvazo.Formularios.Utilidades
             _url = url;
             terminoProcesso = false;
             documentoXML = new XmlDocument();
+            _ultimaInstancia = this;
         }
 
         /// <summary>
-        /// This runs on the worker thread started by XMLOnline. Any load failure leaves
+        /// Loads the most recently created instance. Any load failure leaves
         /// _terminoProcesso false.
         /// </summary>
         public static void CarregarXML()
         {
+            XmlWeb instancia = _ultimaInstancia;
             try
             {
-                _documentoXML.Load(_url);
-                _terminoProcesso = true;
+                instancia._documentoXML.Load(instancia._url);
+                instancia._terminoProcesso = true;
             }
             catch { }
         }
