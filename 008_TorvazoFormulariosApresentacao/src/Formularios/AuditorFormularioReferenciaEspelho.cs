@@ -194,9 +194,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             novoAuditor.NomeAuditor = auditor.PessoaAuditor.NomePessoa;
             novoAuditor.NomeResponsavel = auditor.ResponsavelTecnico.PessoaResponsavelTecnico.NomePessoa;
             novoAuditor.RazoesApresentadasAuditorDiscordancia = auditor.RazaoApresentadaAuditorDiscordancia;
-            // Only the text of TipoAuditor is filled. CodTipoAuditor stays 0, which is the value
+            // Both the text of TipoAuditor and CodTipoAuditor are filled. CodTipoAuditor is the value
             // TraduzirEntidadeOut casts back into TipoPessoa.
             novoAuditor.TipoAuditor = auditor.PessoaAuditor.TipoPessoa.ToString();
+            novoAuditor.CodTipoAuditor = (Int32)auditor.PessoaAuditor.TipoPessoa;
             return novoAuditor;
         }
 
