@@ -271,7 +271,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 if (alteracaoCadastro.AnexosDocumento != null)
                 {
-                    if (this._alteracaoCadastro.AnexosDocumento[0] != null)
+                    if (alteracaoCadastro.AnexosDocumento[0] != null)
                     {
                         valorOriginal = alteracaoCadastro.AnexosDocumento[0].TextoCaminhoArquivoOriginal;
                     }
@@ -336,7 +336,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 if (alteracaoCadastro.AnexosDocumento != null)
                 {
-                    if (this._alteracaoCadastro.AnexosDocumento[0] != null)
+                    if (alteracaoCadastro.AnexosDocumento[0] != null)
                     {
                         valorOriginal = alteracaoCadastro.AnexosDocumento[0].TextoCaminhoArquivoOriginal;
                     }
