@@ -252,7 +252,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // FormularioAtivosIntangiveis
             // 
             this.Caption = "PATENTES_MARCAS_FRANQUIAS";
-            this.ClientSize = new System.Drawing.Size(624, 492);
+            this.ClientSize = new System.Drawing.Size(624, 572);
             this.Controls.Add(this.bttSalvar);
             this.Controls.Add(this.gridViewCustomizado1);
             this.Controls.Add(this.txtDescricaoConsequencias);
