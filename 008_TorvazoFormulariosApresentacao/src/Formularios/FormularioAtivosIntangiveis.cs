@@ -705,7 +705,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // that are not yet persisted.
                 bttSalvar.Enabled = true;
             }
-            catch { }
+            catch (Exception erro)
+            {
+                ExibirMensagens.Erro(MdiParent,
+                                     LiteralTraduzida("ERRO").DescricaoLiteral,
+                                     LiteralTraduzida(erro.Message).DescricaoLiteral, erro);
+            }
         }
 
         public void ExcluirItem()
