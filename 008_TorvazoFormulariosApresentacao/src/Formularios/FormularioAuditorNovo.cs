@@ -166,10 +166,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             // When "no" is the choice, its handler runs again once the form is visible. Besides
             // repeating the end-date check and the disabling, the handler enables the save button
-            // and sets HouveAlteracao, so both end up on after Load had switched them off.
+            // and sets HouveAlteracao, so both are switched off again afterwards, as Load does.
             if (rbtNao.Checked)
             {
                 rbtNao_CheckedChanged(rbtNao, EventArgs.Empty);
+                btnSalvar.Enabled = false;
+                HouveAlteracao = false;
             }
 
             this.Focus();
@@ -778,8 +780,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             AtualizarLiteral(rbtSim, false, listaResources);
             AtualizarLiteral(rbtNao, false, listaResources);
 
-            // Indexes 0 and 1 refer to the national and foreign tabs. At load this runs before the
-            // foreign tab may be removed further down, so index 1 still exists.
+            // Index 0 refers to the national tab. The foreign tab is referenced through its field,
+            // because it may have been removed from the tab control.
             AtualizarLiteral(tabAuditor.TabPages[0], false, listaResources);
             AtualizarLiteral(lblCodigoNorrovioAuditorNacional, false, listaResources);
             AtualizarLiteral(lblNomeAuditorNacional, false, listaResources);
@@ -792,7 +794,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             AtualizarLiteral(lblNomeResponsavelNacional, false, listaResources);
             AtualizarLiteral(lblCpfCnpjResponsavelTecnicoNacional, false, listaResources);
 
-            AtualizarLiteral(tabAuditor.TabPages[1], false, listaResources);
+            AtualizarLiteral(tabAuditorEstrangeiro, false, listaResources);
             AtualizarLiteral(lblCodigoNorrovioAuditorEstrangeiro, false, listaResources);
             AtualizarLiteral(lblNomeAuditorEstrangeiro, false, listaResources);
             AtualizarLiteral(grpTipoAuditorEstrangeiro, false, listaResources);
@@ -1989,8 +1991,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // VerificarInclusao methods reset before relying on it.
                 this.mtxtCodigoNorrovioAuditorNacional_Leave(mtxtCodigoNorrovioAuditorNacional, EventArgs.Empty);
                 this.txtNomeAuditorNacional_Leave(txtNomeAuditorNacional, EventArgs.Empty);
-                this.mtxtCpfNacional_Leave(mtxtCpfNacional, EventArgs.Empty);
-                this.mtxtCnpjNacional_Leave(mtxtCnpjNacional, EventArgs.Empty);
+                if (rbtPessoaFisicaNacional.Checked)
+                    this.mtxtCpfNacional_Leave(mtxtCpfNacional, EventArgs.Empty);
+                else if (rbtPessoaJuridicaNacional.Checked)
+                    this.mtxtCnpjNacional_Leave(mtxtCnpjNacional, EventArgs.Empty);
                 this.mtxtDataInicioPrestServNacional_Leave(mtxtDataInicioPrestServNacional, EventArgs.Empty);
                 if (_documento.DataReferenciaDocumento.Year < 2019)
                     this.mtxtDataTerminoPrestServNacional_Leave(mtxtDataTerminoPrestServNacional, EventArgs.Empty);
