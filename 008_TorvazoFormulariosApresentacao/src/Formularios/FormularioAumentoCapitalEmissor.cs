@@ -2205,13 +2205,20 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     //Se está travando os campos irá limpar os campos do grid Capital Social Por Calsse de Ações
                     if (travar)
                     {
-                        // This loop runs once for every control that gets disabled, not once per
-                        // lock. It ends only when the delete handler sets the class row index to
-                        // -1. The handler does that once the selected increase has no class
-                        // entities left, or once the class grid reports no selected row.
-                        while (_linhaSelecionadaGridCapitalSocialPorClasseAcoes > -1)
+                        // This runs once for every control that gets disabled, not once per
+                        // lock. As in txtQuantidadeAcaoPreferenciais_Leave, each pass selects the
+                        // first row, lets the delete handler remove the matching entity and then
+                        // removes the mirror row itself, until the mirror list is empty.
+                        if (_linhaSelecionadaGridCapitalSocialPorClasseAcoes > -1)
                         {
-                            gvcCapitalSocialPorClasseAcoes_BotaoExcluirClick(gvcCapitalSocialPorClasseAcoes, EventArgs.Empty);
+                            BindingList<EntidadeEspelhoHistoricoAcrescimoCapitalEmissorClasse> listaClasses = (BindingList<EntidadeEspelhoHistoricoAcrescimoCapitalEmissorClasse>)gvcCapitalSocialPorClasseAcoes.DataGridDataSource;
+                            while (listaClasses.Count > 0)
+                            {
+                                gvcCapitalSocialPorClasseAcoes.SelecionarItem(0);
+                                gvcCapitalSocialPorClasseAcoes_BotaoExcluirClick(gvcCapitalSocialPorClasseAcoes, EventArgs.Empty);
+                                listaClasses.RemoveAt(0);
+                            }
+                            _linhaSelecionadaGridCapitalSocialPorClasseAcoes = -1;
                         }
                         // Leaves the class combo with no selection. The numeric fields are reset
                         // to a plain "0" here, not to the formatted defaults used in
