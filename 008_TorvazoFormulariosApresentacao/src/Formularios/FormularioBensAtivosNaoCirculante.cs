@@ -1150,15 +1150,17 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     this.Salvar();
 
                     ((FormularioMdi)(this.MdiParent)).toolStripProgressBar.PerformStep();
-                    ExibirMensagens.Informacao(this.MdiParent, LiteralTraduzida("SUCESSO").DescricaoLiteral, this.Text + " " + LiteralTraduzida("SALVO_SUCESSO").DescricaoLiteral);
+                    if (!_erro)
+                        ExibirMensagens.Informacao(this.MdiParent, LiteralTraduzida("SUCESSO").DescricaoLiteral, this.Text + " " + LiteralTraduzida("SALVO_SUCESSO").DescricaoLiteral);
 
                     ((FormularioMdi)(this.MdiParent)).toolStripProgressBar.PerformStep();
                     ((FormularioMdi)(this.MdiParent)).HabilitarDesabilitarControlesStatusStrip(false);
                 }
-                catch
+                catch (Exception ex)
                 {
                     ((FormularioMdi)(this.MdiParent)).toolStripProgressBar.PerformStep();
                     ((FormularioMdi)(this.MdiParent)).HabilitarDesabilitarControlesStatusStrip(false);
+                    ExibirMensagens.Erro(this.MdiParent, LiteralTraduzida("ERRO").DescricaoLiteral, LiteralTraduzida(ex.Message).DescricaoLiteral, ex);
                 }
             }
         }
