@@ -387,7 +387,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // FormularioCadastroModificacaoCarteiraCreditosVinculados
             // 
             this.Caption = "FormularioCadastroModificacaoCarteiraCreditosVinculados";
-            this.ClientSize = new System.Drawing.Size(734, 472);
+            this.ClientSize = new System.Drawing.Size(734, 510);
             this.Controls.Add(this.txtJustificativa);
             this.Controls.Add(this.lblJustificativa);
             this.Controls.Add(this.panel2);
