@@ -81,7 +81,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
       bool IFormulario.HouveAlteracao
       {
-         // Exposes the public _HouveAlteracao field. It is set by adding, by deleting and by
+         // Exposes the public _HouveAlteracao field. It is set by adding, editing, deleting and by
          // removing a condemnation. It is cleared on load and after btnSalvar succeeds.
          get { return _HouveAlteracao; }
       }
@@ -674,6 +674,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                      _pessoas[_linhaSelecionada].Profissao = profissao;
                      _pessoas[_linhaSelecionada].ExperienciaProfissional = experienciaProfissional;
                      _pessoas[_linhaSelecionada].ListaCondenacao = lstCondenacao;
+                     this._HouveAlteracao = true;
 
                   }
                }
