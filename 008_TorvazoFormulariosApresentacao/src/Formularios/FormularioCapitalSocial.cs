@@ -1098,8 +1098,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     _linhaSelecionada = -1;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ExibirMensagens.Erro(MdiParent, LiteralTraduzida("ERRO").DescricaoLiteral, LiteralTraduzida(ex.Message).DescricaoLiteral, ex);
             }
         }
 
@@ -1268,9 +1269,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 long quantidadeRemovida = ((EspelhoCapitalSocialPorClasse)gridViewCapitalSocialPorClasseAcoes.ObjetoExcluido).CapitalSocialPorClasse.QuantidadeAcoes;
                 if (gridViewCapitalSocial.LinhaSelecionada > -1)
                 {
-                    // The preferred count comes from the cached _quantidadeAcoesPorClasse, which
-                    // is reset to 0 whenever a capital row is loaded.
-                    _capitalSocialBindingList[gridViewCapitalSocial.LinhaSelecionada].CapitalSocial.QuantidadeAcoesPreferenciais = _quantidadeAcoesPorClasse;
+                    // The preferred count is the sum of the class rows that remain in the grid.
+                    _capitalSocialBindingList[gridViewCapitalSocial.LinhaSelecionada].CapitalSocial.QuantidadeAcoesPreferenciais = ContarAcoesPreferenciais(_capitalSocialPorClasseBindingList);
                     _capitalSocialBindingList[gridViewCapitalSocial.LinhaSelecionada].QtdAcoesPreferenciais = _capitalSocialBindingList[gridViewCapitalSocial.LinhaSelecionada].CapitalSocial.QuantidadeAcoesPreferenciais.ToString("#,##0");
                     _capitalSocialBindingList[gridViewCapitalSocial.LinhaSelecionada].CapitalSocial.QuantidadeTotalAcoes -= quantidadeRemovida;
                     _capitalSocialBindingList[gridViewCapitalSocial.LinhaSelecionada].QtdTotalAcoes = _capitalSocialBindingList[gridViewCapitalSocial.LinhaSelecionada].CapitalSocial.QuantidadeTotalAcoes.ToString("#,##0");
@@ -1333,8 +1333,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     _qtdChamada++;
                     // This follows the same pattern as the titles grid: save the parent first,
                     // then simulate Add, which clears the fields, then restore the captured class
-                    // and quantity. long.Parse throws on empty quantity text, and the empty catch
-                    // then ends the handler.
+                    // and quantity. long.Parse throws on empty quantity text, and the catch
+                    // then reports it and ends the handler.
                     if (_capitalSocialPorClasseBindingList.Count == 0)
                     {
                         DetalheDominio detalhe = (DetalheDominio)cboClasseAcao.SelectedItem;
@@ -1355,14 +1355,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         // After saving, the fields show the first class row, not the row just
                         // saved. The class combo is then locked until Add is pressed.
                         cboClasseAcao.Text = _capitalSocialPorClasseBindingList[0].Descricao;
-                        txtQuantidadeAcaoPorClasse.Text = _capitalSocialPorClasseBindingList[0].Quantidade.ToString();
+                        txtQuantidadeAcaoPorClasse.Text = _capitalSocialPorClasseBindingList[0].CapitalSocialPorClasse.QuantidadeAcoes.ToString();
                     }
                     cboClasseAcao.Enabled = false;
                     groupBoxCapitalSocialPorClasseAcoes.Enabled = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ExibirMensagens.Erro(MdiParent, LiteralTraduzida("ERRO").DescricaoLiteral, LiteralTraduzida(ex.Message).DescricaoLiteral, ex);
             }
         }
 
