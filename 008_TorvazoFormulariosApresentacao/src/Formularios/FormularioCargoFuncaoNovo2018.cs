@@ -627,6 +627,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private void OnGridAdministradorBotaoExcluirClick(object sender, EventArgs e)
         {
+            if (_linhaSelecionada < 0)
+                return;
             // Removes the entry at the editor's current index.
             _lstAdministrador.RemoveAt(_linhaSelecionada);
             LimpaCampos();
@@ -2082,7 +2084,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void AtualizaGridCondenacao()
         {
             BindingList<GridEspelhoCondenacao> lstGrid = null;
-            // With no convictions, the grid source is left as it is.
+            // With no convictions, an empty source is bound, so no previous rows remain visible.
             if (_lstCondenacoes != null && _lstCondenacoes.Count > 0)
             {
                 lstGrid = new BindingList<GridEspelhoCondenacao>();
@@ -2094,6 +2096,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 this.gridCondenacoes.DataGridDataSource = lstGrid;
                 // After rebinding, the grid's current row is loaded into the conviction editor.
                 gridCondenacoesDataGridRowSelected(gridCondenacoes, new DataGridViewRowStateChangedEventArgs(gridCondenacoes.DataGridView.Rows[gridCondenacoes.LinhaSelecionada], DataGridViewElementStates.Selected));
+            }
+            else
+            {
+                this.gridCondenacoes.DataGridDataSource = new BindingList<GridEspelhoCondenacao>();
             }
         }
 
