@@ -18,6 +18,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             InitializeComponent();
             // Retranslates the caption and tooltip whenever the language changes.
             LiteralGerenciador.IdiomaAlterado += LiteralGerenciador_IdiomaAlterado;
+            FormClosed += (sender, e) => LiteralGerenciador.IdiomaAlterado -= LiteralGerenciador_IdiomaAlterado;
             ConfigurarApresentacao();
         }
 
