@@ -926,7 +926,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // The scale is deselected here, and CarregarCombos reselects its default below.
             this.LimparCamposTexto();
             //Define o exercicio social em default
-            this.cboExercicioSocial.SelectedIndex = 0;
+            if (this.cboExercicioSocial.Items.Count > 0) this.cboExercicioSocial.SelectedIndex = 0;
             this.CarregarCombos();
             this._novaCotacao = false;
         }
@@ -1138,14 +1138,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             try
             {
-                this.ValidarDataTrimestre(this.mtxtDataTerminoTrimestre.Text);
-                this.ValidarDescricaoOutrosValores(this.txtDescricaoOutrosValores);
+                bool valido = this.ValidarDataTrimestre(this.mtxtDataTerminoTrimestre.Text);
+                valido = this.ValidarDescricaoOutrosValores(this.txtDescricaoOutrosValores) && valido;
                 this.ValidarVolumeNegociado(this.txtQuantidade);
                 this.ValidarCampoDecimal(this.txtValorMaiorCotacao);
                 this.ValidarCampoDecimal(this.txtValorMenorCotacao);
 
-                // Only the date mask check can make this method return false. The field validators
-                // above set or clear error icons, but their results are not used here.
+                // A failed date mask check returns false with a message. Otherwise the results of
+                // the date and description validators above decide the return value.
                 try
                 {
                     this.mtxtDataTerminoTrimestre.Validar(false, false);
@@ -1158,7 +1158,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     return false;
                 }
 
-                return true;
+                return valido;
             }
             catch (Exception exp)
             {
