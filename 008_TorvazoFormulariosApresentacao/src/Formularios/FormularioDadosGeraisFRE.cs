@@ -17,8 +17,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
     {
         #region Atributos
         /// <summary>
-        /// This is true only when the loaded data held all three dates, and it makes Salvar update
-        /// instead of insert.
+        /// This is true when the loaded data held all three dates or after a successful insert, and
+        /// it makes Salvar update instead of insert.
         /// </summary>
         bool _isParaAtualizarItem;
         /// <summary>
@@ -56,6 +56,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             PopulaComboInformacaoFinanceira();
 
             CarregaControles();
+            // Selecting the stored values above signals changes; loading alone is no change.
+            bttSalvar.Enabled = false;
         }
 
         private void OnComboCategoriaEmissorSelectedIndexChanged(object sender, EventArgs e)
@@ -674,8 +676,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 bttSalvar.Enabled = true;
                 // The flag is cleared as soon as the button is enabled. After any signal returns,
-                // HouveAlteracao reads false again, and the pending change is kept only in
-                // bttSalvar.Enabled.
+                // the field reads false again, and the pending change is kept in
+                // bttSalvar.Enabled, which HouveAlteracao also reads.
                 _houveAlteracao = false;
             }
         }
@@ -731,8 +733,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         ((FormularioMdi)MdiParent).toolStripProgressBar.Value = 0;
                         ((FormularioMdi)MdiParent).HabilitarDesabilitarControlesStatusStrip(true);
                         ((FormularioMdi)MdiParent).toolStripProgressBar.PerformStep();
-                        // This is the update path, chosen only when the loaded data held exactly
-                        // three dates.
+                        // This is the update path, chosen when the loaded data held exactly
+                        // three dates or after a successful insert.
                         _dadosGeraisFreGerenciador.Atualizar(retorno);
                         ExibirMensagens.Informacao(MdiParent, LiteralTraduzida("SUCESSO").DescricaoLiteral, Text + " " + LiteralTraduzida("SALVO_SUCESSO").DescricaoLiteral);
                         // The button is disabled only after a successful call. If persistence
@@ -750,6 +752,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         // This is the insert path, used when nothing was stored or fewer than
                         // three dates were loaded.
                         _dadosGeraisFreGerenciador.Salvar(retorno);
+                        _isParaAtualizarItem = true;
                         ExibirMensagens.Informacao(MdiParent, LiteralTraduzida("SUCESSO").DescricaoLiteral, Text + " " + LiteralTraduzida("SALVO_SUCESSO").DescricaoLiteral);
                         bttSalvar.Enabled = false;
                         ((FormularioMdi)MdiParent).toolStripProgressBar.PerformStep();
@@ -814,7 +817,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             get
             {
-                return _houveAlteracao;
+                return _houveAlteracao || bttSalvar.Enabled;
             }
         }
         #endregion
