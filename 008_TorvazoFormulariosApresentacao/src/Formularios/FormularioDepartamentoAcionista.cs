@@ -657,6 +657,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         ProvedorErro.SetError(txtContato, exception.Message);
                         throw;
                     }
+
+                    _departamentoGerenciador.AtribuirDataInicioAtuacao(mtxtDataInicio.Text);
+                    _departamentoGerenciador.AtribuirDataFimAtuacao(mtxtDataFim.Text);
                 }
                 else
                 {
@@ -786,10 +789,17 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                                              false) ==
                         DialogResult.Yes)
             {
-                formularioEndereco.Excluir();
-                _departamentoGerenciador.ExcluirEnderecos();
-                Excluir();
-                rdbNaoPossui.Checked = true;
+                try
+                {
+                    formularioEndereco.Excluir();
+                    _departamentoGerenciador.ExcluirEnderecos();
+                    Excluir();
+                    rdbNaoPossui.Checked = true;
+                }
+                catch (Exception exception)
+                {
+                    ExibirMensagens.Erro(MdiParent, "ERRO", LiteralTraduzida(exception.Message).DescricaoCompletaLiteral, exception);
+                }
             }
 
         }
@@ -826,7 +836,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             catch (Exception)
             {
-
+                throw;
             }
 
         }
