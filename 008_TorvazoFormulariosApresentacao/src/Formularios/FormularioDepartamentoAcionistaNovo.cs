@@ -535,7 +535,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios {
                 _departamentoGerenciador.ExcluirEnderecos();                
                 // Order: the address control, then the manager's addresses, then the department
                 // record, and last the radio switch to "Não".
-                this.Excluir();
+                try {
+                    this.Excluir();
+                } catch (Exception ex) {
+                    ExibirMensagens.Erro(MdiParent, "ERRO", LiteralTraduzida(ex.Message).DescricaoCompletaLiteral, ex);
+                    return;
+                }
+                _departamentoGerenciador.RemoverNaLista();
+                ConfigurarGrid();
                 rdbNaoPossui.Checked = true;                
             }
         }
@@ -556,6 +563,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios {
             try {                
                 _departamentoGerenciador.Excluir();
             } catch (Exception) {
+                throw;
             }
         }
 
@@ -657,6 +665,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios {
             // Reloads the fields and radio state for the row ConfigurarGrid selected after the
             // removal.
             CarregarInformacoesDepartamentoAcionista();          
+            _houveAlteracao = true;
         }
 
         private void gdvDepartamentoAcionista_BotaoIncluirClick(object sender, EventArgs e) {
