@@ -293,7 +293,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios {
             // FormularioDepartamentoAcionistaNovo
             // 
             this.Caption = "Departamento Acionista";
-            this.ClientSize = new System.Drawing.Size(610, 742);
+            this.ClientSize = new System.Drawing.Size(610, 828);
             this.Controls.Add(this.mtxtDataFim);
             this.Controls.Add(this.mtxtDataInicio);            
             this.Controls.Add(this.gdvDepartamentoAcionista);         
