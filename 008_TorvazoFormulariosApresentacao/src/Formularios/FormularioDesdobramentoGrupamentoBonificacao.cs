@@ -218,6 +218,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             // A blank DetalheDominio goes first in each combo, so index 0 means no choice. The
             // class save handlers accept only SelectedIndex above 0.
+            cboTipoEvento.Items.Clear();
             cboTipoEvento.Items.Add(new DetalheDominio());
             var listaCombo = _desdobramentoGrupamentoBonificacaoGerenciador.ListarDetalheDomino(0, TipoDominio.EventoSocietario, TipoDominio.NaoPreenchido, 0);
             for (int i = 0; i < listaCombo.Count; i++)
@@ -235,6 +236,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 cboTipoEvento.SelectedIndex = 0;
             }
 
+            cboClasseAcaoPreferencialAntesAprovacao.Items.Clear();
             cboClasseAcaoPreferencialAntesAprovacao.Items.Add(new DetalheDominio());
             // One list fills both class combos, so both show the same classes in the same order
             // and share the item objects.
@@ -252,6 +254,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 cboClasseAcaoPreferencialAntesAprovacao.SelectedIndex = 0;
             }
 
+            cboClasseAcaoPreferencialDepoisAprovacao.Items.Clear();
             cboClasseAcaoPreferencialDepoisAprovacao.Items.Add(new DetalheDominio());
 
             for (int i = 0; i < listaCombo.Count; i++)
@@ -1181,6 +1184,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                     // The new row index is read back from the grid and handed to the manager.
                     // Later edits then update this record instead of appending it again.
+                    gvcDesdobramento.SelecionarItem(_bindingListEntidadeEspelhoHistoricoEventoSocietario.Count - 1);
                     _linhaSelecionadaGridDesdobramento = gvcDesdobramento.LinhaSelecionada;
                     _desdobramentoGrupamentoBonificacaoGerenciador.AtribuirLinhaSelecionada(_linhaSelecionadaGridDesdobramento);
 
@@ -1195,6 +1199,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 // Any failure is shown on the event type combo, and the mirror list is left
                 // unchanged.
+                _achouErroAdicionandoNaLista = true;
                 ProvedorErro.SetError(cboTipoEvento, LiteralTraduzida(ex.Message).DescricaoCompletaLiteral);
             }
         }
