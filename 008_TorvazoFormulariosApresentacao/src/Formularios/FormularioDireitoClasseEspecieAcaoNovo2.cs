@@ -1340,7 +1340,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 txt.Text = "0";
             }
             string valor = txt.Text;
-            double porcentagem = Convert.ToDouble(valor);
+            double porcentagem;
+            Double.TryParse(valor, System.Globalization.NumberStyles.Number, Idioma.Cultura, out porcentagem);
             // The text is compared with the stored decimal's ToString. A mismatch only sends the
             // same value again, so a difference in formatting costs one more write, not a wrong
             // value.
