@@ -357,15 +357,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             if (!string.IsNullOrEmpty(mtxtQuantidadeAcoesOrdinariasCirculacao.Text))
                 distribuicaoCapitalSocial.QuantidadeAcoesOrdinarias = Convert.ToInt64(mtxtQuantidadeAcoesOrdinariasCirculacao.Text.Replace(".", ""));
             if (!string.IsNullOrEmpty(mtxtPercentualAcoesOrdinariasCirculacao.Text))
-                distribuicaoCapitalSocial.PercentualAcoesOrdinarias = Convert.ToDouble(mtxtPercentualAcoesOrdinariasCirculacao.Text.Replace(".", ""));
+                distribuicaoCapitalSocial.PercentualAcoesOrdinarias = Convert.ToDouble(mtxtPercentualAcoesOrdinariasCirculacao.Text);
             if (!string.IsNullOrEmpty(mtxtQuantidadeAcoesPreferenciaisCirculacao.Text))
                 distribuicaoCapitalSocial.QuantidadeAcoesPreferenciais = Convert.ToInt64(mtxtQuantidadeAcoesPreferenciaisCirculacao.Text.Replace(".", ""));
             if (!string.IsNullOrEmpty(mtxtPercentualAcoesPreferenciaisCirculacao.Text))
-                distribuicaoCapitalSocial.PercentualAcoesPreferenciais = Convert.ToDouble(mtxtPercentualAcoesPreferenciaisCirculacao.Text.Replace(".", ""));
+                distribuicaoCapitalSocial.PercentualAcoesPreferenciais = Convert.ToDouble(mtxtPercentualAcoesPreferenciaisCirculacao.Text);
             if (!string.IsNullOrEmpty(mtxtQuantidadeTotalAcoesCirculacao.Text))
                 distribuicaoCapitalSocial.QuantidadeTotalAcoes = Convert.ToInt64(mtxtQuantidadeTotalAcoesCirculacao.Text.Replace(".", ""));
             if (!string.IsNullOrEmpty(mtxtPercentualTotalAcoesCirculacao.Text))
-                distribuicaoCapitalSocial.PercentualTotalAcoes = Convert.ToDouble(mtxtPercentualTotalAcoesCirculacao.Text.Replace(".", ""));
+                distribuicaoCapitalSocial.PercentualTotalAcoes = Convert.ToDouble(mtxtPercentualTotalAcoesCirculacao.Text);
 
             return distribuicaoCapitalSocial;
         }
@@ -709,7 +709,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // Selection moves to the row above the removed one; for example, removing row 3
             // selects row 2. Removing row 0 selects the new first row, or resets the class fields
             // when the list is now empty.
-            if (dgvClasseAcao.LinhaAlteracao - 1 >= 0)
+            if (linhaAlteracao - 1 >= 0)
             {
                 ClasseAcoes ca = ObterClasseAcoesGrid(linhaAlteracao - 1);
                 PopularCamposGrid(ca);
