@@ -198,6 +198,16 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this.ProvedorErro.SetError(mtxtValorUmTresAnos, string.Empty);
             this.ProvedorErro.SetError(mtxtValorTresCincoAnos, string.Empty);
             this.ProvedorErro.SetError(mtxtValorSuperiorCincoAnos, string.Empty);
+            // Re-applies each filled band value to the manager (an empty band is allowed). Each
+            // handler sets its box's error again, with _ocorreuErro, when the value is rejected.
+            if (!String.IsNullOrEmpty(mtxtValorInferiorUmAno.Text))
+                this.mtxtValorInferiorUmAno_Leave(mtxtValorInferiorUmAno, EventArgs.Empty);
+            if (!String.IsNullOrEmpty(mtxtValorUmTresAnos.Text))
+                this.mtxtValorUmTresAnos_Leave(mtxtValorUmTresAnos, EventArgs.Empty);
+            if (!String.IsNullOrEmpty(mtxtValorTresCincoAnos.Text))
+                this.mtxtValorTresCincoAnos_Leave(mtxtValorTresCincoAnos, EventArgs.Empty);
+            if (!String.IsNullOrEmpty(mtxtValorSuperiorCincoAnos.Text))
+                this.mtxtValorSuperiorCincoAnos_Leave(mtxtValorSuperiorCincoAnos, EventArgs.Empty);
             // Re-runs the type check. A null selection throws inside the handler and sets
             // _ocorreuErro, which was reset above so that only this pass counts. When a type is
             // chosen, this also marks the grid as changed.
