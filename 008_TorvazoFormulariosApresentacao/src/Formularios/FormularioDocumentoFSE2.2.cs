@@ -136,10 +136,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void CarregarValorMobiliarioVersaoAnterior()
         {
             // A value of zero or less means no earlier document was found, so nothing is copied.
-            // Items are appended to _listaValoresMobiliariosFSE without clearing it first.
+            // _listaValoresMobiliariosFSE is cleared before the items are added.
             if (_numeroSequencialDocumentoAnterior > 0)
             {
                 _valorMobiliarioSecuritizadoraGerenciador.ReaproveitarValorMobiliarioSecuritizadora(_numeroSequencialDocumentoAnterior);
+                _listaValoresMobiliariosFSE.Clear();
                 foreach (EntidadeEspelhoValorMobiliarioSecuritizadora valorMobliario in _valorMobiliarioSecuritizadoraGerenciador.RetornarEntidadeListaEspelhoPreenchida())
                 {    
                     _listaValoresMobiliariosFSE.Add(valorMobliario);
