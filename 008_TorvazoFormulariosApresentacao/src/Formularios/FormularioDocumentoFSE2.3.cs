@@ -219,6 +219,16 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 return;
             }
 
+            // A currency or scale value that was rejected still shows its error beside the combo.
+            if (!string.IsNullOrEmpty(ProvedorErro.GetError(cmbMoeda)) ||
+                !string.IsNullOrEmpty(ProvedorErro.GetError(cmbEscalaMoeda)) ||
+                !string.IsNullOrEmpty(ProvedorErro.GetError(cmbEscalaQuantidade)))
+            {
+                tabFSE.SelectedIndex = 0;
+                tabPage1.Select();
+                return;
+            }
+
             _mensagemErro = string.Empty;
 
             // The four date Leave handlers are invoked directly so a date the user never tabbed
