@@ -134,9 +134,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // Language code passed along with the reason: 1 when the configured language is
                 // "PT-BR", 2 for any other.
                 _documentoGerenciador.AtribuirMotivoReapresentacao(numeroSequencialMotivoReapresentacao, numeroDocumentoIPE, txtMotivoReapresentacao.Text, Entidades.Idioma.IdiomaConfigurado == "PT-BR" ? 1 : 2);
-                // After any save, the selection moves to the last row, even when an earlier row
-                // was edited.
-                _linhaSelecionadaMotivosReapresentacao = _motivosReapresentacaoDocumento.Count - 1;
+                // After adding a reason, the selection moves to the last row; after editing, it
+                // stays on the edited row.
+                if (_novoItemMotivoReapresentacao || _linhaSelecionadaMotivosReapresentacao < 0)
+                {
+                    _linhaSelecionadaMotivosReapresentacao = _motivosReapresentacaoDocumento.Count - 1;
+                }
 
                 if (!_estaCarregando)
                 {
