@@ -362,7 +362,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             if (strLinha.LastIndexOf('|') == (strLinha.Length - 1))
             { strLinha = strLinha.Substring(0, strLinha.Length - 1); }
 
-            if ((contadorLinhas == 0) && (strLinha != _strLinhaCabecalhoDemonstracaoFinanceira))
+            if ((contadorLinhas == 0) && (strLinha != _strLinhaCabecalhoDemonstracaoFinanceira) && (strLinha != _strLinhaCabecalhoModificacaoCarteira) &&
+                (strLinha != _strLinhaCabecalhoDadosOperacao) && (strLinha != _strLinhaCabecalhoCaracteristicasValoresMobiliarios) && (strLinha != _strLinhaCabecalhoTextos))
             { throw new Exception(LiteralTraduzida(LiteralEnum.ARQUIVO_INVALIDO_CABECALHO).DescricaoLiteral); }
             // The header decides the file type through the ref parameter. That type is then used
             // for every following line of the same file.
