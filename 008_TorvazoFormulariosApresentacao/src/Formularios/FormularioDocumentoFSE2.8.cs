@@ -38,11 +38,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 try
                 {
                     // The dots were removed above, so a value written with thousands separators
-                    // such as "1.234.567" is parsed as 1234567. Only whole numbers in the Int32
-                    // range pass: a decimal part, an empty string or anything above 2147483647
+                    // such as "1.234.567" is parsed as 1234567. The value is parsed as decimal,
+                    // so a decimal part is accepted; an empty string or non-numeric text
                     // throws, and the catch treats it as invalid. Parsing follows the current
                     // culture.
-                    Convert.ToInt32(((ArquivoImportacaoDemonstracaoFinanceira)inf).ValorConta);
+                    Convert.ToDecimal(((ArquivoImportacaoDemonstracaoFinanceira)inf).ValorConta);
                 }
                 catch
                 {
@@ -59,9 +59,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     GravarErroImportacao(LiteralTraduzida("LIMITE_CARACTERES_EXCEDIDO").DescricaoLiteral.Replace("#valor#", "100") + " - DESCRICAO_CONTA", contadorLinhas);
                     return null;
                 }
-                // Because the Int32 parse already passed, the value has at most ten digits plus an
-                // optional sign here, so this length limit can only be reached by unusual but
-                // parseable text such as leading zeros.
+                // Because the decimal parse already passed, the value is numeric here, and this
+                // length limit rejects values longer than 15 characters.
                 if (((ArquivoImportacaoDemonstracaoFinanceira)inf).ValorConta.Length > 15)
                 {
                     GravarErroImportacao(LiteralTraduzida("LIMITE_CARACTERES_EXCEDIDO").DescricaoLiteral.Replace("#valor#", "15") + " - VALOR_CONTA - " + ((ArquivoImportacaoDemonstracaoFinanceira) inf).ValorConta, contadorLinhas);
@@ -224,8 +223,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 //valida valor_devedor_coobrigado1
                 try
                 {
-                    // The five debtor values follow the same rule as the account value: whole
-                    // numbers within the Int32 range after the dots are removed. An empty column
+                    // The five debtor values must be whole numbers within the Int32 range
+                    // after the dots are removed. An empty column
                     // fails here, so all five must be filled.
                     Convert.ToInt32(((ArquivoImportacaoDadosOperacao)inf).ValorDevedorCoobrigado1);
                 }
