@@ -153,7 +153,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                 _listaValoresMobiliariosRegistrosANo.Sort();
                                 for (int i = _listaValoresMobiliariosRegistrosANo.Count - 1; i >= 0; i--)
                                 {
-                                    _listaRegistrosDemonstracaoFinanceiraImportacao.RemoveAt(i);
+                                    _listaRegistrosDemonstracaoFinanceiraImportacao.RemoveAt(_listaValoresMobiliariosRegistrosANo[i]);
                                 }
                             }
                         }
@@ -168,7 +168,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                 _listaValoresMobiliariosRegistrosANo.Sort();
                                 for (int i = _listaValoresMobiliariosRegistrosANo.Count - 1; i >= 0; i--)
                                 {
-                                    _listaRegistrosDadosOperacaoImportacao.RemoveAt(i);
+                                    _listaRegistrosDadosOperacaoImportacao.RemoveAt(_listaValoresMobiliariosRegistrosANo[i]);
                                 }
                             }
                         }
@@ -182,7 +182,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                 _listaValoresMobiliariosRegistrosANo.Sort();
                                 for (int i = _listaValoresMobiliariosRegistrosANo.Count - 1; i >= 0; i--)
                                 {
-                                    _listaRegistrosModificacaoCarteira.RemoveAt(i);
+                                    _listaRegistrosModificacaoCarteira.RemoveAt(_listaValoresMobiliariosRegistrosANo[i]);
                                 }
                             }
                         }
@@ -196,7 +196,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                 _listaValoresMobiliariosRegistrosANo.Sort();
                                 for (int i = _listaValoresMobiliariosRegistrosANo.Count - 1; i >= 0; i--)
                                 {
-                                    _listaRegistrosCaracteristicasValoresMobiliarios.RemoveAt(i);
+                                    _listaRegistrosCaracteristicasValoresMobiliarios.RemoveAt(_listaValoresMobiliariosRegistrosANo[i]);
                                 }
                             }
                         }
