@@ -1837,6 +1837,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // panel2
             // 
             this.panel2.Controls.Add(this.btnSalvar);
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel2.HorizontalScrollbarBarColor = true;
             this.panel2.HorizontalScrollbarHighlightOnWheel = false;
             this.panel2.HorizontalScrollbarSize = 10;
@@ -1867,8 +1868,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // 
             this.Caption = "FormularioDocumentoFSE2";
             this.ClientSize = new System.Drawing.Size(792, 677);
-            this.Controls.Add(this.panel2);
             this.Controls.Add(this.tabFSE);
+            this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
             this.Name = "FormularioDocumentoFSE2";
             this.Load += new System.EventHandler(this.FormularioDocumentoFSE2_Load);
