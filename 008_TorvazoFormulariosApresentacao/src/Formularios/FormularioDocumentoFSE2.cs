@@ -536,6 +536,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     }
                 }
             }
+
+            cmbDocumentoRelacionado.Items.Clear();
+            cmbDocumentoRelacionado.Items.AddRange(listaDocumentos.ToArray());
+            if (documentoRelacionadoLista != null)
+            {
+                cmbDocumentoRelacionado.SelectedItem = documentoRelacionadoLista;
+            }
         }
 
         private void formularioCompanhia_CompanhiaCriada(object sender, EventArgs e)
