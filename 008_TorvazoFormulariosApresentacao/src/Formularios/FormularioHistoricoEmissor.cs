@@ -701,8 +701,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 mtxtDataRegistroNorrovio.Text = ConfiguraData(formularioReferencia.DataRegistroNorrovioHistoricoEmissor.ToString("u"));
 
-                // Checked is first set from the stored flag and then overridden by the date below.
-                // An empty date always ends checked and a filled date always ends unchecked,
+                // Checked is first set from the stored flag; a filled date below overrides it.
+                // An empty date keeps the stored flag and a filled date always ends unchecked,
                 // whatever flag was stored. Each change runs
                 // OnCheckBoxRegistroSendoRequeridoCheckedChanged, which has no loading guard. That
                 // handler sends the flag to the manager and, when checked, clears and disables the
@@ -716,7 +716,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 }
                 else
                 {
-                    chckBxRegistroSendoRequerido.Checked = true;
+                    chckBxRegistroSendoRequerido.Checked = formularioReferencia.IndicadorRequisicaoRegistroNorrovioHistoricoEmissor;
                     chckBxRegistroSendoRequerido.Enabled = true;
                 }
             }
