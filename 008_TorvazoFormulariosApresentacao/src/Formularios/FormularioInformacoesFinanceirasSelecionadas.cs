@@ -895,7 +895,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 _infoFinSelEspeClasAcao.ClassificacaoAcao = string.Empty;
             }
 
-            if (cmbEspecieAcao.SelectedItem != null)
+            if (cmbDividendoDistribuido.SelectedItem != null)
             {
                 _infoFinSelEspeClasAcao.CodigoDividendoDistribuido =
                     ((DetalheDominio) cmbDividendoDistribuido.SelectedItem).Dominio.CodigoOpcao;
@@ -921,8 +921,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 // With an empty field the entity keeps its previous date. VerificarDataValida runs
                 // before DateTime.Parse, so an unreadable date raises the manager's message.
-                // ValidarData checks the fiscal year's start and end after the value is stored, so
-                // a date out of range stays in the entity while the error is shown.
+                // ValidarData checks the fiscal year's start and end before the value is stored,
+                // and the error is passed on so the save stops.
                 if (!string.IsNullOrEmpty(mtxtDataPgtoDividendo.Text.Replace("/", "").Trim()))
                 {
                     String dataConvertida =
@@ -930,12 +930,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                     _infoFinSelGerenciador.VerificarDataValida(dataConvertida);
 
-                    _infoFinSelEspeClasAcao.DataPagamentoDividendo = DateTime.Parse(dataConvertida);
+                    DateTime dataPagamento = DateTime.Parse(dataConvertida);
+                    _infoFinSelGerenciador.ValidarData(dataPagamento, _infoFinSel.ExercicioSocial.DataInicioExercicioSocial, _infoFinSel.ExercicioSocial.DataFimExercicioSocial);
+                    _infoFinSelEspeClasAcao.DataPagamentoDividendo = dataPagamento;
                     _infoFinSelEspeClasAcao.DescricaoDataPgtoDividendo = dataConvertida;
-                    _infoFinSelGerenciador.ValidarData(_infoFinSelEspeClasAcao.DataPagamentoDividendo, _infoFinSel.ExercicioSocial.DataInicioExercicioSocial, _infoFinSel.ExercicioSocial.DataFimExercicioSocial);
                 };
             } catch (Exception ex) {
                 ProvedorErro.SetError(mtxtDataPgtoDividendo, LiteralTraduzida(ex.Message).DescricaoLiteral);
+                throw;
             }
         }
 
