@@ -192,7 +192,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     {
                         case "NOVO_FORMULARIO":
                             //verificar se a informação já consta na base da TORVAZO através da origem NOVO_FORMULARIO
-                            if (Gerenciador.CheckVersaoExistente(_NumeroVersao + 1, _DataReferencia, tipoDocumento, codigoNorrovio))
+                            if (!PrimeiroIdioma && Gerenciador.CheckVersaoExistente(_NumeroVersao + 1, _DataReferencia, tipoDocumento, codigoNorrovio))
                             {
                                 if (ExibirMensagens.PerguntaSimNao(MdiParent, LiteralTraduzida("ATENCAO_IPE").DescricaoLiteral, LiteralTraduzida("DOCUMENTO_EXISTENTE_IPE").DescricaoLiteral + ". Já houve apresentação de um documento com mesma associação nessa data. Deseja apresentar um novo documento nessa mesma associação")
                                     .Equals(DialogResult.Yes))
@@ -213,7 +213,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                         case "NOVO_EMISSOR":
                             //verificar se a informação já consta na base da TORVAZO atraves da origem NOVO_EMISSOR
-                            if (Gerenciador.CheckVersaoExistente(_NumeroVersao + 1, _DataReferencia, tipoDocumento, codigoNorrovio))
+                            if (!PrimeiroIdioma && Gerenciador.CheckVersaoExistente(_NumeroVersao + 1, _DataReferencia, tipoDocumento, codigoNorrovio))
                             {
                                 if (ExibirMensagens.PerguntaSimNao(MdiParent, LiteralTraduzida("ATENCAO_IPE").DescricaoLiteral, LiteralTraduzida("DOCUMENTO_EXISTENTE_IPE").DescricaoLiteral + ". Já houve apresentação de um documento com mesma associação nessa data. Deseja apresentar um novo documento nessa mesma associação")
                                     .Equals(DialogResult.Yes))
@@ -237,7 +237,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                             {
                                 case "_NOVOESPECIE":
                                     //verificar se a informação já consta na base da TORVAZO atraves da origem _NOVOESPECIE
-                                    if (Gerenciador.CheckVersaoExistente(_NumeroVersao + 1, _DataReferencia, tipoDocumento, codigoNorrovio))
+                                    if (!PrimeiroIdioma && Gerenciador.CheckVersaoExistente(_NumeroVersao + 1, _DataReferencia, tipoDocumento, codigoNorrovio))
                                     {
                                         if (ExibirMensagens.PerguntaSimNao(MdiParent, LiteralTraduzida("ATENCAO_IPE").DescricaoLiteral, LiteralTraduzida("DOCUMENTO_EXISTENTE_IPE").DescricaoLiteral + ". Já houve apresentação de um documento com mesma associação nessa data. Deseja apresentar um novo documento nessa mesma associação")
                                           .Equals(DialogResult.Yes))
@@ -254,7 +254,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                     break;
                                 case "_NOVOTIPO":
                                     //verificar se a informação já consta na base da TORVAZO atraves da origem _NOVOTIPO
-                                    if (Gerenciador.CheckVersaoExistente(_NumeroVersao + 1, _DataReferencia, tipoDocumento, codigoNorrovio))
+                                    if (!PrimeiroIdioma && Gerenciador.CheckVersaoExistente(_NumeroVersao + 1, _DataReferencia, tipoDocumento, codigoNorrovio))
                                     {
                                         if (ExibirMensagens.PerguntaSimNao(MdiParent, LiteralTraduzida("ATENCAO_IPE").DescricaoLiteral, LiteralTraduzida("DOCUMENTO_EXISTENTE_IPE").DescricaoLiteral + ". Já houve apresentação de um documento com mesma associação nessa data. Deseja apresentar um novo documento nessa mesma associação")
                                           .Equals(DialogResult.Yes))
