@@ -296,7 +296,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     //Se o DateTime não estiver vazio
                     if (NoIPESel.Arvore.Documento.DataFimCompetenciaArquivo != DateTime.MinValue)
                         if (mtxtDataCompetencia.Visible)
-                            mtxtDataCompetencia.Text = NoIPESel.Arvore.Documento.DataFimCompetenciaArquivo.Month + "/" +
+                            mtxtDataCompetencia.Text = NoIPESel.Arvore.Documento.DataFimCompetenciaArquivo.Month.ToString("00") + "/" +
                                                        NoIPESel.Arvore.Documento.DataFimCompetenciaArquivo.Year;
                 }
             }
@@ -317,7 +317,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     //Se o DateTime não estiver vazio
                     if (NoIPESel.Arvore.Documento.DataFimCompetenciaArquivo != DateTime.MinValue)
                         if (mtxtDataCompetencia.Visible)
-                            mtxtDataCompetencia.Text = NoIPESel.Arvore.Documento.DataFimCompetenciaArquivo.ToString("dd-MM-yyyy");
+                            mtxtDataCompetencia.Text = NoIPESel.Arvore.Documento.DataFimCompetenciaArquivo.ToString("dd/MM/yyyy");
                 }
             }
 
