@@ -113,7 +113,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 			// limpar campos digitados
 			dgvPublicacoes_BotaoIncluirClick(sender, e);
 
-			if (dgvPublicacoes.DataGridView.Rows.Count > 0)
+			if (dgvPublicacoes.DataGridView.SelectedRows.Count > 0)
 			{
 				dgvPublicacoes.DataGridView.SelectedRows[0].Selected = false;
 			}
