@@ -653,7 +653,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // mtbHoraMinutoAssociacao
             // 
             this.mtbHoraMinutoAssociacao.Location = new System.Drawing.Point(307, 114);
-            this.mtbHoraMinutoAssociacao.Mask = "  :  ";
+            this.mtbHoraMinutoAssociacao.Mask = "00:00";
             this.mtbHoraMinutoAssociacao.Name = "mtbHoraMinutoAssociacao";
             this.mtbHoraMinutoAssociacao.Size = new System.Drawing.Size(42, 22);
             this.mtbHoraMinutoAssociacao.TabIndex = 12;
