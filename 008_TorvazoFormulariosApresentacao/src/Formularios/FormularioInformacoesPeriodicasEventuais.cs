@@ -648,8 +648,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // is accepted.
                 if (((Documento)cmbCategoria.SelectedItem).CodigoCategoria == 8)
                 {
-                    if (((Documento)cmbTipo.SelectedItem).CodigoTipo == 6 ||
-                        ((Documento)cmbTipo.SelectedItem).CodigoTipo == 7)
+                    if (cmbTipo.SelectedItem != null &&
+                        (((Documento)cmbTipo.SelectedItem).CodigoTipo == 6 ||
+                        ((Documento)cmbTipo.SelectedItem).CodigoTipo == 7))
                     {
                         int ultDia = System.DateTime.DaysInMonth(_DataReferencia.Year, _DataReferencia.Month);
                         if (_DataReferencia.Day < ultDia)
