@@ -392,6 +392,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     ExibirMensagens.Exclamacao(MdiParent, "", LiteralTraduzida("DATA_OBRIGATORIA").DescricaoCompletaLiteral);
                     return;
                 }
+                else if (!string.IsNullOrEmpty(ProvedorErro.GetError(mtxtDataPublicacao)) || !string.IsNullOrEmpty(ProvedorErro.GetError(txtJornal))
+                    || !string.IsNullOrEmpty(ProvedorErro.GetError(txtUF)) || !string.IsNullOrEmpty(ProvedorErro.GetError(cboExercicioSocial))
+                    || !string.IsNullOrEmpty(ProvedorErro.GetError(cmbTipoPublicacaoUltimoExercicio)))
+                {
+                    return;
+                }
                 else if (!_jornaisPublicacoesGerenciador.VerificaExistenciaRegistro())
                 {
                     _jornaisPublicacoesGerenciador.AdicionarNaLista();
@@ -613,7 +619,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     {
                         DialogResult _result = ExibirMensagens.PerguntaSimNao(this, "Informação", LiteralTraduzida("MSG_CERTEZA_INSERIR_JORNAL").DescricaoLiteral, false);
                         if (_result == DialogResult.No)
+                        {
+                            ProvedorErro.SetError(txt, LiteralTraduzida("MSG_CERTEZA_INSERIR_JORNAL").DescricaoLiteral);
                             return;
+                        }
                     }
                      _jornal = _novoJornal;
                 }
@@ -783,6 +792,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         public void Limpar()
         {
             _linhaSelecionada = -1;
+            _jornaisPublicacoesGerenciador.AtribuirLinhaSelecionada(-1);
 
             ProvedorErro.Clear();
      
