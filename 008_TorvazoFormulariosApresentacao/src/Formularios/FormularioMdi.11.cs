@@ -130,9 +130,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // holds the period number used with "8".
                 String[] StringAux = nodeAux2.Arvore.GrupoQuadroCampo.NomeControleRelacionado.Split(new char[] { '|' });
 
-                // At least three fields are needed for this branch, yet the "8" branch also reads
-                // field 3, so a value with exactly three fields that has "8" in field 2 throws
-                // IndexOutOfRangeException.
+                // At least three fields are needed for this branch; the "8" branch also reads
+                // field 3 and treats a value without it as having no period.
                 if (StringAux.Length > 2)
                 {
                     if (StringAux[1].ToString() == "1")
@@ -166,7 +165,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         // A missing period gives null, which leads to the "EXCLUIR" branch. A
                         // lookup that throws, for example on a non-numeric field, returns an empty
                         // period instead, so the title is filled with that object's dates.
-                        PeriodoDemonstracaoFinanceira perEx = RetornarPeriodoExSo(documento, StringAux[3]);
+                        PeriodoDemonstracaoFinanceira perEx = StringAux.Length > 3 ? RetornarPeriodoExSo(documento, StringAux[3]) : null;
 
                         if (perEx != null)
                         {
