@@ -531,6 +531,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         public List<DetalheDominio> CarregaComboEscalaQuantidade(int codigoTipoDocumento)
         {
 
+            if (codigoTipoDocumento != _codigoTipoDocumento)
+                _escalaMoedaLista = null;
             _codigoTipoDocumento = codigoTipoDocumento;
 
             if (_documentoGerenciador == null)
