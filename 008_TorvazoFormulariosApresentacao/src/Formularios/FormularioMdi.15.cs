@@ -328,12 +328,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // selected and SelectedIndex is -1.
             try
             {
-                var _e = new DrawItemEventArgs(tabControl.CreateGraphics(), tabControl.Font,
-                                        tabControl.GetTabRect(tabControl.SelectedIndex),
-                                        tabControl.SelectedIndex, DrawItemState.Default);
+                using (var _g = tabControl.CreateGraphics())
+                {
+                    var _e = new DrawItemEventArgs(_g, tabControl.Font,
+                                            tabControl.GetTabRect(tabControl.SelectedIndex),
+                                            tabControl.SelectedIndex, DrawItemState.Default);
 
-                DrawTabCloseButton(_e, tabControl.GetTabRect(tabControl.SelectedIndex), VisualStyleElement.Tab.TabItem.Normal,
-                                   ButtonState.Flat);
+                    DrawTabCloseButton(_e, tabControl.GetTabRect(tabControl.SelectedIndex), VisualStyleElement.Tab.TabItem.Normal,
+                                       ButtonState.Flat);
+                }
             }
             catch
             {
@@ -510,7 +513,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void btnExportarExcelTxt_Click(object sender, System.EventArgs e)
         {
             TreeView _treeViewAccordion = this.GetTreeViewAccordionMenu(this._codigoNORROVIOSelected);
-            if (_treeViewAccordion != null)
+            if (_treeViewAccordion != null && _treeViewAccordion.SelectedNode != null)
             {
                 toolStripProgressBar.Value = 0;
                 HabilitarDesabilitarControlesStatusStrip(true);
