@@ -422,7 +422,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     }
                     else if (treeNodeSelecionado.CodigoTipoDocumento == (int)TipoDocumentos.SEC)
                     {
-                        ExportarFormularioSEC(DocumentoSelecionado.NumeroSequencialDocumento, caminhoTemporario, exportarCadastralCompleto, exportarDfpCompleto, directory, nomeArquivoCompleto);
+                        ExportarFormularioSEC(DocumentoSelecionado.NumeroSequencialDocumento, caminhoTemporario, exportarCadastralCompleto, exportarSecCompleto, directory, nomeArquivoCompleto);
                     }
                     else if (treeNodeSelecionado.CodigoTipoDocumento == (int)TipoDocumentos.IPE)
                     {
