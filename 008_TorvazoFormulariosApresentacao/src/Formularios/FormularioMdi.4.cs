@@ -142,13 +142,16 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             catch (Exception erro)
             {
-                // Execution continues after the error, so the success message below is shown even
-                // though the call failed.
+                // Execution continues after the error, but the success message below is shown only
+                // when the protocol was recovered.
                 ExibirMensagens.Erro(this, "ERRO", "ERRO", erro);                
             }
             
 
-            ExibirMensagens.Informacao(this, "SUCESSO", "PROTOCOLO_ENTREGA_ATUALIZADO");
+            if (possuiProtocolo)
+            {
+                ExibirMensagens.Informacao(this, "SUCESSO", "PROTOCOLO_ENTREGA_ATUALIZADO");
+            }
         }
 
         private void PortuguesBrasil_Click(object sender, EventArgs e)
@@ -164,12 +167,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             LoadTreeView();
         }
         /// <summary>
-        /// Unlike the other two language handlers, this one leaves Idioma.IdiomaConfigurado
-        /// unchanged, so the tree reloads under the language set before.
+        /// Like the other two language handlers, this one sets Idioma.IdiomaConfigurado
+        /// before the tree reloads.
         /// </summary>
         private void Espanhol_Click(object sender, EventArgs e)
         {
             LiteralGerenciador.Salvar("ES-ES");
+            Idioma.IdiomaConfigurado = "ES-ES";
             LoadTreeView();
         }
 
