@@ -113,9 +113,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             try
             {
                 Torvazo.Formularios.Apresentacao.Interface.IFormulario _formulario = (Torvazo.Formularios.Apresentacao.Interface.IFormulario)sender;
-                // DocumentoSelecionado is dereferenced here without a null check. A document that
-                // already has a delivery protocol never triggers the save prompt.
-                if (DocumentoSelecionado.NumeroSequencialDocumento != 0)
+                // A document that already has a delivery protocol never triggers the save prompt;
+                // with no document selected the prompt is shown as for an unsaved one.
+                if (DocumentoSelecionado != null && DocumentoSelecionado.NumeroSequencialDocumento != 0)
                 {
                     using (DocumentoGerenciador _documentoGerenciador = new DocumentoGerenciador(DocumentoSelecionado.NumeroSequencialDocumento, this))
                     {
@@ -272,26 +272,28 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         if (_importacaoBaseDadosAntigaGerenciador.VerificarExistenciaDocumentosBaseAntiga() &&
                             ExibirMensagens.PerguntaSimNao(this, "Recuperação do banco de dados anterior", "Deseja recuperar os documentos que não foram objeto de envio e constavam da base de dados\nda versão anterior? Isto pode levar alguns minutos. \n\n IMPORTANTE: Caso necessite de documentos entregues, favor realizar o download do arquivo\nnos sites da NORROVIO ou B3 e importá-lo, zipado, no sistema.", false) == DialogResult.Yes)
                         {
+                            bool _importarDocumentos = true;
                             //Adicionado codição para saber se o banco de Dadps originnal ainda esta válido.
                             if (!_importacaoBaseDadosAntigaGerenciador.VerificarTamanhoBaseDadosAntiga())
                             {
                                 // The size limit is checked first and then the document limit.
-                                // Either refusal returns from Load and skips the rest of form
-                                // setup, the same as when the database is missing.
+                                // Either refusal skips the import, and the rest of form setup
+                                // still runs.
                                 if (!_importacaoBaseDadosAntigaGerenciador.VerificarQuantidadeMaximaDocumentos())
                                 {
                                     MessageBox.Show("IMPORTANTE: Quantidade de Documentos não protocolados para importação é superior a 30 documentos, caso necessário realize o download/importação.");
-                                    return;
+                                    _importarDocumentos = false;
 
                                 }
                             }
                             else
                             {
                                 MessageBox.Show("IMPORTANTE: O tamanho do seu Banco para importação é superior a 200MB, caso necessário realize o download/importação.");
-                                return;
+                                _importarDocumentos = false;
 
                             }
                             //Colocar o texto na pasta temporaria 
+                            if (_importarDocumentos)
                             try
                             {
                                 string caminhoArquivoTempXML = Directory.GetParent(System.Windows.Forms.Application.ExecutablePath).FullName + "\\Temp\\ExportAllDocuments";
