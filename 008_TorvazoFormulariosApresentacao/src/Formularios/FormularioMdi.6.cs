@@ -213,15 +213,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // variant. A path that already names FormularioDocumentoFSE2 is left as it is.
                     if (tnGrupoQuadroCampo.FormularioAbrir.IndexOf("FormularioDocumentoFSE2") == -1)
                     {
-                        if (tnGrupoQuadroCampo.FormularioAbrir.IndexOf("FormularioDocumento") == -1)
+                        if (tnGrupoQuadroCampo.FormularioAbrir.IndexOf("FormularioDocumento") != -1)
                         {
                             tnGrupoQuadroCampo.FormularioAbrir = tnGrupoQuadroCampo.FormularioAbrir.Replace("FormularioDocumento", "FormularioDocumentoFSE2");
                         }
-                        else if (tnGrupoQuadroCampo.FormularioAbrir.IndexOf("FormularioDocumentoFSE2") == -1)
+                        else if (tnGrupoQuadroCampo.FormularioAbrir.IndexOf("FormularioDocumentoFSE2") != -1)
                         {
                             tnGrupoQuadroCampo.FormularioAbrir = tnGrupoQuadroCampo.FormularioAbrir.Replace("FormularioDocumento", "FormularioDocumentoFSE2");
                         }
-                        else if (tnGrupoQuadroCampo.FormularioAbrir.IndexOf("FormularioInformacoesPeriodicasEventuais") == -1)
+                        else if (tnGrupoQuadroCampo.FormularioAbrir.IndexOf("FormularioInformacoesPeriodicasEventuais") != -1)
                         {
                             tnGrupoQuadroCampo.FormularioAbrir = tnGrupoQuadroCampo.FormularioAbrir.Replace("FormularioInformacoesPeriodicasEventuais", "FormularioDocumentoFSE2");
                         }
