@@ -521,6 +521,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// </summary>
         private void OnGridMembrosComiteBotaoExcluirClick(object sender, EventArgs e) 
         {
+            if (_linhaSelecionada < 0)
+                return;
             _gerenciador.ListaMembrosComite.RemoveAt(_linhaSelecionada);
             LimpaCampos();
             ((Button)bttSalvar).Enabled = true;
