@@ -1639,7 +1639,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         #region Implementação IFormulario
 
         /// <summary>
-        /// Unless the list was just emptied by removals, the form is first committed through the
+        /// Unless the list was just emptied by removals and no name or CPF was typed, the form is
+        /// first committed through the
         /// same path as the grid's save button. That call sets _isFormValido, which decides whether
         /// anything is persisted.
         /// </summary>
@@ -1647,7 +1648,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             try
             {
-                if (!_isListFoiLimpa)
+                if (!_isListFoiLimpa || !string.IsNullOrEmpty(txtNomeAuditor.Text.Trim()) || !string.IsNullOrEmpty(mtxtCpf.Text.Trim()))
                     OnGridMembrosComiteBotaoSalvarClick(gvMembrosComite, EventArgs.Empty);
 
                 if (_isFormValido || _isListFoiLimpa)
