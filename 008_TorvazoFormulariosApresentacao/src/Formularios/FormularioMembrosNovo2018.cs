@@ -57,6 +57,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             _isFormValido,
             _isNewItem = true,
             _limpar = false;
+        private int _indiceComiteAnterior = -1;
+        private bool _revertendoComite = false;
 
         private TagsControlesMembroComite _tagsControles;
         /// <summary>
@@ -1635,6 +1637,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// <param name="e"></param>
         private void OnComboDiretoriaConselhoComiteSelectedIndexChanged(object sender, EventArgs e)
         {
+            if (_revertendoComite) return;
             // In 'I' mode the fields are only enabled or disabled, with no question asked and no
             // text cleared, because the values come from a stored member.
             if (_controleTela == 'I')
@@ -1672,11 +1675,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // is text and the change is not part of a clear.
                     if (!String.IsNullOrEmpty(txtExperienciaProfissional.Text) && !_limpar)
                     {
-                        // Answering No reselects the item with code 1 and returns, so the
+                        // Answering No reselects the previous item and returns, so the
                         // experience text and the other fields stay as they were.
                         if (ExibirMensagens.PerguntaSimNao(this, "", "Esta alteração irá apagar o campo Experiência Profissional/Declaração de Eventuais Condenações\r\nDeseja continuar?", false) == DialogResult.No)
                         {
-                            SelecionarItemCombo(cmbDiretoriaConselhoComite, 1);
+                            _revertendoComite = true;
+                            cmbDiretoriaConselhoComite.SelectedIndex = _indiceComiteAnterior;
+                            _revertendoComite = false;
                             return;
                         }
                     }
@@ -1692,7 +1697,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     {
                         if (ExibirMensagens.PerguntaSimNao(this, "", "Esta alteração irá apagar o campo Experiência Profissional/Declaração de Eventuais Condenações\r\nDeseja continuar?", false) == DialogResult.No)
                         {
-                            SelecionarItemCombo(cmbDiretoriaConselhoComite, 1);
+                            _revertendoComite = true;
+                            cmbDiretoriaConselhoComite.SelectedIndex = _indiceComiteAnterior;
+                            _revertendoComite = false;
                             return;
                         }
                     }
@@ -1706,6 +1713,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                                cmbDiretoriaConselhoComite.SelectedIndex != -1;
                 }
             }
+            _indiceComiteAnterior = cmbDiretoriaConselhoComite.SelectedIndex;
         }
         #endregion
 
@@ -2054,17 +2062,18 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                     entMComite.lstCondenacao = _gerenciador.RetornarCondenacao();
 
-                    // A new and valid member is appended and becomes the selected row. Otherwise
-                    // the row at _linhaSelecionada is replaced. With no selected row, the form is
-                    // cleared as for a new item.
+                    // A new and valid member is appended and becomes the selected row. An edited
+                    // existing member replaces the row at _linhaSelecionada. With no selected row,
+                    // the form is cleared as for a new item.
                     if (IsNewItem && _isFormValido)
                     {
                         _gerenciador.ListaMembrosComite.Add(entMComite);
                         _linhaSelecionada = _gerenciador.ListaMembrosComite.Count - 1;
                         AtualizaGrid();
                         IsNewItem = false;
+                        _isListFoiLimpa = false;
                     }
-                    else
+                    else if (!IsNewItem)
                     {
                         if (_linhaSelecionada != -1)
                         {
