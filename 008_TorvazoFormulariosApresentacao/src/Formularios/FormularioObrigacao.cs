@@ -637,7 +637,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         {
                             mtxtOutrasGarantiasPrivilegios.Text = _ObrigacaoGerenciador.RetornarGarantiasPrivilegios();
                             mtxtOutrasGarantiasPrivilegios.Enabled = true;
-                            bttSalvar.Enabled = false;
                         }
                         else
                         {
@@ -952,7 +951,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // Input still in the fields that was not yet added to the grid is pushed into
                     // the manager first, so Salvar includes it.
                     if (_gridAlterado)
+                    {
                         gdvObrigacao_BotaoSalvarClick(this.gdvObrigacao, EventArgs.Empty);
+                        if (_ocorreuErro)
+                            return;
+                    }
                     ((FormularioMdi)MdiParent).toolStripProgressBar.Value = 0;
 
                     ((FormularioMdi)MdiParent).HabilitarDesabilitarControlesStatusStrip(true);
