@@ -433,7 +433,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             txtDescricaoOperacaoReestruturacao.Text = entidadeSelecionada.DescricaoOperacaoReestruturacao;
             // When false, this empties the other-event text and pushes the empty value to the
             // manager. On a delivered filing the box stays disabled either way.
-            HabilitarOutroEventoSocietario(entidadeSelecionada.CodigoEventoSocietario == 999);
+            HabilitarOutroEventoSocietario(entidadeSelecionada.UtilizacaoOutroEventoSocietario || entidadeSelecionada.CodigoEventoSocietario == 999);
             // The date of an existing entry cannot be changed. Only Limpar, used for new items,
             // re-enables it.
             mtxtDataOperacaoReestruturacao.Enabled = false;
