@@ -420,6 +420,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 if (codigoDominio == _dominios[i].Dominio.CodigoOpcao)
                 {
                     descricao = _dominios[i].DescricaoOpcaoDominio;
+                    break;
                 }
                 else
                 {
@@ -742,6 +743,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 }
                 catch
                 {
+                    throw;
                 }
                 _gerenciador.SalvarItem();
                 
@@ -756,8 +758,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // SalvarComMensagem.
                 bttSalvar.Enabled = true;
             }
-            catch
+            catch (Exception ex)
             {
+                ExibirMensagens.Erro(MdiParent, LiteralTraduzida("ERRO").DescricaoLiteral, LiteralTraduzida(ex.Message).DescricaoLiteral, ex);
             }
         }
 
