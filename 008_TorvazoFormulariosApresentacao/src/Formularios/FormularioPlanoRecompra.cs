@@ -65,6 +65,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         public FormularioPlanoRecompra()
         {
+            InitializeComponent();
         }
 
         #region Dispose
