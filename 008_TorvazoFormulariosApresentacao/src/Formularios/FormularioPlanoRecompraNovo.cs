@@ -1230,10 +1230,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 string codigoClasseAcaoAprovado;
 
-                // A null SelectedValue counts as no class and sends an empty code.
-                if (cboClasseAcoesAdquiridas.SelectedIndex >= 0 && cboClasseAcoesAdquiridas.SelectedValue!=null)
+                // A null SelectedItem counts as no class and sends an empty code.
+                if (cboClasseAcoesAdquiridas.SelectedIndex >= 0 && cboClasseAcoesAdquiridas.SelectedItem!=null)
                 {
-                    codigoClasseAcaoAprovado = ((DetalheDominio)cboClasseAcoesAdquiridas.SelectedValue).Dominio.CodigoOpcao.ToString();
+                    codigoClasseAcaoAprovado = ((DetalheDominio)cboClasseAcoesAdquiridas.SelectedItem).Dominio.CodigoOpcao.ToString();
                 }
                 else
                 {
@@ -2047,9 +2047,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             if (textBox != null && !String.IsNullOrEmpty(textBox.Text.Trim()))
             {
-                // This style allows only digits and a decimal separator. Whatever TryParse rejects
-                // comes back as 0.
-                decimal.TryParse(textBox.Text, System.Globalization.NumberStyles.AllowDecimalPoint, Idioma.Cultura, out valor);
+                // This style allows digits, group separators and a decimal separator. Whatever
+                // TryParse rejects comes back as 0.
+                decimal.TryParse(textBox.Text, System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowThousands, Idioma.Cultura, out valor);
             }
 
             return valor;
@@ -2180,7 +2180,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             _gerenciador.AtribuirListaHistorico(RetornarParaEntidadePadrao(_historicosEspelho));
 
             _gerenciador.AtribuirIndexAcoes(dtgAcoesAdquiridas.LinhaSelecionada);
-            if (dtgPlanoRecompra.ObjetoExcluido != null)
+            if (dtgAcoesAdquiridas.ObjetoExcluido != null)
                 HouveAlteracao = true;
             _possuiErros = false;
             _registroEmEdicaoAcoes = false;
@@ -2232,6 +2232,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 _clickBotaoAcoes = true;
                 if (!GridSalvarItemTelaPlano())
                 {
+                    _clickBotaoAcoes = false;
                     return;
                 }
             }
@@ -2402,9 +2403,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             if (textBox != null && !String.IsNullOrEmpty(textBox.Text.Trim()))
             {
-                // NumberStyles.Integer allows surrounding spaces and a leading sign, but no
-                // grouping. Rejected text comes back as 0.
-                long.TryParse(textBox.Text, System.Globalization.NumberStyles.Integer, Idioma.Cultura, out valor);
+                // NumberStyles.Integer allows surrounding spaces and a leading sign; group
+                // separators are also allowed. Rejected text comes back as 0.
+                long.TryParse(textBox.Text, System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.AllowThousands, Idioma.Cultura, out valor);
             }
 
             return valor;
