@@ -128,8 +128,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private bool _novoEndereco = false;
         /// <summary>
         /// Set at the end of Load and cleared in Shown; while true, the radio click handlers skip
-        /// enabling and locking fields. Shown is raised only once per form, so after
-        /// bttSalvar_Click re-runs Load the flag stays true.
+        /// enabling and locking fields. Shown is raised only once per form, so bttSalvar_Click
+        /// clears the flag again after it re-runs Load.
         /// </summary>
         private bool _estaCarregandoPrimeiraVez = false;
 
@@ -973,6 +973,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 // Reloads the whole screen from stored data after a save.
                 FormularioPrestadorServicoEscrituracaoAcao_Load(this, EventArgs.Empty);
+                _estaCarregandoPrimeiraVez = false;
             }
             catch (Exception ex)
             {
@@ -1298,6 +1299,16 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             catch (Exception ex)
             {
                 ExibirMensagens.Informacao(MdiParent, "ERRO", LiteralTraduzida(ex.Message).DescricaoCompletaLiteral);
+
+                return;
+            }
+            try
+            {
+                VerificaIntervaloDatas();
+            }
+            catch (Exception ex)
+            {
+                ExibirMensagens.Informacao(MdiParent, "ERRO", ex.Message);
 
                 return;
             }
