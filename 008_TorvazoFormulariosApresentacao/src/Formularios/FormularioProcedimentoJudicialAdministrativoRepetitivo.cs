@@ -247,7 +247,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private void OnGridProcessosJudiciaisBotaoExcluirClick(object sender, EventArgs e)
         {
-            // Expects _linhaSelecionada to index a row of the list.
+            // Nothing is removed unless _linhaSelecionada indexes a row of the list.
+            if (_linhaSelecionada < 0) return;
             _lstProcedimentoResp.RemoveAt(_linhaSelecionada);
             LimpaCampos();
             bttSalvar.Enabled = true;
