@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 
 using Torvazo.Formularios.Apresentacao.Interface;
@@ -1139,7 +1140,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             decimal valorProvisionado = 0;
             if (!string.IsNullOrEmpty(textBoxPadrao.Text))
             {
-                valorProvisionado = decimal.Parse(textBoxPadrao.Text);
+                if (!decimal.TryParse(textBoxPadrao.Text, NumberStyles.Number, Entidades.Idioma.Cultura, out valorProvisionado))
+                {
+                    mtxtValorProvisionado_Leave(sender, e);
+                    return;
+                }
             }
             if (valorProvisionado != _processoJudicialGerenciador.RetornarValorProvisionado())
             {
