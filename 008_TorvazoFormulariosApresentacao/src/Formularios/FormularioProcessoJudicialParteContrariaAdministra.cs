@@ -1860,6 +1860,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // selected again.
             if(dtgProcessosJudiciaisParteContrariaAdministrador.LinhaSelecionada == -1)
             {
+                if (_linhaSelecionadaAntesIncluir >= _bindingListProcessoJudicialParteContrariaAdministradorEspelho.Count)
+                {
+                    _linhaSelecionadaAntesIncluir = _bindingListProcessoJudicialParteContrariaAdministradorEspelho.Count - 1;
+                }
+                if (_linhaSelecionadaAntesIncluir == -1)
+                {
+                    _linhaSelecionada = -1;
+                    return;
+                }
                 dtgProcessosJudiciaisParteContrariaAdministrador.SelecionarItem(_linhaSelecionadaAntesIncluir);
                 _linhaSelecionada = _linhaSelecionadaAntesIncluir;
             }
