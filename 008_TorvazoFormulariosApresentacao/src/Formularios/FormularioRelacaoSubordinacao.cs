@@ -1505,10 +1505,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 }
             }
 
-            // Both masked boxes return digits only, so equal text means the same CPF. This also
-            // holds when both are empty, as for a legal entity, whose CPF box is cleared. In
-            // either case the duplicate check is skipped and false is returned.
-            if (this.mtxtCpfAdministrador.Text.Trim() == this.mtxtCpf.Text.Trim())
+            // Both masked boxes return digits only, so equal text means the same CPF. Blank CPFs,
+            // as for a legal entity, whose CPF box is cleared, do not count. When both are filled
+            // and equal, the duplicate check is skipped and false is returned.
+            if (!string.IsNullOrEmpty(this.mtxtCpfAdministrador.Text.Trim()) && this.mtxtCpfAdministrador.Text.Trim() == this.mtxtCpf.Text.Trim())
                 return false;
 
             // Works on a copy, so removing the edited row below leaves the list bound to the grid
