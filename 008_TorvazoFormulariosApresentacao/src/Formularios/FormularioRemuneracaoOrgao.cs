@@ -427,7 +427,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             var ret = false;
 
             var list = dgvRem.DataGridDataSource as BindingList<RemuneracaoTemp>;
-            var newList = new BindingList<RemuneracaoTemp>(list);
+            var newList = new BindingList<RemuneracaoTemp>(new List<RemuneracaoTemp>(list));
             if (newList.Count > exceptIndex)
             {
                 newList.RemoveAt(exceptIndex);
