@@ -1048,6 +1048,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             mtxtValorMenor_Validated(mtxtValorMenor, null);
             mtxtObservacao_Validated(mtxtObs, null);
             mtxtQuantidadeMembro_Validated(mtxtQuantidade, null);
+            mtxtQtdMembrosRemunerados_Leave(mtxtMembrosRemunerados, null);
 
         }
 
