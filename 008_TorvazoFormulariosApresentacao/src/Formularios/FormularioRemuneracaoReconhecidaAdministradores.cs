@@ -266,6 +266,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void grdAdministrador_DataGridRowSelected(object sender, DataGridViewRowStateChangedEventArgs e)
         {
             CarregarCampos(AreaForm.Administrador, this.grdAdministrador.LinhaSelecionada);
+            LinhaSelecionada(AreaForm.Administrador, this.grdAdministrador.LinhaSelecionada);
         }
 
         private void grdAdministrador_DataGridCellClick(object sender, DataGridViewCellEventArgs e)
@@ -298,6 +299,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void grdOrgao_DataGridRowSelected(object sender, DataGridViewRowStateChangedEventArgs e)
         {
             CarregarCampos(AreaForm.Orgao, this.grdOrgao.LinhaSelecionada);
+            LinhaSelecionada(AreaForm.Orgao, this.grdOrgao.LinhaSelecionada);
         }
 
         private void grdOrgao_DataGridCellClick(object sender, DataGridViewCellEventArgs e)
@@ -594,7 +596,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // Replacing EntidadeAtual also switches ListaOrgao to the new header's bodies,
                     // which LimparCampos then loads into the body grid.
                     EntidadeAtual = new RemuneracaoReconhecidaAdministradores();
-                    NovoItem(AreaForm.Orgao);
+                    NovoItem(AreaForm.Orgao, true);
                     LimparCampos(AreaForm.All);
 
                     VerificarSeHouveAlteracaoOffLine();
@@ -970,7 +972,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             else if (AreaForm.Orgao == areaForm)
             {
-                if (!VerificarErros(AreaForm.Orgao))
+                if (!VerificarErros(AreaForm.Orgao) && cboOrgaoAdministracao.SelectedItem != null && ((DetalheDominio)cboOrgaoAdministracao.SelectedItem).Dominio != null)
                 {
                     if (NovoItem(AreaForm.Orgao))
                     {
