@@ -535,7 +535,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     mtxtValTotRemuAdmExer.Enabled = true;
 
                     EntidadeAtual = new RemuneracaoReconhecidaAdministradores();
-                    NovoItem(AreaForm.Orgao);
+                    NovoItem(AreaForm.Orgao, true);
 
                     LimparCampos(AreaForm.All);
 
@@ -838,7 +838,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // entity's list.
                 CarregarGrid(AreaForm.Orgao);
             }
-            else if (areaForm == AreaForm.All || areaForm == AreaForm.Orgao)
+            if (areaForm == AreaForm.All || areaForm == AreaForm.Orgao)
             {
                 cboOrgaoAdministracao.ResetText();
                 mtxtQuantidadeTotalMembros.Text = "0";
