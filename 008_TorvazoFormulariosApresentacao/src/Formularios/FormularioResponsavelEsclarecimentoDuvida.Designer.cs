@@ -152,7 +152,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         }
                         else
                         {
-                            _documento.NumeroTelefoneResp = mtxtTelefone.Text.Substring(0, 8);
+                            _documento.NumeroTelefoneResp = mtxtTelefone.Text;
                             Gerenciador.DocumentoGerenciador ger = new Gerenciador.DocumentoGerenciador(FormularioBase.DocumentoSelecionadoBase.NumeroSequencialDocumento, this);
                             _documento.NumeroDDDTelResp = mtxtDDD.Text;
                             _documento.NomeLoginResponsavelEntrega = string.Empty;
