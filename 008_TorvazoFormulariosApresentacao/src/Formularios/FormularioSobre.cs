@@ -130,10 +130,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         // The whole file is read into memory first so its lines can be added in
                         // reverse.
                         List<string> linhas = new List<string>();
-                        StreamReader sr = new StreamReader(logs[i].FullName);
-                        while (sr.Peek() != -1)
+                        using (StreamReader sr = new StreamReader(logs[i].FullName))
                         {
-                            linhas.Add(sr.ReadLine());
+                            while (sr.Peek() != -1)
+                            {
+                                linhas.Add(sr.ReadLine());
+                            }
                         }
 
                         // Last line first, so the most recently written entry sits at the top of
