@@ -312,7 +312,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // with index 3, or any empty list, clears the form instead.
             var retorno = _listaSoemTemporario.Count.CompareTo(_linhaSelecionada);
 
-            if (retorno.Equals(1))
+            if (retorno.Equals(1) && _linhaSelecionada >= 0)
             {
                 AtribuirSelecaoGrid(_linhaSelecionada);
             }
