@@ -135,7 +135,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             // If no states are loaded, or the matched state has no country code, the state takes
             // the country chosen in the country box.
-            if (estados.Count == 0 || _estadoSelecionado.Pais.CodigoPais == 0)
+            if (estados == null || estados.Count == 0 || _estadoSelecionado.Pais.CodigoPais == 0)
                 _estadoSelecionado.Pais = _paisSelecionado;
 
             return _estadoSelecionado;
