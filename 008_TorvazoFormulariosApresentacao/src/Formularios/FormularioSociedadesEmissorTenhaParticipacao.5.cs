@@ -227,7 +227,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 partEmprCemp.NomeComercialAuditor = pec.NomeComercialAuditor;
                 // The auditor CNPJ is left-padded with zeros to the fixed CNPJ length, so a number
                 // stored without its leading zeros keeps its full width.
-                partEmprCemp.NumCnpjAuditr = pec.NumCnpjAuditr.PadLeft(TamanhoNumero.CNPJ, '0');
+                partEmprCemp.NumCnpjAuditr = pec.NumCnpjAuditr == null ? null : pec.NumCnpjAuditr.PadLeft(TamanhoNumero.CNPJ, '0');
                 partEmprCemp.NumPercParti = pec.NumPercParti;
                 partEmprCemp.PaisSede = pec.PaisSede;
                 partEmprCemp.SiglaPaisAuditor = pec.SiglaPaisAuditor;
@@ -611,7 +611,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // values set earlier from the variation fields.
             if (pec.DemContParti != null)
             {
-                if (pec.DemContParti.ListDemContDivd != null && pec.DemContParti.ListDemContDivd.Count == 0)
+                if (pec.DemContParti.ListDemContDivd == null || pec.DemContParti.ListDemContDivd.Count == 0)
                 {
                     txbMontanteDividendosRecebidos_0.Text = (new decimal(0)).ToString(Constantes.FORMATO_MOEDA);
                     txbMontanteDividendosRecebidos_1.Text = (new decimal(0)).ToString(Constantes.FORMATO_MOEDA);
@@ -621,9 +621,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 else
                 {                    
                     txbMontanteDividendosRecebidos_0.Text = ((decimal)pec.DemContParti.ListDemContDivd[0].MontDivd).ToString(Constantes.FORMATO_MOEDA);
-                    txbMontanteDividendosRecebidos_1.Text = ((decimal)pec.DemContParti.ListDemContDivd[1].MontDivd).ToString(Constantes.FORMATO_MOEDA);
-                    txbMontanteDividendosRecebidos_2.Text = ((decimal)pec.DemContParti.ListDemContDivd[2].MontDivd).ToString(Constantes.FORMATO_MOEDA);
-                    txbMontanteDividendosRecebidos_3.Text = ((decimal)pec.DemContParti.ListDemContDivd[3].MontDivd).ToString(Constantes.FORMATO_MOEDA);
+                    txbMontanteDividendosRecebidos_1.Text = (pec.DemContParti.ListDemContDivd.Count > 1 ? (decimal)pec.DemContParti.ListDemContDivd[1].MontDivd : new decimal(0)).ToString(Constantes.FORMATO_MOEDA);
+                    txbMontanteDividendosRecebidos_2.Text = (pec.DemContParti.ListDemContDivd.Count > 2 ? (decimal)pec.DemContParti.ListDemContDivd[2].MontDivd : new decimal(0)).ToString(Constantes.FORMATO_MOEDA);
+                    txbMontanteDividendosRecebidos_3.Text = (pec.DemContParti.ListDemContDivd.Count > 3 ? (decimal)pec.DemContParti.ListDemContDivd[3].MontDivd : new decimal(0)).ToString(Constantes.FORMATO_MOEDA);
                 }
             }
 
