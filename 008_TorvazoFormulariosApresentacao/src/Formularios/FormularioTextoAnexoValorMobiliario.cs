@@ -101,8 +101,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void FormularioTextoAnexoValorMobiliario_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The save prompt appears only when something changed and the document has no delivery
-            // protocol. When the user answers Yes, a failing save cancels the close and the
-            // exception is thrown again out of the closing handler.
+            // protocol. When the user answers Yes, a failing or rejected save leaves the change
+            // flag set, and that cancels the close.
             if (HouveAlteracao && String.IsNullOrEmpty(_documento.ProtocoloEntrega))
             {
                 System.Windows.Forms.DialogResult dr;
@@ -112,6 +112,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     try
                     {
                         btnSalvar_Click(this, null);
+                        if (HouveAlteracao)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -120,8 +125,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     }
                 }
             }
-            // The flag is cleared on every pass through this handler, so a second close attempt
-            // after a failed save no longer prompts.
+            // The flag is cleared on every pass through this handler that lets the form close.
             HouveAlteracao = false;
         }
 
@@ -402,7 +406,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // title. When the title already contains '-', only the part before the first
                     // '-' is kept. For example, "Anexo - X" with "Anual" selected becomes "Anexo
                     // Anual".
-                    if (_codigoQuadro == 1655 || _codigoQuadro == 209)
+                    if ((_codigoQuadro == 1655 || _codigoQuadro == 209) && cboTipoRelatorio.SelectedItem != null)
                     {
                         if (this.Text.IndexOf('-') < 0)
                             this.Text = this.Text + " " + ((DetalheDominio)cboTipoRelatorio.SelectedItem).DescricaoOpcaoDominio;
