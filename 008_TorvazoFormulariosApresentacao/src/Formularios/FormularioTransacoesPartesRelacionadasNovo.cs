@@ -133,6 +133,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         public void Excluir()
         {
             Gerenciador.ExcluirItemLista(_linhaSelecionada);
+            CarregarGrid();
             // Reloads the fields from whatever row the grid selects after the removal.
             CarregarCampos(dtgLista.LinhaSelecionada);
             _linhaSelecionada = dtgLista.LinhaSelecionada;
@@ -234,6 +235,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void dtgLista_DataGridRowSelected(object sender, DataGridViewRowStateChangedEventArgs e)
         {
             CarregarCampos(dtgLista.LinhaSelecionada);
+            _linhaSelecionada = dtgLista.LinhaSelecionada;
         }
 
         private void dtgLista_DataGridCellClick(object sender, DataGridViewCellEventArgs e)
@@ -827,7 +829,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // Set after the three position radios, because checking Credor or Devedor clears
                 // this box through rdbPosicaoContratualDoEmissor_Checked and would wipe the loaded
                 // text.
-                txtEspecificar.Text = EntidadeAtual.DescOutraPosicaodoCretor.ToString();
+                txtEspecificar.Text = NullToDefault(EntidadeAtual.DescOutraPosicaodoCretor).ToString();
 
                 VerificarSeHouveAlteracaoOffLine();
             }
