@@ -209,6 +209,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // The error flag is set as a side effect of the Atribuir call. It is reset before the
             // throw so the next attempt starts clean. The exception has no message because the
             // field's error marker already shows the text.
+            _erroValor = false;
             AtribuirValorMobiliario((DetalheDominio)cboValorMobiliario.SelectedItem);
             if (_erroValor){
                 _erroValor = false;
@@ -221,6 +222,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             // All five setters run even when an earlier one fails, so every invalid field gets its
             // error marker in one pass. The shared flag is checked once at the end.
+            _erroMercado = false;
             AtribuirMercado((DetalheDominio)cboMercadoNegociados.SelectedItem);
             AtribuirEntidadeAdministradora((DetalheDominio)cboEntidadeAdministradora.SelectedItem);
             AtribuirSegmentoMercado((DetalheDominio)cboSegmentoMercado.SelectedItem);
