@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 
 using Torvazo.Formularios.Apresentacao.Controles;
@@ -858,8 +859,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 ((FormularioMdi)this.MdiParent).HabilitarDesabilitarControlesStatusStrip(false);
                 _houveAlteracao = false;
                 RetirarErros();
-                // The grid is flagged as loading while its list is rebuilt from the saved data.
+                // The grid and the form are flagged as loading while the list is rebuilt from the saved data.
                 this.gdvValorMobiliarioMantidoTesouraria.EstaCarregando = true;
+                this._estaCarregando = true;
                 AtualizarGrid();
                 this._estaCarregando = false;
                 this.gdvValorMobiliarioMantidoTesouraria.EstaCarregando = false;
@@ -927,10 +929,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 try
                 {
-                    // Convert.ToInt64 uses the current culture. Text it cannot read raises
-                    // FormatException, and values beyond the range of long raise
+                    // long.Parse uses the current culture and accepts group separators. Text it
+                    // cannot read raises FormatException, and values beyond the range of long raise
                     // OverflowException; the catches below turn both into an error icon.
-                    this._valorMobiliarioMantidoTesourariaGerenciador.AtribuirQuantidadeValorMantido(Convert.ToInt64(controle.Text));
+                    this._valorMobiliarioMantidoTesourariaGerenciador.AtribuirQuantidadeValorMantido(long.Parse(controle.Text, NumberStyles.Integer | NumberStyles.AllowThousands));
                 }
                 catch (ValorInvalidoExcecao ex)
                 {
@@ -1210,9 +1212,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 item.ValorMobiliarioMantidoTesourariaEntidade.CodEspecieAcao = detalheSelecionado.Dominio.CodigoOpcao;
             }
             // Convert.ToDecimal reads the current culture: "1.234,5" under pt-BR becomes 1234.5
-            // and shows as "1.234,50". Empty text raises FormatException, which leaves
-            // IncluirGrid.
-            item.PrecoMedio = Convert.ToDecimal(this.mtxtPrecoMedio.Text).ToString("#,##0.00");
+            // and shows as "1.234,50". Text that cannot be read, such as empty text, is shown
+            // as typed.
+            decimal precoMedio;
+            item.PrecoMedio = decimal.TryParse(this.mtxtPrecoMedio.Text, out precoMedio) ? precoMedio.ToString("#,##0.00") : this.mtxtPrecoMedio.Text;
 
             //FatorCotacao
             detalheSelecionado = (DetalheDominio)this.cboFatorCotacao.SelectedItem;
@@ -1221,7 +1224,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 item.CodFatorCotacao = detalheSelecionado.Dominio.CodigoOpcao;
                 item.DescFatorCotacao = detalheSelecionado.DescricaoOpcaoDominio;
             }
-            item.Quantidade = Convert.ToInt64(this.mtxtQuantidade.Text).ToString("#,##0");
+            item.Quantidade = long.Parse(this.mtxtQuantidade.Text, NumberStyles.Integer | NumberStyles.AllowThousands).ToString("#,##0");
             item.RelacaoAcoesCirculacao = this.mtxtPorcentagemRelacaoAcoesCirculacao.Text;
 
             //ValorMobiliario
