@@ -149,6 +149,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         flagRetorno = this.CarregarNodes(validacao.Filhos, tn) && flagRetorno;
                     }
                 }
+                if (tn.ImageKey == "Erro") flagRetorno = false;
                 // Error always wins. A warning only replaces success and never overrides an error
                 // already set by an earlier sibling.
                 if (node.ImageKey != "Versao")
