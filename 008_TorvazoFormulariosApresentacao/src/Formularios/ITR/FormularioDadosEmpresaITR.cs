@@ -59,6 +59,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
         private void FormularioDadosEmpresaITR_Load(object sender, EventArgs e)
         {
             PopularObjetos();
+            ConfigurarApresentacao();
         }//FormularioDadosEmpresaITR_Load
 
         private void PopularObjetos()
