@@ -82,6 +82,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
         {
             // Only asks to save when there are edits and the filing has no delivery protocol; a
             // delivered filing closes without prompting.
+            if (txtTexto.Focused)
+            {
+                txtTexto_Leave(txtTexto, EventArgs.Empty);
+            }
             if (HouveAlteracao && string.IsNullOrEmpty(_documento.ProtocoloEntrega))
             {                
                 DialogResult retorno = ExibirMensagens.PerguntaSimNao(MdiParent, LiteralTraduzida("SALVAR").DescricaoLiteral, LiteralTraduzida("SALVAR_ANTES_DE_SAIR").DescricaoLiteral, false);
@@ -90,9 +94,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
                     try
                     {
                         // btnSalvar_Click catches its own exceptions and shows them, so this catch
-                        // only sees failures outside that handler; a failed save there still lets
-                        // the form close.
+                        // only sees failures outside that handler; a failed save there keeps the
+                        // flag set, which keeps the form open.
                         btnSalvar_Click(this, null);
+                        if (HouveAlteracao)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
                     }
                     catch (Exception ex)
                     {
