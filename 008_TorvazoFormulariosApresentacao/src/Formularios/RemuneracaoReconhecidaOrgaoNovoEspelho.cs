@@ -10,11 +10,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
     internal class RemuneracaoReconhecidaOrgaoNovoEspelho : Torvazo.Formularios.Entidades.RemuneracaoReconhecidaOrgao
     {
         /// <summary>
-        /// Static, so every instance shares it. It is filled once per process, using the document
-        /// number of the first instance that reaches PopularListas. Later instances with other
-        /// numbers reuse that first list.
+        /// Static, so every instance shares it. It is filled using the document number of the
+        /// instance that reaches PopularListas, and reloaded when a later instance has another
+        /// document number.
         /// </summary>
         private static List<Entidades.DetalheDominio> _listaOrgaoAdministrador;
+        private static long _numeroDocumentoListaCarregada;
         private long _numeroSequencialDocumento;
 
         /// <summary>
@@ -50,10 +51,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private void PopularListas()
         {
-            // Only the first call queries the manager, and later calls keep the cached list.
-            if (_listaOrgaoAdministrador == null)
+            // Queries the manager only when no list is cached for this document number.
+            if (_listaOrgaoAdministrador == null || _numeroDocumentoListaCarregada != _numeroSequencialDocumento)
             {
                 _listaOrgaoAdministrador = new Gerenciador.RemuneracaoReconhecidaAdministradoresNovoGerenciador(_numeroSequencialDocumento).ListarOrgaoAdministracao();
+                _numeroDocumentoListaCarregada = _numeroSequencialDocumento;
             }
         }
 
