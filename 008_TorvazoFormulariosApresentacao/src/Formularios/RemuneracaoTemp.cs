@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Gerenciador;
@@ -133,7 +134,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 datas = new DatasExerciciosSociais();
             }
 
-            if (datas.DtFimExercicio != null)
+            if (datas.DtFimExercicio != DateTime.MinValue)
             {
                 // Produces day/month/year, so a year ending on 31 December 2023 shows as
                 // "31/12/2023". The value is also stored on the looked-up object's Intervalos
