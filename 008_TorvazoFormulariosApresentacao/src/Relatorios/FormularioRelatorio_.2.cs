@@ -112,9 +112,12 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios{
                 // qtdPagGraficoComplementacao, then the section is rebuilt with the capital
                 // distribution control, and that second output replaces relatorio. Its pages are
                 // added on top of the first pass when the next index page number is computed.
-                if (arvoreFormulario.CodigoGrupoQuadroCampo == 898)
+                if (arvoreFormulario.CodigoGrupoQuadroCampo == 898 && relatorio != null && relatorio.Length > 0)
                 {
                     qtdPagGraficoComplementacao = merge.GetTotalPagesFromDocument(relatorio);
+                    byte[] relatorioPrimeiraPassagem = relatorio;
+                    try
+                    {
 
                     // The FormularioReferenciaV2 document type takes the newer capital
                     // distribution control; every other type takes the older one.
@@ -127,9 +130,23 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios{
                         relatorio = PrepararRelatorio(arvoreFormulario, new AcionistasControladores_DistribuicaoDoCapitalDosControladoresEDosAcionistas());
                     }
                     
-                    // This call is not guarded by a length check, so if the rebuilt section comes
-                    // back empty the empty array is still handed to the merge.
-                    merge.AddDocument(relatorio);
+                    }
+                    catch (Exception)
+                    {
+                        relatorio = null;
+                    }
+
+                    // When the rebuilt section fails or comes back empty, only the first pass is
+                    // kept and counted.
+                    if (relatorio != null && relatorio.Length > 0)
+                    {
+                        merge.AddDocument(relatorio);
+                    }
+                    else
+                    {
+                        relatorio = relatorioPrimeiraPassagem;
+                        qtdPagGraficoComplementacao = 0;
+                    }
                 }
 
                 if (relatorio != null && relatorio.Length > 0)
@@ -309,9 +326,8 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios{
 
                     merge.Merge(pdfFunalizadoStream);
 
-                    // GetBuffer returns the stream's whole internal buffer, which may be longer
-                    // than the PDF data written to it.
-                    ShowPdf(pdfFunalizadoStream.GetBuffer(), false);
+                    // ToArray returns only the PDF data written to the stream.
+                    ShowPdf(pdfFunalizadoStream.ToArray(), false);
                 }
                 catch (Exception exception)
                 {
