@@ -274,7 +274,10 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
                     {
                         retorno.Add(infoFinSelEspeClasAcao.InfoFinSel.ExercicioSocial.NumeroSequencialExercicioSocial, viewRelatorioInformacoesFinanceirasSelecionadas); 
                     }
-                    listaDados.Add(viewRelatorioInformacoesFinanceirasSelecionadas);
+                    if (nova)
+                    {
+                        listaDados.Add(viewRelatorioInformacoesFinanceirasSelecionadas);
+                    }
                 }
             }
 
