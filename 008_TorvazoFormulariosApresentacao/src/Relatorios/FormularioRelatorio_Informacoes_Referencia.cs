@@ -145,7 +145,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
                         break;
                 }
 
-                lstViews.Add(view);
+                if (!lstViews.Contains(view)) lstViews.Add(view);
 
             }
 
