@@ -448,7 +448,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios.ItrDfp
                     object valorColuna = item.GetType().GetProperty(string.Concat("Coluna", coluna.ToString())).GetValue(item, null);
                     if (valorColuna == null) valorColuna = (object)0;
 
-                    listaTeste.Add(Convert.ToDecimal(valorColuna));
+                    listaTeste.Add(Convert.ToDecimal(valorColuna, CultureInfo.GetCultureInfo(Idioma.IdiomaConfigurado)));
                 }
 
                 visivel = listaTeste.Exists((m) => !(m.Equals(decimal.Zero)));
