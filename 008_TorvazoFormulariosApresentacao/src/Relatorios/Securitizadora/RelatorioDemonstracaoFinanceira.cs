@@ -422,7 +422,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios.Securitizadora
                 {
                     object valor = item.GetType().GetProperty("Coluna" + i.ToString()).GetValue(item, null);
                     if (valor == null) valor = (decimal)0;
-                    valores.Add(Convert.ToDecimal(valor));
+                    valores.Add(Convert.ToDecimal(valor, CultureInfo.GetCultureInfo(Idioma.IdiomaConfigurado)));
                 }
 
                 // A row is kept if any value column is non-zero. Account 3.99 is always kept.
