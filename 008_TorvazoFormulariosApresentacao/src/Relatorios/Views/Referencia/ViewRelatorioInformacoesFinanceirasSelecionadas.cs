@@ -126,8 +126,8 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios.Views.Referencia
 
         public decimal LucroLiquidoRetido
         {
-            get { return base.InfoFinSel.LucroLiquido; }
-            set { base.InfoFinSel.LucroLiquido = value; }
+            get { return base.InfoFinSel.LucroLiquidoRetido; }
+            set { base.InfoFinSel.LucroLiquidoRetido = value; }
         }
 
        
