@@ -88,11 +88,21 @@ namespace Torvazo.Formularios.Atualizador
                 if (!Directory.Exists(PastaDestino))
                     Directory.CreateDirectory(PastaDestino);
                 FastZip fz = new FastZip();
-                // Any failure here is swallowed without reaching TrataEx, so the caller gets no
-                // signal and no log entry.
+                // Errors are handled the same way as in the Compactar overloads.
                 fz.ExtractZip(NomeArquivoCompactado, PastaDestino, FiltroArquivo);
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                Program.TrataEx te = new Program.TrataEx();
+                te.Trata(ex);
+                // TrataEx empties the Temp folder, where callers extract to and then list the
+                // destination, so the folder is made again as on entry.
+                try
+                {
+                    Directory.CreateDirectory(PastaDestino);
+                }
+                catch { }
+            }
         }
     }
     #endregion
