@@ -156,5 +156,25 @@ namespace Torvazo.Formularios.Testes
             DiretoriaConselhoComite lida = Assert.Single(new DiretoriaConselhoComiteNegocios(documento).Listar());
             Assert.Equal(2, lida.CodDiretoriaConselhoComite);
         }
+
+        /// <summary>A quadro import of a file that is no quadro keeps the related-party transactions already saved.</summary>
+        [Fact]
+        public void TransacaoParteRelacionada_QuadroImportadoDeArquivoIlegivelGuardaAsLinhas()
+        {
+            long numeroSequencialDocumento = Convert.ToInt64(NovoDocumento(CadastrarCompanhia(), TipoDocumento.FormularioReferencia).Salvar());
+            TransacaoComParteRelacionada transacao = new TransacaoComParteRelacionada();
+            transacao.NumSeqDocm = (int)numeroSequencialDocumento;
+            transacao.NomePateRelc = "MARIA SILVA";
+            transacao.DataTnsa = new DateTime(2020, 1, 2);
+            new TransacaoComParteRelacionadaNegocios().Salvar(new System.Collections.Generic.List<TransacaoComParteRelacionada> { transacao });
+            string ilegivel = Path.Combine(_pasta, "Ilegivel.xml");
+            File.WriteAllText(ilegivel, "nenhum quadro");
+
+            Assert.ThrowsAny<Exception>(() => new TransacaoComParteRelacionadaNegocios().ImportarXmlQuadro(ilegivel, numeroSequencialDocumento));
+
+            _database.CreateSqlStringCommand("SELECT COUNT(*) FROM HFREHIST_TNSA_PATE_RELC WHERE NUM_SEQ_DOCM = @NumSeqDocm");
+            _database.AddInParameter("@NumSeqDocm", numeroSequencialDocumento);
+            Assert.Equal(1, int.Parse(_database.ExecuteScalar().ToString()));
+        }
     }
 }
