@@ -616,13 +616,14 @@ namespace Torvazo.Formularios.Negocios
 
             if (!ExisteDiretor)
             {
-                // Second pass: looks at the other options in domain order. A match on any of them
-                // sets ExisteDiretor and stops further checks.
+                // Second pass: looks at the other options in domain order. Each of them must
+                // match a responsible person.
                 foreach (DetalheDominio dominio in ListarCargosFuncoes())
                 {
 
                     if (dominio.Dominio.CodigoOpcao != 3)
                     {
+                        ExisteDiretor = false;
                         foreach (ResponsavelConteudoFormulario responsavelFormulario in _respFormularioList)
                         {
                             if (dominio.DescricaoOpcaoDominio == responsavelFormulario.DescricaoCargo)
@@ -633,8 +634,7 @@ namespace Torvazo.Formularios.Negocios
                             }
                         }
 
-                        // Reached for the first option with no match, as long as no earlier option
-                        // matched.
+                        // Reached for the first option with no match.
                         if (!ExisteDiretor)
                         {
                             try
