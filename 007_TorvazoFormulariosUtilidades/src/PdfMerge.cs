@@ -329,8 +329,8 @@ namespace Torvazo.Formularios.Utilidades
                         }
                         else
                         {
-                            Rectangle rect = new Rectangle(reader.GetPageSize(pageNum).Width,
-                                                                reader.GetPageSize(pageNum).Height);
+                            Rectangle rect = new Rectangle(width,
+                                                                height);
 
 
                             outputDocument.SetPageSize(rect);
