@@ -370,7 +370,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
                 return;
             }
 
-            ShowPdf(memoryStream.GetBuffer());
+            ShowPdf(memoryStream.ToArray());
         }
 
         private void MostrarRelatorio(RelatorioFormularioReferencia tipoRelatorio)
@@ -548,7 +548,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
                 pdfMerge.Merge(memoryStream);
 
                 // The result is shown inside the try, so a failed merge never reaches the viewer.
-                ShowPdf(memoryStream.GetBuffer(), false);
+                ShowPdf(memoryStream.ToArray(), false);
             }
             catch (Exception err)
             {
