@@ -117,9 +117,7 @@ namespace Torvazo.Formularios.Utilidades
 
         public static void DeserializarArquivo(byte[] binario, string caminhoNome)
         {
-            // OpenOrCreate does not truncate, so a longer existing file keeps its old bytes after
-            // the written data.
-            FileStream fileStream = new FileStream(caminhoNome, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream fileStream = new FileStream(caminhoNome, FileMode.Create, FileAccess.Write);
             BinaryWriter binaryWriter = new BinaryWriter(fileStream);
 
             binaryWriter.Write(binario);
