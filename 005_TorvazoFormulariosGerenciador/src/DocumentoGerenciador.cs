@@ -418,7 +418,9 @@ namespace Torvazo.Formularios.Gerenciador
             using (GerenciadorBD bd = new GerenciadorBD())
             using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required))
             {
-                return _documentoNegocios.ImportarDocumentoEntregue(caminhoArquivo);
+                bool retorno = _documentoNegocios.ImportarDocumentoEntregue(caminhoArquivo);
+                scope.Complete();
+                return retorno;
             }
         }
 
@@ -432,7 +434,9 @@ namespace Torvazo.Formularios.Gerenciador
             using (GerenciadorBD bd = new GerenciadorBD())
             using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required))
             {
-                return _documentoNegocios.DownloadAutomaticoDocumento(numeroSequencialDocumentoWeb);
+                String caminho = _documentoNegocios.DownloadAutomaticoDocumento(numeroSequencialDocumentoWeb);
+                scope.Complete();
+                return caminho;
             }
         }
 
