@@ -1214,8 +1214,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     gridViewTitulosConversiveisAcoes.SelecionarItem(_tituloConversaoAcaoBindingList.Count - 1);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ExibirMensagens.Erro(MdiParent, LiteralTraduzida("ERRO").DescricaoLiteral, LiteralTraduzida(ex.Message).DescricaoLiteral, ex);
             }
         }
 
