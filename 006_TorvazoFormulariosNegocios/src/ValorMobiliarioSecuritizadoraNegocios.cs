@@ -2475,12 +2475,13 @@ namespace Torvazo.Formularios.Negocios
 
             //Seleciona os valores mobiliarios anteriores
             listaValorMobiliario = Listar(numeroSequencialDocumentoAntigo);
+            // What an earlier reuse (for another reference date) loaded is replaced, not kept.
+            _valoresMobiliarioFSE = new List<ValorMobiliarioSecuritizadora>();
 
             foreach (ValorMobiliarioSecuritizadora item in listaValorMobiliario)
             {
                 // Ids are zeroed and the document is replaced, so Salvar inserts these records as
-                // new under the current document. Items are appended to whatever
-                // _valoresMobiliarioFSE already holds.
+                // new under the current document.
                 item.NumeroIdentificacaoValorMobiliario = 0;
                 item.FormularioSecuritizadora.Documento = new Documento();
                 
