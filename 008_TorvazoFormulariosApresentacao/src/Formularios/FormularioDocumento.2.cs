@@ -641,9 +641,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 _documentoGerenciador.AtribuirMotivoReapresentacao(linhaSelecionada, 
                     protocoloIpe, txtMotivoReapresentacao.Text, 
                     (Idioma.IdiomaConfigurado == "PT-BR" ? 1 : 2));                
-                // After saving, the selection points at the last reason in the list, not
-                // necessarily the one just edited.
-                _linhaSelecionada = _motivosReapresentacaoDocumento.Count - 1;
+                // After adding a reason, the selection moves to the last row; after editing, it
+                // stays on the edited row.
+                if (_novoItemMotivoReapresentacao || _linhaSelecionada < 0)
+                {
+                    _linhaSelecionada = _motivosReapresentacaoDocumento.Count - 1;
+                }
                 
                 if(!_estaCarregando)
                 {
