@@ -1553,15 +1553,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         /// <summary>
         /// IFormulario entry point, also used by the Save button. The pending entry goes into the
-        /// list first, except right after the last member was deleted. The whole list is then
-        /// persisted only when the form is valid or was emptied. FormularioMdi._exibirMensagem
-        /// tells the MDI parent whether to show its own message.
+        /// list first, except right after the last member was deleted with no name or CPF typed.
+        /// The whole list is then persisted only when the form is valid or was emptied.
+        /// FormularioMdi._exibirMensagem tells the MDI parent whether to show its own message.
         /// </summary>
         public void Salvar()
         {
             try
             {
-                if (!_isListFoiLimpa)
+                if (!_isListFoiLimpa || !string.IsNullOrEmpty(txtNomeAuditor.Text.Trim()) || !string.IsNullOrEmpty(mtxtCpf.Text.Trim()))
                     OnGridMembrosComiteBotaoSalvarClick(this.gvMembrosComite, EventArgs.Empty);
                 if (_isFormValido || _isListFoiLimpa)
                 {              
