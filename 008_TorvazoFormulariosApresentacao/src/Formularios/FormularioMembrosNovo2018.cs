@@ -2389,8 +2389,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 #region adicionando ao grid para depois salvar
                 // The form's current values are first stored into the member list through the
                 // grid's save action, which also sets _isFormValido. When the list was emptied by
-                // a delete, this step is skipped so an empty, blank form is not appended again.
-                if(!_isListFoiLimpa)
+                // a delete and no name or CPF was typed, this step is skipped so an empty, blank
+                // form is not appended again.
+                if(!_isListFoiLimpa || !string.IsNullOrEmpty(txtNomeAuditor.Text.Trim()) || !string.IsNullOrEmpty(mtxtCpf.Text.Trim()))
                     OnGridMembrosComiteBotaoSalvarClick(gvMembrosComite, EventArgs.Empty);
                 #endregion
 
