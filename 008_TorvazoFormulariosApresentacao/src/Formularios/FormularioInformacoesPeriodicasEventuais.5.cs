@@ -776,9 +776,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             dgvAssuntos_BotaoIncluirClick(sender, e);
 
-            if (dgvAssuntos.DataGridView.Rows.Count > 0)
+            if (dgvAssuntos.DataGridView.SelectedRows.Count > 0)
             {
-                // This throws if rows exist but none is selected.
                 dgvAssuntos.DataGridView.SelectedRows[0].Selected = false;
             }
 
