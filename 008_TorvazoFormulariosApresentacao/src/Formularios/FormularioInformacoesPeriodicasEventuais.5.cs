@@ -58,7 +58,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // The format code chooses the reference date layout: 0 is month and year, 1 is the
             // full date, 2 is the full date plus the hour field. Any other value leaves the field
             // hidden and unchanged. For example, 15 March 2024 at 14:30 shows as "03/2024" with
-            // code 0 and as "15-03-2024" with codes 1 and 2.
+            // code 0 and as "15/03/2024" with codes 1 and 2.
             switch (_objDoc.TipoFormatoDataReferencia)
             {
                 case 0:
@@ -66,11 +66,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     mtxtDataReferencia.Visible = true;
                     break;
                 case 1:
-                    mtxtDataReferencia.Text = _objDoc.DataReferenciaDocumento.ToString("dd-MM-yyyy");
+                    mtxtDataReferencia.Text = _objDoc.DataReferenciaDocumento.ToString("dd/MM/yyyy");
                     mtxtDataReferencia.Visible = true;
                     break;
                 case 2:
-                    mtxtDataReferencia.Text = _objDoc.DataReferenciaDocumento.ToString("dd-MM-yyyy");
+                    mtxtDataReferencia.Text = _objDoc.DataReferenciaDocumento.ToString("dd/MM/yyyy");
                     mtxtDataReferencia.Visible = true;
                     mtbHoraMinutoAssociacao.Visible = true;
                     break;
