@@ -134,6 +134,37 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void MembrosDosComites_TodosExcluidosEUmNovoDigitadoSalvaONovo()
+        {
+            Assert.Equal("MEMBRO DOIS", ExecutarNoDominio(MembrosExcluidosENovoDigitado));
+        }
+
+        /// <summary>
+        /// "Membros dos comitês" (quadro version 1): a member included by the grid's Salvar and deleted (its question answered
+        /// Yes), then a second member's name typed and the screen saved with its button: the members read back.
+        /// </summary>
+        private static void MembrosExcluidosENovoDigitado()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioMembrosNovo");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)Campo(tela, "gvMembrosComite");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                ((Control)Campo((Control)Campo(tela, "txtNomeAuditor"), "txtCustomizado")).Text = "MEMBRO UM";
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+                vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
+                Clicar((Control)Campo(grade, "btnExcluir"));
+                vigia.TelaPreenchida = null;
+                ((Control)Campo((Control)Campo(tela, "txtNomeAuditor"), "txtCustomizado")).Text = "MEMBRO DOIS";
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", new MembroComiteNovoGerenciador().Listar(quadro.NumeroSequencialDocumento)
+                    .Select(m => m.PessoaMembro.NomePessoa)));
+            });
+        }
+
+        [Fact]
         public void Composicao_DataDaEleicaoVaziaNaoTomaADoMembroAnterior()
         {
             Assert.Equal("FormularioCargoFuncao: 30/04/2014 -  ADMIN DOIS|FormularioCargoFuncaoNovo2018: 30/04/2014 -  ADMIN DOIS|", ExecutarNoDominio(ComposicaoDataEleicao));
