@@ -694,7 +694,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             bool retorno = false;
             BindingList<JustificativaFaltaInformacao> list = dgvRem.DataGridDataSource as BindingList<JustificativaFaltaInformacao>;
-            BindingList<JustificativaFaltaInformacao> listNew = new BindingList<JustificativaFaltaInformacao>(list);
+            BindingList<JustificativaFaltaInformacao> listNew = new BindingList<JustificativaFaltaInformacao>(new List<JustificativaFaltaInformacao>(list));
 
             if (listNew.Count > exceptIndex)
             {
