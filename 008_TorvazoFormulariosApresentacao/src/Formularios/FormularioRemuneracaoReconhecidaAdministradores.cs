@@ -880,8 +880,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // Only the on-screen marks are cleared. Erros and Alertas keep their entries, so
             // PossuiErros is unchanged.
             this.ProvedorErro.Clear();
-            // With AreaForm.All only this branch runs, so the per-body fields keep their values;
-            // the body grid is reloaded below.
+            // With AreaForm.All both branches run: the body grid is reloaded below and the per-body
+            // fields are cleared after it.
             if (AreaForm.All == areaForm || AreaForm.Administrador == areaForm)
             {
                 cboNumExSo.ResetText();
@@ -892,7 +892,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 CarregarGrid(AreaForm.Orgao);
             }
-            else if (AreaForm.All == areaForm || AreaForm.Orgao == areaForm)
+            if (AreaForm.All == areaForm || AreaForm.Orgao == areaForm)
             {
                 cboOrgaoAdministracao.ResetText();
                 // The count is written without decimals, while the designer starts the same box at
