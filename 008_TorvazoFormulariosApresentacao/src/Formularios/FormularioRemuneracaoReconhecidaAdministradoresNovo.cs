@@ -212,6 +212,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void grdAdministrador_DataGridRowSelected(object sender, DataGridViewRowStateChangedEventArgs e)
         {
             CarregarCampos(AreaForm.Administrador, grdAdministrador.LinhaSelecionada);
+            LinhaSelecionada(AreaForm.Administrador, grdAdministrador.LinhaSelecionada);
         }
 
         private void grdAdministrador_DataGridCellClick(object sender, DataGridViewCellEventArgs e)
@@ -244,6 +245,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void grdOrgao_DataGridRowSelected(object sender, DataGridViewRowStateChangedEventArgs e)
         {
             CarregarCampos(AreaForm.Orgao, grdOrgao.LinhaSelecionada);
+            LinhaSelecionada(AreaForm.Orgao, grdOrgao.LinhaSelecionada);
         }
 
         private void grdOrgao_DataGridCellClick(object sender, DataGridViewCellEventArgs e)
