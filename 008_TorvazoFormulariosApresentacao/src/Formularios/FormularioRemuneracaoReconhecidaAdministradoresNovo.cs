@@ -918,7 +918,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             else if (areaForm == AreaForm.Orgao)
             {
-                if (!VerificarErros(AreaForm.Orgao))
+                if (!VerificarErros(AreaForm.Orgao) && cboOrgaoAdministracao.SelectedItem != null && ((DetalheDominio)cboOrgaoAdministracao.SelectedItem).Dominio != null)
                 {
                     if (NovoItem(AreaForm.Orgao))
                     {
