@@ -1292,9 +1292,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 string codigoClasseAcaoAprovado;
 
-                if (cboClasseAcoesAdquiridas.SelectedIndex >= 0 && cboClasseAcoesAdquiridas.SelectedValue != null)
+                if (cboClasseAcoesAdquiridas.SelectedIndex >= 0 && cboClasseAcoesAdquiridas.SelectedItem != null)
                 {
-                    codigoClasseAcaoAprovado = ((DetalheDominio)cboClasseAcoesAdquiridas.SelectedValue).Dominio.CodigoOpcao.ToString();
+                    codigoClasseAcaoAprovado = ((DetalheDominio)cboClasseAcoesAdquiridas.SelectedItem).Dominio.CodigoOpcao.ToString();
                 }
                 else
                 {
@@ -1497,9 +1497,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 }
 
                 string classesCodigoClasseAcoesAdquiridas = string.Empty;
-                if (cboClasseAcoesAdquiridas.SelectedIndex >= 0 && cboClasseAcoesAdquiridas.SelectedValue != null)
+                if (cboClasseAcoesAdquiridas.SelectedIndex >= 0 && cboClasseAcoesAdquiridas.SelectedItem != null)
                 {
-                    classesCodigoClasseAcoesAdquiridas = ((DetalheDominio)cboClasseAcoesAdquiridas.SelectedValue).Dominio.CodigoOpcao.ToString();
+                    classesCodigoClasseAcoesAdquiridas = ((DetalheDominio)cboClasseAcoesAdquiridas.SelectedItem).Dominio.CodigoOpcao.ToString();
                 }
 
                 string quantidade = textBox.Text.Trim();
