@@ -836,6 +836,45 @@ namespace Torvazo.Formularios.Testes
                 .Select(r => r.DatasExerciciosSociais.NumeroExercicioSocial + " " + r.QuantidadeMembros.ToString("0")));
         }
 
+        [Fact]
+        public void RemuneracaoPorOrgao_PrimeiraEditadaIgualAOutra_RecusadaEGuardaAsDuas()
+        {
+            Assert.Equal("2|2 5 / 3 5", ExecutarNoDominio(RemuneracaoPorOrgaoPrimeiraEditadaIgualAOutra));
+        }
+
+        /// <summary>
+        /// The FRE 2015's "Remuneração por órgão" (issue 93): two lines (two fiscal years) included, the first clicked and given
+        /// the other's fiscal year, the grid's Salvar (refused as a repeated line), the screen saved and opened again: its
+        /// grid's lines, and the lines read back (fiscal year, members).
+        /// </summary>
+        private static void RemuneracaoPorOrgaoPrimeiraEditadaIgualAOutra()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioRemuneracaoOrgao");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "dgvRem");
+                foreach (int exercicio in new[] { 0, 1 })
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    ((ComboBox)Campo(tela, "cboExercicioSocial")).SelectedIndex = exercicio;
+                    ((ComboBox)Campo(tela, "cmbOrgadoAdm")).SelectedIndex = 0;
+                    Digitar(tela, "mtxtQuantidade", "5");
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                ClicarLinha(grade, 0);
+                ((ComboBox)Campo(tela, "cboExercicioSocial")).SelectedIndex = 1;
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                tela.Close();
+                Application.DoEvents();
+                tela = Abrir(mdi, menu, quadro, vigia);
+                AppDomain.CurrentDomain.SetData("resultado", ((GridViewCustomizado)Campo(tela, "dgvRem")).DataGridView.Rows.Count + "|" + string.Join(" / ",
+                    new RemuneracaoOrgaosGerenciador(quadro.NumeroSequencialDocumento).ListarRemuneracoes()
+                    .Select(r => r.DatasExerciciosSociais.NumeroExercicioSocial + " " + r.QuantidadeMembros.ToString("0")).OrderBy(r => r)));
+            });
+        }
+
         /// <summary>
         /// The FRE's "Remuneração por órgão" (the new FRE's screen, or the FRE 2015's): two lines (two fiscal years) included
         /// and the screen saved, the first deleted and the other, then selected, edited as shown (not clicked), both saved, the
