@@ -103,6 +103,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // The save prompt appears only when something changed and the document has no delivery
             // protocol. When the user answers Yes, a failing or rejected save leaves the change
             // flag set, and that cancels the close.
+            if (txtTexto.Focused)
+            {
+                txtTexto_Leave(txtTexto, EventArgs.Empty);
+            }
             if (HouveAlteracao && String.IsNullOrEmpty(_documento.ProtocoloEntrega))
             {
                 System.Windows.Forms.DialogResult dr;
@@ -434,9 +438,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         }
 
         /// <summary>
-        /// The text reaches the manager only when the box loses focus; edits made without leaving
-        /// the box are not passed to the manager and do not set the change flag. Leaving the box
-        /// marks a change even when the text is the same.
+        /// The text reaches the manager when the box loses focus, or when the form closes while the
+        /// box has focus. Leaving the box marks a change even when the text is the same.
         /// </summary>
         private void txtTexto_Leave(object sender, EventArgs e)
         {
