@@ -13,10 +13,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         #region Atributos
 
         /// <summary>
-        /// Static, so the domain list is loaded once per process and shared by every instance,
-        /// whatever document number later instances carry.
+        /// Static, so the domain list is shared by every instance; it is loaded again when a later
+        /// instance carries another document number.
         /// </summary>
         private static List<DetalheDominio> _listaOrgaoAdministrador;
+        private static long _numeroDocumentoListaCarregada;
         private readonly long _numeroSequencialDocumento;
 
         #endregion
@@ -59,13 +60,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// </summary>
         private void PopularListas()
         {
-            // Loads only on first use. The number of the first document decides which list is
-            // cached for the rest of the process.
-            if (_listaOrgaoAdministrador == null)
+            // Loads on first use and whenever the document number differs from the cached one.
+            if (_listaOrgaoAdministrador == null || _numeroDocumentoListaCarregada != _numeroSequencialDocumento)
             {
                 var remuneracaoReconhecidaAdministradoresGerenciador =
                     new RemuneracaoReconhecidaAdministradoresGerenciador(_numeroSequencialDocumento);
                 _listaOrgaoAdministrador = remuneracaoReconhecidaAdministradoresGerenciador.ListarOrgaoAdministracao();
+                _numeroDocumentoListaCarregada = _numeroSequencialDocumento;
             }
         }
 
