@@ -152,7 +152,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             DatasExerciciosSociais retorno = listaAux.Find(d => d.NumeroExercicioSocial == numeroExercicioSocial);
 
             // An unknown fiscal year number falls back to an empty DatasExerciciosSociais, so the
-            // cell shows the default end date or an empty string instead of failing.
+            // cell shows an empty string instead of failing.
             if (retorno == null)
             {
                 retorno = new DatasExerciciosSociais();
@@ -160,7 +160,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             // Only the closing date is shown, in dd/MM/yyyy form, even though the result is stored
             // in Intervalos. The result is also written onto the object returned by the list.
-            if (retorno.DtFimExercicio != null)
+            if (retorno.DtFimExercicio != System.DateTime.MinValue)
             {
                 retorno.Intervalos = retorno.DtFimExercicio.ToString("dd/MM/yyyy");
             }
