@@ -143,6 +143,38 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void ValidarSec_ErroLogoAbaixoDaRaiz_DeixaODocumentoPendente()
+        {
+            Assert.Equal("Erro|False", ExecutarNoDominio(ValidarSecComErroNaRaiz));
+        }
+
+        /// <summary>
+        /// A new SEC of the company; Formulário → Validar: the check screen's tree walk run again on a new root (as the
+        /// document's root) with one failed check straight under it, where the document-level checks stand: that check's
+        /// icon and what the walk returns, which the screen records as "no pending errors" when true.
+        /// </summary>
+        private static void ValidarSecComErroNaRaiz()
+        {
+            Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                int registro = Versoes(mdi).Single().NumeroSequencialRegistroNorrovio;
+                long sec = FormulariosTests.SalvarDocumento(registro, TipoDocumento.SEC, "31/03/2026", 0);
+                FormulariosTests.CadastrarSecuritizadora(sec);
+                typeof(FormularioMdi).GetMethod("LoadTreeView", Privado, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                new ValidacaoSecGerenciador().Salvar((List<Validacao>)typeof(FormularioMdi).GetMethod("CarregarValidacao", Privado).Invoke(mdi, new object[] { mdi.RetornarNodeSec(), sec }));
+                TreeView menu = mdi.GetTreeViewAccordionMenu("01234");
+                Selecionar(mdi, Nos(menu.Nodes).OfType<TreeNodeGrupoQuadroCampoSubCampo>().First(v => v.CodigoTipoDocumento == (int)TipoDocumento.SEC && v.Text == "Versão 1"));
+                Clicar(mdi, "btnValidar_Click");
+                Form verificacao = mdi.MdiChildren.Single();
+                TreeNode raiz = new TreeNode { ImageKey = "Versao" };
+                Validacao erro = new Validacao { DescricacaoGrupoQuadroCampo = "Documento", TipoErro = "Erro" };
+                bool semErros = (bool)verificacao.GetType().GetMethod("CarregarNodes", Privado).Invoke(verificacao, new object[] { new List<Validacao> { erro }, raiz });
+                verificacao.Close();
+                return raiz.LastNode.ImageKey + "|" + semErros;
+            });
+        }
+
         /// <summary>Formulário → Validar on the FCA's version: the check screen's tree, its first group's quadros and their first notice.</summary>
         private static void Validar()
         {
