@@ -469,7 +469,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
                 // even if the distribution document that replaces bytesFinal comes back empty.
                 var imprimirPaginaAnteriorRelatorio = false;
 
-                if (treeNodeItem.CodigoGrupoQuadroCampo == 898)
+                if (treeNodeItem.CodigoGrupoQuadroCampo == 898 && bytesFinal != null && bytesFinal.Length > 0)
                 {
                     // This is checked before bytesFinal is replaced by the distribution document.
                     if (bytesFinal != null && bytesFinal.Length > 0)
@@ -480,17 +480,35 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
                     // Armazena o número de páginas do grupo 898 para somar com totalpaginas logo abaixo;
                     // E para não faltar uma página no relatório final
                     paginasGrupoDistribuicaoCapital = pdfMerge.GetTotalPagesFromDocument(bytesFinal);
+                    byte[] bytesPrimeiraPassagem = bytesFinal;
 
-                    if (_documento.CodigoTipoDocumento == TipoDocumento.Referencia.GetHashCode())
+                    try
                     {
-                        bytesFinal = PrepararRelatorio(treeNodeItem, new AcionistasControladores_DistribuicaoDoCapitalDosControladoresEDosAcionistasNovo());
+                        if (_documento.CodigoTipoDocumento == TipoDocumento.Referencia.GetHashCode())
+                        {
+                            bytesFinal = PrepararRelatorio(treeNodeItem, new AcionistasControladores_DistribuicaoDoCapitalDosControladoresEDosAcionistasNovo());
+                        }
+                        else
+                        {
+                            bytesFinal = PrepararRelatorio(treeNodeItem, new AcionistasControladores_DistribuicaoDoCapitalDosControladoresEDosAcionistas());
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        bytesFinal = null;
+                    }
+
+                    // When the distribution document fails or comes back empty, only group 898's own
+                    // pages are kept and counted.
+                    if (bytesFinal != null && bytesFinal.Length > 0)
+                    {
+                        pdfMerge.AddDocument(bytesFinal);
                     }
                     else
                     {
-                        bytesFinal = PrepararRelatorio(treeNodeItem, new AcionistasControladores_DistribuicaoDoCapitalDosControladoresEDosAcionistas());
+                        bytesFinal = bytesPrimeiraPassagem;
+                        paginasGrupoDistribuicaoCapital = 0;
                     }
-
-                    pdfMerge.AddDocument(bytesFinal);
                 }
 
                 // The index entry is added when the current bytes are non-empty, or when group
