@@ -425,6 +425,31 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void ValoresMantidosEmTesouraria_LinhaSemPrecoMedioEntraNaGrade()
+        {
+            Assert.Equal("1", ExecutarNoDominio(IncluirValorMantidoSemPreco));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Valores Mobiliários Mantidos em Tesouraria" opened from the tree, a line of
+        /// ordinary shares with a quantity and no average price, the line saved: the lines of the screen's grid.
+        /// </summary>
+        private static void IncluirValorMantidoSemPreco()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioOutroValorMobiliarioEmitidoNovo"), vigia).Close();
+                Form tela = Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioValoresMobiliariosMantidosTesourariaNovo"), vigia);
+                Clicar((Control)Campo((Control)Campo(tela, "gdvValorMobiliarioMantidoTesouraria"), "btnIncluir"));
+                Escolher(tela, "cboValorMobiliario", 1);
+                Escolher(tela, "cboEspecieAcao", 1);
+                Digitar(tela, "mtxtQuantidade", "1000");
+                Clicar((Control)Campo((Control)Campo(tela, "gdvValorMobiliarioMantidoTesouraria"), "btnSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", ((System.Collections.IList)Campo(tela, "_entidadeEspelhoValoresMobiliariosMantidosEmTesourariaList")).Count.ToString());
+            });
+        }
+
+        [Fact]
         public void PlanosDeRecompra_GuardaReservaDeMilOuMais()
         {
             Assert.Equal("1|2000", ExecutarNoDominio(SalvarPlanoDeRecompra));
