@@ -266,6 +266,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void grdAdministrador_DataGridRowSelected(object sender, DataGridViewRowStateChangedEventArgs e)
         {
             CarregarCampos(AreaForm.Administrador, this.grdAdministrador.LinhaSelecionada);
+            LinhaSelecionada(AreaForm.Administrador, this.grdAdministrador.LinhaSelecionada);
         }
 
         private void grdAdministrador_DataGridCellClick(object sender, DataGridViewCellEventArgs e)
@@ -298,6 +299,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void grdOrgao_DataGridRowSelected(object sender, DataGridViewRowStateChangedEventArgs e)
         {
             CarregarCampos(AreaForm.Orgao, this.grdOrgao.LinhaSelecionada);
+            LinhaSelecionada(AreaForm.Orgao, this.grdOrgao.LinhaSelecionada);
         }
 
         private void grdOrgao_DataGridCellClick(object sender, DataGridViewCellEventArgs e)
@@ -594,7 +596,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // Replacing EntidadeAtual also switches ListaOrgao to the new header's bodies,
                     // which LimparCampos then loads into the body grid.
                     EntidadeAtual = new RemuneracaoReconhecidaAdministradores();
-                    NovoItem(AreaForm.Orgao);
+                    NovoItem(AreaForm.Orgao, true);
                     LimparCampos(AreaForm.All);
 
                     VerificarSeHouveAlteracaoOffLine();
@@ -878,8 +880,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // Only the on-screen marks are cleared. Erros and Alertas keep their entries, so
             // PossuiErros is unchanged.
             this.ProvedorErro.Clear();
-            // With AreaForm.All only this branch runs, so the per-body fields keep their values;
-            // the body grid is reloaded below.
+            // With AreaForm.All both branches run: the body grid is reloaded below and the per-body
+            // fields are cleared after it.
             if (AreaForm.All == areaForm || AreaForm.Administrador == areaForm)
             {
                 cboNumExSo.ResetText();
@@ -890,7 +892,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 CarregarGrid(AreaForm.Orgao);
             }
-            else if (AreaForm.All == areaForm || AreaForm.Orgao == areaForm)
+            if (AreaForm.All == areaForm || AreaForm.Orgao == areaForm)
             {
                 cboOrgaoAdministracao.ResetText();
                 // The count is written without decimals, while the designer starts the same box at
@@ -970,7 +972,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             else if (AreaForm.Orgao == areaForm)
             {
-                if (!VerificarErros(AreaForm.Orgao))
+                if (!VerificarErros(AreaForm.Orgao) && cboOrgaoAdministracao.SelectedItem != null && ((DetalheDominio)cboOrgaoAdministracao.SelectedItem).Dominio != null)
                 {
                     if (NovoItem(AreaForm.Orgao))
                     {

@@ -212,6 +212,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void grdAdministrador_DataGridRowSelected(object sender, DataGridViewRowStateChangedEventArgs e)
         {
             CarregarCampos(AreaForm.Administrador, grdAdministrador.LinhaSelecionada);
+            LinhaSelecionada(AreaForm.Administrador, grdAdministrador.LinhaSelecionada);
         }
 
         private void grdAdministrador_DataGridCellClick(object sender, DataGridViewCellEventArgs e)
@@ -244,6 +245,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void grdOrgao_DataGridRowSelected(object sender, DataGridViewRowStateChangedEventArgs e)
         {
             CarregarCampos(AreaForm.Orgao, grdOrgao.LinhaSelecionada);
+            LinhaSelecionada(AreaForm.Orgao, grdOrgao.LinhaSelecionada);
         }
 
         private void grdOrgao_DataGridCellClick(object sender, DataGridViewCellEventArgs e)
@@ -535,7 +537,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     mtxtValTotRemuAdmExer.Enabled = true;
 
                     EntidadeAtual = new RemuneracaoReconhecidaAdministradores();
-                    NovoItem(AreaForm.Orgao);
+                    NovoItem(AreaForm.Orgao, true);
 
                     LimparCampos(AreaForm.All);
 
@@ -838,7 +840,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // entity's list.
                 CarregarGrid(AreaForm.Orgao);
             }
-            else if (areaForm == AreaForm.All || areaForm == AreaForm.Orgao)
+            if (areaForm == AreaForm.All || areaForm == AreaForm.Orgao)
             {
                 cboOrgaoAdministracao.ResetText();
                 mtxtQuantidadeTotalMembros.Text = "0";
@@ -916,7 +918,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             else if (areaForm == AreaForm.Orgao)
             {
-                if (!VerificarErros(AreaForm.Orgao))
+                if (!VerificarErros(AreaForm.Orgao) && cboOrgaoAdministracao.SelectedItem != null && ((DetalheDominio)cboOrgaoAdministracao.SelectedItem).Dominio != null)
                 {
                     if (NovoItem(AreaForm.Orgao))
                     {
