@@ -18,7 +18,7 @@ namespace Torvazo.Formularios.Testes
         {
             string arquivo = Path.Combine(pasta, "FormulariosV7.sdf");
             string script = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(BancoDadosDeTeste).Assembly.Location),
-                "..", "..", "008_TorvazoFormulariosApresentacao", "BancoDados", "FormulariosV7.sql"));
+                "..", "..", "Torvazo.Formularios.Apresentacao", "BancoDados", "FormulariosV7.sql"));
             using (Process sqlite = Process.Start(new ProcessStartInfo("sqlite3", "-bail \"" + arquivo + "\" \".read '" + script + "'\"")
                    { UseShellExecute = false }))
             {
