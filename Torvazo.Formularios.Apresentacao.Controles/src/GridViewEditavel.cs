@@ -3939,7 +3939,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
             _houveAlteracao = true;
         }
 
-        #region INCLUIDO 20/08/2012 CHAMADO #8385
+        #region Configuração das colunas e do estado da grid
 
         /// <summary>
         /// Método que ajusta a visibilidade das colunas no grid, além de realizar a troca dos nomes dos cabeçalhos

@@ -460,7 +460,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
                     {
                         try
                         {
-                            #region Tarefa #5658 - Bug no campo "Descrição" da aba "Por Conta de Despesa - Operacional" para Empresas Seguradoras
+                            #region Contas sem "Descrição" que ficam visíveis na aba "Por Conta de Despesa - Operacional" para Empresas Seguradoras
                             // These sub-accounts stay visible even without a description, so their
                             // values can still be seen and typed.
                             if (dgvEditavel.Rows[i].Cells["CodigoConta"].Value.ToString() != "3.99.01.01" &&
@@ -688,7 +688,7 @@ namespace Torvazo.Formularios.Apresentacao.Controles
 
             foreach (InfoFinaDFinEspelho i in ifEspelho)
             {
-                //Na tarefa #5808 o 3.99 não deve ser validado para seguradoras
+                //O 3.99 não deve ser validado para seguradoras
                 if (_codigoTipoDemonstracaoFinanceira == TipoDemonstracaoFinanceira.DemonstrativoConsolidado.GetHashCode())
                 {
                     // For a consolidated statement, accounts 3.99 and above in group 3 are not
