@@ -1780,8 +1780,7 @@ namespace Torvazo.Formularios.Utilidades
             string emailRegex = @"^(([^<>()[\]\\.,;:\s@\""]+(\.[^<>()[\]\\.,;:\s@\""]+)*)|(\"".+\""))@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\])|(([a-zA-Z\-0-9]+\.)+[a-zA-Z]{2,}))$";
             Regex re = new Regex(emailRegex);
 
-            bool ret = re.IsMatch(emailAddress);
-            return ret;
+            return re.IsMatch(emailAddress);
         }
 
         /// <summary>
