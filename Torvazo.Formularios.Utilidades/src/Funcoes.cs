@@ -1098,11 +1098,11 @@ namespace Torvazo.Formularios.Utilidades
                 if (DateTime.TryParse(data, cultura, System.Globalization.DateTimeStyles.AdjustToUniversal, out auxReturnDate))
                 {
 
-                    string[] aux = cultura.DateTimeFormat.UniversalSortableDateTimePattern.Split(' ');
-                    string auxp = aux[0];
+                    string[] partesPadrao = cultura.DateTimeFormat.UniversalSortableDateTimePattern.Split(' ');
+                    string padraoData = partesPadrao[0];
 
                     //Formata data para susbtituir apenas em linha...
-                    dataRetorno = auxReturnDate.ToString(auxp);
+                    dataRetorno = auxReturnDate.ToString(padraoData);
 
                 }
             }
@@ -1632,7 +1632,7 @@ namespace Torvazo.Formularios.Utilidades
                 else
                 //Se já tinha um processo winword aberto então aguarda a redução da quantidade deste processo
                 {
-                    int aux = 0;
+                    int tentativas = 0;
 
                     // With other WINWORD processes already running, this loop polls the process
                     // count until it drops below the count taken just before Quit. The count is
@@ -1641,7 +1641,7 @@ namespace Torvazo.Formularios.Utilidades
                     // count never falls.
                     while (countWinWordBefore >= auxCountWinWordBefore)
                     {
-                        if (aux == 5000)
+                        if (tentativas == 5000)
                         {
                             System.Threading.Thread.Sleep(3000);
 
@@ -1654,7 +1654,7 @@ namespace Torvazo.Formularios.Utilidades
 
                         countWinWordBefore = pros.Length;
 
-                        aux++;
+                        tentativas++;
                     }
                 }       
 
