@@ -389,15 +389,15 @@ namespace Torvazo.Formularios.Atualizador
             versao = banco.Selecionar();
 
             string arquivoConfiguracao = Path.Combine(_pathBase, "EmpresasNet.exe.config");
-            string existeArquivo = _pathBaseBD + @"\FormulariosV" + versao.NumeroVersaoExecutavelSistema + "B" + versao.NumeroVersaoBancoDadosSistema;
+            string arquivoAtual = _pathBaseBD + @"\FormulariosV" + versao.NumeroVersaoExecutavelSistema + "B" + versao.NumeroVersaoBancoDadosSistema;
             string novoArquivo = _pathBaseBD + @"\FormulariosV" + versaoExecutavelSistema.NumeroVersaoExecutavelSistema + "B" + versaoExecutavelSistema.NumeroVersaoBancoDadosSistema;
             string novaConexao = "Data Source=" + novoArquivo + ".sdf; Max Database Size = 2048; Max Buffer Size = 4096;Mode=Read Write;";
 
-            if (File.Exists(existeArquivo))
+            if (File.Exists(arquivoAtual))
             {
                 try
                 {
-                    File.Copy(existeArquivo, novoArquivo);
+                    File.Copy(arquivoAtual, novoArquivo);
                     if (File.Exists(novoArquivo))
                     {
                         XmlDocument config = new XmlDocument();
