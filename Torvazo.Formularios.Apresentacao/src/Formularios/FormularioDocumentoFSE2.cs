@@ -383,10 +383,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 #region verificação por data e versão do documento
                 // Picks the latest reference date and, within that date, the highest version.
-                // auxversao stays -1 only when no entry has a version above zero, e.g. a single
+                // indiceMaiorDataVersao stays -1 only when no entry has a version above zero, e.g. a single
                 // document at version 0.
-                int auxversao = -1;
-                int aux = 0;
+                int indiceMaiorDataVersao = -1;
+                int versao = 0;
                 DateTime maiordata = DateTime.MinValue;
                 for (int i = 0; i < licencasEnviasMesmoUsuarioTrimestreAnterior.Count; i++)
                 {
@@ -395,26 +395,26 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         maiordata = licencasEnviasMesmoUsuarioTrimestreAnterior[i].DataReferenciaDocumento;
                         // The version counter restarts for every newer date, so a version 5 from
                         // an older date cannot hide a version 1 from a later date.
-                        aux = 0;
-                        if (aux < licencasEnviasMesmoUsuarioTrimestreAnterior[i].NumeroVersaoDocumento)
+                        versao = 0;
+                        if (versao < licencasEnviasMesmoUsuarioTrimestreAnterior[i].NumeroVersaoDocumento)
                         {
-                            aux = licencasEnviasMesmoUsuarioTrimestreAnterior[i].NumeroVersaoDocumento;
-                            auxversao = i;
+                            versao = licencasEnviasMesmoUsuarioTrimestreAnterior[i].NumeroVersaoDocumento;
+                            indiceMaiorDataVersao = i;
                         }
 
                     }
                     else
                         if (maiordata == licencasEnviasMesmoUsuarioTrimestreAnterior[i].DataReferenciaDocumento)
                         {
-                            if (aux < licencasEnviasMesmoUsuarioTrimestreAnterior[i].NumeroVersaoDocumento)
+                            if (versao < licencasEnviasMesmoUsuarioTrimestreAnterior[i].NumeroVersaoDocumento)
                             {
-                                aux = licencasEnviasMesmoUsuarioTrimestreAnterior[i].NumeroVersaoDocumento;
-                                auxversao = i;
+                                versao = licencasEnviasMesmoUsuarioTrimestreAnterior[i].NumeroVersaoDocumento;
+                                indiceMaiorDataVersao = i;
                             }
                         }
                 }
-                if (auxversao > -1)
-                { enviadaUltimoTrimestre = licencasEnviasMesmoUsuarioTrimestreAnterior[auxversao]; }
+                if (indiceMaiorDataVersao > -1)
+                { enviadaUltimoTrimestre = licencasEnviasMesmoUsuarioTrimestreAnterior[indiceMaiorDataVersao]; }
                 else
                 { enviadaUltimoTrimestre = licencasEnviasMesmoUsuarioTrimestreAnterior[licencasEnviasMesmoUsuarioTrimestreAnterior.Count - 1]; }
 
