@@ -496,22 +496,22 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 // Carrega a entidade
 
-                Torvazo.Formularios.Entidades.Documento dtA = new Torvazo.Formularios.Entidades.Documento();
-                Torvazo.Formularios.Entidades.Documento dtB = new Torvazo.Formularios.Entidades.Documento();
+                Torvazo.Formularios.Entidades.Documento documentoAnterior = new Torvazo.Formularios.Entidades.Documento();
+                Torvazo.Formularios.Entidades.Documento documentoAtual = new Torvazo.Formularios.Entidades.Documento();
 
-                long numSequ1 = 0;
-                long numSequ2 = 0;
+                long numeroSequencialDocumentoAnterior = 0;
+                long numeroSequencialDocumentoAtual = 0;
 
-                dtB =_documentoGerenciador.RetornarDocumento();
+                documentoAtual =_documentoGerenciador.RetornarDocumento();
                 
-                dtA = _documentoGerenciador.SelecionarDocumento(dtB.CodigoTipoDocumento, dtB.DataReferenciaDocumento, dtB.NumeroVersaoDocumento - 1,dtB.CompanhiaAberta.NumeroSequencialRegistroNorrovio);
+                documentoAnterior = _documentoGerenciador.SelecionarDocumento(documentoAtual.CodigoTipoDocumento, documentoAtual.DataReferenciaDocumento, documentoAtual.NumeroVersaoDocumento - 1,documentoAtual.CompanhiaAberta.NumeroSequencialRegistroNorrovio);
 
                 // If either document cannot be found, the copy is skipped by clearing
                 // isNovoRegistro.
-                if ( dtB != null && dtA != null)
+                if ( documentoAtual != null && documentoAnterior != null)
                 {
-                    numSequ1 = dtA.NumeroSequencialDocumento;
-                    numSequ2 = dtB.NumeroSequencialDocumento;
+                    numeroSequencialDocumentoAnterior = documentoAnterior.NumeroSequencialDocumento;
+                    numeroSequencialDocumentoAtual = documentoAtual.NumeroSequencialDocumento;
                 }
                 else
                 {
@@ -519,7 +519,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 }
                 
                 if (isNovoRegistro)
-                    ReaproveitarFormularioSecuritizadora(numSequ2,numSequ1, true);
+                    ReaproveitarFormularioSecuritizadora(numeroSequencialDocumentoAtual,numeroSequencialDocumentoAnterior, true);
             }
             else
             {
@@ -528,9 +528,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 if (_numeroSequencialDocumentoTrimestreAnterior > 0 && isNovoRegistro)
                 {
-                    Int64 numSequ2 = _documentoGerenciador.RetornarDocumento().NumeroSequencialDocumento;
+                    Int64 numeroSequencialDocumentoAtual = _documentoGerenciador.RetornarDocumento().NumeroSequencialDocumento;
 
-                    ReaproveitarFormularioSecuritizadora(numSequ2, _numeroSequencialDocumentoTrimestreAnterior, false);
+                    ReaproveitarFormularioSecuritizadora(numeroSequencialDocumentoAtual, _numeroSequencialDocumentoTrimestreAnterior, false);
                 }
             }
         
