@@ -501,7 +501,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 			// skip it), the version is empty, the participant is one of the three excluded types,
 			// or the web check returns no nodes. Every other path returns false, including any
 			// dialog result and any exception.
-			bool teste = false;
+			bool versaoValida = false;
 			long regErro = 0;
 
 			try
@@ -541,32 +541,32 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 									((FormularioMdi)MdiParent).LoadTreeView(NumeroSequencialRegistroNORROVIO);
 									if (dialog == DialogResult.Cancel)
 									{
-										teste = false;
+										versaoValida = false;
 										((FormularioMdi)MdiParent).PerguntarSalvarTela = false;
 										Close();
 									}
 									else
 									{
-										teste = false;
+										versaoValida = false;
 									}
 								}
 							}
 
-							else teste = true;
+							else versaoValida = true;
 						}
 
-						else teste = true;
+						else versaoValida = true;
 					}
-					else teste = true;
+					else versaoValida = true;
 				}
-				else teste = true;
+				else versaoValida = true;
 			}
 			catch
 			{
 
 			}
 
-			return teste;
+			return versaoValida;
 		}
 
 		protected override void Dispose(bool disposing)
