@@ -429,7 +429,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                         // The key returned by SalvarIpe links every subject and publication saved
                         // below to this document, so it must be saved first.
-                        object aux2 = Gerenciador.SalvarIpe();
+                        object idDocumento = Gerenciador.SalvarIpe();
 
                         //--Salvando assunto-->
                         DataGridView grid = dgvAssuntos.DataGridView;
@@ -444,7 +444,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                             assunto.CodigoAssunto = System.Convert.ToInt16(grid[1, i].Value.ToString());
                             assunto.Ordem = System.Convert.ToInt16(grid[2, i].Value.ToString());
 
-                            Gerenciador.SalvarAssuntos(aux2, assunto);
+                            Gerenciador.SalvarAssuntos(idDocumento, assunto);
 
                             _documento.AssuntoDocumento.Add(assunto);
                         }
@@ -466,7 +466,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                             pubDoc.CodigoPublicacao = System.Convert.ToInt16(gridPublicacao[3, i].Value.ToString());
                             pubDoc.Ordem = System.Convert.ToInt16(gridPublicacao[4, i].Value.ToString());
 
-                            Gerenciador.SalvarPublicacoes(aux2, pubDoc);
+                            Gerenciador.SalvarPublicacoes(idDocumento, pubDoc);
 
                             _documento.PublicacaoDocumento.Add(pubDoc);
                         }
