@@ -274,9 +274,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 txtVersaoAnteriorDocumento.Text = _documentoGerenciador.RetornarVersaoDocumento().ToString();
                 txtNumeroExigencia.Text = _documentoGerenciador.RetornarNumeroExigenciaReapresentacaoNorrovio();
                 
-                var rateio02String = _documentoGerenciador.RetornarNomeLoginResponsavelEntrega();
-
-                txtResponsavelEntrega.Text = rateio02String;
+                txtResponsavelEntrega.Text = _documentoGerenciador.RetornarNomeLoginResponsavelEntrega();
                                 
                 var protocoloEntrega = _documentoGerenciador.RetornarNumeroProtocoloEntrega();
 
@@ -521,7 +519,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // The LinkPreliminares mapping is also done inside SelecionarItemCombo, so this branch
             // and the else branch give the same selection.
             if (codigoOpcaoComboTipoDocumento == (int)TipoDocumento.LinkPreliminares) SelecionarItemCombo(cmbTipoDocumento, (int)TipoDocumento.DemonstracoesFinanceiras);
-            else SelecionarItemCombo(cmbTipoDocumento, (int)codigoOpcaoComboTipoDocumento);
+            else SelecionarItemCombo(cmbTipoDocumento, codigoOpcaoComboTipoDocumento);
 
             // The document type is locked once the document exists, sequence greater than 0.
             if (_numeroSequencialDocumento > 0)
