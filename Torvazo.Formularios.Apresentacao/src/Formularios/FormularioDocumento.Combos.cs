@@ -625,7 +625,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             
             // Code 1 disables the re-presentation reason. Code 0, not set yet, enables it only
             // when the presentation is being removed. Any other code enables it.
-            if (codigoTipoApresentacao == 1)
+            if (codigoTipoApresentacao == (int)TipoApresentacao.Original)
             {
                 pnlMotivoReapresentacao.Enabled = false;
             }

@@ -492,7 +492,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // A presentation option above 1 on a new record is taken as a new version. Data is
             // reused from the document with the same type, reference date and company whose
             // version number is one lower.
-            if ((((Torvazo.Formularios.Entidades.DetalheDominio)this.cmbTipoApresentacao.SelectedItem).Dominio.CodigoOpcao > 1) && isNovoRegistro)
+            if ((((Torvazo.Formularios.Entidades.DetalheDominio)this.cmbTipoApresentacao.SelectedItem).Dominio.CodigoOpcao > (int)TipoApresentacao.Original) && isNovoRegistro)
             {
                 // Carrega a entidade
 

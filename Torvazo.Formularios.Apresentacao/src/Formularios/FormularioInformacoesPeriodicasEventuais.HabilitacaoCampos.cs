@@ -212,7 +212,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 					// This assumes cmbTipoApresentacao has a selected item. A null selection makes
 					// the cast throw. The requirement number is editable only when the option code
 					// is 3.
-					txtNumeroExigenciaCmv.Enabled = ((DetalheDominio)cmbTipoApresentacao.SelectedItem).Dominio.CodigoOpcao == 3;
+					txtNumeroExigenciaCmv.Enabled = ((DetalheDominio)cmbTipoApresentacao.SelectedItem).Dominio.CodigoOpcao == (int)TipoApresentacao.Retificacao;
 					mtxtDataCompetencia.Enabled = false;
 					mtxtAno.Enabled = false;
 					txtDescOutroAssunto.Enabled = false;
@@ -241,7 +241,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 					// throws. Presentation type and reason become editable only from version 2
 					// onward.
 					cmbTipoApresentacao.Enabled = Convert.ToInt16(txtNumeroVersao.Text) > 1;
-					txtNumeroExigenciaCmv.Enabled = ((DetalheDominio)cmbTipoApresentacao.SelectedItem).Dominio.CodigoOpcao == 3;
+					txtNumeroExigenciaCmv.Enabled = ((DetalheDominio)cmbTipoApresentacao.SelectedItem).Dominio.CodigoOpcao == (int)TipoApresentacao.Retificacao;
 					txtMotivoReapresentacao.Enabled = Convert.ToInt16(txtNumeroVersao.Text) > 1;
 					mtxtDataCompetencia.Enabled = false;
 					mtxtAno.Enabled = false;
