@@ -286,7 +286,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // starts with "DF". For the path "DF Individual\Balanço\Ativo" the title
                     // becomes "DF Individual / Ativo". Under a parent whose text contains
                     // "MUTAÇÕES", the segment one level higher is used instead.
-                    if (tnGrupoQuadroCampo.CodigoTipoDocumento == 3 || tnGrupoQuadroCampo.CodigoTipoDocumento == 4)
+                    if (tnGrupoQuadroCampo.CodigoTipoDocumento == (int)TipoDocumentos.ITR || tnGrupoQuadroCampo.CodigoTipoDocumento == (int)TipoDocumentos.DFP)
                     {
                         string[] sep = tnGrupoQuadroCampo.FullPath.Split('\\');
                         if (sep.Length >= 2)

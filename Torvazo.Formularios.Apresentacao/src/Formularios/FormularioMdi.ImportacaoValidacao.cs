@@ -177,13 +177,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                 // FR. 3 is ITR and 4 is DFP, both with the full date. The
                                 // securitizer enum value is SEC. Any other code leaves type and
                                 // date empty in the title.
-                                if (DocumentoSelecionado.CodigoTipoDocumento == 1)
+                                if (DocumentoSelecionado.CodigoTipoDocumento == (int)TipoDocumentos.FCA)
                                 {
                                     tipoDocumento = "FC";
                                     dataReferencia = DocumentoSelecionado.DataReferenciaDocumento.Year.ToString(); ;
 
                                 }
-                                else if (DocumentoSelecionado.CodigoTipoDocumento == 2 || DocumentoSelecionado.CodigoTipoDocumento == 8)
+                                else if (DocumentoSelecionado.CodigoTipoDocumento == (int)TipoDocumentos.FRE || DocumentoSelecionado.CodigoTipoDocumento == (int)TipoDocumentos.NovoFRE)
                                 {
                                     tipoDocumento = "FR";
                                     // The FR period comes from the fiscal year dates stored for
@@ -204,12 +204,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                                                 + datasExerciciosSociaisGerenciador.RetornarDataTerminoExSoEmCurso().Year;
                                     }
                                 }
-                                else if (DocumentoSelecionado.CodigoTipoDocumento == 3) // ITR
+                                else if (DocumentoSelecionado.CodigoTipoDocumento == (int)TipoDocumentos.ITR)
                                 {
                                     tipoDocumento = "ITR";
                                     dataReferencia = DocumentoSelecionado.DataReferenciaDocumento.FormatarDataDDMMAAAA();
                                 }
-                                else if (DocumentoSelecionado.CodigoTipoDocumento == 4) // DFP
+                                else if (DocumentoSelecionado.CodigoTipoDocumento == (int)TipoDocumentos.DFP)
                                 {
                                     tipoDocumento = "DFP";
                                     dataReferencia = DocumentoSelecionado.DataReferenciaDocumento.FormatarDataDDMMAAAA();

@@ -46,7 +46,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios {
             // the CodigoNorrovio.
             lstIPE = lstPrincipal.FindAll(delegate(Torvazo.Formularios.Entidades.ArvoreGrupoQuadroCampoSubCampo Filtro) {
                 return (((Torvazo.Formularios.Entidades.RegistroNorrovio)(Filtro.CompanhiaAberta)).CodigoNorrovio == nodeEmpresa.CodigoNorrovio)
-                        && (Filtro.Documento.CodigoTipoDocumento == 7);
+                        && (Filtro.Documento.CodigoTipoDocumento == (int)Torvazo.Formularios.Entidades.TipoDocumentos.IPE);
             });
             // The loop below depends on this order. A version-1 filing creates the grouping node
             // keyed by DataControle, and later versions of the same filing look that node up by

@@ -443,7 +443,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             var reapresentacao = false;
             // Type code 7 gets a "Reapresentação" entry once the document is flagged for a new
             // version. The key "_NOVOVERSAO" stops a second expansion from adding a duplicate.
-            if ( accordionNode.CodigoTipoDocumento == 7)
+            if ( accordionNode.CodigoTipoDocumento == (int)TipoDocumentos.IPE)
                 if ( ( (Documento) accordionNode.Arvore.Documento).FlagNovaVersao == "S")
                     if ( ! ( (TreeNodeGrupoQuadroCampoSubCampo) accordionNode).Nodes.ContainsKey(
                             "_NOVOVERSAO"))
