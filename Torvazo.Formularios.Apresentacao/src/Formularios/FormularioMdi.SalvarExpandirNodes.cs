@@ -444,8 +444,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // Type code 7 gets a "Reapresentação" entry once the document is flagged for a new
             // version. The key "_NOVOVERSAO" stops a second expansion from adding a duplicate.
             if ( accordionNode.CodigoTipoDocumento == (int)TipoDocumentos.IPE)
-                if ( ( (Documento) accordionNode.Arvore.Documento).FlagNovaVersao == "S")
-                    if ( ! ( (TreeNodeGrupoQuadroCampoSubCampo) accordionNode).Nodes.ContainsKey(
+                if (accordionNode.Arvore.Documento.FlagNovaVersao == "S")
+                    if (!accordionNode.Nodes.ContainsKey(
                             "_NOVOVERSAO"))
                     {
                         // Clones the last existing child so the new entry keeps that child's
@@ -456,7 +456,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         tNGQCSC.ImageKey = "IC_NOVO_DOCUMENTO";
                         tNGQCSC.SelectedImageKey = "IC_NOVO_DOCUMENTO";
                         tNGQCSC.FormularioAbrir = "FormularioInformacoesPeriodicasEventuais";
-                        ( (TreeNodeGrupoQuadroCampoSubCampo) tNGQCSC).Name = "_NOVOVERSAO";
+                        tNGQCSC.Name = "_NOVOVERSAO";
                         tNGQCSC.ForeColor = Color.FromArgb(0, 178, 234);
                         e.Node.Nodes.Add(tNGQCSC);
                         reapresentacao = true;
