@@ -285,8 +285,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
         /// </summary>
         private byte[] PrepararRelatorio(TreeNodeRelatorio node, EP.DadosDaEmpresa.Partes.CaracteristicasDaEmpresa relatorio)
         {
-            var bytes = new byte[0];
-            return bytes;
+            return new byte[0];
         }
 
         /// <summary>

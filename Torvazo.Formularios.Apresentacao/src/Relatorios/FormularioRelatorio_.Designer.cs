@@ -373,9 +373,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
         /// </summary>
         private byte[] PrepararRelatorio(TreeNodeRelatorio node, RelatorioInformacoesTrimestrais.DadosDaEmpresa.Partes.CaracteristicasDaEmpresa relatorio)
         {
-            byte[] retorno = new byte[0];
-
-            return retorno;
+            return new byte[0];
         }
 
         /// <summary>
