@@ -167,7 +167,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
         /// Exibe os relatórios antigos
         /// </summary>
         /// <param name="tipoRelatorio"></param>
-        private void MostrarRelatorio(RelatorioFormularioCadastral tipoRelatorio, int dfasdf)
+        private void MostrarRelatorio(RelatorioFormularioCadastral tipoRelatorio, int versaoAntiga)
         {
             // Adiciona o relatório geral
             NovoRelatorio("Cadastral\\RelatorioFormularioGeral.rdlc");
