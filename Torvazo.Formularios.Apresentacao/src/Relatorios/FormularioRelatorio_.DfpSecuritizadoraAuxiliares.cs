@@ -594,7 +594,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
             this.Controls.Add(this.reportViewer1);
             this.Name = "FormularioRelatorio_";
             this.Caption = "FormularioRelatorio";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.FormularioRelatorio__Load);
             this.Shown += new System.EventHandler(this.FormularioRelatorio__Shown);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormularioRelatorio__FormClosed);
             this.Resize += new System.EventHandler(this.FormularioRelatorio__Resize);

@@ -345,7 +345,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios{
         /// _relatorioProcessado makes sure the report is built only once even when Load fires more
         /// than once. A null _tipoRelatorio returns without setting the flag.
         /// </summary>
-        public void Form1_Load(object sender, EventArgs e)
+        public void FormularioRelatorio__Load(object sender, EventArgs e)
         {
             //Para relatórios não deve ser permitido aparecer mais de uma vez.
             //O load é chamado mais de que o esperado e isso gerava relatórios 2-3 vezes. 
