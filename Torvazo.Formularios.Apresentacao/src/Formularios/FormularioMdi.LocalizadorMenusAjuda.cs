@@ -539,7 +539,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 }
             }
         }
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void TravarDocumento_Click(object sender, EventArgs e)
         {
             // Locking needs a saved document, meaning a sequence number above zero. The tree is
             // reloaded afterwards to show the new state.
@@ -555,7 +555,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void DestravarDocumento_Click(object sender, EventArgs e)
         {
             // Unlocking has the same rule as locking: the document must be saved and the tree is
             // reloaded.
