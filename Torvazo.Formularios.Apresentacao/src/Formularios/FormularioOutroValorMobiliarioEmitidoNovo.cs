@@ -994,12 +994,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// </summary>
         private string ConfiguraData(string data)
         {
-            DateTime teste;
-            // The TryParse result is not checked. A failed parse leaves teste at
+            DateTime dataConvertida;
+            // The TryParse result is not checked. A failed parse leaves dataConvertida at
             // DateTime.MinValue, which the next line treats the same as an unset date, giving an
             // empty field.
-            DateTime.TryParse(data, Idioma.Cultura, DateTimeStyles.AdjustToUniversal, out teste);
-            if (teste == DateTime.MinValue)
+            DateTime.TryParse(data, Idioma.Cultura, DateTimeStyles.AdjustToUniversal, out dataConvertida);
+            if (dataConvertida == DateTime.MinValue)
             {
                 data = string.Empty;
             }
@@ -1007,7 +1007,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 // A parsed date is written out in Idioma.Cultura and reshaped by
                 // FormatarMascaraData to fit the masked box.
-                data = Funcoes.FormatarMascaraData(teste.ToString(Idioma.Cultura), Idioma.Cultura);
+                data = Funcoes.FormatarMascaraData(dataConvertida.ToString(Idioma.Cultura), Idioma.Cultura);
             }
 
             return data;
