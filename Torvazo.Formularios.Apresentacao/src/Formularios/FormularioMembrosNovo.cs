@@ -652,37 +652,37 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             MembroComite membro = null;
 
-            bool temp1 = true;
-            bool temp2 = true;
-            bool temp3 = true;
-            bool temp4 = true;
-            bool temp5 = true;
-            bool temp6 = true;
-            bool temp7 = true;
-            bool temp8 = true;
-            bool temp9 = true;
-            bool temp10 = true;
-            bool temp11 = true;
-            bool temp12 = true;
-            bool temp13 = true;
-            bool temp14 = true;
-            bool temp15 = true;
+            bool cargoValido = true;
+            bool diretoriaConselhoComiteValido = true;
+            bool descricaoOutroCargoOcupadoValida = true;
+            bool cpfValido = true;
+            bool dataEleicaoValida = true;
+            bool dataPosseValida = true;
+            bool dataNascimentoValida = true;
+            bool nomeAuditorValido = true;
+            bool outroComiteValido = true;
+            bool outrosCargosFuncoesExercidasValido = true;
+            bool prazoMandatoValido = true;
+            bool profissaoMembroValida = true;
+            bool experienciaProfissionalValida = true;
+            bool numeroMandatosValido = true;
+            bool percentualPartReunioesValido = true;
 
-            temp1 = ValidarComboCargo();
-            temp2 = ValidarComboDiretoriaConselhoComite();
-            temp3 = ValidartxtDescricaoOutroCargoOcupado();
-            temp4 = ValidarTextBoxCpf();
-            temp5 = ValidarTextBoxDataEleicao();
-            temp6 = ValidarTextBoxDataPosse();
-            temp7 = ValidarTextBoxDataNascimento();
-            temp8 = ValidarTextBoxNomeAuditor();
-            temp9 = ValidarTextBoxOutroComite();
-            temp10 = ValidartxtOutrosCargosFuncoesExercidasNoEmissor();
-            temp11 = ValidarTextBoxPrazoMandato();
-            temp12 = ValidarTextBoxProfissaoMembro();
-            temp13 = ValidartxtExperienciaProfissional();
-            temp14 = ValidarTextBoxNumeroMandatos();
-            temp15 = ValidarTextBoxPercentualPartReunioes();
+            cargoValido = ValidarComboCargo();
+            diretoriaConselhoComiteValido = ValidarComboDiretoriaConselhoComite();
+            descricaoOutroCargoOcupadoValida = ValidartxtDescricaoOutroCargoOcupado();
+            cpfValido = ValidarTextBoxCpf();
+            dataEleicaoValida = ValidarTextBoxDataEleicao();
+            dataPosseValida = ValidarTextBoxDataPosse();
+            dataNascimentoValida = ValidarTextBoxDataNascimento();
+            nomeAuditorValido = ValidarTextBoxNomeAuditor();
+            outroComiteValido = ValidarTextBoxOutroComite();
+            outrosCargosFuncoesExercidasValido = ValidartxtOutrosCargosFuncoesExercidasNoEmissor();
+            prazoMandatoValido = ValidarTextBoxPrazoMandato();
+            profissaoMembroValida = ValidarTextBoxProfissaoMembro();
+            experienciaProfissionalValida = ValidartxtExperienciaProfissional();
+            numeroMandatosValido = ValidarTextBoxNumeroMandatos();
+            percentualPartReunioesValido = ValidarTextBoxPercentualPartReunioes();
 
             // The entity is built from the manager's getters, not from the controls. This must
             // come after the validators, and a field that failed keeps whatever value the manager
@@ -704,8 +704,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             membro.QteMandatosConsecutivos = _gerenciador.RetornarNumeroMandatos();
             membro.PercParticipacaoReunioes = _gerenciador.RetornarPercentualPartReunioes();
 
-            if (temp1 || temp2 || temp3 || temp4 || temp5 || temp6 || temp7 || temp8 || temp9 || temp10 || temp11 || temp12 ||
-                temp13 || temp14 || temp15)
+            if (cargoValido || diretoriaConselhoComiteValido || descricaoOutroCargoOcupadoValida || cpfValido ||
+                dataEleicaoValida || dataPosseValida || dataNascimentoValida || nomeAuditorValido ||
+                outroComiteValido || outrosCargosFuncoesExercidasValido || prazoMandatoValido ||
+                profissaoMembroValida || experienciaProfissionalValida || numeroMandatosValido ||
+                percentualPartReunioesValido)
                 _isFormValido = true;
             else
                 _isFormValido = false;
