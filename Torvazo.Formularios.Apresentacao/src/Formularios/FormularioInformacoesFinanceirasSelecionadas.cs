@@ -620,7 +620,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     }
                     else
                     {
-                        cmbExercicioSocial.SelectedItem = (ExercicioSocial) infoCombo;
+                        cmbExercicioSocial.SelectedItem = infoCombo;
                     }
                 }
             } catch (Exception)

@@ -793,7 +793,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         codIdentificador = 1;
                         _remGerenciador.VerificarExistenciaDadosTabela(_documento.NumeroSequencialDocumento,
                                                                         _documento.CodigoTipoDocumento,
-                                                                        (Int32)1,
+                                                                        1,
                                                                         (Int32)codGrupoFilho,
                                                                         codIdentificador);
                     }

@@ -494,7 +494,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 if (_linhaSelecionada != -1)
                 {
-                    gvMembrosComite.SelecionarItem((Int32)_linhaSelecionada);
+                    gvMembrosComite.SelecionarItem(_linhaSelecionada);
                 }
                 _gerenciador.NovoMembroComite();
                 HouveAlteracao = true;
@@ -1288,7 +1288,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     posse = string.Empty;
                     eleicao = string.Empty;
                 }
-                gvMembrosComite.DataGridDataSource = (BindingList<GridEspelho>)gridDataSource;
+                gvMembrosComite.DataGridDataSource = gridDataSource;
             }
         }
 

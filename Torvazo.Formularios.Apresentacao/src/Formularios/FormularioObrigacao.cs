@@ -406,7 +406,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                         // The text shown in the combo is the end date, formatted by
                         // FormatarDataDDMMAAAA.
-                        item.Intervalos = Funcoes.FormatarDataDDMMAAAA((DateTime)datas.RetornarDataFim());
+                        item.Intervalos = Funcoes.FormatarDataDDMMAAAA(datas.RetornarDataFim());
                         
                         
                         // _exercicioSocialSelecionado keeps the number of the first exercise that

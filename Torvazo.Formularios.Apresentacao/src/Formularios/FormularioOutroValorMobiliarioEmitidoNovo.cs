@@ -947,7 +947,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             if (_entidadeEspelhoOutrosValoresMobiliariosEmitidosList.Count > 0 && _linhaSelecionada != -1)
             {
                 EntidadeEspelhoOutrosValoresMobiliariosEmitidos item = new EntidadeEspelhoOutrosValoresMobiliariosEmitidos();
-                item = (EntidadeEspelhoOutrosValoresMobiliariosEmitidos)_entidadeEspelhoOutrosValoresMobiliariosEmitidosList[_linhaSelecionada];
+                item = _entidadeEspelhoOutrosValoresMobiliariosEmitidosList[_linhaSelecionada];
                 txtCondicaoConversibilidadeEfeitosSobreCapitalSocial.Text = item.CondicaoConversibilidadeEfeitosCapitalSocial;
                 txtCondicoesAlteracaoDireitosAsseguradosValoresMobiliarios.Text = item.CondicoesParaAlteracaoDireitosAsseguradosValoresMobiliarios;
                 txtDescricaoRestricao.Text = item.DescricaoRestricao;
