@@ -446,8 +446,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private OperacaoReestruturacao RetornarEntidadeSelecionadaGrid(object sender)
         {
-            var operacao = ((BindingList<OperacaoReestruturacao>)((GridViewCustomizado)sender).DataGridDataSource)[gridViewCustomizado1.LinhaSelecionada];
-            return operacao;
+            return ((BindingList<OperacaoReestruturacao>)((GridViewCustomizado)sender).DataGridDataSource)[gridViewCustomizado1.LinhaSelecionada];
         }
 
         private OperacaoReestruturacao RetornarEntidadeSelecionadaGrid()
