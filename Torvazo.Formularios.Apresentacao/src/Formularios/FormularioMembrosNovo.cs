@@ -7,6 +7,7 @@ using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
+using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Utilidades;
 
 namespace Torvazo.Formularios.Apresentacao.Formularios
@@ -146,7 +147,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             {
                 // Option code 9 is the only one that enables the free-text role description. Any
                 // other choice, or none, clears it both in the box and in the manager.
-                if (cmbCargo.SelectedItem != null && ((DetalheDominio)cmbCargo.SelectedItem).Dominio.CodigoOpcao == 9)
+                if (cmbCargo.SelectedItem != null && ((DetalheDominio)cmbCargo.SelectedItem).Dominio.CodigoOpcao == (int)TipoCargoComiteMembro.Outros)
                 {
                     txtDescricaoOutroCargoOcupado.Enabled = true;
                 }
@@ -169,7 +170,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             // member. It is kept, and no question is asked.
             if (_controleTela == 'I')
             {
-                if (cmbDiretoriaConselhoComite.SelectedItem != null && ((DetalheDominio)cmbDiretoriaConselhoComite.SelectedItem).Dominio.CodigoOpcao == 9)
+                if (cmbDiretoriaConselhoComite.SelectedItem != null && ((DetalheDominio)cmbDiretoriaConselhoComite.SelectedItem).Dominio.CodigoOpcao == (int)TipComite.Outros)
                 {
                     txtOutroComite.Enabled = true;
                     txtExperienciaProfissional.Enabled = true;
@@ -183,7 +184,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 return;
             }
 
-            if (cmbDiretoriaConselhoComite.SelectedItem != null && ((DetalheDominio)cmbDiretoriaConselhoComite.SelectedItem).Dominio.CodigoOpcao == 9)
+            if (cmbDiretoriaConselhoComite.SelectedItem != null && ((DetalheDominio)cmbDiretoriaConselhoComite.SelectedItem).Dominio.CodigoOpcao == (int)TipComite.Outros)
             {
                 // In edit mode, picking a committee always wipes the experience text. The question
                 // is only asked when there is text to lose and the fields are not being cleared on

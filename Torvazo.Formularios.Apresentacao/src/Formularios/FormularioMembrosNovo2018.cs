@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.Excecoes;
 using Torvazo.Formularios.Gerenciador;
+using Torvazo.Formularios.Negocios;
 using Torvazo.Formularios.Apresentacao.Controles;
 using Torvazo.Formularios.Utilidades;
 
@@ -1608,7 +1609,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
             try
             {
-                if ((cmbCargo.SelectedItem != null) && (((DetalheDominio)cmbCargo.SelectedItem).Dominio.CodigoOpcao == 9))
+                if ((cmbCargo.SelectedItem != null) && (((DetalheDominio)cmbCargo.SelectedItem).Dominio.CodigoOpcao == (int)TipoCargoComiteMembro.Outros))
                 {
                     txtDescricaoOutroCargoOcupado.Enabled = true;
                 }
@@ -1645,7 +1646,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 //Caso o comitê selecionado não seja vazio e o valor da propriedade CodigoOpcao seja 9
                 //Então é habilitado o campo Descrição para que seja digitado o outro comitê.
                 if ((cmbDiretoriaConselhoComite.SelectedItem != null)
-                    && (((DetalheDominio)cmbDiretoriaConselhoComite.SelectedItem).Dominio.CodigoOpcao == 9))
+                    && (((DetalheDominio)cmbDiretoriaConselhoComite.SelectedItem).Dominio.CodigoOpcao == (int)TipComite.Outros))
                 {
 
                     txtOutroComite.Enabled = true;
@@ -1669,7 +1670,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             else
             {
                 if ((cmbDiretoriaConselhoComite.SelectedItem != null)
-                    && (((DetalheDominio)cmbDiretoriaConselhoComite.SelectedItem).Dominio.CodigoOpcao == 9))
+                    && (((DetalheDominio)cmbDiretoriaConselhoComite.SelectedItem).Dominio.CodigoOpcao == (int)TipComite.Outros))
                 {
                     // The user is asked before the experience text is erased, but only when there
                     // is text and the change is not part of a clear.
@@ -2299,7 +2300,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                         // Every condemnation type except code 4 needs a description. An empty one
                         // gets a marker as soon as the row is shown.
-                        if ((_lstCondenacoes[gridCondenacao.LinhaSelecionada].TipoCondenacao != 4) &&
+                        if ((_lstCondenacoes[gridCondenacao.LinhaSelecionada].TipoCondenacao != (int)EnumCondenacao.Nenhuma) &&
                             (txtDscCondenacao.Text == String.Empty))
                             ProvedorErro.SetError(txtDscCondenacao, "Campo não pode ser Branco");
                     }
