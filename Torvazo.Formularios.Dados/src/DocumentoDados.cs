@@ -223,7 +223,7 @@ namespace Torvazo.Formularios.Dados {
 
                     Database.CreateSqlStringCommand(comandoSql.ToString());
 
-                    using (IDataReader dr = (IDataReader)Database.ExecuteReader()) {
+                    using (IDataReader dr = Database.ExecuteReader()) {
                         while (dr.Read()) {
                             if (dr["QTD_DOCM"] != DBNull.Value) { // Quantidade de Documentos
                                 qtdDocumentosDBAtual = int.Parse(dr["QTD_DOCM"].ToString());
@@ -374,7 +374,7 @@ namespace Torvazo.Formularios.Dados {
 
                 // Returns from inside the reader loop; the finally block still closes the
                 // connection. The value 0 is returned only when MAX comes back NULL.
-                using (IDataReader dr = (IDataReader)Database.ExecuteReader()) {
+                using (IDataReader dr = Database.ExecuteReader()) {
 
                     while (dr.Read()) {
                         if (dr["num_seq_docm"] != DBNull.Value) {
@@ -659,7 +659,7 @@ namespace Torvazo.Formularios.Dados {
                 Database.CreateSqlStringCommand(comandoSql.ToString());
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
 
-                using (IDataReader dr = (IDataReader)Database.ExecuteReader()) {
+                using (IDataReader dr = Database.ExecuteReader()) {
                     while (dr.Read()) {
                         if (dr["Linhas"] != null) {
                             quantidadeLinhas = int.Parse(dr["Linhas"].ToString());

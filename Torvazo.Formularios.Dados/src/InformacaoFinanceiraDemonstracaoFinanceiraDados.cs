@@ -147,17 +147,17 @@ namespace Torvazo.Formularios.Dados
                 // placeholders. A placeholder without a parameter makes the command fail at run
                 // time.
                 if (codigoTipoDemonstracaoFinanceira != 99)
-                    Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", (int)codigoTipoDemonstracaoFinanceira);
+                    Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
 
                 if (codigoTipoDemonstracaoFinanceira == 8)
-                    Database.AddInParameter("@NumeroIdentificacaoPeriodo", (int)numeroIdentificacaoPeriodo);
+                    Database.AddInParameter("@NumeroIdentificacaoPeriodo", numeroIdentificacaoPeriodo);
 
-                Database.AddInParameter("@CodigoTipoEmpresa", (int)codigoTipoEmpresa);
-                Database.AddInParameter("@CodigoTipoDocumento", (int)codigoTipoDocumento);
+                Database.AddInParameter("@CodigoTipoEmpresa", codigoTipoEmpresa);
+                Database.AddInParameter("@CodigoTipoDocumento", codigoTipoDocumento);
 
-                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", (int)codigoTipoInformacaoFinanceira);
+                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", codigoTipoInformacaoFinanceira);
                 Database.AddInParameter("@CodigoIdioma", codigoIdioma);
-                Database.AddInParameter("@VersaoPlanoConta", (int)numeroVersaoPlanoConta);
+                Database.AddInParameter("@VersaoPlanoConta", numeroVersaoPlanoConta);
 
 
                 // Rows come in NUM_ORDE_CON order. Each row becomes one entry with a single
@@ -379,17 +379,17 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@numeroSequencialDocumento", numeroSequencialDocumento);
 
                 if (codigoTipoDemonstracaoFinanceira != 99)
-                    Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", (int)codigoTipoDemonstracaoFinanceira);
+                    Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
 
                 if (codigoTipoDemonstracaoFinanceira == 8)
-                    Database.AddInParameter("@NumeroIdentificacaoPeriodo", (int)numeroIdentificacaoPeriodo);
+                    Database.AddInParameter("@NumeroIdentificacaoPeriodo", numeroIdentificacaoPeriodo);
 
-                Database.AddInParameter("@CodigoTipoEmpresa", (int)codigoTipoEmpresa);
-                Database.AddInParameter("@CodigoTipoDocumento", (int)codigoTipoDocumento);
+                Database.AddInParameter("@CodigoTipoEmpresa", codigoTipoEmpresa);
+                Database.AddInParameter("@CodigoTipoDocumento", codigoTipoDocumento);
 
-                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", (int)codigoTipoInformacaoFinanceira);
+                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", codigoTipoInformacaoFinanceira);
                 Database.AddInParameter("@CodigoIdioma", codigoIdioma);
-                Database.AddInParameter("@VersaoPlanoConta", (int)numeroVersaoPlanoConta);
+                Database.AddInParameter("@VersaoPlanoConta", numeroVersaoPlanoConta);
 
                 int chave = 0;
 
@@ -894,16 +894,16 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@numeroSequencialDocumento", numeroSequencialDocumento);
                 
                 if (codigoTipoDemonstracaoFinanceira != 99)
-                    Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", (int)codigoTipoDemonstracaoFinanceira);
+                    Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
 
                 if (codigoTipoDemonstracaoFinanceira == 8)
-                    Database.AddInParameter("@NumeroIdentificacaoPeriodo", (int)numeroIdentificacaoPeriodo);
+                    Database.AddInParameter("@NumeroIdentificacaoPeriodo", numeroIdentificacaoPeriodo);
 
-                Database.AddInParameter("@CodigoTipoEmpresa", (int)codigoTipoEmpresa);
-                Database.AddInParameter("@CodigoTipoDocumento", (int)codigoTipoDocumento);
+                Database.AddInParameter("@CodigoTipoEmpresa", codigoTipoEmpresa);
+                Database.AddInParameter("@CodigoTipoDocumento", codigoTipoDocumento);
 
-                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", (int)codigoTipoInformacaoFinanceira);
-                Database.AddInParameter("@VersaoPlanoConta", (int)numeroVersaoPlanoConta);
+                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", codigoTipoInformacaoFinanceira);
+                Database.AddInParameter("@VersaoPlanoConta", numeroVersaoPlanoConta);
 
 
                 using (IDataReader dr = Database.ExecuteReader())
@@ -1083,16 +1083,16 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@numeroSequencialDocumento", numeroSequencialDocumento);
 
                 if (codigoTipoDemonstracaoFinanceira != 99)
-                    Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", (int)codigoTipoDemonstracaoFinanceira);
+                    Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
 
                 if (codigoTipoDemonstracaoFinanceira == 8)
-                    Database.AddInParameter("@NumeroIdentificacaoPeriodo", (int)numeroIdentificacaoPeriodo);
+                    Database.AddInParameter("@NumeroIdentificacaoPeriodo", numeroIdentificacaoPeriodo);
 
-                Database.AddInParameter("@CodigoTipoEmpresa", (int)codigoTipoEmpresa);
-                Database.AddInParameter("@CodigoTipoDocumento", (int)codigoTipoDocumento);
+                Database.AddInParameter("@CodigoTipoEmpresa", codigoTipoEmpresa);
+                Database.AddInParameter("@CodigoTipoDocumento", codigoTipoDocumento);
 
-                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", (int)codigoTipoInformacaoFinanceira);
-                Database.AddInParameter("@VersaoPlanoConta", (int)numeroVersaoPlanoConta);
+                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", codigoTipoInformacaoFinanceira);
+                Database.AddInParameter("@VersaoPlanoConta", numeroVersaoPlanoConta);
 
 
                 using (IDataReader dr = Database.ExecuteReader())
@@ -1542,16 +1542,16 @@ namespace Torvazo.Formularios.Dados
 
                 Database.CreateSqlStringCommand(stbSql.ToString());
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
-                Database.AddInParameter("@CodigoTipoEmpresa", (int)codigoTipoEmpresa);
-                Database.AddInParameter("@CodigoTipoDocumento", (int)codigoTipoDocumento);
+                Database.AddInParameter("@CodigoTipoEmpresa", codigoTipoEmpresa);
+                Database.AddInParameter("@CodigoTipoDocumento", codigoTipoDocumento);
 
                 // The type codes, version and account number are passed as strings, and the
                 // database converts them for comparison with the stored columns.
-                Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", (string)codigoTipoDemonstracaoFinanceira);
-                Database.AddInParameter("@NumeroVersaoPlanoConta", (string)numeroVersaoPlanoConta);
-                Database.AddInParameter("@NumeroConta", (string)numeroConta);
+                Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
+                Database.AddInParameter("@NumeroVersaoPlanoConta", numeroVersaoPlanoConta);
+                Database.AddInParameter("@NumeroConta", numeroConta);
 
-                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", (string)codigoTipoInformacaoFinanceira);
+                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", codigoTipoInformacaoFinanceira);
                 Database.AddInParameter("@CodigoIdioma", codigoIdioma);
 
                 using (IDataReader dr = Database.ExecuteReader())
@@ -1738,14 +1738,14 @@ namespace Torvazo.Formularios.Dados
 
                 Database.CreateSqlStringCommand(stbSql.ToString());
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
-                Database.AddInParameter("@CodigoTipoEmpresa", (int)codigoTipoEmpresa);
-                Database.AddInParameter("@CodigoTipoDocumento", (int)codigoTipoDocumento);
+                Database.AddInParameter("@CodigoTipoEmpresa", codigoTipoEmpresa);
+                Database.AddInParameter("@CodigoTipoDocumento", codigoTipoDocumento);
 
-                Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", (string)codigoTipoDemonstracaoFinanceira);
-                Database.AddInParameter("@NumeroVersaoPlanoConta", (string)numeroVersaoPlanoConta);
-                Database.AddInParameter("@NumeroConta", (string)numeroConta);
+                Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
+                Database.AddInParameter("@NumeroVersaoPlanoConta", numeroVersaoPlanoConta);
+                Database.AddInParameter("@NumeroConta", numeroConta);
 
-                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", (string)codigoTipoInformacaoFinanceira);
+                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", codigoTipoInformacaoFinanceira);
 
                 using (IDataReader dr = Database.ExecuteReader())
                 {
@@ -1791,16 +1791,16 @@ namespace Torvazo.Formularios.Dados
                 sql.Append(")");
 
                 Database.CreateSqlStringCommand(sql.ToString());
-                Database.AddInParameter("@NumeroSequencialDocumento", (long)informacaoFinanceiraDemonstracaoFinanceira.FormularioDemonstracaoFinanceira.Documento.NumeroSequencialDocumento);
+                Database.AddInParameter("@NumeroSequencialDocumento", informacaoFinanceiraDemonstracaoFinanceira.FormularioDemonstracaoFinanceira.Documento.NumeroSequencialDocumento);
 
-                Database.AddInParameter("@CodigoTipoEmpresa", (int)informacaoFinanceiraDemonstracaoFinanceira.FormularioDemonstracaoFinanceira.Documento.CompanhiaAberta.TipoEmpresa);
-                Database.AddInParameter("@CodigoTipoDocumento", (int)informacaoFinanceiraDemonstracaoFinanceira.FormularioDemonstracaoFinanceira.Documento.CodigoTipoDocumento);
+                Database.AddInParameter("@CodigoTipoEmpresa", informacaoFinanceiraDemonstracaoFinanceira.FormularioDemonstracaoFinanceira.Documento.CompanhiaAberta.TipoEmpresa);
+                Database.AddInParameter("@CodigoTipoDocumento", informacaoFinanceiraDemonstracaoFinanceira.FormularioDemonstracaoFinanceira.Documento.CodigoTipoDocumento);
 
-                Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", (string)informacaoFinanceiraDemonstracaoFinanceira.PlanoConta.VersaoPlanoConta.CodigoTipoDemonstracaoFinanceira);
-                Database.AddInParameter("@NumeroVersaoPlanoConta", (string)informacaoFinanceiraDemonstracaoFinanceira.PlanoConta.VersaoPlanoConta.NumeroVersaoPlanoConta);
-                Database.AddInParameter("@NumeroConta", (string)informacaoFinanceiraDemonstracaoFinanceira.PlanoConta.NumeroConta);
+                Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", informacaoFinanceiraDemonstracaoFinanceira.PlanoConta.VersaoPlanoConta.CodigoTipoDemonstracaoFinanceira);
+                Database.AddInParameter("@NumeroVersaoPlanoConta", informacaoFinanceiraDemonstracaoFinanceira.PlanoConta.VersaoPlanoConta.NumeroVersaoPlanoConta);
+                Database.AddInParameter("@NumeroConta", informacaoFinanceiraDemonstracaoFinanceira.PlanoConta.NumeroConta);
 
-                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", (string)informacaoFinanceiraDemonstracaoFinanceira.PlanoConta.VersaoPlanoConta.CodigoTipoInformacaoFinanceira);
+                Database.AddInParameter("@CodigoTipoInformacaoFinanceira", informacaoFinanceiraDemonstracaoFinanceira.PlanoConta.VersaoPlanoConta.CodigoTipoInformacaoFinanceira);
 
                 // The insert must run before the identity query, which reads the value this
                 // statement generated.

@@ -265,7 +265,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@numeroSequencialJornal", numeroSequencialJornal);
                 Database.AddInParameter("@codigoTipoPublicacao", codigoTipoPublicacao);                
 
-                using (IDataReader reader = (IDataReader)Database.ExecuteReader())
+                using (IDataReader reader = Database.ExecuteReader())
                 {
                     while (reader.Read())
                     {
@@ -511,7 +511,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@DominioTipoPublicacao", TipoDominio.TipoPublicacao);
                 Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
 
-                using (IDataReader reader = (IDataReader)Database.ExecuteReader())
+                using (IDataReader reader = Database.ExecuteReader())
                 {
                     while (reader.Read())
                     {
