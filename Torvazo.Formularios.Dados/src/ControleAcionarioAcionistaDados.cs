@@ -94,8 +94,7 @@ namespace Torvazo.Formularios.Dados
             decimal shifter = (decimal)Math.Pow(10, decimalPlaces);
             decimal fract_shifted = Math.Truncate(fraction * shifter);
             decimal fract_trunced = fract_shifted / shifter;
-            decimal result = whole + fract_trunced;
-            return result;
+            return whole + fract_trunced;
         }
 
         #endregion
