@@ -631,7 +631,7 @@ namespace Torvazo.Formularios.Dados
                 // 99 is a sentinel, not a stored type. The SQL text and the parameter binding test
                 // it the same way, so @CodigoTipoDemonstracaoFinanceira is bound only when it is
                 // referenced.
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)Torvazo.Formularios.Entidades.TipoDemonstracaoFinanceira.QuadroDiversos)
                 {
                     query.Append("AND InfoFinaDfin.COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira ");
                 }
@@ -640,7 +640,7 @@ namespace Torvazo.Formularios.Dados
                     query.Append("AND InfoFinaDfin.COD_TIPO_DFIN IN (6, 7) ");
                 }
 
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)Torvazo.Formularios.Entidades.TipoDemonstracaoFinanceira.DMPL)
                 {
                     query.Append("AND Col.NUM_IDT_PERI_DFIN = @NumeroIdentificacaoPeriodo ");
                 }
@@ -658,12 +658,12 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@NumeroVersaoPlanoConta", numeroVersaoPlanoConta);
                 Database.AddInParameter("@CodigoTipoInformacaoFinanceira", codigoTipoInformacaoFinanceira);
 
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)Torvazo.Formularios.Entidades.TipoDemonstracaoFinanceira.QuadroDiversos)
                 {
                     Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
                 }
 
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)Torvazo.Formularios.Entidades.TipoDemonstracaoFinanceira.DMPL)
                 {
                     Database.AddInParameter("@NumeroIdentificacaoPeriodo", numeroIdentificacaoPeriodo);
                 }
@@ -747,13 +747,13 @@ namespace Torvazo.Formularios.Dados
                 query.Append("AND InfoFinaDfin.NUM_VERS_PCON = @NumeroVersaoPlanoConta ");
                 query.Append("AND InfoFinaDfin.COD_TIPO_INFO_FINA = @CodigoTipoInformacaoFinanceira ");
 
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)Torvazo.Formularios.Entidades.TipoDemonstracaoFinanceira.QuadroDiversos)
                 {
                     query.Append("AND InfoFinaDfin.COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira ");
                     // For statement type 4, accounts whose number contains "3.99." anywhere are
                     // left out of the sum. CHARINDEX finds the text at any position, not only at
                     // the start.
-                    if (codigoTipoDemonstracaoFinanceira == 4)
+                    if (codigoTipoDemonstracaoFinanceira == (int)Torvazo.Formularios.Entidades.TipoDemonstracaoFinanceira.DRE)
                     {
                         query.Append("AND charindex('3.99.',InfoFinaDfin.num_con) = 0 ");
                     }
@@ -778,7 +778,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@NumeroVersaoPlanoConta", numeroVersaoPlanoConta);
                 Database.AddInParameter("@CodigoTipoInformacaoFinanceira", codigoTipoInformacaoFinanceira);
 
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)Torvazo.Formularios.Entidades.TipoDemonstracaoFinanceira.QuadroDiversos)
                 {
                     Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
                 }

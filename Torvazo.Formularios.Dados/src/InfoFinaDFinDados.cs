@@ -99,7 +99,7 @@ namespace Torvazo.Formularios.Dados
                 consulta.Append(" where NUM_SEQ_DOCM = @NumeroSequencialDocumento and");
                 // 99 stands for statement types 6 and 7 together. In that case no statement type
                 // parameter is added, at 100, matching the missing placeholder.
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     consulta.Append(" COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira AND ");
                 else
                     consulta.Append(" COD_TIPO_DFIN IN(6, 7) AND ");
@@ -116,7 +116,7 @@ namespace Torvazo.Formularios.Dados
                 Database.CreateSqlStringCommand(consulta.ToString());
 
                 Database.AddInParameter("@NumeroSequencialDocumento", numeroSequencialDocumento);
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
                 if (numeroIdentificacaoPeriodo != 0)
                     Database.AddInParameter("@NumeroIdentificacaoPeriodo", numeroIdentificacaoPeriodo);
@@ -1152,7 +1152,7 @@ namespace Torvazo.Formularios.Dados
                 // 99 stands for statement types 6 and 7 together. In that case no
                 // @CodigoTipoDemonstracaoFinanceira placeholder is written, and the parameter is
                 // only added when the placeholder exists, at 1088.
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                 {
                     instrucao.Append("AND COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira ");
                     // Cash flow statements leave out every account whose number contains "3.99."
@@ -1177,7 +1177,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@NumeroVersaoPlanoConta", numeroVersaoPlanoConta);
                 Database.AddInParameter("@CodigoTipoInformacaoFinanceira", codigoTipoInformacaoFinanceira);
 
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
 
                 if (codigoTipoDemonstracaoFinanceira == Convert.ToInt32(TipoDemonstracaoFinanceira.DVA) && numeroIdentificacaoPeriodo != 0)

@@ -87,7 +87,7 @@ namespace Torvazo.Formularios.Dados
                 // Code 99 selects types 6 and 7 together. In that case no
                 // @CodigoTipoDemonstracaoFinanceira parameter is added below, so the SQL text and
                 // the parameter list must stay in step.
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     commandText.Append(" COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira AND ");
                 else
                     commandText.Append(" COD_TIPO_DFIN IN(6, 7) AND ");
@@ -104,7 +104,7 @@ namespace Torvazo.Formularios.Dados
 
                 Database.CreateSqlStringCommand(commandText.ToString());
                 Database.AddInParameter("@NumeroIdentificacaoValorMobiliario", numeroIdentificacaoValorMobiliario);
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
 
                 if (numeroIdentificacaoPeriodo != 0)
@@ -1115,7 +1115,7 @@ namespace Torvazo.Formularios.Dados
 
                 // 99 is not a single type. It stands for types 6 and 7 together, and no
                 // @CodigoTipoDemonstracaoFinanceira parameter is bound for it.
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                 {
                     commandText.Append("AND COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira ");
                     // For DMPL, accounts whose number contains "3.99." are left out of the sum.
@@ -1137,7 +1137,7 @@ namespace Torvazo.Formularios.Dados
                 Database.AddInParameter("@CodigoTipoDocumento", codigoTipoDocumento);
                 Database.AddInParameter("@NumeroVersaoPlanoConta", numeroVersaoPlanoConta);
                 Database.AddInParameter("@CodigoTipoInformacaoFinanceira", codigoTipoInformacaoFinanceira);
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
 
                 if (codigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.PeriodoDemonstracoesEstruturaRemunerativa && numeroIdentificacaoPeriodo != 0)

@@ -105,7 +105,7 @@ namespace Torvazo.Formularios.Dados
                 // Code 8 is the only statement type that joins the column table. This lets the
                 // query restrict entries to one period. The period condition at line 114 and the
                 // parameter at line 133 use the same test, so all three must change together.
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DMPL)
                 {
                     stbSql.Append("INNER JOIN TFRECOLU_INFO_FINA_DFIN Col ");
                     stbSql.Append("ON (Col.NUM_SEQ_DOCM = InfoFinanDemonstFin.NUM_SEQ_DOCM ");
@@ -117,12 +117,12 @@ namespace Torvazo.Formularios.Dados
                 // 99 is not a stored type. It stands for "types 6 and 7 together". In that case no
                 // @CodigoTipoDemonstracaoFinanceira parameter is added, which matches the guard at
                 // line 130.
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     stbSql.Append("InfoFinanDemonstFin.COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira AND ");
                 else
                     stbSql.Append("InfoFinanDemonstFin.COD_TIPO_DFIN IN(6, 7) AND ");
 
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DMPL)
                     stbSql.Append("Col.NUM_IDT_PERI_DFIN = @NumeroIdentificacaoPeriodo AND ");
 
                 stbSql.Append("DescCotaInfoFinanDemonstFin.COD_IDIO = @CodigoIdioma AND ");
@@ -146,10 +146,10 @@ namespace Torvazo.Formularios.Dados
                 // Parameters are added under exactly the same conditions that appended their
                 // placeholders. A placeholder without a parameter makes the command fail at run
                 // time.
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
 
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DMPL)
                     Database.AddInParameter("@NumeroIdentificacaoPeriodo", numeroIdentificacaoPeriodo);
 
                 Database.AddInParameter("@CodigoTipoEmpresa", codigoTipoEmpresa);
@@ -352,12 +352,12 @@ namespace Torvazo.Formularios.Dados
 
                 stbSql.Append("WHERE InfoFinanDemonstFin.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
 
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     stbSql.Append("InfoFinanDemonstFin.COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira AND ");
                 else
                     stbSql.Append("InfoFinanDemonstFin.COD_TIPO_DFIN IN(6, 7) AND ");
 
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DMPL)
                     stbSql.Append("Col.NUM_IDT_PERI_DFIN = @NumeroIdentificacaoPeriodo AND ");
 
                 stbSql.Append("DescCotaInfoFinanDemonstFin.COD_IDIO = @CodigoIdioma AND ");
@@ -378,10 +378,10 @@ namespace Torvazo.Formularios.Dados
                 Database.CreateSqlStringCommand(stbSql.ToString());
                 Database.AddInParameter("@numeroSequencialDocumento", numeroSequencialDocumento);
 
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
 
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DMPL)
                     Database.AddInParameter("@NumeroIdentificacaoPeriodo", numeroIdentificacaoPeriodo);
 
                 Database.AddInParameter("@CodigoTipoEmpresa", codigoTipoEmpresa);
@@ -863,7 +863,7 @@ namespace Torvazo.Formularios.Dados
                 stbSql.Append("InfoFinanDemonstFin.NUM_CON =  PlanoConta.NUM_CON AND ");
                 stbSql.Append("(InfoFinanDemonstFin.COD_TIPO_INFO_FINA =  PlanoConta.COD_TIPO_INFO_FINA) ) ");
 
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DMPL)
                 {
                     stbSql.Append("INNER JOIN TFRECOLU_INFO_FINA_DFIN Col ");
                     stbSql.Append("ON (Col.NUM_SEQ_DOCM = InfoFinanDemonstFin.NUM_SEQ_DOCM ");
@@ -872,12 +872,12 @@ namespace Torvazo.Formularios.Dados
 
                 stbSql.Append("WHERE InfoFinanDemonstFin.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
 
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     stbSql.Append("InfoFinanDemonstFin.COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira AND ");
                 else
                     stbSql.Append("InfoFinanDemonstFin.COD_TIPO_DFIN IN(6, 7) AND ");
 
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DMPL)
                     stbSql.Append("Col.NUM_IDT_PERI_DFIN = @NumeroIdentificacaoPeriodo AND ");
 
                 stbSql.Append("InfoFinanDemonstFin.NUM_VERS_PCON = @VersaoPlanoConta AND ");
@@ -893,10 +893,10 @@ namespace Torvazo.Formularios.Dados
                 Database.CreateSqlStringCommand(stbSql.ToString());
                 Database.AddInParameter("@numeroSequencialDocumento", numeroSequencialDocumento);
                 
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
 
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DMPL)
                     Database.AddInParameter("@NumeroIdentificacaoPeriodo", numeroIdentificacaoPeriodo);
 
                 Database.AddInParameter("@CodigoTipoEmpresa", codigoTipoEmpresa);
@@ -1053,7 +1053,7 @@ namespace Torvazo.Formularios.Dados
                 stbSql.Append("InfoFinanDemonstFin.NUM_CON =  PlanoConta.NUM_CON AND ");
                 stbSql.Append("(InfoFinanDemonstFin.COD_TIPO_INFO_FINA =  PlanoConta.COD_TIPO_INFO_FINA) ) ");
 
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DMPL)
                 {
                     stbSql.Append("INNER JOIN TFRECOLU_INFO_FINA_DFIN Col ");
                     stbSql.Append("ON (Col.NUM_SEQ_DOCM = InfoFinanDemonstFin.NUM_SEQ_DOCM ");
@@ -1062,12 +1062,12 @@ namespace Torvazo.Formularios.Dados
 
                 stbSql.Append("WHERE InfoFinanDemonstFin.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
 
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     stbSql.Append("InfoFinanDemonstFin.COD_TIPO_DFIN = @CodigoTipoDemonstracaoFinanceira AND ");
                 else
                     stbSql.Append("InfoFinanDemonstFin.COD_TIPO_DFIN IN(6, 7) AND ");
 
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DMPL)
                     stbSql.Append("Col.NUM_IDT_PERI_DFIN = @NumeroIdentificacaoPeriodo AND ");
 
                 stbSql.Append("InfoFinanDemonstFin.NUM_VERS_PCON = @VersaoPlanoConta AND ");
@@ -1082,10 +1082,10 @@ namespace Torvazo.Formularios.Dados
                 Database.CreateSqlStringCommand(stbSql.ToString());
                 Database.AddInParameter("@numeroSequencialDocumento", numeroSequencialDocumento);
 
-                if (codigoTipoDemonstracaoFinanceira != 99)
+                if (codigoTipoDemonstracaoFinanceira != (int)TipoDemonstracaoFinanceira.QuadroDiversos)
                     Database.AddInParameter("@CodigoTipoDemonstracaoFinanceira", codigoTipoDemonstracaoFinanceira);
 
-                if (codigoTipoDemonstracaoFinanceira == 8)
+                if (codigoTipoDemonstracaoFinanceira == (int)TipoDemonstracaoFinanceira.DMPL)
                     Database.AddInParameter("@NumeroIdentificacaoPeriodo", numeroIdentificacaoPeriodo);
 
                 Database.AddInParameter("@CodigoTipoEmpresa", codigoTipoEmpresa);
