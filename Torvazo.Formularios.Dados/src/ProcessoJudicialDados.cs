@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using new_database = Torvazo.Formularios.FerramentasSQL;
+using FSQL = Torvazo.Formularios.FerramentasSQL;
 using System.Data.Common;
 using Torvazo.Formularios.Entidades;
 using System.Data;
@@ -17,7 +17,7 @@ namespace Torvazo.Formularios.Dados
         private IDbConnection _conexao = null;
         private bool _isDisposed = false;
 
-        public ProcessoJudicialDados(new_database.Database database, string assinatura)
+        public ProcessoJudicialDados(FSQL.Database database, string assinatura)
             : base(database, assinatura)
         {
             // The constructor rejects any caller whose signature string differs from this class's
