@@ -126,9 +126,9 @@ namespace Torvazo.Formularios.Gerenciador
                 {
                     // The result is captured before Complete so the returned list reflects the
                     // committed save.
-                    var d = _capitalSocialNegocios.Salvar(capitais);
+                    var capitaisSalvos = _capitalSocialNegocios.Salvar(capitais);
                     ts.Complete();
-                    return d;
+                    return capitaisSalvos;
                 }
             }
         }
