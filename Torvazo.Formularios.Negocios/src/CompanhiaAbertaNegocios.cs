@@ -667,7 +667,7 @@ namespace Torvazo.Formularios.Negocios
 				                  throw new Exception("CODIGO_NORROVIO_JA_CADASTRADO");
 				                }
 								
-								//R2.1.7 - Tarefa 2.1.7.3.1
+								// The code alone must not be registered either, under any participant type.
 								cia = SelecionarCompanhia(_companhiaAberta.CodigoNorrovio);
 				                if(cia != null)
 				                {
@@ -787,7 +787,7 @@ namespace Torvazo.Formularios.Negocios
 	                    codNorrovioEmpresa = dados.SelecionarUltimoCodigoNorrovio();
 	                    codNorrovioEmpresa = codNorrovioEmpresa + 1;
 	
-	                    //R2.1.7 - Tarefa 2.1.7.3.1
+	                    // A candidate that passes ValidarDigitoCodigoNorrovio is skipped.
 	                    if (Funcoes.ValidarDigitoCodigoNorrovio(codNorrovioEmpresa.ToString().PadLeft(6, '0')))
 	                    {
 	                        codNorrovioEmpresa += 1;

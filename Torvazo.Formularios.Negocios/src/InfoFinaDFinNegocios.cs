@@ -289,7 +289,7 @@ namespace Torvazo.Formularios.Negocios
                 {
                     using (ControleVersaoPlanoContaDados controleVersaoPlanoContaDados = new ControleVersaoPlanoContaDados(Database, ASSINATURA_CONTROLE_VERSAO_PLANO_CONTAS))
                     {
-                        #region Novos Plano de Contas 2018 - Código de Correção 2017 - Tarefa 187
+                        #region Novos Plano de Contas 2018 - Código de Correção 2017
 
                         // This field is overwritten for every active item, including ones skipped
                         // below, so after the loop it holds the last item's number and not
