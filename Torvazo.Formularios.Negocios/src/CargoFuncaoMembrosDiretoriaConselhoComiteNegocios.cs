@@ -683,7 +683,7 @@ namespace Torvazo.Formularios.Negocios
             try
             {
                 //Obtém o objeto do arquivo XML
-                cargoFuncaoMembrosDiretoria = (CargoFuncaoMembrosDiretoriaConselhoComite)Serializador.DeserializarXml<CargoFuncaoMembrosDiretoriaConselhoComite>(caminhoArquivo);
+                cargoFuncaoMembrosDiretoria = Serializador.DeserializarXml<CargoFuncaoMembrosDiretoriaConselhoComite>(caminhoArquivo);
                 if (cargoFuncaoMembrosDiretoria != null)
                 {
                     _cargo = cargoFuncaoMembrosDiretoria;

@@ -266,7 +266,7 @@ namespace Torvazo.Formularios.Negocios
                     throw new Exception("NUMERO_PROTOCOLO_INVALIDO");
                 }
 
-                CompanhiaAberta companhiaAberta = (CompanhiaAberta)documento.CompanhiaAberta;
+                CompanhiaAberta companhiaAberta = documento.CompanhiaAberta;
 
                 Entidades.Documento documentoSelecionado = SelecionarDocumento(documento.CodigoTipoDocumento, documento.DataReferenciaDocumento, documento.NumeroVersaoDocumento, companhiaAberta.NumeroSequencialRegistroNorrovio);
 
@@ -321,7 +321,7 @@ namespace Torvazo.Formularios.Negocios
                     throw new Exception("NUMERO_PROTOCOLO_INVALIDO");
                 }
 
-                CompanhiaAberta companhiaAberta = (CompanhiaAberta)documento.CompanhiaAberta;
+                CompanhiaAberta companhiaAberta = documento.CompanhiaAberta;
 
                 // The lookup uses classification, date, version and control date from _documento,
                 // not from the parsed receipt number. Only the company code comes from the

@@ -1182,7 +1182,7 @@ namespace Torvazo.Formularios.Negocios
                     this._numeroSequencialDocumento = numeroSequencialDocumento;
 
                     _informacaoFinanceiraDemonstracaoFinanceiraList =
-                        (List<InfoFinaDfinSecAuxiliar>)Serializador.DeserializarXml<List<InfoFinaDfinSecAuxiliar>>(caminhoArquivo);
+                        Serializador.DeserializarXml<List<InfoFinaDfinSecAuxiliar>>(caminhoArquivo);
 
                     if (_informacaoFinanceiraDemonstracaoFinanceiraList != null && _informacaoFinanceiraDemonstracaoFinanceiraList.Count > 0)
                     {

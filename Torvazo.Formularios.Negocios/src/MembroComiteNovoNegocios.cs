@@ -1191,7 +1191,7 @@ namespace Torvazo.Formularios.Negocios
                 Int32 contador = 0;
                 try
                 {
-                    lstListaMembroComite = (List<MembroComite>)Serializador.DeserializarXml<List<MembroComite>>(caminhoArquivo);
+                    lstListaMembroComite = Serializador.DeserializarXml<List<MembroComite>>(caminhoArquivo);
 
                     // A versao of zero means the caller passed none; the version then comes from
                     // the Documento XML beside the file if it exists, otherwise from the current

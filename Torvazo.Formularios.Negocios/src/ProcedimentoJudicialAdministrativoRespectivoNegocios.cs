@@ -426,12 +426,12 @@ namespace Torvazo.Formularios.Negocios
 
         public int RetornarCodTipoParteProcesso()
         {
-            return (int)_procedimentoResp.CodTipoParteProcesso;
+            return _procedimentoResp.CodTipoParteProcesso;
         }
 
         public int RetornarCodTipoProcesso()
         {
-            return (int)_procedimentoResp.CodTipoProcesso;
+            return _procedimentoResp.CodTipoProcesso;
         }
 
         /// <summary>
