@@ -972,36 +972,36 @@ namespace Torvazo.Formularios.Negocios
                     /*FCA Histórico*/
                     for (int a = 0; a < lst.Count; a++)
                     {
-                        // Removes repeated members. When a match is found, the copy at foo is
+                        // Removes repeated members. When a match is found, the copy at outro is
                         // dropped and a is set to -1, so after the break the outer loop starts
                         // again from index 0 on the shortened list. Exact copies therefore
                         // collapse to one entry. For example, three identical entries end as one
                         // after two restarts.
-                        for (int foo = 0; foo < lst.Count; foo++)
+                        for (int outro = 0; outro < lst.Count; outro++)
                         {
-                            if (foo != a)
+                            if (outro != a)
                             {
                                 // Documents below version 3 compare every field except the
                                 // conviction list, so two entries that differ only in their
                                 // convictions still count as duplicates.
                                 if (versaoQuadroGrupoCampo < 3)  // Se o FCA for menor que 14/10/2010
                                 {
-                                    if (lst[a].CodEleitoPeloControlador == lst[foo].CodEleitoPeloControlador &&
-                                        lst[a].CodTipoOrgaoAdministracao == lst[foo].CodTipoOrgaoAdministracao &&
-                                        lst[a].CodTipoOrgaoFuncaoExercida == lst[foo].CodTipoOrgaoFuncaoExercida &&
-                                        lst[a].DataEleicao == lst[foo].DataEleicao && lst[a].DataPosse == lst[foo].DataPosse &&
-                                        lst[a].DescricaoCargoFuncaoExercida == lst[foo].DescricaoCargoFuncaoExercida &&
-                                        lst[a].DescricaoCv == lst[foo].DescricaoCv &&
-                                        lst[a].DescricaoOutroCargoFuncaoExercida == lst[foo].DescricaoOutroCargoFuncaoExercida &&
-                                        lst[a].DescricaoProfissao == lst[foo].DescricaoProfissao && lst[a].Idade == lst[foo].Idade
-                                        && lst[a].Numero == lst[foo].Numero &&
-                                        lst[a].PessoaMembro.NomePessoa == lst[foo].PessoaMembro.NomePessoa
-                                        && lst[a].PrazoMandato == lst[foo].PrazoMandato
-                                        && lst[a].DataNascimento == lst[foo].DataNascimento
-                                        && lst[a].QteMandatosConsecutivos == lst[foo].QteMandatosConsecutivos
-                                        && lst[a].PercParticipacaoReunioes == lst[foo].PercParticipacaoReunioes)
+                                    if (lst[a].CodEleitoPeloControlador == lst[outro].CodEleitoPeloControlador &&
+                                        lst[a].CodTipoOrgaoAdministracao == lst[outro].CodTipoOrgaoAdministracao &&
+                                        lst[a].CodTipoOrgaoFuncaoExercida == lst[outro].CodTipoOrgaoFuncaoExercida &&
+                                        lst[a].DataEleicao == lst[outro].DataEleicao && lst[a].DataPosse == lst[outro].DataPosse &&
+                                        lst[a].DescricaoCargoFuncaoExercida == lst[outro].DescricaoCargoFuncaoExercida &&
+                                        lst[a].DescricaoCv == lst[outro].DescricaoCv &&
+                                        lst[a].DescricaoOutroCargoFuncaoExercida == lst[outro].DescricaoOutroCargoFuncaoExercida &&
+                                        lst[a].DescricaoProfissao == lst[outro].DescricaoProfissao && lst[a].Idade == lst[outro].Idade
+                                        && lst[a].Numero == lst[outro].Numero &&
+                                        lst[a].PessoaMembro.NomePessoa == lst[outro].PessoaMembro.NomePessoa
+                                        && lst[a].PrazoMandato == lst[outro].PrazoMandato
+                                        && lst[a].DataNascimento == lst[outro].DataNascimento
+                                        && lst[a].QteMandatosConsecutivos == lst[outro].QteMandatosConsecutivos
+                                        && lst[a].PercParticipacaoReunioes == lst[outro].PercParticipacaoReunioes)
                                     {
-                                        lst.RemoveAt(foo);
+                                        lst.RemoveAt(outro);
                                         a = -1;
                                         break;
                                     }
@@ -1010,23 +1010,23 @@ namespace Torvazo.Formularios.Negocios
                                 {
                                     // From version 3 on, the conviction lists are compared too,
                                     // item by item.
-                                    if (lst[a].CodEleitoPeloControlador == lst[foo].CodEleitoPeloControlador &&
-                                        lst[a].CodTipoOrgaoAdministracao == lst[foo].CodTipoOrgaoAdministracao &&
-                                        lst[a].CodTipoOrgaoFuncaoExercida == lst[foo].CodTipoOrgaoFuncaoExercida &&
-                                        lst[a].DataEleicao == lst[foo].DataEleicao && lst[a].DataPosse == lst[foo].DataPosse &&
-                                        lst[a].DescricaoCargoFuncaoExercida == lst[foo].DescricaoCargoFuncaoExercida &&
-                                        lst[a].DescricaoCv == lst[foo].DescricaoCv &&
-                                        lst[a].DescricaoOutroCargoFuncaoExercida == lst[foo].DescricaoOutroCargoFuncaoExercida &&
-                                        lst[a].DescricaoProfissao == lst[foo].DescricaoProfissao && lst[a].Idade == lst[foo].Idade
-                                        && lst[a].Numero == lst[foo].Numero &&
-                                        lst[a].PessoaMembro.NomePessoa == lst[foo].PessoaMembro.NomePessoa
-                                        && lst[a].PrazoMandato == lst[foo].PrazoMandato
-                                         && lst[a].DataNascimento == lst[foo].DataNascimento
-                                        && lst[a].QteMandatosConsecutivos == lst[foo].QteMandatosConsecutivos
-                                        && lst[a].PercParticipacaoReunioes == lst[foo].PercParticipacaoReunioes
-                                        && MesmasCondenacoes(lst[a].lstCondenacao, lst[foo].lstCondenacao))
+                                    if (lst[a].CodEleitoPeloControlador == lst[outro].CodEleitoPeloControlador &&
+                                        lst[a].CodTipoOrgaoAdministracao == lst[outro].CodTipoOrgaoAdministracao &&
+                                        lst[a].CodTipoOrgaoFuncaoExercida == lst[outro].CodTipoOrgaoFuncaoExercida &&
+                                        lst[a].DataEleicao == lst[outro].DataEleicao && lst[a].DataPosse == lst[outro].DataPosse &&
+                                        lst[a].DescricaoCargoFuncaoExercida == lst[outro].DescricaoCargoFuncaoExercida &&
+                                        lst[a].DescricaoCv == lst[outro].DescricaoCv &&
+                                        lst[a].DescricaoOutroCargoFuncaoExercida == lst[outro].DescricaoOutroCargoFuncaoExercida &&
+                                        lst[a].DescricaoProfissao == lst[outro].DescricaoProfissao && lst[a].Idade == lst[outro].Idade
+                                        && lst[a].Numero == lst[outro].Numero &&
+                                        lst[a].PessoaMembro.NomePessoa == lst[outro].PessoaMembro.NomePessoa
+                                        && lst[a].PrazoMandato == lst[outro].PrazoMandato
+                                         && lst[a].DataNascimento == lst[outro].DataNascimento
+                                        && lst[a].QteMandatosConsecutivos == lst[outro].QteMandatosConsecutivos
+                                        && lst[a].PercParticipacaoReunioes == lst[outro].PercParticipacaoReunioes
+                                        && MesmasCondenacoes(lst[a].lstCondenacao, lst[outro].lstCondenacao))
                                     {
-                                        lst.RemoveAt(foo);
+                                        lst.RemoveAt(outro);
                                         a = -1;
                                         break;
                                     }
