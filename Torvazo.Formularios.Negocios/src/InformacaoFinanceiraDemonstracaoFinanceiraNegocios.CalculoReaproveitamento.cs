@@ -231,9 +231,9 @@ namespace Torvazo.Formularios.Negocios
                     // A token that parses as a number is only taken directly when it is the first
                     // token. Later numbers are read by the operator before them, so two numbers
                     // next to each other without an operator ignore the second.
-                    Decimal teste = Convert.ToDecimal(equacaoCompleta[i]);
+                    Decimal numero = Convert.ToDecimal(equacaoCompleta[i]);
                     if(i == 0) {
-                        somaResultado = somaResultado + teste;
+                        somaResultado = somaResultado + numero;
                     }
                 } catch(Exception) {
                     // This branch runs because "+", "-", "/" and "*" fail to parse as decimals.
