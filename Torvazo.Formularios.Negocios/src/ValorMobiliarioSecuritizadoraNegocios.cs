@@ -1528,7 +1528,7 @@ namespace Torvazo.Formularios.Negocios
         /// <returns>Informações do Arquivo</returns>
         public List<ArquivoImportacaoSecuritizadora> CarregarInformacoesParaImportar(List<ValorMobiliarioSecuritizadora> valoresMobiliarios,List<ArquivoImportacaoSecuritizadora> informacoesArquivo)
         {
-            bool temportario = false;
+            bool encontrado = false;
             //como caracteristicas do valor mobiliario de um mesmo valor mobiliario, quardar esta informação em uma lista temporária.
             //Logo quem tiver mais que 1 deve ser exlcuido, pois da mesma forma ele vai percorrer e facar certo.
             List<ArquivoImportacaoSecuritizadora> informacoesArquivoNaoEncontradas = new List<ArquivoImportacaoSecuritizadora>();
@@ -1611,7 +1611,7 @@ namespace Torvazo.Formularios.Negocios
                     if (inf.CodigoTipoValorMobiliario == valorMobiliario.CodigoTipoValorMobiliario
                         && inf.CodigoRegimeFiduciario == valorMobiliario.IndicadorInstituicaoRegimeFiduciario)
                     {
-                        temportario = true;
+                        encontrado = true;
                         //Percorre para ver se a emissão bate.
                         string[] emissoesArquivos = inf.Emissao.Split('|');
                         string[] seriesArquivo = inf.Series.Split('|');
@@ -1650,14 +1650,14 @@ namespace Torvazo.Formularios.Negocios
 
                             if (!verSeriesEmissao)
                             {
-                                temportario = false;
+                                encontrado = false;
                             }
                             // This unconditional break means only the first emission in the file
                             // row is compared against the system.
                             break;
                         }
                         
-                        if (temportario)
+                        if (encontrado)
                         {
                             inf.NumeroIdentificacaoValorMobiliario = valorMobiliario.NumeroIdentificacaoValorMobiliario;
                             
@@ -1689,7 +1689,7 @@ namespace Torvazo.Formularios.Negocios
                 }
 
                 //Retira da Lista do Sistema informação já percorrida.
-                if (indiceValorMobiliario != valoresMobiliarios.Count - 1 & temportario)
+                if (indiceValorMobiliario != valoresMobiliarios.Count - 1 & encontrado)
                 {
                     valoresMobiliarios.RemoveAt(indiceValorMobiliario);
                 }
