@@ -357,7 +357,7 @@ namespace Torvazo.Formularios.Negocios
                             string[] dadosFormula = formulaVerificar.Split('=');
                             string[] aux;
                             decimal numero = 0;
-                            string auxReray = string.Empty;
+                            string equacao = string.Empty;
                             // A rule is evaluated only when it has exactly one '='. Any other
                             // count skips the rule silently.
                             if (dadosFormula.Length == 2)
@@ -385,7 +385,7 @@ namespace Torvazo.Formularios.Negocios
 
                                         find = false;
                                         aux = null;
-                                        auxReray = string.Empty;
+                                        equacao = string.Empty;
                                         // Each case repeats the same steps for its own ValorColuna
                                         // property: default the expected value, substitute the
                                         // operands, evaluate, and report on failure.
@@ -445,27 +445,27 @@ namespace Torvazo.Formularios.Negocios
                                                         // The value is turned into text with the current
                                                         // culture, so the decimal separator in the
                                                         // expression follows the machine's culture settings.
-                                                        auxReray += valor + "|";
+                                                        equacao += valor + "|";
                                                     }
                                                     catch (Exception)
                                                     {
                                                         // Any token that fails to convert goes into the
                                                         // expression verbatim. This is how the operators are
                                                         // kept between the operands.
-                                                        auxReray += unitario + "|";
+                                                        equacao += unitario + "|";
                                                     }
                                                 }
 
                                                 // This removes the separator added after the last
                                                 // token. For "1.01|+|1.02" with values 3 and 4 the
                                                 // result is "3|+|4".
-                                                if (auxReray.Length > 0 && auxReray.Substring(auxReray.Length - 1, 1) == "|")
-                                                    auxReray = auxReray.Substring(0, auxReray.Length - 1);
+                                                if (equacao.Length > 0 && equacao.Substring(equacao.Length - 1, 1) == "|")
+                                                    equacao = equacao.Substring(0, equacao.Length - 1);
 
                                                 // A false result records a message for this column.
                                                 // The expected value is the right-hand account's
                                                 // value.
-                                                bool retorno = CalcularEquacao(auxReray, numero);
+                                                bool retorno = CalcularEquacao(equacao, numero);
                                                 if (!retorno)
                                                 {
                                                     // This is the row of the first entry whose trimmed
@@ -525,21 +525,21 @@ namespace Torvazo.Formularios.Negocios
                                                             }
                                                         }
 
-                                                        auxReray += valor + "|";
+                                                        equacao += valor + "|";
                                                     }
                                                     catch (Exception)
                                                     {
-                                                        auxReray += unitario + "|";
+                                                        equacao += unitario + "|";
                                                     }
                                                 }
 
-                                                if (auxReray.Length > 0 && auxReray.Substring(auxReray.Length - 1, 1) == "|")
-                                                    auxReray = auxReray.Substring(0, auxReray.Length - 1);
+                                                if (equacao.Length > 0 && equacao.Substring(equacao.Length - 1, 1) == "|")
+                                                    equacao = equacao.Substring(0, equacao.Length - 1);
 
                                                 // retorno is declared in case "1", and the later
                                                 // cases reuse that variable because all cases share
                                                 // the switch scope.
-                                                retorno = CalcularEquacao(auxReray, numero);
+                                                retorno = CalcularEquacao(equacao, numero);
                                                 if (!retorno)
                                                 {
                                                     int indiceLinha = 0;
@@ -588,18 +588,18 @@ namespace Torvazo.Formularios.Negocios
                                                             }
                                                         }
 
-                                                        auxReray += valor + "|";
+                                                        equacao += valor + "|";
                                                     }
                                                     catch (Exception)
                                                     {
-                                                        auxReray += unitario + "|";
+                                                        equacao += unitario + "|";
                                                     }
                                                 }
 
-                                                if (auxReray.Length > 0 && auxReray.Substring(auxReray.Length - 1, 1) == "|")
-                                                    auxReray = auxReray.Substring(0, auxReray.Length - 1);
+                                                if (equacao.Length > 0 && equacao.Substring(equacao.Length - 1, 1) == "|")
+                                                    equacao = equacao.Substring(0, equacao.Length - 1);
 
-                                                retorno = CalcularEquacao(auxReray, numero);
+                                                retorno = CalcularEquacao(equacao, numero);
                                                 if (!retorno)
                                                 {
                                                     int indiceLinha = 0;
@@ -648,18 +648,18 @@ namespace Torvazo.Formularios.Negocios
                                                             }
                                                         }
 
-                                                        auxReray += valor + "|";
+                                                        equacao += valor + "|";
                                                     }
                                                     catch (Exception)
                                                     {
-                                                        auxReray += unitario + "|";
+                                                        equacao += unitario + "|";
                                                     }
                                                 }
 
-                                                if (auxReray.Length > 0 && auxReray.Substring(auxReray.Length - 1, 1) == "|")
-                                                    auxReray = auxReray.Substring(0, auxReray.Length - 1);
+                                                if (equacao.Length > 0 && equacao.Substring(equacao.Length - 1, 1) == "|")
+                                                    equacao = equacao.Substring(0, equacao.Length - 1);
 
-                                                retorno = CalcularEquacao(auxReray, numero);
+                                                retorno = CalcularEquacao(equacao, numero);
                                                 if (!retorno)
                                                 {
                                                     int indiceLinha = 0;
@@ -708,18 +708,18 @@ namespace Torvazo.Formularios.Negocios
                                                             }
                                                         }
 
-                                                        auxReray += valor + "|";
+                                                        equacao += valor + "|";
                                                     }
                                                     catch (Exception)
                                                     {
-                                                        auxReray += unitario + "|";
+                                                        equacao += unitario + "|";
                                                     }
                                                 }
 
-                                                if (auxReray.Length > 0 && auxReray.Substring(auxReray.Length - 1, 1) == "|")
-                                                    auxReray = auxReray.Substring(0, auxReray.Length - 1);
+                                                if (equacao.Length > 0 && equacao.Substring(equacao.Length - 1, 1) == "|")
+                                                    equacao = equacao.Substring(0, equacao.Length - 1);
 
-                                                retorno = CalcularEquacao(auxReray, numero);
+                                                retorno = CalcularEquacao(equacao, numero);
                                                 if (!retorno)
                                                 {
                                                     int indiceLinha = 0;
@@ -768,18 +768,18 @@ namespace Torvazo.Formularios.Negocios
                                                             }
                                                         }
 
-                                                        auxReray += valor + "|";
+                                                        equacao += valor + "|";
                                                     }
                                                     catch (Exception)
                                                     {
-                                                        auxReray += unitario + "|";
+                                                        equacao += unitario + "|";
                                                     }
                                                 }
 
-                                                if (auxReray.Length > 0 && auxReray.Substring(auxReray.Length - 1, 1) == "|")
-                                                    auxReray = auxReray.Substring(0, auxReray.Length - 1);
+                                                if (equacao.Length > 0 && equacao.Substring(equacao.Length - 1, 1) == "|")
+                                                    equacao = equacao.Substring(0, equacao.Length - 1);
 
-                                                retorno = CalcularEquacao(auxReray, numero);
+                                                retorno = CalcularEquacao(equacao, numero);
                                                 if (!retorno)
                                                 {
                                                     int indiceLinha = 0;
@@ -828,18 +828,18 @@ namespace Torvazo.Formularios.Negocios
                                                             }
                                                         }
 
-                                                        auxReray += valor + "|";
+                                                        equacao += valor + "|";
                                                     }
                                                     catch (Exception)
                                                     {
-                                                        auxReray += unitario + "|";
+                                                        equacao += unitario + "|";
                                                     }
                                                 }
 
-                                                if (auxReray.Length > 0 && auxReray.Substring(auxReray.Length - 1, 1) == "|")
-                                                    auxReray = auxReray.Substring(0, auxReray.Length - 1);
+                                                if (equacao.Length > 0 && equacao.Substring(equacao.Length - 1, 1) == "|")
+                                                    equacao = equacao.Substring(0, equacao.Length - 1);
 
-                                                retorno = CalcularEquacao(auxReray, numero);
+                                                retorno = CalcularEquacao(equacao, numero);
                                                 if (!retorno)
                                                 {
                                                     int indiceLinha = 0;
@@ -889,18 +889,18 @@ namespace Torvazo.Formularios.Negocios
                                                             }
                                                         }
 
-                                                        auxReray += valor + "|";
+                                                        equacao += valor + "|";
                                                     }
                                                     catch (Exception)
                                                     {
-                                                        auxReray += unitario + "|";
+                                                        equacao += unitario + "|";
                                                     }
                                                 }
 
-                                                if (auxReray.Length > 0 && auxReray.Substring(auxReray.Length - 1, 1) == "|")
-                                                    auxReray = auxReray.Substring(0, auxReray.Length - 1);
+                                                if (equacao.Length > 0 && equacao.Substring(equacao.Length - 1, 1) == "|")
+                                                    equacao = equacao.Substring(0, equacao.Length - 1);
 
-                                                retorno = CalcularEquacao(auxReray, numero);
+                                                retorno = CalcularEquacao(equacao, numero);
                                                 if (!retorno)
                                                 {
                                                     int indiceLinha = 0;
@@ -949,18 +949,18 @@ namespace Torvazo.Formularios.Negocios
                                                             }
                                                         }
 
-                                                        auxReray += valor + "|";
+                                                        equacao += valor + "|";
                                                     }
                                                     catch (Exception)
                                                     {
-                                                        auxReray += unitario + "|";
+                                                        equacao += unitario + "|";
                                                     }
                                                 }
 
-                                                if (auxReray.Length > 0 && auxReray.Substring(auxReray.Length - 1, 1) == "|")
-                                                    auxReray = auxReray.Substring(0, auxReray.Length - 1);
+                                                if (equacao.Length > 0 && equacao.Substring(equacao.Length - 1, 1) == "|")
+                                                    equacao = equacao.Substring(0, equacao.Length - 1);
 
-                                                retorno = CalcularEquacao(auxReray, numero);
+                                                retorno = CalcularEquacao(equacao, numero);
                                                 if (!retorno)
                                                 {
                                                     int indiceLinha = 0;
@@ -1010,18 +1010,18 @@ namespace Torvazo.Formularios.Negocios
                                                             }
                                                         }
 
-                                                        auxReray += valor + "|";
+                                                        equacao += valor + "|";
                                                     }
                                                     catch (Exception)
                                                     {
-                                                        auxReray += unitario + "|";
+                                                        equacao += unitario + "|";
                                                     }
                                                 }
 
-                                                if (auxReray.Length > 0 && auxReray.Substring(auxReray.Length - 1, 1) == "|")
-                                                    auxReray = auxReray.Substring(0, auxReray.Length - 1);
+                                                if (equacao.Length > 0 && equacao.Substring(equacao.Length - 1, 1) == "|")
+                                                    equacao = equacao.Substring(0, equacao.Length - 1);
 
-                                                retorno = CalcularEquacao(auxReray, numero);
+                                                retorno = CalcularEquacao(equacao, numero);
                                                 if (!retorno)
                                                 {
                                                     int indiceLinha = 0;
