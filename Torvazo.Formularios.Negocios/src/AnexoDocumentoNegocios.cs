@@ -606,7 +606,7 @@ namespace Torvazo.Formularios.Negocios
     /// </summary>
     private bool VerificarFRE2018(Documento documentoNovo, Documento documentoAntigo, AnexoDocumento anexo)
     {
-      if (documentoNovo.CodigoTipoDocumento == 8)
+      if (documentoNovo.CodigoTipoDocumento == (int)TipoDocumento.NovoFormularioReferencia)
       {
         DatasExerciciosSociaisNegocios datasNovo = new DatasExerciciosSociaisNegocios();
         datasNovo.NumeroSequencialDocumento = Convert.ToInt32(documentoNovo.NumeroSequencialDocumento);

@@ -90,7 +90,7 @@ namespace Torvazo.Formularios.Negocios
                 DatasExerciciosSociaisNegocios dataNegocios = new DatasExerciciosSociaisNegocios();
                 // For document type 8 the financial year dates are loaded first, because the
                 // field-group version below depends on the start of the last financial year.
-                if (_documento.CodigoTipoDocumento == 8)
+                if (_documento.CodigoTipoDocumento == (int)TipoDocumento.NovoFormularioReferencia)
                 {
                     dataNegocios.NumeroSequencialDocumento = Convert.ToInt32(_documento.NumeroSequencialDocumento);
                     dataNegocios.ListarDatas();
@@ -106,7 +106,7 @@ namespace Torvazo.Formularios.Negocios
 
                 using (VersaoGrupoQuadroCampoDados versaoDados = new VersaoGrupoQuadroCampoDados(Database, ASSINATURA_VERSAO_GRUPO_QUADRO_CAMPO))
                 {
-                    if (_documento.CodigoTipoDocumento == 8)
+                    if (_documento.CodigoTipoDocumento == (int)TipoDocumento.NovoFormularioReferencia)
                     {
                         // Type 8 picks the field-group version from the start year of the last
                         // financial year: before 2017 gives version 1, for example 2016 gives 1

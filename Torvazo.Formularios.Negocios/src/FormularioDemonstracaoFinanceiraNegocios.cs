@@ -100,7 +100,7 @@ namespace Torvazo.Formularios.Negocios
             // Document type code 3 exports under the ITR file name, and every other code under the
             // DFP name. The name is appended to the folder with a backslash, so caminhoArquivo
             // must be a folder path with no trailing separator.
-            if (_documento.CodigoTipoDocumento == 3)
+            if (_documento.CodigoTipoDocumento == (int)TipoDocumento.ITR)
             {
                 caminhoArquivo += @"\" + NOME_ARQUIVO_XML_ITR;
             }

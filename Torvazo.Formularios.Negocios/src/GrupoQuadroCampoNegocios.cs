@@ -422,7 +422,7 @@ namespace Torvazo.Formularios.Negocios
                         RetornoRotinaValidacaoInformacao RRVI = retornoRotinaValidacaoInformacaoDados.Selecionar(GQCFilho.CodigoGrupoQuadroCampo, GQCFilho.VersaoGrupoQuadroCampo.NumeroVersaoGrupoQuadroCampo, int.Parse(GQCFilho.CodigoTipoGrupoQuadroCampo), GQCFilho.VersaoGrupoQuadroCampo.CodigoTipoDocumento, companhiaAberta.CodigoCategoriaEmissor, codigoSitaCiasb);
 
                         //Gambiarra para colocar quadro 213 e 214 como Satisfatório se o ano de referência for menor que 2018
-                        if (documento.CodigoTipoDocumento == 3) //se for itr
+                        if (documento.CodigoTipoDocumento == (int)TipoDocumento.ITR) //se for itr
                         {
                             // For document type 3, sections 213 and 214 with a reference year
                             // before 2018 get code 2 for a missing answer. This changes only the
