@@ -131,7 +131,7 @@ namespace Torvazo.Formularios.Testes
         }
     }
 
-    /// <summary>The ITR's Dados da Empresa quadros (issue 74), driven from the main window's tree as FormulariosTests drives them.</summary>
+    /// <summary>The ITR's Dados da Empresa quadros, driven from the main window's tree as FormulariosTests drives them.</summary>
     public class DadosDaEmpresaItrTests : TesteNoDominioDoPrograma
     {
         [Fact]

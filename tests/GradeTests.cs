@@ -73,7 +73,7 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>
-        /// The new FRE's "Relação Conjugal" through issue 79's sequence (PrimeiraExcluidaEOutraEditada): Carlos/Ana (Cônjuge) and
+        /// The new FRE's "Relação Conjugal" through the sequence of PrimeiraExcluidaEOutraEditada: Carlos/Ana (Cônjuge) and
         /// Pedro/Julia (Pai, "Linha dois"), the first deleted, the other's observation edited: administrator, relative, kinship, observation.
         /// </summary>
         private static void RelacaoConjugalExcluidaEEditada()
@@ -104,7 +104,7 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>
-        /// The new FRE's "Negociação em Mercados Estrangeiros" through issue 79's sequence (PrimeiraExcluidaEOutraEditada): two
+        /// The new FRE's "Negociação em Mercados Estrangeiros" through the sequence of PrimeiraExcluidaEOutraEditada: two
         /// lines, the first deleted, the other's managing entity shown completed: security, managing entity, identifier read back.
         /// </summary>
         private static void MercadosEstrangeirosExcluidaEEditada()
@@ -843,7 +843,7 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>
-        /// The FRE 2015's "Remuneração por órgão" (issue 93): two lines (two fiscal years) included, the first clicked and given
+        /// The FRE 2015's "Remuneração por órgão": two lines (two fiscal years) included, the first clicked and given
         /// the other's fiscal year, the grid's Salvar (refused as a repeated line), the screen saved and opened again: its
         /// grid's lines, and the lines read back (fiscal year, members).
         /// </summary>

@@ -719,7 +719,7 @@ namespace Torvazo.Formularios.Testes
 
         /// <summary>
         /// The new FRE's "Capital Social": Emitido 100000 and Subscrito 80000 (approved later, so listed first) saved, Subscrito
-        /// deleted, Emitido clicked and its value made 110000 (issue 79 item 2: refused as "Capital social já cadastrado"), saved,
+        /// deleted, Emitido clicked and its value made 110000 (refused as "Capital social já cadastrado"), saved,
         /// reopened: the grid's lines, the capitals read back (type code, value) and the error boxes.
         /// </summary>
         private static void CapitalSocialExcluidoEEditado()
@@ -746,7 +746,7 @@ namespace Torvazo.Formularios.Testes
 
         /// <summary>
         /// The new FRE's "Aumentos de Capital": a line saved with the screen's Salvar, then clicked and its Preço de emissão
-        /// made 2,50, the grid's Salvar (issue 79 item 4: the grid showed the line twice), the screen's Salvar, reopened: the
+        /// made 2,50, the grid's Salvar (the grid once showed the line twice), the screen's Salvar, reopened: the
         /// grid's lines after the grid's Salvar and on reopening, and the increases read back (their prices).
         /// </summary>
         private static void AumentoDeCapitalEditado()

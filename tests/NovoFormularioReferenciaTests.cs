@@ -14,7 +14,7 @@ using static Torvazo.Formularios.Testes.FormulariosTests;
 namespace Torvazo.Formularios.Testes
 {
     /// <summary>
-    /// The new FRE's screens (issue 75 item 2, issue 76 item 3), opened from the main window's tree on the test set's new
+    /// The new FRE's screens, opened from the main window's tree on the test set's new
     /// FREs (FormulariosTests: 2017, 2018 and 2019, quadro versions 1 to 3) and driven through their buttons.
     /// </summary>
     public class NovoFormularioReferenciaTests : TesteNoDominioDoPrograma
