@@ -433,16 +433,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private int RetornaCodigoDominioSelecionado()
         {
-            var codigo = ((DetalheDominio)cmbTipoPatentesMarcasFranquias.SelectedItem).Dominio.CodigoOpcao;
-            return codigo;
+            return ((DetalheDominio)cmbTipoPatentesMarcasFranquias.SelectedItem).Dominio.CodigoOpcao;
         }
 
         private string RetornarDescricaoDominioSelecionado()
         {
             int codigoDominio = RetornaCodigoDominioSelecionado();
 
-            string descricao = TraduzirDescricaoDominio(codigoDominio);
-            return descricao;
+            return TraduzirDescricaoDominio(codigoDominio);
         }
 
         /// <summary>

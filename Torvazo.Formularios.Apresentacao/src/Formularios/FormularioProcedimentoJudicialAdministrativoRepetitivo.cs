@@ -37,14 +37,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private void SetTagsControles()
         {
-            string tagDefault;
-            this.bttSalvar.Tag = _tagsControles.TagBttSalvar = tagDefault = "2_5_7_4";
-            this.lblDescricaoMotivo.Tag = _tagsControles.TagLblDescricaoMotivo = tagDefault = "2_5_7_6";
-            this.lblEspecieProcesso.Tag = _tagsControles.TagLblEspecieProcesso = tagDefault = "2_5_7_7";
-            this.lblParteNoProcessoJudicial.Tag = _tagsControles.TagLblParteNoProcessoJudicial = tagDefault = "2_5_7_8";
-            this.lblTipoProcesso.Tag = _tagsControles.TagLblTipoProcesso = tagDefault = "2_5_7_5";
-            this.lblValorEnvolvido.Tag = _tagsControles.TagLblValorEnvolvido = tagDefault = "2_5_7_1";
-            this.lblValorProvisionado.Tag = _tagsControles.TagLblValorProvisionado = tagDefault = "2_5_7_3";
+            this.bttSalvar.Tag = _tagsControles.TagBttSalvar = "2_5_7_4";
+            this.lblDescricaoMotivo.Tag = _tagsControles.TagLblDescricaoMotivo = "2_5_7_6";
+            this.lblEspecieProcesso.Tag = _tagsControles.TagLblEspecieProcesso = "2_5_7_7";
+            this.lblParteNoProcessoJudicial.Tag = _tagsControles.TagLblParteNoProcessoJudicial = "2_5_7_8";
+            this.lblTipoProcesso.Tag = _tagsControles.TagLblTipoProcesso = "2_5_7_5";
+            this.lblValorEnvolvido.Tag = _tagsControles.TagLblValorEnvolvido = "2_5_7_1";
+            this.lblValorProvisionado.Tag = _tagsControles.TagLblValorProvisionado = "2_5_7_3";
         }
 
         /// <summary>
