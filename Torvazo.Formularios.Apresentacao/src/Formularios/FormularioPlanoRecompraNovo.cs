@@ -613,7 +613,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // Only species code 2 enables the class combo, the same rule the species handlers
                 // apply. If no species matched, SelectedItem is null and the cast throws. The
                 // catch then leaves Enabled as it was.
-                if (((Entidades.DetalheDominio)(cboEspecieAcoesAdquiridas.SelectedItem)).Dominio.CodigoOpcao == 2)
+                if (((Entidades.DetalheDominio)(cboEspecieAcoesAdquiridas.SelectedItem)).Dominio.CodigoOpcao == (int)CodigoEspecieAcao.Preferencial)
                 {
                     cboClasseAcoesAdquiridas.Enabled = true;
                 }

@@ -385,14 +385,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
                         {
                             // Each method's code is the other's exclusion code, so choosing one
                             // marks the other's rows for deletion.
-                            CodigoTipoDemonstracaoFinanceira = 6;
-                            codigoTipoDemonstracaoFinanceiraExclusao = 7;
+                            CodigoTipoDemonstracaoFinanceira = (int)TipoDemonstracaoFinanceira.DFC_MD;
+                            codigoTipoDemonstracaoFinanceiraExclusao = (int)TipoDemonstracaoFinanceira.DFC_MI;
                             gdvDemonstracaoFinanceira.InverterImagemMetodoBotaoExpandirParaContrair();
                         }
                         else if (rbtIndireto.Checked)
                         {
-                            CodigoTipoDemonstracaoFinanceira = 7;
-                            codigoTipoDemonstracaoFinanceiraExclusao = 6;
+                            CodigoTipoDemonstracaoFinanceira = (int)TipoDemonstracaoFinanceira.DFC_MI;
+                            codigoTipoDemonstracaoFinanceiraExclusao = (int)TipoDemonstracaoFinanceira.DFC_MD;
                             gdvDemonstracaoFinanceira.InverterImagemMetodoBotaoExpandirParaContrair();
                         }
                     }
@@ -455,14 +455,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
 
                         if (rbtDireto.Checked)
                         {
-                            CodigoTipoDemonstracaoFinanceira = 6;
-                            codigoTipoDemonstracaoFinanceiraExclusao = 7;
+                            CodigoTipoDemonstracaoFinanceira = (int)TipoDemonstracaoFinanceira.DFC_MD;
+                            codigoTipoDemonstracaoFinanceiraExclusao = (int)TipoDemonstracaoFinanceira.DFC_MI;
                             gdvDemonstracaoFinanceira.InverterImagemMetodoBotaoExpandirParaContrair();
                         }
                         else if (rbtIndireto.Checked)
                         {
-                            CodigoTipoDemonstracaoFinanceira = 7;
-                            codigoTipoDemonstracaoFinanceiraExclusao = 6;
+                            CodigoTipoDemonstracaoFinanceira = (int)TipoDemonstracaoFinanceira.DFC_MI;
+                            codigoTipoDemonstracaoFinanceiraExclusao = (int)TipoDemonstracaoFinanceira.DFC_MD;
                             gdvDemonstracaoFinanceira.InverterImagemMetodoBotaoExpandirParaContrair();
                         }
                     }
