@@ -483,15 +483,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private void CarregarTipoRelatorio()
         {
             AnexoDocumentoGerenciador gerenciador = new AnexoDocumentoGerenciador();
-            List<DetalheDominio> doto = new List<DetalheDominio>();
+            List<DetalheDominio> tiposRelatorio = new List<DetalheDominio>();
             DetalheDominio detalheselecao = new DetalheDominio();
             detalheselecao.DescricaoOpcaoDominio = string.Empty;
             detalheselecao.Dominio.CodigoOpcao = 0;
-            doto.Add(detalheselecao);
+            tiposRelatorio.Add(detalheselecao);
 
-            doto.AddRange(gerenciador.ListarTipoRelatorio());
+            tiposRelatorio.AddRange(gerenciador.ListarTipoRelatorio());
 
-            cboTipoRelatorio.DataSource = doto;
+            cboTipoRelatorio.DataSource = tiposRelatorio;
             cboTipoRelatorio.DisplayMember = "DescricaoOpcaoDominio";
             cboTipoRelatorio.Enabled = true;
         }

@@ -214,7 +214,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
         private void AtualizarLiteral(Control controle, bool toolTip,
                                       IList<TituloGrupoQuadroCampo> lista)
         {
-            GrupoQuadroCampoGerenciador fiqGru =
+            GrupoQuadroCampoGerenciador gerenciador =
                 new GrupoQuadroCampoGerenciador();
             TituloGrupoQuadroCampo titulo = new TituloGrupoQuadroCampo();
 
@@ -222,7 +222,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
             // ordinals, and the control's Tag.
             if (controle.Tag != null)
             {
-                titulo = fiqGru.SelecionaResource
+                titulo = gerenciador.SelecionaResource
                     (Funcoes.RetornarTagCampo(
                         _documento.CodigoTipoDocumento.ToString(),
                         FormularioMdi.CodigoOrdemGrupoTreeView.ToString(),

@@ -133,9 +133,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
         {
             try
             {
-                var goveranteDadosGrid = new InfoFinaDFinGerenciador();
+                var gerenciador = new InfoFinaDFinGerenciador();
 
-                goveranteDadosGrid.SalvarValoresPlanoConta(informacoes,numeroIdentificacaoPeriodo);
+                gerenciador.SalvarValoresPlanoConta(informacoes,numeroIdentificacaoPeriodo);
             }
             catch (Exception ex)
             {
