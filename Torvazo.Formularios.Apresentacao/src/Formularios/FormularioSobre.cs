@@ -227,46 +227,46 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             string[] ArrayOfKeys = sk1.GetSubKeyNames();
 
             //Now we iterate through all the subkeys
-            string SubKeyName;
             string DisplayName;
+            string DisplayVersion;
 
             Dictionary<string, string> _nomeSoftWare = new Dictionary<string, string>();
 
-            foreach (string SubKeyName_Ttmp in ArrayOfKeys)
+            foreach (string SubKeyName in ArrayOfKeys)
             {
-                RegistryKey sk2 = sk1.OpenSubKey(SubKeyName_Ttmp);
+                RegistryKey sk2 = sk1.OpenSubKey(SubKeyName);
                 // Both values are checked first because GetValue returns null for a missing name,
                 // and ToString on it would throw.
                 if (ValueNameExists(sk2.GetValueNames(), "DisplayName") && ValueNameExists(sk2.GetValueNames(), "DisplayVersion"))
                 {
-                    SubKeyName = sk2.GetValue("DisplayName").ToString();
-                    DisplayName = sk2.GetValue("DisplayVersion").ToString();
+                    DisplayName = sk2.GetValue("DisplayName").ToString();
+                    DisplayVersion = sk2.GetValue("DisplayVersion").ToString();
 
                     // IndexOf == 0 is a prefix test, so "Microsoft .NET Framework 4.5" matches
                     // while a name containing the text further in does not.
-                    if (SubKeyName.IndexOf("Microsoft .NET Framework") == 0)
+                    if (DisplayName.IndexOf("Microsoft .NET Framework") == 0)
                     {
-                        _versoesFramework.Add(SubKeyName + " - " + DisplayName);
+                        _versoesFramework.Add(DisplayName + " - " + DisplayVersion);
                     }
 
-                    if (SubKeyName.IndexOf("Microsoft Office Word") == 0)
+                    if (DisplayName.IndexOf("Microsoft Office Word") == 0)
                     {
-                        _versoesWord.Add(SubKeyName + " - " + DisplayName);
+                        _versoesWord.Add(DisplayName + " - " + DisplayVersion);
                     }
 
-                    if (SubKeyName.IndexOf("Microsoft Office Excel") == 0)
+                    if (DisplayName.IndexOf("Microsoft Office Excel") == 0)
                     {
-                        _versoesExcel.Add(SubKeyName + " - " + DisplayName);
+                        _versoesExcel.Add(DisplayName + " - " + DisplayVersion);
                     }
 
-                    if (SubKeyName.IndexOf("Adobe Reader") == 0)
+                    if (DisplayName.IndexOf("Adobe Reader") == 0)
                     {
-                        _versoesPDF.Add(SubKeyName + " - " + DisplayName);
+                        _versoesPDF.Add(DisplayName + " - " + DisplayVersion);
                     }
 
-                    if (SubKeyName.IndexOf("Microsoft SQL Server Compact") == 0)
+                    if (DisplayName.IndexOf("Microsoft SQL Server Compact") == 0)
                     {
-                        _versoesSQLCE.Add(SubKeyName + " - " + DisplayName);
+                        _versoesSQLCE.Add(DisplayName + " - " + DisplayVersion);
                     }
                 }
                 sk2.Close();
