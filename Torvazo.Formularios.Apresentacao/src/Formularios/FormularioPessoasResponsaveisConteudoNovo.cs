@@ -436,11 +436,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private ResponsavelConteudoFormulario RetornaEntidadeValidada()
         {
             ResponsavelConteudoFormulario retorno = null;
-            bool ret = true;
-            bool ret2 = true;
-            ret = ValidarNomeResponsavel();
-            ret2 = ValidarCargoResponsavel();
-            if (ret && ret2)
+            bool nomeValido = true;
+            bool cargoValido = true;
+            nomeValido = ValidarNomeResponsavel();
+            cargoValido = ValidarCargoResponsavel();
+            if (nomeValido && cargoValido)
             {
                 retorno = new ResponsavelConteudoFormulario();
                 retorno.NomeResponsavel = txtNomeResponsavelConteudoFormulario.Text;

@@ -401,15 +401,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             ResponsavelConteudoFormulario responsavel = null;
 
-            bool status1 = true;
-            bool status2 = true;
+            bool nomeValido = true;
+            bool cargoValido = true;
 
             // Both validators run, not short-circuited, so both fields show their errors at once.
             // Null is returned if either one fails.
-            status1 = ValidarNomeResponsavel();
-            status2 = ValidarCargoResponsavel();
+            nomeValido = ValidarNomeResponsavel();
+            cargoValido = ValidarCargoResponsavel();
 
-            if (status1 && status2)
+            if (nomeValido && cargoValido)
             {
                 responsavel = new ResponsavelConteudoFormulario();
 
