@@ -129,6 +129,24 @@ namespace Torvazo.Formularios.Testes
             Validacao erro = Assert.Single(validacaoSec.Selecionar(documento, (int)TipoDocumento.SEC, 0, 0, controle, "6_1_2_", 0, 0, 0).Filhos);
             AppDomain.CurrentDomain.SetData("tiposErro", erro.TipoErro + " / " + Assert.Single(erro.Filhos).TipoErro);
         }
+
+        /// <summary>
+        /// Two buyback plans read separately, each with its own list of the same detail row: Equals finds them equal.
+        /// </summary>
+        [Fact]
+        public void HistoricoPlanoRecompra_PlanosComAsMesmasLinhasEmListasSeparadasSaoIguais()
+        {
+            Func<HistoricoPlanoRecompra> lerPlano = delegate
+            {
+                HistoricoPlanoRecompra plano = new HistoricoPlanoRecompra { NumeroIdentificacaoPlanoRecompra = 1, DataDeliberacao = new DateTime(2020, 1, 2), ReservaLucrosParaRecompraAprovado = 500 };
+                plano.Documento.NumeroSequencialDocumento = 7;
+                HistoricoPlanoRecompraClasseEspecieAcao linha = new HistoricoPlanoRecompraClasseEspecieAcao { HistoricoPlanoRecompra = plano, NumeroIdentificacaoPlanoRecompraClasseEspecieAcao = 1, QuantidadeAcoesPrevista = 100 };
+                plano.HistoricosPlanosRecompraClasseEspecieAcao.Add(linha);
+                return plano;
+            };
+
+            Assert.True(lerPlano().Equals(lerPlano()));
+        }
     }
 
     /// <summary>The ITR's Dados da Empresa quadros, driven from the main window's tree as FormulariosTests drives them.</summary>

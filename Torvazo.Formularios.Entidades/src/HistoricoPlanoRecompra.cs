@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 
 namespace Torvazo.Formularios.Entidades
@@ -114,8 +115,7 @@ namespace Torvazo.Formularios.Entidades
         /// This overloads Equals rather than overriding object.Equals, and GetHashCode is not
         /// changed. Collections and LINQ that call object.Equals still compare by reference. It
         /// dereferences Documento on both sides, so a null Documento throws. The detail lists are
-        /// compared with ==, which is reference equality: two plans with equal rows in separate
-        /// lists compare as different.
+        /// compared row by row, in order, with the rows' own Equals; two null lists compare equal.
         /// </summary>
         public bool Equals(HistoricoPlanoRecompra compare)
         {
@@ -123,7 +123,9 @@ namespace Torvazo.Formularios.Entidades
                    (this.Documento.NumeroSequencialDocumento == compare.Documento.NumeroSequencialDocumento) && (NumeroIdentificacaoPlanoRecompra == compare.NumeroIdentificacaoPlanoRecompra) &&
                    (DataDeliberacao == compare.DataDeliberacao) && (DataInicialPeriodoRecompraAprovado == compare.DataInicialPeriodoRecompraAprovado) &&
                    (DataFinalPeriodoRecompraAprovado == compare.DataFinalPeriodoRecompraAprovado) && (ReservaLucrosParaRecompraAprovado == compare.ReservaLucrosParaRecompraAprovado) &&
-                   (CaracteristicasImportantesAprovado == compare.CaracteristicasImportantesAprovado) && (HistoricosPlanosRecompraClasseEspecieAcao == compare.HistoricosPlanosRecompraClasseEspecieAcao)
+                   (CaracteristicasImportantesAprovado == compare.CaracteristicasImportantesAprovado) &&
+                   (HistoricosPlanosRecompraClasseEspecieAcao == compare.HistoricosPlanosRecompraClasseEspecieAcao || (HistoricosPlanosRecompraClasseEspecieAcao != null && compare.HistoricosPlanosRecompraClasseEspecieAcao != null &&
+                    HistoricosPlanosRecompraClasseEspecieAcao.Count == compare.HistoricosPlanosRecompraClasseEspecieAcao.Count && HistoricosPlanosRecompraClasseEspecieAcao.Zip(compare.HistoricosPlanosRecompraClasseEspecieAcao, (linha, outra) => linha.Equals(outra)).All(igual => igual)))
                 : false;
         }
 
