@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Threading;
 using Torvazo.Formularios.Dados;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.FerramentasSQL;
+using Torvazo.Formularios.Utilidades;
 using Xunit;
 
 namespace Torvazo.Formularios.Testes
@@ -13,6 +15,7 @@ namespace Torvazo.Formularios.Testes
     {
         private const string AssinaturaDocumento = "349A1B37-E5F2-407a-B2ED-883E1BE10504";
         private const string AssinaturaRegistroNorrovio = "BAF4D287-3702-4fcf-BA97-E738C499FA51";
+        private const string AssinaturaCotacao = "F9CB7C2A-4BC8-4aa5-BE90-7C51F2E219F0";
 
         private readonly string _pasta = Path.Combine(Path.GetTempPath(), "DadosTests_" + Guid.NewGuid().ToString("N"));
         private readonly CultureInfo _culturaAnterior = Thread.CurrentThread.CurrentCulture;
@@ -81,5 +84,31 @@ namespace Torvazo.Formularios.Testes
             Assert.Null(dados.RetornarCampo(DBNull.Value, (bool?)null));
             Assert.Equal(new DateTime(2021, 3, 4), dados.RetornarCampo((object)new DateTime(2021, 3, 4), DateTime.MinValue));
         }
+
+        [Fact]
+        public void CotacaoValoresMobiliarios_ListarPorExercicio_JuntaAsCotacoesDeCadaAno()
+        {
+            // Year 1 has quotes of two securities (Ações and Debêntures), year 2 of the first one.
+            CotacaoValoresMobiliariosDados dados = new CotacaoValoresMobiliariosDados(_database, AssinaturaCotacao);
+            foreach (int[] exercicioValor in new[] { new[] { 1, 1 }, new[] { 1, 2 }, new[] { 2, 1 } })
+            {
+                CotacaoValoresMobiliarios cotacao = new CotacaoValoresMobiliarios();
+                cotacao.Exercicio.NumeroSequencialExercicioSocial = exercicioValor[0];
+                cotacao.Exercicio.FormularioReferencia.Documento.NumeroSequencialDocumento = 1;
+                cotacao.ValorMobiliario = exercicioValor[1];
+                cotacao.MercadoValorMobiliario = 1;
+                cotacao.DataFimTrimestre = new DateTime(2020, 3, 31);
+                dados.Salvar(cotacao);
+            }
+
+            Dictionary<ExercicioSocial, MultipleSortableBindingListView<CotacaoValoresMobiliarios>> porExercicio = dados.Listar();
+
+            Assert.Equal(2, porExercicio.Count);
+            foreach (KeyValuePair<ExercicioSocial, MultipleSortableBindingListView<CotacaoValoresMobiliarios>> ano in porExercicio)
+            {
+                Assert.Equal(ano.Key.NumeroSequencialExercicioSocial == 1 ? 2 : 1, ano.Value.Count);
+            }
+        }
+
     }
 }

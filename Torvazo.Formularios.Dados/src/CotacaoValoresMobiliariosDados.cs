@@ -441,9 +441,8 @@ namespace Torvazo.Formularios.Dados
         
         /// <summary>
         /// This groups all quotes by fiscal year in one pass. A new dictionary entry starts each
-        /// time the year number differs from the previous row's. The rows of one year must
-        /// therefore arrive consecutively, because Dictionary.Add throws if a year's key is added a
-        /// second time.
+        /// time the year number differs from the previous row's, so the query orders the rows by
+        /// year to bring the rows of one year together.
         /// </summary>
         public Dictionary<ExercicioSocial, MultipleSortableBindingListView<CotacaoValoresMobiliarios>> Listar()
         {
@@ -455,6 +454,7 @@ namespace Torvazo.Formularios.Dados
             {
                 StringBuilder query = new StringBuilder();
                 CriarQueryBase(query);
+                query.Append(" ORDER BY VLMO.NUM_EXSO");
 
                 this.Database.CreateSqlStringCommand(query.ToString());
                 this.Database.AddInParameter("@CodigoIdioma", Idioma.IdiomaConfigurado);
