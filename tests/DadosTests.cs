@@ -16,6 +16,7 @@ namespace Torvazo.Formularios.Testes
         private const string AssinaturaDocumento = "349A1B37-E5F2-407a-B2ED-883E1BE10504";
         private const string AssinaturaRegistroNorrovio = "BAF4D287-3702-4fcf-BA97-E738C499FA51";
         private const string AssinaturaCotacao = "F9CB7C2A-4BC8-4aa5-BE90-7C51F2E219F0";
+        private const string AssinaturaEnderecoResponsavel = "440C40C4-2B31-4842-B27B-E00FE434EB6B";
 
         private readonly string _pasta = Path.Combine(Path.GetTempPath(), "DadosTests_" + Guid.NewGuid().ToString("N"));
         private readonly CultureInfo _culturaAnterior = Thread.CurrentThread.CurrentCulture;
@@ -108,6 +109,25 @@ namespace Torvazo.Formularios.Testes
             {
                 Assert.Equal(ano.Key.NumeroSequencialExercicioSocial == 1 ? 2 : 1, ano.Value.Count);
             }
+        }
+
+        [Fact]
+        public void EnderecoResponsavel_AtualizarUmEndereco_MantemOsOutrosEnderecosDoResponsavel()
+        {
+            // One responsible person with two addresses, each linked with its own type and subtype.
+            EnderecoResponsavelConteudoFormularioDados dados = new EnderecoResponsavelConteudoFormularioDados(_database, AssinaturaEnderecoResponsavel, 1);
+            dados.Salvar(5, 10, 1, 1);
+            dados.Salvar(5, 20, 2, 3);
+
+            // The save of the responsible's addresses updates the link of an address already stored.
+            ResponsavelConteudoFormulario responsavel = new ResponsavelConteudoFormulario();
+            responsavel.CodResponsavel = 5;
+            Endereco endereco = new Endereco();
+            endereco.NumeroSequencialEndereco = 10;
+            dados.Atualizar(new EnderecoResponsavelConteudoFormulario(responsavel, endereco, 1, 2));
+
+            Assert.NotNull(dados.Selecionar(5, 10, 1, 2));
+            Assert.NotNull(dados.Selecionar(5, 20, 2, 3));
         }
 
     }

@@ -100,8 +100,8 @@ namespace Torvazo.Formularios.Dados
             }
 
             // A code of zero or less for the responsible person or the address is rejected before
-            // any SQL runs, because the update locates rows by the responsible code and writes the
-            // address number into them.
+            // any SQL runs, because the update locates the row by the responsible code and the
+            // address number.
             if (enderecoResponsavel.ResponsavelConteudoFormulario.CodResponsavel <= 0
                 || enderecoResponsavel.Endereco.NumeroSequencialEndereco <= 0)
             {
@@ -541,10 +541,10 @@ namespace Torvazo.Formularios.Dados
                 sql.AppendLine(" SET    COD_TIPO_END             = @COD_TIPO_END");
                 sql.AppendLine(" ,      COD_SUB_TIPO_END         = @COD_SUB_TIPO_END");
                 sql.AppendLine(" ,      NUM_SEQ_END              = @NUM_SEQ_END");
-                // The update is keyed only by responsible person and document, so every row for
-                // that person in this document gets the new address, type and subtype, and the
-                // address number itself is one of the values replaced rather than a filter.
+                // The update is keyed by responsible person, address and document, so only that
+                // address's link gets the new type and subtype; the person's other links keep theirs.
                 sql.AppendLine(" WHERE  NUM_IDT_RESP_CNTD_FRML   = @NUM_IDT_RESP_CNTD_FRML");
+                sql.AppendLine(" AND    NUM_SEQ_END              = @NUM_SEQ_END");
                 sql.AppendLine(" AND    NUM_SEQ_DOCM             = @NUM_SEQ_DOCM");
 
                 Database.CreateSqlStringCommand(sql.ToString());
