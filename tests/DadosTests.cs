@@ -17,6 +17,7 @@ namespace Torvazo.Formularios.Testes
         private const string AssinaturaRegistroNorrovio = "BAF4D287-3702-4fcf-BA97-E738C499FA51";
         private const string AssinaturaCotacao = "F9CB7C2A-4BC8-4aa5-BE90-7C51F2E219F0";
         private const string AssinaturaEnderecoResponsavel = "440C40C4-2B31-4842-B27B-E00FE434EB6B";
+        private const string AssinaturaEnderecoResponsavelPreenchimento = "9131AB4A-F4DA-4297-9340-A9A7143542E1";
 
         private readonly string _pasta = Path.Combine(Path.GetTempPath(), "DadosTests_" + Guid.NewGuid().ToString("N"));
         private readonly CultureInfo _culturaAnterior = Thread.CurrentThread.CurrentCulture;
@@ -128,6 +129,21 @@ namespace Torvazo.Formularios.Testes
 
             Assert.NotNull(dados.Selecionar(5, 10, 1, 2));
             Assert.NotNull(dados.Selecionar(5, 20, 2, 3));
+        }
+
+        [Fact]
+        public void EnderecoResponsavelPreenchimento_Salvar_GravaOEndereco()
+        {
+            EnderecoResponsavelPreenchimento endereco = new EnderecoResponsavelPreenchimento();
+            endereco.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+            endereco.NomeContatoSede = "Maria Souza";
+            endereco.TipoEndereco.Dominio.CodigoOpcao = 1;
+            endereco.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+
+            EnderecoResponsavelPreenchimentoDados dados = new EnderecoResponsavelPreenchimentoDados(_database, AssinaturaEnderecoResponsavelPreenchimento);
+            dados.Salvar(endereco);
+
+            Assert.Equal(1, dados.Listar().Count);
         }
 
     }

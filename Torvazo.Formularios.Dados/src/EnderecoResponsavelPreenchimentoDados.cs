@@ -86,9 +86,10 @@ namespace Torvazo.Formularios.Dados
                 Database.CreateSqlStringCommand(sqlCommand.ToString());
                 Database.AddInParameter("@NumeroSequencialDocumento", enderecoResponsavelPreenchimento.FormularioCadastral.Documento.NumeroSequencialDocumento);
                 Database.AddInParameter("@NumeroDiretorRelacaoInvestidor", enderecoResponsavelPreenchimento.NomeContatoSede);
+                Database.AddInParameter("@CodigoTipoEndereco", enderecoResponsavelPreenchimento.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEndereco", enderecoResponsavelPreenchimento.SubTipoEndereco.Dominio.CodigoOpcao);
             
-                // The statement declares four placeholders but only two parameters are bound
-                // above. Keep the INSERT column list and the bound parameters in step when either
+                // Keep the INSERT column list and the bound parameters in step when either
                 // changes.
                 Database.ExecuteNonQuery();
             }
