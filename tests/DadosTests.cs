@@ -146,5 +146,26 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal(1, dados.Listar().Count);
         }
 
+        [Fact]
+        public void EnderecoResponsavelPreenchimento_Atualizar_GravaONovoTipo()
+        {
+            EnderecoResponsavelPreenchimento anterior = new EnderecoResponsavelPreenchimento();
+            anterior.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+            anterior.NomeContatoSede = "Maria Souza";
+            anterior.TipoEndereco.Dominio.CodigoOpcao = 1;
+            anterior.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+            EnderecoResponsavelPreenchimentoDados dados = new EnderecoResponsavelPreenchimentoDados(_database, AssinaturaEnderecoResponsavelPreenchimento);
+            dados.Salvar(anterior);
+
+            EnderecoResponsavelPreenchimento novo = new EnderecoResponsavelPreenchimento();
+            novo.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+            novo.NomeContatoSede = "Maria Souza";
+            novo.TipoEndereco.Dominio.CodigoOpcao = 3;
+            novo.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+            dados.Atualizar(novo, anterior);
+
+            _database.CreateSqlStringCommand("SELECT COD_TIPO_END FROM TFREEND_DIRE_RELC_INVS");
+            Assert.Equal(3, Convert.ToInt32(_database.ExecuteScalar()));
+        }
     }
 }

@@ -109,7 +109,7 @@ namespace Torvazo.Formularios.Dados
         /// </summary>
         public void Atualizar(EnderecoResponsavelPreenchimento enderecoResponsavelPreenchimento, EnderecoResponsavelPreenchimento enderecoResponsavelPreenchimentoAnterior)
         {
-            if (enderecoResponsavelPreenchimento == null || enderecoResponsavelPreenchimento == null)
+            if (enderecoResponsavelPreenchimento == null || enderecoResponsavelPreenchimentoAnterior == null)
             {
                 throw new Exception("Parâmetro não pode ser nulo!");
             }
@@ -136,9 +136,13 @@ namespace Torvazo.Formularios.Dados
                 Database.CreateSqlStringCommand(sqlCommand.ToString());
                 Database.AddInParameter("@NumeroSequencialDocumento", enderecoResponsavelPreenchimento.FormularioCadastral.Documento.NumeroSequencialDocumento);
                 Database.AddInParameter("@NumeroDiretorRelacaoInvestidor", enderecoResponsavelPreenchimento.NomeContatoSede);
+                Database.AddInParameter("@CodigoTipoEndereco", enderecoResponsavelPreenchimento.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEndereco", enderecoResponsavelPreenchimento.SubTipoEndereco.Dominio.CodigoOpcao);
                 
-                Database.AddInParameter("@NumeroSequencialDocumentoAnterior", enderecoResponsavelPreenchimento.NomeContatoSede);
-                Database.AddInParameter("@NumeroDiretorRelacaoInvestidorAnterior", enderecoResponsavelPreenchimento.NomeContatoSede);
+                Database.AddInParameter("@NumeroSequencialDocumentoAnterior", enderecoResponsavelPreenchimentoAnterior.FormularioCadastral.Documento.NumeroSequencialDocumento);
+                Database.AddInParameter("@NumeroDiretorRelacaoInvestidorAnterior", enderecoResponsavelPreenchimentoAnterior.NomeContatoSede);
+                Database.AddInParameter("@CodigoTipoEnderecoAnterior", enderecoResponsavelPreenchimentoAnterior.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEnderecoAnterior", enderecoResponsavelPreenchimentoAnterior.SubTipoEndereco.Dominio.CodigoOpcao);
 
                 Database.ExecuteNonQuery();
             }
