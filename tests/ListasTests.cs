@@ -788,5 +788,68 @@ namespace Torvazo.Formularios.Testes
             Clicar((Control)Campo(grade, "btnExcluir"));
             vigia.TelaPreenchida = null;
         }
+
+        [Fact]
+        public void PosicaoAcionaria_AcionistasPessoaJuridicaSemFilhosGanhamLinhasDeIdsDistintos()
+        {
+            Assert.Equal("FormularioControleAcionarioFRENovo: 450 linhas, 450 ids\nFormularioControleAcionarioFRE2016: 600 linhas, 600 ids\n",
+                ExecutarNoDominio(AbrirAcionistasPessoaJuridica));
+        }
+
+        /// <summary>
+        /// In the program's domain: 150 legal-entity shareholders of the company, none with holders of its own, saved through
+        /// the manager as the screen's Salvar saves them, for the "Posição Acionária" of the new FRE and of the type-2 FRE;
+        /// each screen opened from the tree, which gives each of them its standard lines with new ids: the lines of the
+        /// screen's general list and how many distinct ids they hold.
+        /// </summary>
+        private static void AbrirAcionistasPessoaJuridica()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                string resultado = "";
+                foreach (string formulario in new[] { "FormularioControleAcionarioFRENovo", "FormularioControleAcionarioFRE2016" })
+                {
+                    TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == formulario);
+                    Documento documento = new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento };
+                    Dictionary<ControleAcionarioAcionista, TipoAcaoRealizada> acionistas = new Dictionary<ControleAcionarioAcionista, TipoAcaoRealizada>();
+                    for (int i = 1; i <= 150; i++)
+                        acionistas.Add(new ControleAcionarioAcionista { Documento = documento, NumeroIdentificacaoAcionista = -i, TipoRegistro = TipoControleAcionario.Acionista,
+                            Pessoa = new Pessoa { NomePessoa = "Holding " + i + " SA", IdentificacaoPessoa = Cnpj(i), TipoPessoa = TipoPessoa.Juridica } }, TipoAcaoRealizada.Incluir);
+                    if (formulario == "FormularioControleAcionarioFRENovo")
+                    {
+                        ControleAcionarioGerenciador gerenciador = new ControleAcionarioGerenciador(documento);
+                        gerenciador.DicionarioOperacao = acionistas;
+                        gerenciador.DicionarioOperacaoAcoes = new Dictionary<ControleAcionarioPreferencial, TipoAcaoRealizada>();
+                        gerenciador.Salvar();
+                    }
+                    else
+                    {
+                        ControleAcionarioNovoGerenciador gerenciador = new ControleAcionarioNovoGerenciador(documento);
+                        gerenciador.DicionarioOperacao = acionistas;
+                        gerenciador.DicionarioOperacaoAcoes = new Dictionary<ControleAcionarioPreferencial, TipoAcaoRealizada>();
+                        gerenciador.Salvar();
+                    }
+
+                    Form tela = Abrir(mdi, menu, quadro, vigia);
+                    List<ControleAcionarioAcionista> geral = (List<ControleAcionarioAcionista>)Campo(tela, "_listaGeral");
+                    resultado += formulario + ": " + geral.Count + " linhas, " + geral.Select(a => a.NumeroIdentificacaoAcionista).Distinct().Count() + " ids\n";
+                }
+                AppDomain.CurrentDomain.SetData("resultado", resultado);
+            });
+        }
+
+        /// <summary>A valid CNPJ (head office 0001) whose root is the number given.</summary>
+        private static string Cnpj(int numero)
+        {
+            string cnpj = numero.ToString("00000000") + "0001";
+            for (int digito = 0; digito < 2; digito++)
+            {
+                int soma = 0;
+                for (int i = 0; i < cnpj.Length; i++)
+                    soma += (cnpj[cnpj.Length - 1 - i] - '0') * (i % 8 + 2);
+                cnpj += (soma % 11 < 2 ? 0 : 11 - soma % 11).ToString();
+            }
+            return cnpj;
+        }
     }
 }

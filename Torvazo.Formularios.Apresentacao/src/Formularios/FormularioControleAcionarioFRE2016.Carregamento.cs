@@ -54,9 +54,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 if (treeNodeItem.Acionista.Pessoa.TipoPessoa == TipoPessoa.Juridica && treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos.Count == 0)
                 {
                     ControleAcionarioAcionista novo = new ControleAcionarioAcionista();
-                    // NewId is called again after each Add, so the three new entries get ids based
-                    // on the list as it grows.
-                    novo.NumeroIdentificacaoAcionista = NewId(treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos);
+                    // NewId checks ListaGeral, which each new entry joins before the next call, so
+                    // the three ids differ from each other and from every id already in the form.
+                    novo.NumeroIdentificacaoAcionista = NewId(ListaGeral);
                     novo.TipoRegistro = TipoControleAcionario.Outros;
                     novo.Documento = Documento;
                     novo.IdentificacaoAcionistaRelacionado = treeNodeItem.Acionista.NumeroIdentificacaoAcionista;
@@ -66,7 +66,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     AtualizarDicionarioOperacao(TipoAcaoRealizada.Insert, novo);
 
                     novo = new ControleAcionarioAcionista();
-                    novo.NumeroIdentificacaoAcionista = NewId(treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos);
+                    novo.NumeroIdentificacaoAcionista = NewId(ListaGeral);
                     novo.TipoRegistro = TipoControleAcionario.ControleAcionarioAdministrador;
                     novo.Documento = Documento;
                     treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos.Add(novo);
@@ -75,7 +75,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     AtualizarDicionarioOperacao(TipoAcaoRealizada.Insert, novo);
 
                     novo = new ControleAcionarioAcionista();
-                    novo.NumeroIdentificacaoAcionista = NewId(treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos);
+                    novo.NumeroIdentificacaoAcionista = NewId(ListaGeral);
                     novo.TipoRegistro = TipoControleAcionario.Total;
                     novo.Documento = Documento;
                     novo.IdentificacaoAcionistaRelacionado = treeNodeItem.Acionista.NumeroIdentificacaoAcionista;

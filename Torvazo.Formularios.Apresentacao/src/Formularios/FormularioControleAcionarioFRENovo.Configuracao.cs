@@ -346,10 +346,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 {
                     //fantasma acionistas controladores
                     ControleAcionarioAcionista fantasma = new ControleAcionarioAcionista();
-                    // NewId receives the child list, which already holds any placeholder added
-                    // just before. Each placeholder is also put in ListaGeral and recorded as an
-                    // insertion.
-                    fantasma.NumeroIdentificacaoAcionista = NewId(treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos);
+                    // NewId receives ListaGeral, which already holds any placeholder added just
+                    // before, so no placeholder takes an id used anywhere in the form. Each
+                    // placeholder is also put in ListaGeral and recorded as an insertion.
+                    fantasma.NumeroIdentificacaoAcionista = NewId(ListaGeral);
                     fantasma.TipoRegistro = TipoControleAcionario.Outros;
                     fantasma.Documento = Documento;
                     fantasma.IdentificacaoAcionistaRelacionado = treeNodeItem.Acionista.NumeroIdentificacaoAcionista;
@@ -360,7 +360,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     {
                         //fantasma ordinaria
                         fantasma = new ControleAcionarioAcionista();
-                        fantasma.NumeroIdentificacaoAcionista = NewId(treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos);
+                        fantasma.NumeroIdentificacaoAcionista = NewId(ListaGeral);
                         fantasma.TipoRegistro = TipoControleAcionario.AcoesOrdinarias;
                         fantasma.Documento = Documento;
                         treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos.Add(fantasma);
@@ -370,7 +370,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     }
                     //fantasma preferenciais
                     fantasma = new ControleAcionarioAcionista();
-                    fantasma.NumeroIdentificacaoAcionista = NewId(treeNodeItem.Acionista.ControlesAcionariosAcionistasFilhos);
+                    fantasma.NumeroIdentificacaoAcionista = NewId(ListaGeral);
                     fantasma.TipoRegistro = TipoControleAcionario.Total;
                     fantasma.Documento = Documento;
                     fantasma.IdentificacaoAcionistaRelacionado = treeNodeItem.Acionista.NumeroIdentificacaoAcionista;
