@@ -294,7 +294,7 @@ namespace Torvazo.Formularios.Testes
         /// Expands every node as the user does (loading the documents' quadros) and gathers the quadros; the ITR's and DFP's
         /// DMPL (named 0|1|0|0 or 0|2|0|0) opens no screen itself, its periods do.
         /// </summary>
-        private static void Expandir(TreeNodeCollection nos, List<TreeNodeGrupoQuadroCampoSubCampo> quadros)
+        internal static void Expandir(TreeNodeCollection nos, List<TreeNodeGrupoQuadroCampoSubCampo> quadros)
         {
             foreach (TreeNode no in nos.Cast<TreeNode>().ToList())
             {

@@ -525,5 +525,58 @@ namespace Torvazo.Formularios.Testes
             ((TextBoxCustomizado)FormulariosTests.Campo(tela, campo)).Text = texto;
             FormulariosTests.Digitar(tela, campo, texto);
         }
+
+        [Fact]
+        public void Dri_FimDaAtuacaoMantidoAoSalvarALinhaNaGradeEm2018()
+        {
+            Assert.Equal("31/12/2017", ExecutarNoDominio(SalvarDriComFimDaAtuacao));
+        }
+
+        /// <summary>
+        /// In the program's domain: an FCA of 2018 (a filing whose rows need the end of the acting) of a company of its own;
+        /// its "DRI ou Pessoa Equiparada" opened from the tree, a director included in its grid (name, CPF, start and end
+        /// dates, an address in Brazil), saved in the grid and by the screen, which is closed; the screen opened again, the
+        /// line it shows saved in the grid untouched and the screen saved: the end date read back in the grid opened again.
+        /// </summary>
+        private static void SalvarDriComFimDaAtuacao()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                CompanhiaAbertaGerenciador companhia = new CompanhiaAbertaGerenciador();
+                companhia.AtribuirEntidadeCompanhiaAberta(new CompanhiaAberta { CodigoNorrovio = "020180", NomeRazaoSocialCompanhiaAberta = "COMPANHIA 2018 S.A.",
+                    NumeroCnpjCompanhiaAberta = "11222333000181", CodigoTipoParticipante = 1, CodigoCategoriaEmissor = 1 });
+                long documento = FormulariosTests.SalvarDocumento(companhia.Salvar(), TipoDocumento.FormularioCadastral, "31/12/2018", 0);
+                typeof(FormularioMdi).GetMethod("LoadTreeView", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(mdi, null);
+                menu = mdi.GetTreeViewAccordionMenu("020180");
+                quadros = new List<TreeNodeGrupoQuadroCampoSubCampo>();
+                FormulariosTests.Expandir(menu.Nodes, quadros);
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioDRI" && q.NumeroSequencialDocumento == documento);
+
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                DigitarCustomizado(tela, "txtNome", "JOAO DRI");
+                FormulariosTests.Digitar(tela, "txtCPF", "52998224725");
+                FormulariosTests.Digitar(tela, "txtData", "01/01/2017");
+                FormulariosTests.Digitar(tela, "mtxtDataFim", "31/12/2017");
+                PreencherEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                tela.Close();
+                Application.DoEvents();
+
+                tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                grade = (Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+                tela.Close();
+                Application.DoEvents();
+
+                tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                IEnumerable<DataGridViewRow> linhas = ((GridViewCustomizado)FormulariosTests.Campo(tela, "dgvCustomizadoDRI")).DataGridView.Rows.Cast<DataGridViewRow>();
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", linhas.Select(l => l.Cells["DataFim"].Value)) + string.Join(" / ", vigia.Dialogos));
+            });
+        }
     }
 }

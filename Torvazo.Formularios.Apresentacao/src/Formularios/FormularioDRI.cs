@@ -763,9 +763,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 
                 txtData.Text = Funcoes.FormatarMascaraData(_entidadeEspelhoDRI.DataInicio, Idioma.Cultura);
                 DateTime dtCadastro = Convert.ToDateTime(txtData.Text);
-                mtxtDataFim.Text = "";
-                // The end date is hidden and emptied on every load. txtData_Leave shows it again
-                // for reference years before 2019.
+                mtxtDataFim.Text = Funcoes.FormatarMascaraData(_entidadeEspelhoDRI.DataFim, Idioma.Cultura);
+                // The end date is loaded but hidden on every load. txtData_Leave shows it again
+                // for reference years before 2019, and empties it from 2019 on.
                 lblDataFim.Visible = false;
                 mtxtDataFim.Visible = false;
                         
