@@ -810,5 +810,31 @@ namespace Torvazo.Formularios.Testes
             typeof(FormularioMdi).GetMethod("mnuManutencao_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, new object[] { null, EventArgs.Empty });
             Application.DoEvents();
         }
+
+        [Fact]
+        public void InformacoesFinanceirasFRE_GradeListaTodasAsContas()
+        {
+            Assert.Equal("a b c d e f g h i|a b c d e f g h i", ExecutarNoDominio(ListarContasInformacaoFinanceiraFRE));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Informações Financeiras" opened from the tree; the accounts its grid lists, and
+        /// those of the rows the manager reads.
+        /// </summary>
+        private static void ListarContasInformacaoFinanceiraFRE()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioInformacaoFinanceira" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                DataGridView dados = (DataGridView)Campo((Control)Campo(tela, "dgvInformacoesFinanceiras"), "dgvCustomizado");
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                IEnumerable<string> contas = new InformacoesFinanceirasGerenciador(quadro.NumeroSequencialDocumento).Listar()
+                    .Select(i => i.DetalhePlanoConta.PlanoConta.NumeroConta).Distinct();
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" ", dados.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["CodigoConta"].Value))
+                    + "|" + string.Join(" ", contas));
+            });
+        }
     }
 }

@@ -720,6 +720,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
                 exercicios.Add(exercicio);
             }
+            // The last account has no next account to finish it, so it is attached and added here.
+            if (espelho != null)
+            {
+                espelho.ListInformacoesFinanceirasExercicioSocialEspelho = exercicios;
+                _informacoesFinanceirasEspelhoList.Add(espelho);
+            }
         }
 
         /// <summary>
