@@ -914,11 +914,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios {
                         DataDocumentoIPE = nodeDataIPE.Name;
                         JaAdicionado = (TipoDocumentoIPE + ("_" + lstIPE[i].Documento.NumeroVersaoDocumento.ToString()));
                         if (nodeIPE.Nodes[AnoIPE].Nodes[GrupoDocumentoIPE].Nodes[DataDocumentoIPE].Nodes[TipoDocumentoIPE].Nodes.ContainsKey(JaAdicionado)) {
-                            // DataControleIPE is computed only for version 1 here. Later duplicate
-                            // versions reuse the value left by an earlier filing when looking up
-                            // the grouping node.
+                            // Every duplicate version looks up the grouping node by its own
+                            // DataControle; only version 1 creates that node.
+                            DataControleIPE = (TipoDocumentoIPE + ("_" + lstIPE[i].Documento.DataControle));
                             if ((lstIPE[i].Documento.NumeroVersaoDocumento == 1)) {
-                                DataControleIPE = (TipoDocumentoIPE + ("_" + lstIPE[i].Documento.DataControle));
                                 nodeAgrupadorIPE = null;
                                 nodeAgrupadorIPE = new Torvazo.Formularios.Apresentacao.Controles.TreeNodeGrupoQuadroCampoSubCampo();
                                 nodeAgrupadorIPE.Arvore = new Torvazo.Formularios.Entidades.ArvoreGrupoQuadroCampoSubCampo();
