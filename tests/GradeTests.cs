@@ -1024,5 +1024,55 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", resultado);
             });
         }
+
+        [Fact]
+        public void MercadosEstrangeiros_PrimeiraEditadaDuasVezesPelaGrade_GuardaAsDuasEdicoesNela()
+        {
+            Assert.Equal("Ações ordinárias US0000000003 / Debêntures US0000000002|", ExecutarNoDominio(MercadosEstrangeirosPrimeiraEditadaDuasVezes));
+        }
+
+        /// <summary>
+        /// The FRE's "Negociação em Mercados Estrangeiros": two lines included, the first clicked, its identifier edited and
+        /// saved by the grid's Salvar, then edited again and saved again, and the screen saved: the lines read back (security,
+        /// identifier), and the error boxes met on the way.
+        /// </summary>
+        private static void MercadosEstrangeirosPrimeiraEditadaDuasVezes()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioNegociacaoMercadosEstrangeiros" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gridNegociacao");
+                for (int linha = 0; linha < 2; linha++)
+                {
+                    Clicar((Control)Campo(grade, "btnIncluir"));
+                    foreach (string[] campo in new[] { new[] { "txtValorMobiliario", linha == 0 ? "Ações ordinárias" : "Debêntures" },
+                        new[] { "txtMercadoVlrMobiliario", "Bolsa" }, new[] { "txtEntidadeAdministrativa", linha == 0 ? "Bolsa de Nova York" : "Nasdaq" },
+                        new[] { "mtxtDataEmissao", "01/01/2020" }, new[] { "mtxtDataListagem", "02/01/2020" },
+                        new[] { "txtIdentificacaovalorMobiliario", linha == 0 ? "US0000000001" : "US0000000002" } })
+                    {
+                        // A TextBoxCustomizado's own Text is its inner box's.
+                        if (Campo(tela, campo[0]) is TextBoxCustomizado)
+                            ((TextBoxCustomizado)Campo(tela, campo[0])).Text = campo[1];
+                        Digitar(tela, campo[0], campo[1]);
+                    }
+                    TextBoxCustomizado pais = (TextBoxCustomizado)Campo(tela, "txtPais");
+                    typeof(TextBoxCustomizado).GetMethod("DispararSelecaoGrid", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(pais, new object[] { ((List<Pais>)pais.DataSourceAutoComplete).First(p => p.NomePais == "Estados Unidos") });
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                ClicarLinha(grade, 0);
+                foreach (string identificador in new[] { "US0000000009", "US0000000003" })
+                {
+                    ((TextBoxCustomizado)Campo(tela, "txtIdentificacaovalorMobiliario")).Text = identificador;
+                    Digitar(tela, "txtIdentificacaovalorMobiliario", identificador);
+                    Clicar((Control)Campo(grade, "btnSalvar"));
+                }
+                Clicar((Control)Campo(tela, "btnSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", new NegociacaoMercadosEstrangeirosGerenciador(mdi.DocumentoSelecionado)
+                    .Listar(quadro.NumeroSequencialDocumento).Select(n => n.descValorMobiliario + " " + n.IdentificacaoValorMobiliario).OrderBy(n => n, StringComparer.Ordinal))
+                    + "|" + string.Join(" / ", vigia.Dialogos.Where(EhErro)));
+            });
+        }
     }
 }

@@ -308,9 +308,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 _gerenciador.IncluirItem();
                 IncluirItemGrid();
 
-                // After saving, the last row is selected. When _linhaSelecionada was -1, that is
-                // the row just added.
-                if (_espelhoList.Count > 0)
+                // A new item (_linhaSelecionada -1) was appended, so the last row, the one just
+                // added, is selected. An edited row stays selected.
+                if (_linhaSelecionada == -1)
                 {
                     _linhaSelecionada = _espelhoList.Count - 1;
                 }
