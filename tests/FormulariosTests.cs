@@ -836,5 +836,37 @@ namespace Torvazo.Formularios.Testes
                     + "|" + string.Join(" ", contas));
             });
         }
+
+        [Fact]
+        public void RevisaoEspecial_EscolhaDoArquivoCancelada_NaoDizQueAnexouEFicaAberta()
+        {
+            Assert.Equal("0|True", ExecutarNoDominio(RevisaoEspecialSemArquivo));
+        }
+
+        /// <summary>
+        /// In the program's domain: an ITR chosen in the tree and its special review report's screen of options shown as the
+        /// main window shows it (this database's ITR lists no attachment quadro), a report type chosen, OK, and the file
+        /// dialog closed without a file: the success notices met, and whether the screen of options was still open after OK.
+        /// </summary>
+        private static void RevisaoEspecialSemArquivo()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Escolher(mdi, menu, quadros.First(q => q.CodigoTipoDocumento == 3));
+                bool aberta = false;
+                vigia.TelaPreenchida = typeof(FormularioOpcoesArquivoRevisaoEspecial);
+                vigia.Preencher = delegate (Form opcoes)
+                {
+                    ((ComboBox)Campo(opcoes, "cmbTipoRelatorio")).SelectedIndex = 1;
+                    Clicar((Control)Campo(opcoes, "btnOk"));
+                    aberta = opcoes.Visible;
+                };
+                vigia.Dialogos.Clear();
+                new FormularioOpcoesArquivoRevisaoEspecial(mdi.DocumentoSelecionado, "Relatório da Revisão Especial", Path.GetTempPath(), "RevisaoEspecial",
+                    "0", "0", "0", "0", "0", mdi).ShowDialog();
+                vigia.TelaPreenchida = null;
+                AppDomain.CurrentDomain.SetData("resultado", vigia.Dialogos.Count(d => d.Contains("Arquivo anexado sucesso")) + "|" + aberta);
+            });
+        }
     }
 }

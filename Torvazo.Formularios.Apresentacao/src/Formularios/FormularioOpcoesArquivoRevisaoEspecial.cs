@@ -85,7 +85,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             CarregarTipoRelatorio();
         }
 
-        private void CreateOpenFileDialog()
+        private bool CreateOpenFileDialog()
         {
             var ofDialog = new OpenFileDialog();
             ofDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
@@ -95,7 +95,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             ofDialog.CheckPathExists = true;
             ofDialog.Multiselect = false;
             ofDialog.FileOk += OfDialog_FileOk;
-            ofDialog.ShowDialog(this);
+            return ofDialog.ShowDialog(this) == DialogResult.OK;
         }
 
         private void OfDialog_FileOk(object sender, CancelEventArgs e)
@@ -110,11 +110,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 anexoDocumentoGerenciador = new AnexoDocumentoGerenciador();
                 var arquivo = new FileInfo(ofDialog.FileName);
                 var nomeArquivoPdf = _path + _nomeArquivo + arquivo.Extension;
-                // Any language setting other than "PT-BR" is stored as EN_US.
-                InsereAnexoDocumento(_documentoSelecionado.NumeroSequencialDocumento, _numeroGrupoRelacionado, _numeroQuadroRelacionado, _numeroCampoRelacionado, _numeroSubCampo, _numeroItemTextoLivre, ofDialog.FileName, nomeArquivoPdf, (int)(Idioma.IdiomaConfigurado == "PT-BR" ? IdLingua.Portugues : IdLingua.Ingles));
+                // Any language setting other than "PT-BR" is stored as EN_US. A file that was not
+                // attached (its conversion failed) is refused, so the dialog stays open and the
+                // report type is not saved.
+                e.Cancel = !InsereAnexoDocumento(_documentoSelecionado.NumeroSequencialDocumento, _numeroGrupoRelacionado, _numeroQuadroRelacionado, _numeroCampoRelacionado, _numeroSubCampo, _numeroItemTextoLivre, ofDialog.FileName, nomeArquivoPdf, (int)(Idioma.IdiomaConfigurado == "PT-BR" ? IdLingua.Portugues : IdLingua.Ingles));
+                if (e.Cancel)
+                    return;
                 formularioDemonstracaoFinanceira = formularioDemonstracaoFinanceiraGerenciador.RetornarEntidadePreenchida();
-                // InsereAnexoDocumento returns without throwing when conversion fails, so this
-                // line still runs in that case.
                 formularioDemonstracaoFinanceiraGerenciador.AtribuirCodigoTipoRelatorioRevisaoEspecial(Convert.ToInt32(((DetalheDominio)cmbTipoRelatorio.SelectedValue).Dominio.CodigoOpcao));
                 formularioDemonstracaoFinanceiraGerenciador.Salvar();
             }
@@ -125,10 +127,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         }
 
         /// <summary>
-        /// Stores the file as PDF bytes plus a zip of the original. If conversion fails it shows a
-        /// message and returns without saving.
+        /// Stores the file as PDF bytes plus a zip of the original and returns true. If conversion
+        /// fails it shows a message and returns false without saving.
         /// </summary>
-        public void InsereAnexoDocumento(long numeroSequencialDocumento, string numeroGrupoRelacionado, string numeroQuadroRelacionado, string numeroCampoRelacionado, string numeroSubCampo, string numeroItemTextoLivre, string nomeArquivoOriginal, string nomeArquivoAnexoDocumento, int idioma)
+        public bool InsereAnexoDocumento(long numeroSequencialDocumento, string numeroGrupoRelacionado, string numeroQuadroRelacionado, string numeroCampoRelacionado, string numeroSubCampo, string numeroItemTextoLivre, string nomeArquivoOriginal, string nomeArquivoAnexoDocumento, int idioma)
         {
             try
             {
@@ -158,7 +160,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     catch
                     {
                         ExibirMensagens.Exclamacao(MdiParent, "Problema na conversão de arquivos", "O computador não possui os requisitos para a realização da conversão de arquivo para o formato PDF.\nGere o arquivo no padrão PDF antes de importar.");
-                        return;
+                        return false;
                     }
                 }
                 else
@@ -196,6 +198,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 anexoDocumentoGerenciador.AtribuirNomeArquivoPdf(nomeArquivoAnexoDocumento + ".pdf");
                 anexoDocumentoGerenciador.AtribuirImagemObjetoArquivoPdf(arquivoPdf);
                 anexoDocumentoGerenciador.Salvar();
+                return true;
             }
             catch (Exception)
             {
@@ -235,12 +238,15 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 #region Selecionando arquivo
 
                 // ShowDialog is modal, so any save done in OfDialog_FileOk has finished before the
-                // next line runs.
-                CreateOpenFileDialog();
+                // next line runs. A cancelled dialog attached nothing, and this screen stays open.
+                bool anexado = CreateOpenFileDialog();
 
                 #endregion
-                ExibirMensagens.Informacao(this.MdiParent, "Enet", LiteralTraduzida("ARQUIVO_ANEXADO_SUCESSO").DescricaoLiteral);
-                Close();
+                if (anexado)
+                {
+                    ExibirMensagens.Informacao(this.MdiParent, "Enet", LiteralTraduzida("ARQUIVO_ANEXADO_SUCESSO").DescricaoLiteral);
+                    Close();
+                }
             }
             // This runs on both branches, after the warning as well as after Close.
             _formularioMdi.LoadTreeView();
