@@ -929,9 +929,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             _OutrosValoresMobiliariosEmitidos2016Gerenciador.ExcluirItem();
             _linhaSelecionada = gdvOutrosValoresMobiliariosEmitidos.LinhaSelecionada;
-            CarregarCampos();
             _houveAlteracao = _OutrosValoresMobiliariosEmitidos2016Gerenciador.HouveAlteracao;
             _OutrosValoresMobiliariosEmitidos2016Gerenciador.AtribuirLinhaSelecionada(_linhaSelecionada);
+            CarregarCampos();
         }
 
         /// <summary>
