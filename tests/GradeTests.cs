@@ -110,22 +110,7 @@ namespace Torvazo.Formularios.Testes
         private static void MercadosEstrangeirosExcluidaEEditada()
         {
             PrimeiraExcluidaEOutraEditada(q => q.FormularioAbrir == "FormularioNegociacaoMercadosEstrangeiros" && q.CodigoTipoDocumento == 8 && q.NumeroVersaoGrupoQuadroCampo == 3,
-                "gridNegociacao", "btnSalvar", delegate (Form tela, int linha)
-                {
-                    foreach (string[] campo in new[] { new[] { "txtValorMobiliario", linha == 0 ? "Ações ordinárias" : "Debêntures" },
-                        new[] { "txtMercadoVlrMobiliario", "Bolsa" }, new[] { "txtEntidadeAdministrativa", linha == 0 ? "Bolsa de Nova York" : "Nasdaq" },
-                        new[] { "mtxtDataEmissao", "01/01/2020" }, new[] { "mtxtDataListagem", "02/01/2020" },
-                        new[] { "txtIdentificacaovalorMobiliario", linha == 0 ? "US0000000001" : "US0000000002" } })
-                    {
-                        // A TextBoxCustomizado's own Text is its inner box's.
-                        if (Campo(tela, campo[0]) is TextBoxCustomizado)
-                            ((TextBoxCustomizado)Campo(tela, campo[0])).Text = campo[1];
-                        Digitar(tela, campo[0], campo[1]);
-                    }
-                    TextBoxCustomizado pais = (TextBoxCustomizado)Campo(tela, "txtPais");
-                    typeof(TextBoxCustomizado).GetMethod("DispararSelecaoGrid", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(pais, new object[] { ((List<Pais>)pais.DataSourceAutoComplete).First(p => p.NomePais == "Estados Unidos") });
-                }, delegate (Form tela)
+                "gridNegociacao", "btnSalvar", PreencherMercadoEstrangeiro, delegate (Form tela)
                 {
                     // The managing entity shown completed, as the user edits what the line shows.
                     TextBoxCustomizado entidade = (TextBoxCustomizado)Campo(tela, "txtEntidadeAdministrativa");
@@ -135,6 +120,24 @@ namespace Torvazo.Formularios.Testes
                 },
                 documento => new NegociacaoMercadosEstrangeirosGerenciador(new Documento { NumeroSequencialDocumento = documento }).Listar(documento)
                     .Select(n => n.descValorMobiliario + " " + n.descEntidadeAdministrativa + " " + n.IdentificacaoValorMobiliario));
+        }
+
+        /// <summary>The line's fields of "Negociação em Mercados Estrangeiros" filled in: line 0 ordinary shares, line 1 debentures.</summary>
+        private static void PreencherMercadoEstrangeiro(Form tela, int linha)
+        {
+            foreach (string[] campo in new[] { new[] { "txtValorMobiliario", linha == 0 ? "Ações ordinárias" : "Debêntures" },
+                new[] { "txtMercadoVlrMobiliario", "Bolsa" }, new[] { "txtEntidadeAdministrativa", linha == 0 ? "Bolsa de Nova York" : "Nasdaq" },
+                new[] { "mtxtDataEmissao", "01/01/2020" }, new[] { "mtxtDataListagem", "02/01/2020" },
+                new[] { "txtIdentificacaovalorMobiliario", linha == 0 ? "US0000000001" : "US0000000002" } })
+            {
+                // A TextBoxCustomizado's own Text is its inner box's.
+                if (Campo(tela, campo[0]) is TextBoxCustomizado)
+                    ((TextBoxCustomizado)Campo(tela, campo[0])).Text = campo[1];
+                Digitar(tela, campo[0], campo[1]);
+            }
+            TextBoxCustomizado pais = (TextBoxCustomizado)Campo(tela, "txtPais");
+            typeof(TextBoxCustomizado).GetMethod("DispararSelecaoGrid", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(pais, new object[] { ((List<Pais>)pais.DataSourceAutoComplete).First(p => p.NomePais == "Estados Unidos") });
         }
 
         [Fact]
@@ -1046,19 +1049,7 @@ namespace Torvazo.Formularios.Testes
                 for (int linha = 0; linha < 2; linha++)
                 {
                     Clicar((Control)Campo(grade, "btnIncluir"));
-                    foreach (string[] campo in new[] { new[] { "txtValorMobiliario", linha == 0 ? "Ações ordinárias" : "Debêntures" },
-                        new[] { "txtMercadoVlrMobiliario", "Bolsa" }, new[] { "txtEntidadeAdministrativa", linha == 0 ? "Bolsa de Nova York" : "Nasdaq" },
-                        new[] { "mtxtDataEmissao", "01/01/2020" }, new[] { "mtxtDataListagem", "02/01/2020" },
-                        new[] { "txtIdentificacaovalorMobiliario", linha == 0 ? "US0000000001" : "US0000000002" } })
-                    {
-                        // A TextBoxCustomizado's own Text is its inner box's.
-                        if (Campo(tela, campo[0]) is TextBoxCustomizado)
-                            ((TextBoxCustomizado)Campo(tela, campo[0])).Text = campo[1];
-                        Digitar(tela, campo[0], campo[1]);
-                    }
-                    TextBoxCustomizado pais = (TextBoxCustomizado)Campo(tela, "txtPais");
-                    typeof(TextBoxCustomizado).GetMethod("DispararSelecaoGrid", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(pais, new object[] { ((List<Pais>)pais.DataSourceAutoComplete).First(p => p.NomePais == "Estados Unidos") });
+                    PreencherMercadoEstrangeiro(tela, linha);
                     Clicar((Control)Campo(grade, "btnSalvar"));
                 }
                 ClicarLinha(grade, 0);
