@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Threading;
 using Torvazo.Formularios.Dados;
 using Torvazo.Formularios.Entidades;
 using Torvazo.Formularios.FerramentasSQL;
+using Torvazo.Formularios.Utilidades;
 using Xunit;
 
 namespace Torvazo.Formularios.Testes
@@ -13,6 +15,9 @@ namespace Torvazo.Formularios.Testes
     {
         private const string AssinaturaDocumento = "349A1B37-E5F2-407a-B2ED-883E1BE10504";
         private const string AssinaturaRegistroNorrovio = "BAF4D287-3702-4fcf-BA97-E738C499FA51";
+        private const string AssinaturaCotacao = "F9CB7C2A-4BC8-4aa5-BE90-7C51F2E219F0";
+        private const string AssinaturaEnderecoResponsavel = "440C40C4-2B31-4842-B27B-E00FE434EB6B";
+        private const string AssinaturaEnderecoResponsavelPreenchimento = "9131AB4A-F4DA-4297-9340-A9A7143542E1";
 
         private readonly string _pasta = Path.Combine(Path.GetTempPath(), "DadosTests_" + Guid.NewGuid().ToString("N"));
         private readonly CultureInfo _culturaAnterior = Thread.CurrentThread.CurrentCulture;
@@ -80,6 +85,87 @@ namespace Torvazo.Formularios.Testes
             Assert.True(dados.RetornarCampo((object)true, false));
             Assert.Null(dados.RetornarCampo(DBNull.Value, (bool?)null));
             Assert.Equal(new DateTime(2021, 3, 4), dados.RetornarCampo((object)new DateTime(2021, 3, 4), DateTime.MinValue));
+        }
+
+        [Fact]
+        public void CotacaoValoresMobiliarios_ListarPorExercicio_JuntaAsCotacoesDeCadaAno()
+        {
+            // Year 1 has quotes of two securities (Ações and Debêntures), year 2 of the first one.
+            CotacaoValoresMobiliariosDados dados = new CotacaoValoresMobiliariosDados(_database, AssinaturaCotacao);
+            foreach (int[] exercicioValor in new[] { new[] { 1, 1 }, new[] { 1, 2 }, new[] { 2, 1 } })
+            {
+                CotacaoValoresMobiliarios cotacao = new CotacaoValoresMobiliarios();
+                cotacao.Exercicio.NumeroSequencialExercicioSocial = exercicioValor[0];
+                cotacao.Exercicio.FormularioReferencia.Documento.NumeroSequencialDocumento = 1;
+                cotacao.ValorMobiliario = exercicioValor[1];
+                cotacao.MercadoValorMobiliario = 1;
+                cotacao.DataFimTrimestre = new DateTime(2020, 3, 31);
+                dados.Salvar(cotacao);
+            }
+
+            Dictionary<ExercicioSocial, MultipleSortableBindingListView<CotacaoValoresMobiliarios>> porExercicio = dados.Listar();
+
+            Assert.Equal(2, porExercicio.Count);
+            foreach (KeyValuePair<ExercicioSocial, MultipleSortableBindingListView<CotacaoValoresMobiliarios>> ano in porExercicio)
+            {
+                Assert.Equal(ano.Key.NumeroSequencialExercicioSocial == 1 ? 2 : 1, ano.Value.Count);
+            }
+        }
+
+        [Fact]
+        public void EnderecoResponsavel_AtualizarUmEndereco_MantemOsOutrosEnderecosDoResponsavel()
+        {
+            // One responsible person with two addresses, each linked with its own type and subtype.
+            EnderecoResponsavelConteudoFormularioDados dados = new EnderecoResponsavelConteudoFormularioDados(_database, AssinaturaEnderecoResponsavel, 1);
+            dados.Salvar(5, 10, 1, 1);
+            dados.Salvar(5, 20, 2, 3);
+
+            // The save of the responsible's addresses updates the link of an address already stored.
+            ResponsavelConteudoFormulario responsavel = new ResponsavelConteudoFormulario();
+            responsavel.CodResponsavel = 5;
+            Endereco endereco = new Endereco();
+            endereco.NumeroSequencialEndereco = 10;
+            dados.Atualizar(new EnderecoResponsavelConteudoFormulario(responsavel, endereco, 1, 2));
+
+            Assert.NotNull(dados.Selecionar(5, 10, 1, 2));
+            Assert.NotNull(dados.Selecionar(5, 20, 2, 3));
+        }
+
+        [Fact]
+        public void EnderecoResponsavelPreenchimento_Salvar_GravaOEndereco()
+        {
+            EnderecoResponsavelPreenchimento endereco = new EnderecoResponsavelPreenchimento();
+            endereco.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+            endereco.NomeContatoSede = "Maria Souza";
+            endereco.TipoEndereco.Dominio.CodigoOpcao = 1;
+            endereco.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+
+            EnderecoResponsavelPreenchimentoDados dados = new EnderecoResponsavelPreenchimentoDados(_database, AssinaturaEnderecoResponsavelPreenchimento);
+            dados.Salvar(endereco);
+
+            Assert.Equal(1, dados.Listar().Count);
+        }
+
+        [Fact]
+        public void EnderecoResponsavelPreenchimento_Atualizar_GravaONovoTipo()
+        {
+            EnderecoResponsavelPreenchimento anterior = new EnderecoResponsavelPreenchimento();
+            anterior.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+            anterior.NomeContatoSede = "Maria Souza";
+            anterior.TipoEndereco.Dominio.CodigoOpcao = 1;
+            anterior.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+            EnderecoResponsavelPreenchimentoDados dados = new EnderecoResponsavelPreenchimentoDados(_database, AssinaturaEnderecoResponsavelPreenchimento);
+            dados.Salvar(anterior);
+
+            EnderecoResponsavelPreenchimento novo = new EnderecoResponsavelPreenchimento();
+            novo.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+            novo.NomeContatoSede = "Maria Souza";
+            novo.TipoEndereco.Dominio.CodigoOpcao = 3;
+            novo.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+            dados.Atualizar(novo, anterior);
+
+            _database.CreateSqlStringCommand("SELECT COD_TIPO_END FROM TFREEND_DIRE_RELC_INVS");
+            Assert.Equal(3, Convert.ToInt32(_database.ExecuteScalar()));
         }
     }
 }

@@ -294,7 +294,7 @@ namespace Torvazo.Formularios.Testes
         /// Expands every node as the user does (loading the documents' quadros) and gathers the quadros; the ITR's and DFP's
         /// DMPL (named 0|1|0|0 or 0|2|0|0) opens no screen itself, its periods do.
         /// </summary>
-        private static void Expandir(TreeNodeCollection nos, List<TreeNodeGrupoQuadroCampoSubCampo> quadros)
+        internal static void Expandir(TreeNodeCollection nos, List<TreeNodeGrupoQuadroCampoSubCampo> quadros)
         {
             foreach (TreeNode no in nos.Cast<TreeNode>().ToList())
             {
@@ -809,6 +809,64 @@ namespace Torvazo.Formularios.Testes
             Application.DoEvents();
             typeof(FormularioMdi).GetMethod("mnuManutencao_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, new object[] { null, EventArgs.Empty });
             Application.DoEvents();
+        }
+
+        [Fact]
+        public void InformacoesFinanceirasFRE_GradeListaTodasAsContas()
+        {
+            Assert.Equal("a b c d e f g h i|a b c d e f g h i", ExecutarNoDominio(ListarContasInformacaoFinanceiraFRE));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Informações Financeiras" opened from the tree; the accounts its grid lists, and
+        /// those of the rows the manager reads.
+        /// </summary>
+        private static void ListarContasInformacaoFinanceiraFRE()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioInformacaoFinanceira" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                DataGridView dados = (DataGridView)Campo((Control)Campo(tela, "dgvInformacoesFinanceiras"), "dgvCustomizado");
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                IEnumerable<string> contas = new InformacoesFinanceirasGerenciador(quadro.NumeroSequencialDocumento).Listar()
+                    .Select(i => i.DetalhePlanoConta.PlanoConta.NumeroConta).Distinct();
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" ", dados.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["CodigoConta"].Value))
+                    + "|" + string.Join(" ", contas));
+            });
+        }
+
+        [Fact]
+        public void RevisaoEspecial_EscolhaDoArquivoCancelada_NaoDizQueAnexouEFicaAberta()
+        {
+            Assert.Equal("0|True", ExecutarNoDominio(RevisaoEspecialSemArquivo));
+        }
+
+        /// <summary>
+        /// In the program's domain: an ITR chosen in the tree and its special review report's screen of options shown as the
+        /// main window shows it (this database's ITR lists no attachment quadro), a report type chosen, OK, and the file
+        /// dialog closed without a file: the success notices met, and whether the screen of options was still open after OK.
+        /// </summary>
+        private static void RevisaoEspecialSemArquivo()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Escolher(mdi, menu, quadros.First(q => q.CodigoTipoDocumento == 3));
+                bool aberta = false;
+                vigia.TelaPreenchida = typeof(FormularioOpcoesArquivoRevisaoEspecial);
+                vigia.Preencher = delegate (Form opcoes)
+                {
+                    ((ComboBox)Campo(opcoes, "cmbTipoRelatorio")).SelectedIndex = 1;
+                    Clicar((Control)Campo(opcoes, "btnOk"));
+                    aberta = opcoes.Visible;
+                };
+                vigia.Dialogos.Clear();
+                new FormularioOpcoesArquivoRevisaoEspecial(mdi.DocumentoSelecionado, "Relatório da Revisão Especial", Path.GetTempPath(), "RevisaoEspecial",
+                    "0", "0", "0", "0", "0", mdi).ShowDialog();
+                vigia.TelaPreenchida = null;
+                AppDomain.CurrentDomain.SetData("resultado", vigia.Dialogos.Count(d => d.Contains("Arquivo anexado sucesso")) + "|" + aberta);
+            });
         }
     }
 }
