@@ -167,5 +167,26 @@ namespace Torvazo.Formularios.Testes
             _database.CreateSqlStringCommand("SELECT COD_TIPO_END FROM TFREEND_DIRE_RELC_INVS");
             Assert.Equal(3, Convert.ToInt32(_database.ExecuteScalar()));
         }
+
+        [Fact]
+        public void InfoFinaDfinSecAuxiliar_ZerarValoresTipoDemonstracaoFinanceira_ZeraSoALinhaDaDemonstracao()
+        {
+            // Security 7 has a line of statement 2 (line 1) and one of statement 3 (line 2), free accounts with values.
+            foreach (int tipoDemonstracao in new[] { 2, 3 })
+            {
+                _database.CreateSqlStringCommand("INSERT INTO TFREDFIN_EMIS_VLMO_AUX (NUM_IDT_VLMO, COD_TIPO_DFIN, IND_CON_FIX, VAL_CON1, DESC_CON1) VALUES (7, @Tipo, 0, 100, 'Conta livre')");
+                _database.AddInParameter("@Tipo", tipoDemonstracao);
+                _database.ExecuteNonQuery();
+            }
+
+            new InfoFinaDfinSecAuxiliarDados(_database, "CD50FAAB-246B-47ee-A192-83AE3209C9A8").ZerarValoresTipoDemonstracaoFinanceira(7, "2", 0);
+
+            _database.CreateSqlStringCommand("SELECT VAL_CON1 FROM TFREDFIN_EMIS_VLMO_AUX WHERE COD_TIPO_DFIN = 2");
+            Assert.Equal(0m, Convert.ToDecimal(_database.ExecuteScalar()));
+            _database.CreateSqlStringCommand("SELECT VAL_CON1 FROM TFREDFIN_EMIS_VLMO_AUX WHERE COD_TIPO_DFIN = 3");
+            Assert.Equal(100m, Convert.ToDecimal(_database.ExecuteScalar()));
+            _database.CreateSqlStringCommand("SELECT DESC_CON1 FROM TFREDFIN_EMIS_VLMO_AUX WHERE COD_TIPO_DFIN = 3");
+            Assert.Equal("Conta livre", _database.ExecuteScalar());
+        }
     }
 }

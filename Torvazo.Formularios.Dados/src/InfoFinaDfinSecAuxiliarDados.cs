@@ -1494,7 +1494,7 @@ namespace Torvazo.Formularios.Dados
         /// <summary>
         /// Zeroes all twelve values of the lines of a security. It then blanks the three
         /// descriptions, but only on lines that are not fixed accounts (IND_CON_FIX = 0). The
-        /// string parameter is compared with NUM_IDT_INFO_FINA_DFIN, the line identifier, and
+        /// string parameter is compared with COD_TIPO_DFIN, the statement type, and
         /// NumeroIdentificacaoPeriodo is not used.
         /// </summary>
         public void ZerarValoresTipoDemonstracaoFinanceira(int NumeroIdentificacaoValorMobiliario,
@@ -1520,7 +1520,7 @@ namespace Torvazo.Formularios.Dados
                 commandText.Append("VAL_CON12 = 0 ");
                 
                 commandText.Append(" WHERE NUM_IDT_VLMO = @NumeroIdentificacaoValorMobiliario ");
-                commandText.Append(" AND NUM_IDT_INFO_FINA_DFIN  =  @CodigoTipoDemonstracaoFinanceira ");
+                commandText.Append(" AND COD_TIPO_DFIN  =  @CodigoTipoDemonstracaoFinanceira ");
 
                 Database.CreateSqlStringCommand(commandText.ToString());
                 Database.AddInParameter("@NumeroIdentificacaoValorMobiliario", NumeroIdentificacaoValorMobiliario);
@@ -1538,7 +1538,7 @@ namespace Torvazo.Formularios.Dados
                 commandText.Append("DESC_CON3  = '' ");
 
                 commandText.Append(" WHERE NUM_IDT_VLMO = @NumeroIdentificacaoValorMobiliario ");
-                commandText.Append(" AND NUM_IDT_INFO_FINA_DFIN  =  @CodigoTipoDemonstracaoFinanceira ");
+                commandText.Append(" AND COD_TIPO_DFIN  =  @CodigoTipoDemonstracaoFinanceira ");
                 commandText.Append(" AND IND_CON_FIX  =  0 ");
 
                 Database.CreateSqlStringCommand(commandText.ToString());

@@ -2741,7 +2741,7 @@ namespace Torvazo.Formularios.Negocios
 
         /// <summary>
         /// Zeroes stored values once per distinct pair of security and demonstration type in the
-        /// list. The zeroing call itself receives the security, the information type and 0.
+        /// list. The zeroing call itself receives the security, the demonstration type and 0.
         /// </summary>
         private void ZerarValoresDemonstracoesFinanceiras(List<InfoFinaDfinSecAuxiliar> lista)
         {
@@ -2760,7 +2760,7 @@ namespace Torvazo.Formularios.Negocios
             {
                 foreach (InfoFinaDfinSecAuxiliar p in verificadas)
                 {
-                    dados.ZerarValoresTipoDemonstracaoFinanceira(p.NumeroIdentificacaoValorMobiliario, p.PlanoConta.VersaoPlanoConta.CodigoTipoInformacaoFinanceira, 0);
+                    dados.ZerarValoresTipoDemonstracaoFinanceira(p.NumeroIdentificacaoValorMobiliario, p.PlanoConta.VersaoPlanoConta.CodigoTipoDemonstracaoFinanceira, 0);
                 }
             }
         }
