@@ -188,5 +188,41 @@ namespace Torvazo.Formularios.Testes
             _database.CreateSqlStringCommand("SELECT DESC_CON1 FROM TFREDFIN_EMIS_VLMO_AUX WHERE COD_TIPO_DFIN = 3");
             Assert.Equal("Conta livre", _database.ExecuteScalar());
         }
+
+        [Fact]
+        public void ProcessoJudicial_Listar_DevolveCasoComChancePerdaDeOutroDominio()
+        {
+            // A file's import checks only that the loss chance is not 0; code 4 is no loss chance
+            // but is an option of other domain tables.
+            ProcessoJudicialDados dados = new ProcessoJudicialDados(_database, "58FF0736-475F-4fed-B841-B06DD1C0A224");
+            foreach (long chancePerda in new long[] { 1, 4 })
+            {
+                ProcessoJudicial processo = new ProcessoJudicial();
+                processo.Documento.NumeroSequencialDocumento = 1;
+                processo.CodigoChancePerda = chancePerda;
+                processo.DataInstauracaoProcesso = new DateTime(2020, 1, (int)chancePerda);
+                dados.Salvar(processo);
+            }
+
+            IList<ProcessoJudicial> processos = dados.Listar(1, 1);
+
+            Assert.Equal(2, processos.Count);
+            Assert.Equal(4, processos[0].CodigoChancePerda);
+            Assert.Null(processos[0].DescricaoChancePerda);
+            Assert.Equal("Provável", processos[1].DescricaoChancePerda);
+            Assert.NotNull(dados.Selecionar(1, processos[0].NumeroIdentificacaoProcedimentoJudicial, 1));
+
+            // The cases against administrators read their loss chance the same way.
+            ProcessoJudicialParteContrariaAdministradorDados dadosParteContraria = new ProcessoJudicialParteContrariaAdministradorDados(_database, "A92C87FA-E831-40b6-9064-1CD1F4B13CA4");
+            ProcessoJudicialParteContrariaAdministrador processoParteContraria = new ProcessoJudicialParteContrariaAdministrador();
+            processoParteContraria.Documento.NumeroSequencialDocumento = 1;
+            processoParteContraria.CodigoChancePerda = 4;
+            dadosParteContraria.Salvar(processoParteContraria);
+
+            IList<ProcessoJudicialParteContrariaAdministrador> processosParteContraria = dadosParteContraria.Listar(1, 1);
+
+            Assert.Equal(1, processosParteContraria.Count);
+            Assert.NotNull(dadosParteContraria.Selecionar(1, processosParteContraria[0].NumeroIdentificacaoProcessoParteContraria, 1));
+        }
     }
 }

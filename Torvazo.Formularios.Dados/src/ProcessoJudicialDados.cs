@@ -268,13 +268,13 @@ namespace Torvazo.Formularios.Dados
                 sbComando.Append(" FROM TFREPROS_JUDI Processo ");
                 sbComando.Append(" LEFT JOIN TFREDET_DOMI DetalheDominio ON ");
                 sbComando.Append(" Processo.COD_CHAN_PERD = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
+                // The domain filters sit in the join. A case whose loss-chance code has no row in
+                // this domain table and version still comes back, with DescricaoChancePerda left
+                // null.
+                sbComando.Append(" AND DetalheDominio.COD_TAB_DOMI = @CodigoTabelaDominio ");
+                sbComando.Append(" AND DetalheDominio.NUM_VERS_DOMI = @NumeroVersaoDominio ");
                 sbComando.Append(" WHERE Processo.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
-                sbComando.Append(" Processo.NUM_IDT_PRCN_JUDI = @NumeroIdentificacaoProcedimentoJudicial AND ");
-                // The domain filters sit in the WHERE clause with IS NULL alternatives. A case
-                // whose loss-chance code has no domain row still comes back, with
-                // DescricaoChancePerda left null.
-                sbComando.Append(" (DetalheDominio.COD_TAB_DOMI = @CodigoTabelaDominio OR DetalheDominio.COD_TAB_DOMI IS NULL) AND ");
-                sbComando.Append(" (DetalheDominio.NUM_VERS_DOMI = @NumeroVersaoDominio OR DetalheDominio.NUM_VERS_DOMI IS NULL) ");
+                sbComando.Append(" Processo.NUM_IDT_PRCN_JUDI = @NumeroIdentificacaoProcedimentoJudicial ");
                 // Only the first row is read below. When more than one row passes the filters, the
                 // one with the latest filing date is used.
                 sbComando.Append(" ORDER BY Processo.DATA_INTA_PROS_JUDI DESC ");
@@ -463,9 +463,9 @@ namespace Torvazo.Formularios.Dados
                 sbComando.Append(" FROM TFREPROS_JUDI Processo ");
                 sbComando.Append(" LEFT JOIN TFREDET_DOMI DetalheDominio ON ");
                 sbComando.Append(" Processo.COD_CHAN_PERD = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
-                sbComando.Append(" WHERE Processo.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
-                sbComando.Append(" (DetalheDominio.COD_TAB_DOMI = @CodigoTabelaDominio OR DetalheDominio.COD_TAB_DOMI IS NULL) AND ");
-                sbComando.Append(" (DetalheDominio.NUM_VERS_DOMI = @NumeroVersaoDominio OR DetalheDominio.NUM_VERS_DOMI IS NULL) ");
+                sbComando.Append(" AND DetalheDominio.COD_TAB_DOMI = @CodigoTabelaDominio ");
+                sbComando.Append(" AND DetalheDominio.NUM_VERS_DOMI = @NumeroVersaoDominio ");
+                sbComando.Append(" WHERE Processo.NUM_SEQ_DOCM = @NumeroSequencialDocumento ");
                 sbComando.Append(" ORDER BY Processo.DATA_INTA_PROS_JUDI DESC ");
 
                 Database.CreateSqlStringCommand(sbComando.ToString());

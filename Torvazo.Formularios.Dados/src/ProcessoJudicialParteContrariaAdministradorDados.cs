@@ -287,17 +287,15 @@ namespace Torvazo.Formularios.Dados
                 texto.Append(" Processo.DESC_ANLT_IPAC_PERD DescricaoAnaliseImpactoPerda, ");
                 texto.Append(" Processo.VAL_PRVS ValorProvisionado ");
                 texto.Append(" FROM TFREPROS_JUDI_PATE_CNTR_ADM Processo ");
-                // The join matches on the option code only. Domain table and version are filtered
-                // in WHERE, with IS NULL branches, so a case row with no matching domain row is
-                // still returned. Its DescricaoChancePerda then comes back as DBNull.
+                // The join matches on the option code, domain table and version, so a case row
+                // with no matching domain row is still returned. Its DescricaoChancePerda then
+                // comes back as DBNull.
                 texto.Append(" LEFT JOIN TFREDET_DOMI DetalheDominio ON ");
                 texto.Append(" Processo.COD_CHAN_PERD = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
+                texto.Append(" AND DetalheDominio.COD_TAB_DOMI = @CodigoTabelaDominio ");
+                texto.Append(" AND DetalheDominio.NUM_VERS_DOMI = @NumeroVersaoDominio ");
                 texto.Append(" WHERE Processo.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
-                texto.Append(" Processo.NUM_IDT_PROS_PATE_CNTR = @NumeroIdentificacaoProcessoParteContraria AND ");
-                // This condition and the next one refer to the joined domain row. When no domain
-                // row joined, both columns are NULL and the case row passes.
-                texto.Append(" (DetalheDominio.COD_TAB_DOMI = @CodigoTabelaDominio OR DetalheDominio.COD_TAB_DOMI IS NULL) AND ");
-                texto.Append(" (DetalheDominio.NUM_VERS_DOMI = @NumeroVersaoDominio OR DetalheDominio.NUM_VERS_DOMI IS NULL) ");
+                texto.Append(" Processo.NUM_IDT_PROS_PATE_CNTR = @NumeroIdentificacaoProcessoParteContraria ");
                 // Only the first row is read below. When more than one row passes the filters, the
                 // most recent DATA_INTA_PROS_PATE_CNTR wins.
                 texto.Append(" ORDER BY Processo.DATA_INTA_PROS_PATE_CNTR DESC ");
@@ -517,16 +515,14 @@ namespace Torvazo.Formularios.Dados
                 texto.Append(" Processo.DESC_ANLT_IPAC_PERD DescricaoAnaliseImpactoPerda, ");
                 texto.Append(" Processo.VAL_PRVS ValorProvisionado ");
                 texto.Append(" FROM TFREPROS_JUDI_PATE_CNTR_ADM Processo ");
-                // The join matches on the option code only. Table and version are restricted in
-                // the WHERE clause, where the IS NULL branches keep case rows that joined no
-                // domain row at all. Those rows come back with DescricaoChancePerda as DBNull.
+                // The join matches on the option code, table and version, so case rows that
+                // joined no domain row at all are kept. Those rows come back with
+                // DescricaoChancePerda as DBNull.
                 texto.Append(" LEFT JOIN TFREDET_DOMI DetalheDominio ON ");
                 texto.Append(" Processo.COD_CHAN_PERD = DetalheDominio.COD_OPC_DOMI AND DetalheDominio.COD_IDIO = (SELECT COD_IDIO FROM TFREIDIO WHERE COD_IDIO_SO = @CodigoIdioma) ");
-                texto.Append(" WHERE Processo.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
-                // This condition and the next one refer to the joined domain row. When no domain
-                // row joined, both columns are NULL and the case row passes.
-                texto.Append(" (DetalheDominio.COD_TAB_DOMI = @CodigoTabelaDominio OR DetalheDominio.COD_TAB_DOMI IS NULL) AND ");
-                texto.Append(" (DetalheDominio.NUM_VERS_DOMI = @NumeroVersaoDominio OR DetalheDominio.NUM_VERS_DOMI IS NULL) ");
+                texto.Append(" AND DetalheDominio.COD_TAB_DOMI = @CodigoTabelaDominio ");
+                texto.Append(" AND DetalheDominio.NUM_VERS_DOMI = @NumeroVersaoDominio ");
+                texto.Append(" WHERE Processo.NUM_SEQ_DOCM = @NumeroSequencialDocumento ");
                 texto.Append(" ORDER BY Processo.DATA_INTA_PROS_PATE_CNTR DESC ");
 
                 Database.CreateSqlStringCommand(texto.ToString());
