@@ -224,5 +224,20 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal(1, processosParteContraria.Count);
             Assert.NotNull(dadosParteContraria.Selecionar(1, processosParteContraria[0].NumeroIdentificacaoProcessoParteContraria, 1));
         }
+
+        [Fact]
+        public void EnderecoSociedadeParticipacao_Salvar_GravaNumeroTipoESubtipoDoEndereco()
+        {
+            EnderecoSociedadeParticipacao endereco = new EnderecoSociedadeParticipacao();
+            endereco.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+            endereco.Endereco.NumeroSequencialEndereco = 9;
+            endereco.Endereco.TipoEndereco.Dominio.CodigoOpcao = 1;
+            endereco.Endereco.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+
+            new EnderecoSociedadeParticipacaoDados(_database, "F3174F0F-CF77-4df8-AD69-D029B42D0F2C").Salvar(endereco);
+
+            _database.CreateSqlStringCommand("SELECT NUM_SEQ_END || '/' || COD_TIPO_END || '/' || COD_STIP_END FROM Endereco_Sociedades_Emissor_Participa WHERE NUM_SEQ_DOCM = 1");
+            Assert.Equal("9/1/2", _database.ExecuteScalar());
+        }
     }
 }

@@ -83,6 +83,9 @@ namespace Torvazo.Formularios.Dados
                 Database.CreateSqlStringCommand(sb.ToString());
                 Database.AddInParameter("@NumeroSequencialDocumento", enderecoSociedadeParticipacao.FormularioCadastral.Documento.NumeroSequencialDocumento);
                 Database.AddInParameter("@ItemSociedadeEmissorParticipa", enderecoSociedadeParticipacao.FormularioCadastral.Documento.NumeroSequencialDocumento);
+                Database.AddInParameter("@NumeroSequencialEndereco", enderecoSociedadeParticipacao.Endereco.NumeroSequencialEndereco);
+                Database.AddInParameter("@CodigoTipoEnderco", enderecoSociedadeParticipacao.Endereco.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEnderco", enderecoSociedadeParticipacao.Endereco.SubTipoEndereco.Dominio.CodigoOpcao);
                 Database.ExecuteNonQuery();
             }
             catch (Exception)
