@@ -120,6 +120,27 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal(new[] { "13.1.1.0", "13.1.0.0", "13.0.1.1" }, Dados().SelecionarTodos(novoBanco).Select(v => v.ReleaseVersao));
         }
 
+        [Fact]
+        public void ArquivoDeParametros_AplicaAVersaoQueEleLista()
+        {
+            // The release list in the file given as the updater's argument; the site lists none.
+            string pacote = Path.Combine(_pasta, "Pacote");
+            Directory.CreateDirectory(pacote);
+            File.WriteAllText(Path.Combine(pacote, "LeiaMe.txt"), "versão 13.1");
+            Compactador.Compactar(Path.Combine(_servidor, "frmDownloadRelease.aspx"), pacote, true);
+            File.WriteAllText(Path.Combine(_servidor, "frmValidarRelease.aspx"), string.Empty);
+            string parametros = Path.Combine(_pasta, "Parametros.xml");
+            File.WriteAllText(parametros,
+                "<Atualizador><Sistema><Release><Num>13.1.0.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
+                "<OM>N</OM><Nota>Correções</Nota><Tp>V</Tp></Release></Sistema></Atualizador>");
+
+            string mensagens = Atualizar(parametros);
+
+            Assert.Contains("1 atualizações disponíveis", mensagens);
+            Assert.Equal("versão 13.1", File.ReadAllText(Path.Combine(_programa, "LeiaMe.txt")));
+            Assert.Equal("13.1.0.0", Dados().Selecionar().ReleaseVersao);
+        }
+
         /// <summary>A setting of the program's EmpresasNet.exe.config in its folder.</summary>
         private string Configuracao(string chave)
         {
@@ -134,9 +155,10 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>
-        /// Runs the updater's work in its own AppDomain and returns the messages it showed, one a line.
+        /// Runs the updater's work in its own AppDomain, with the program's argument (the parameter file, none by default), and
+        /// returns the messages it showed, one a line.
         /// </summary>
-        private string Atualizar()
+        private string Atualizar(string parametros = "")
         {
             AppDomainSetup setup = new AppDomainSetup
             {
@@ -147,6 +169,7 @@ namespace Torvazo.Formularios.Testes
             try
             {
                 dominio.SetData("pastaPrograma", _programa);
+                dominio.SetData("parametros", parametros);
                 dominio.DoCallBack(RodarAtualizador);
                 return (string)dominio.GetData("mensagens");
             }
@@ -157,14 +180,14 @@ namespace Torvazo.Formularios.Testes
         }
 
         /// <summary>
-        /// In the updater's domain: the program's folder and the (empty) argument stand where Program.Main keeps them, and the question
+        /// In the updater's domain: the program's folder and the argument stand where Program.Main keeps them, and the question
         /// "Deseja instalar as atualizações ?" is answered Yes.
         /// </summary>
         private static void RodarAtualizador()
         {
             Type program = typeof(AtualizadorWorker).Assembly.GetType("Torvazo.Formularios.Atualizador.Program");
             program.GetField("pathBase", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, AppDomain.CurrentDomain.GetData("pastaPrograma"));
-            program.GetField("paramXML", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
+            program.GetField("paramXML", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, AppDomain.CurrentDomain.GetData("parametros"));
             Timer resposta = new Timer { Interval = 200 };
             resposta.Tick += (o, e) =>
             {

@@ -117,107 +117,107 @@ namespace Torvazo.Formularios.Atualizador
                         CredentialCache.DefaultNetworkCredentials;
 
                     objXml = XMLOnline.CarregarXML(strURL, 2, delay, timeout);
+                }
 
-                    // A null document skips parsing and falls through to return false.
-                    if (objXml != null)
+                // A null document skips parsing and falls through to return false.
+                if (objXml != null)
+                {
+                    // Only the path Atualizador, then Sistema, then Release is read. Names are
+                    // compared exactly and case-sensitively, and other nodes are ignored.
+                    foreach (XmlNode nodeDoc in objXml.ChildNodes)
                     {
-                        // Only the path Atualizador, then Sistema, then Release is read. Names are
-                        // compared exactly and case-sensitively, and other nodes are ignored.
-                        foreach (XmlNode nodeDoc in objXml.ChildNodes)
+                        if (nodeDoc.Name == "Atualizador")
                         {
-                            if (nodeDoc.Name == "Atualizador")
+                            foreach (XmlNode nodeAyto in nodeDoc.ChildNodes)
                             {
-                                foreach (XmlNode nodeAyto in nodeDoc.ChildNodes)
+                                if (nodeAyto.Name == "Sistema")
                                 {
-                                    if (nodeAyto.Name == "Sistema")
+                                    foreach (XmlNode nodeSis in nodeAyto.ChildNodes)
                                     {
-                                        foreach (XmlNode nodeSis in nodeAyto.ChildNodes)
+                                        if (nodeSis.Name == "Release")
                                         {
-                                            if (nodeSis.Name == "Release")
+                                            VersaoExecutavelSistema versaoSistema = new VersaoExecutavelSistema();
+                                            string[] versao = null;
+                                            foreach (XmlNode node in nodeSis.ChildNodes)
                                             {
-                                                VersaoExecutavelSistema versaoSistema = new VersaoExecutavelSistema();
-                                                string[] versao = null;
-                                                foreach (XmlNode node in nodeSis.ChildNodes)
+                                                if (node.Name == "Num")
                                                 {
-                                                    if (node.Name == "Num")
-                                                    {
-                                                        // Num must have at least four dot-separated parts.
-                                                        // With fewer, the indexing throws and the method
-                                                        // returns false.
-                                                        versao = node.InnerText.Split('.');
-                                                        versaoSistema.NumeroVersaoExecutavelSistema = versao[0];
-                                                        versaoSistema.NumeroVersaoFixSistema = versao[1];
-                                                        versaoSistema.NumeroVersaoBancoDadosSistema = versao[2];
-                                                        versaoSistema.NumeroVersaoScriptSistema = versao[3];
-                                                    }
-
-                                                    // Dates are parsed with the culture named by the
-                                                    // Idioma setting, so the service's date format has
-                                                    // to match that culture.
-                                                    if (node.Name == "DtIni")
-                                                        versaoSistema.DataInicioValidadeVersao = Convert.ToDateTime(node.InnerText, new CultureInfo(strIdioma));
-
-                                                    // A DtFim containing 9999 is mapped to
-                                                    // DateTime.MaxValue instead of being parsed.
-                                                    if (node.Name == "DtFim")
-                                                        if (node.InnerText.Contains("9999"))
-                                                            versaoSistema.DataFimValidadeVersao = DateTime.MaxValue;
-                                                        else
-                                                            versaoSistema.DataFimValidadeVersao = Convert.ToDateTime(node.InnerText, new CultureInfo(strIdioma));
-
-                                                    // Char.Parse accepts exactly one character, so an
-                                                    // empty value or surrounding spaces throw and end
-                                                    // the whole parse.
-                                                    if (node.Name == "OM")
-                                                        versaoSistema.IndicadorAtualizacaoObrigatoria =
-                                                            Char.Parse(node.InnerText);
-
-                                                    if (node.Name == "Nota")
-                                                    {
-                                                        versaoSistema.NotaUsuario = node.InnerText;
-                                                    }
-                                                 
-                                                    if (node.Name == "Tp")
-                                                        versaoSistema.CodigoTipoAtualizacao = node.InnerText;
+                                                    // Num must have at least four dot-separated parts.
+                                                    // With fewer, the indexing throws and the method
+                                                    // returns false.
+                                                    versao = node.InnerText.Split('.');
+                                                    versaoSistema.NumeroVersaoExecutavelSistema = versao[0];
+                                                    versaoSistema.NumeroVersaoFixSistema = versao[1];
+                                                    versaoSistema.NumeroVersaoBancoDadosSistema = versao[2];
+                                                    versaoSistema.NumeroVersaoScriptSistema = versao[3];
                                                 }
 
-                                                // Days keeps only whole days. With a day-first
-                                                // culture, 01/03/2024 to 31/03/2024 gives 30. An end
-                                                // date mapped to MaxValue gives a span of thousands
-                                                // of years, which still fits in an int.
-                                                TimeSpan qtdeDias = versaoSistema.DataFimValidadeVersao -
-                                                                    versaoSistema.DataInicioValidadeVersao;
-                                                versaoSistema.QuantidadeDiasValidadeVersao = qtdeDias.Days;
+                                                // Dates are parsed with the culture named by the
+                                                // Idioma setting, so the service's date format has
+                                                // to match that culture.
+                                                if (node.Name == "DtIni")
+                                                    versaoSistema.DataInicioValidadeVersao = Convert.ToDateTime(node.InnerText, new CultureInfo(strIdioma));
 
-                                                // The link is built from the numbers the service
-                                                // sent for this release, not from the installed
-                                                // version. A Release without Num leaves those parts
-                                                // of the link empty.
-                                                string dir =
-                                                    string.Concat(ConfigurationManager.AppSettings["UrlDownload"].ToString(),
-                                                                  "frmDownloadRelease.aspx?numeroVersaoExecutavel=",
-                                                                  versaoSistema.NumeroVersaoExecutavelSistema,
-                                                                  "&NumeroVersaoFix=",
-                                                                  versaoSistema.NumeroVersaoFixSistema,
-                                                                  "&NumeroVersaoBD=",
-                                                                  versaoSistema.NumeroVersaoBancoDadosSistema,
-                                                                  "&NumeroVersaoScript=",
-                                                                  versaoSistema.NumeroVersaoScriptSistema);
+                                                // A DtFim containing 9999 is mapped to
+                                                // DateTime.MaxValue instead of being parsed.
+                                                if (node.Name == "DtFim")
+                                                    if (node.InnerText.Contains("9999"))
+                                                        versaoSistema.DataFimValidadeVersao = DateTime.MaxValue;
+                                                    else
+                                                        versaoSistema.DataFimValidadeVersao = Convert.ToDateTime(node.InnerText, new CultureInfo(strIdioma));
 
-                                                versaoSistema.Link = dir;
-                                                // Releases added before a later one throws stay in
-                                                // the list even though the method returns false. The
-                                                // list is created only in the constructor, so each
-                                                // call appends to the entries already there.
-                                                _versaoExecutavelXML.Add(versaoSistema);
+                                                // Char.Parse accepts exactly one character, so an
+                                                // empty value or surrounding spaces throw and end
+                                                // the whole parse.
+                                                if (node.Name == "OM")
+                                                    versaoSistema.IndicadorAtualizacaoObrigatoria =
+                                                        Char.Parse(node.InnerText);
+
+                                                if (node.Name == "Nota")
+                                                {
+                                                    versaoSistema.NotaUsuario = node.InnerText;
+                                                }
+                                             
+                                                if (node.Name == "Tp")
+                                                    versaoSistema.CodigoTipoAtualizacao = node.InnerText;
                                             }
+
+                                            // Days keeps only whole days. With a day-first
+                                            // culture, 01/03/2024 to 31/03/2024 gives 30. An end
+                                            // date mapped to MaxValue gives a span of thousands
+                                            // of years, which still fits in an int.
+                                            TimeSpan qtdeDias = versaoSistema.DataFimValidadeVersao -
+                                                                versaoSistema.DataInicioValidadeVersao;
+                                            versaoSistema.QuantidadeDiasValidadeVersao = qtdeDias.Days;
+
+                                            // The link is built from the numbers the service
+                                            // sent for this release, not from the installed
+                                            // version. A Release without Num leaves those parts
+                                            // of the link empty.
+                                            string dir =
+                                                string.Concat(ConfigurationManager.AppSettings["UrlDownload"].ToString(),
+                                                              "frmDownloadRelease.aspx?numeroVersaoExecutavel=",
+                                                              versaoSistema.NumeroVersaoExecutavelSistema,
+                                                              "&NumeroVersaoFix=",
+                                                              versaoSistema.NumeroVersaoFixSistema,
+                                                              "&NumeroVersaoBD=",
+                                                              versaoSistema.NumeroVersaoBancoDadosSistema,
+                                                              "&NumeroVersaoScript=",
+                                                              versaoSistema.NumeroVersaoScriptSistema);
+
+                                            versaoSistema.Link = dir;
+                                            // Releases added before a later one throws stay in
+                                            // the list even though the method returns false. The
+                                            // list is created only in the constructor, so each
+                                            // call appends to the entries already there.
+                                            _versaoExecutavelXML.Add(versaoSistema);
                                         }
                                     }
                                 }
                             }
                         }
-                        return true;
                     }
+                    return true;
                 }
             }
             catch
@@ -259,94 +259,94 @@ namespace Torvazo.Formularios.Atualizador
                         CredentialCache.DefaultNetworkCredentials;
 
                     objXml = XMLOnline.CarregarXML(strURL, 2, delay, timeout);
+                }
 
-                    if (objXml != null)
+                if (objXml != null)
+                {
+                    foreach (XmlNode nodeDoc in objXml.ChildNodes)
                     {
-                        foreach (XmlNode nodeDoc in objXml.ChildNodes)
+                        if (nodeDoc.Name == "Atualizador")
                         {
-                            if (nodeDoc.Name == "Atualizador")
+                            foreach (XmlNode nodeAyto in nodeDoc.ChildNodes)
                             {
-                                foreach (XmlNode nodeAyto in nodeDoc.ChildNodes)
+                                if (nodeAyto.Name == "Sistema")
                                 {
-                                    if (nodeAyto.Name == "Sistema")
+                                    foreach (XmlNode nodeSis in nodeAyto.ChildNodes)
                                     {
-                                        foreach (XmlNode nodeSis in nodeAyto.ChildNodes)
+                                        if (nodeSis.Name == "Release")
                                         {
-                                            if (nodeSis.Name == "Release")
+                                            VersaoExecutavelSistema versaoSistema = new VersaoExecutavelSistema();
+                                            string[] versao = null;
+                                            foreach (XmlNode node in nodeSis.ChildNodes)
                                             {
-                                                VersaoExecutavelSistema versaoSistema = new VersaoExecutavelSistema();
-                                                string[] versao = null;
-                                                foreach (XmlNode node in nodeSis.ChildNodes)
+                                                if (node.Name == "Num")
                                                 {
-                                                    if (node.Name == "Num")
-                                                    {
-                                                        versao = node.InnerText.Split('.');
-                                                        versaoSistema.NumeroVersaoExecutavelSistema = versao[0];
-                                                        versaoSistema.NumeroVersaoFixSistema = versao[1];
-                                                        versaoSistema.NumeroVersaoBancoDadosSistema = versao[2];
-                                                        versaoSistema.NumeroVersaoScriptSistema = versao[3];
-                                                    }
-
-                                                    // Here, unlike in VerificarVersaoRelease, DtIni also
-                                                    // takes the 9999 and 000 markers, and both dates can
-                                                    // map to DateTime.MinValue.
-                                                    if (node.Name == "DtIni")
-                                                        if (node.InnerText.Contains("9999"))
-                                                            versaoSistema.DataInicioValidadeVersao = DateTime.MaxValue;
-                                                        else if (node.InnerText.Contains("000"))
-                                                            versaoSistema.DataInicioValidadeVersao = DateTime.MinValue;
-                                                        else
-                                                            versaoSistema.DataInicioValidadeVersao = Convert.ToDateTime(node.InnerText, new CultureInfo(strIdioma));
-
-                                                    if (node.Name == "DtFim")
-                                                        if (node.InnerText.Contains("9999"))
-                                                            versaoSistema.DataFimValidadeVersao = DateTime.MaxValue;
-                                                        else if (node.InnerText.Contains("000"))
-                                                            versaoSistema.DataFimValidadeVersao = DateTime.MinValue;
-                                                        else
-                                                            versaoSistema.DataFimValidadeVersao = Convert.ToDateTime(node.InnerText, new CultureInfo(strIdioma));
-
-                                                    if (node.Name == "OM")
-                                                        versaoSistema.IndicadorAtualizacaoObrigatoria =
-                                                            Char.Parse(node.InnerText);
-
-                                                    if (node.Name == "Nota")
-                                                    {
-                                                        versaoSistema.NotaUsuario = node.InnerText;
-                                                    }
-                                                
-                                                    if (node.Name == "Tp")
-                                                        versaoSistema.CodigoTipoAtualizacao = node.InnerText;
+                                                    versao = node.InnerText.Split('.');
+                                                    versaoSistema.NumeroVersaoExecutavelSistema = versao[0];
+                                                    versaoSistema.NumeroVersaoFixSistema = versao[1];
+                                                    versaoSistema.NumeroVersaoBancoDadosSistema = versao[2];
+                                                    versaoSistema.NumeroVersaoScriptSistema = versao[3];
                                                 }
 
-                                                TimeSpan qtdeDias = versaoSistema.DataFimValidadeVersao -
-                                                                    versaoSistema.DataInicioValidadeVersao;
-                                                versaoSistema.QuantidadeDiasValidadeVersao = qtdeDias.Days;
+                                                // Here, unlike in VerificarVersaoRelease, DtIni also
+                                                // takes the 9999 and 000 markers, and both dates can
+                                                // map to DateTime.MinValue.
+                                                if (node.Name == "DtIni")
+                                                    if (node.InnerText.Contains("9999"))
+                                                        versaoSistema.DataInicioValidadeVersao = DateTime.MaxValue;
+                                                    else if (node.InnerText.Contains("000"))
+                                                        versaoSistema.DataInicioValidadeVersao = DateTime.MinValue;
+                                                    else
+                                                        versaoSistema.DataInicioValidadeVersao = Convert.ToDateTime(node.InnerText, new CultureInfo(strIdioma));
 
-                                                string dir = string.Concat(ConfigurationManager.AppSettings["UrlDownload"].ToString(),
-                                                                           "frmDownloadRelease.aspx?numeroVersaoExecutavel=",
-                                                                           versaoSistema.NumeroVersaoExecutavelSistema,
-                                                                           "&NumeroVersaoFix=",
-                                                                           versaoSistema.NumeroVersaoFixSistema,
-                                                                           "&NumeroVersaoBD=",
-                                                                           versaoSistema.NumeroVersaoBancoDadosSistema,
-                                                                           "&NumeroVersaoScript=",
-                                                                           versaoSistema.NumeroVersaoScriptSistema);
-                            
-                                                versaoSistema.Link = dir;
-                                                // This list is separate from _versaoExecutavelXML,
-                                                // so release and local checks never mix their
-                                                // results.
-                                                _versaoExecutavelXMLLocal.Add(versaoSistema);
+                                                if (node.Name == "DtFim")
+                                                    if (node.InnerText.Contains("9999"))
+                                                        versaoSistema.DataFimValidadeVersao = DateTime.MaxValue;
+                                                    else if (node.InnerText.Contains("000"))
+                                                        versaoSistema.DataFimValidadeVersao = DateTime.MinValue;
+                                                    else
+                                                        versaoSistema.DataFimValidadeVersao = Convert.ToDateTime(node.InnerText, new CultureInfo(strIdioma));
+
+                                                if (node.Name == "OM")
+                                                    versaoSistema.IndicadorAtualizacaoObrigatoria =
+                                                        Char.Parse(node.InnerText);
+
+                                                if (node.Name == "Nota")
+                                                {
+                                                    versaoSistema.NotaUsuario = node.InnerText;
+                                                }
                                             
+                                                if (node.Name == "Tp")
+                                                    versaoSistema.CodigoTipoAtualizacao = node.InnerText;
                                             }
+
+                                            TimeSpan qtdeDias = versaoSistema.DataFimValidadeVersao -
+                                                                versaoSistema.DataInicioValidadeVersao;
+                                            versaoSistema.QuantidadeDiasValidadeVersao = qtdeDias.Days;
+
+                                            string dir = string.Concat(ConfigurationManager.AppSettings["UrlDownload"].ToString(),
+                                                                       "frmDownloadRelease.aspx?numeroVersaoExecutavel=",
+                                                                       versaoSistema.NumeroVersaoExecutavelSistema,
+                                                                       "&NumeroVersaoFix=",
+                                                                       versaoSistema.NumeroVersaoFixSistema,
+                                                                       "&NumeroVersaoBD=",
+                                                                       versaoSistema.NumeroVersaoBancoDadosSistema,
+                                                                       "&NumeroVersaoScript=",
+                                                                       versaoSistema.NumeroVersaoScriptSistema);
+                        
+                                            versaoSistema.Link = dir;
+                                            // This list is separate from _versaoExecutavelXML,
+                                            // so release and local checks never mix their
+                                            // results.
+                                            _versaoExecutavelXMLLocal.Add(versaoSistema);
+                                        
                                         }
                                     }
                                 }
                             }
                         }
-                        return true;
                     }
+                    return true;
                 }
             }
             catch
