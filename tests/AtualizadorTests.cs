@@ -141,6 +141,24 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal("13.1.0.0", Dados().Selecionar().ReleaseVersao);
         }
 
+        [Fact]
+        public void VersaoDeBancoSemArquivo_MantemOProgramaNoBancoAtual()
+        {
+            // The package of a database release holds no database file.
+            string pacote = Path.Combine(_pasta, "Pacote");
+            Directory.CreateDirectory(pacote);
+            Compactador.Compactar(Path.Combine(_servidor, "frmDownloadRelease.aspx"), pacote, true);
+            File.WriteAllText(Path.Combine(_servidor, "frmValidarRelease.aspx"),
+                "<Atualizador><Sistema><Release><Num>13.1.1.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
+                "<OM>N</OM><Nota>Correções</Nota><Tp>B</Tp></Release></Sistema></Atualizador>");
+
+            string mensagens = Atualizar();
+
+            Assert.Contains("Problemas na atualização, contate o suporte", mensagens);
+            Assert.Equal(_conexao, Configuracao("SqlCeConnectionString"));
+            Assert.Equal("13.0.1.1", Dados().Selecionar().ReleaseVersao);
+        }
+
         /// <summary>A setting of the program's EmpresasNet.exe.config in its folder.</summary>
         private string Configuracao(string chave)
         {

@@ -641,6 +641,9 @@ namespace Torvazo.Formularios.Atualizador
 				Trata.Trata(ex);
 			}
 
+			if (!bancoAtualizado)
+				return false;
+
 			XmlDocument config = new XmlDocument();
 			try
 			{
