@@ -241,6 +241,64 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void DesdobramentosGrupamentosEBonificacoes_ColunaDeQuantidadeTemOSeuTitulo()
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(PrepararDesdobramentos);
+                Assert.Equal("Quantidade ações preferenciais | Quantidade ações", dominio.GetData("resultado"));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        /// <summary>
+        /// In the program's domain: a company and its FRE saved through the business layer, and the report of its quadro
+        /// "Desdobramentos, Grupamentos e Bonificações" prepared as printing it prepares it (not shown: PdfPig, which shows it,
+        /// crashes Mono in a second domain of the process). The captions of the preferred shares and of the class's share
+        /// quantity that it hands the report viewer come back.
+        /// </summary>
+        private static void PrepararDesdobramentos()
+        {
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            try
+            {
+                CompanhiaAberta companhia = new CompanhiaAberta();
+                companhia.CodigoNorrovio = "01234";
+                companhia.NomeRazaoSocialCompanhiaAberta = "COMPANHIA EXEMPLO S.A.";
+                companhia.NumeroCnpjCompanhiaAberta = "11222333000181";
+                companhia.CodigoTipoParticipante = 1;
+                companhia.CodigoCategoriaEmissor = 1;
+                CompanhiaAbertaGerenciador companhiaGerenciador = new CompanhiaAbertaGerenciador();
+                companhiaGerenciador.AtribuirEntidadeCompanhiaAberta(companhia);
+                long documento = FormulariosTests.SalvarDocumento(companhiaGerenciador.Salvar(), TipoDocumento.FormularioReferencia, "31/12/2015", 0);
+
+                BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
+                using (FormularioRelatorio_ relatorio = new FormularioRelatorio_(documento))
+                {
+                    typeof(FormularioRelatorio_).GetMethod("PrepararRelatorio", privado, null,
+                        new[] { typeof(TreeNodeRelatorio), typeof(RelatorioFormularioReferencia.CapitalSocial.Partes.DesdobramentoGrupamentoEBonificacao) }, null)
+                        .Invoke(relatorio, new object[] { new TreeNodeRelatorio(), new RelatorioFormularioReferencia.CapitalSocial.Partes.DesdobramentoGrupamentoEBonificacao() });
+                    object visor = typeof(FormularioRelatorio_).GetField("reportViewer1", privado).GetValue(relatorio);
+                    object localReport = visor.GetType().GetProperty("LocalReport").GetValue(visor, null);
+                    object fonte = ((System.Collections.IEnumerable)localReport.GetType().GetProperty("DataSources").GetValue(localReport, null)).Cast<object>()
+                        .Single(f => (string)f.GetType().GetProperty("Name").GetValue(f, null) == "literais");
+                    object literais = ((System.Collections.IEnumerable)fonte.GetType().GetProperty("Value").GetValue(fonte, null)).Cast<object>().Single();
+                    AppDomain.CurrentDomain.SetData("resultado", literais.GetType().GetProperty("QuantidadeAcoesPreferenciais").GetValue(literais, null) + " | "
+                        + literais.GetType().GetProperty("QuantidadeAcoes").GetValue(literais, null));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultura;
+            }
+        }
+
         private static System.Collections.Generic.IEnumerable<TreeNode> Nos(TreeNodeCollection nos)
         {
             foreach (TreeNode no in nos)

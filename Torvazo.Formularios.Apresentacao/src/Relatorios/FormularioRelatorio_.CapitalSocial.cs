@@ -380,7 +380,7 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios
             objeto_Literais.QuantidadeDeAcoesAntesDaAprovacao = LiteralTraduzida("D02G21Q06C03S00").DescricaoLiteral;
             objeto_Literais.QuantidadeDeAcoesDepoisDaAprovacao = LiteralTraduzida("D02G21Q06C04S00").DescricaoLiteral;
             objeto_Literais.ClasseAcao = LiteralTraduzida("D02G21Q06C09S00").DescricaoLiteral;
-            objeto_Literais.QuantidadeAcoes = LiteralTraduzida("D02G21Q06C06S00").DescricaoLiteral;
+            objeto_Literais.QuantidadeAcoes = LiteralTraduzida("QUANTIDADE_ACOES").DescricaoLiteral;
 
             literais_.Add(objeto_Literais);
 
