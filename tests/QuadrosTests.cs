@@ -578,5 +578,46 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", string.Join(",", linhas.Select(l => l.Cells["DataFim"].Value)) + string.Join(" / ", vigia.Dialogos));
             });
         }
+
+        [Fact]
+        public void ProventosEmDinheiro_ValorNegativoRecusadoNaoESalvo()
+        {
+            Assert.Equal("1|0,5|", ExecutarNoDominio(SalvarProventoComValorNegativo));
+        }
+
+        /// <summary>
+        /// In the program's domain: the ITR's "Proventos em Dinheiro" opened from the tree, a payment included in its grid with
+        /// 0,5 per share and saved in the grid; then a negative value pasted into the value box and left (the box refuses it
+        /// and empties itself), the line saved in the grid and the screen saved: the lines read back through the manager, their
+        /// value per share and the text the box shows.
+        /// </summary>
+        private static void SalvarProventoComValorNegativo()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir.EndsWith("FormularioDadosProventoDinheiroITR") && q.CodigoTipoDocumento == 3);
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)FormulariosTests.Campo(tela, "gdvProvento");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                foreach (string combo in new[] { "cmbEvento", "cmbProvento", "cmbEspecieAcao" })
+                {
+                    ComboBox opcoes = (ComboBox)FormulariosTests.Campo(tela, combo);
+                    opcoes.SelectedIndex = opcoes.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.Dominio.CodigoOpcao == (combo == "cmbEvento" ? 4 : 1));
+                }
+                FormulariosTests.Digitar(tela, "mtxtDataAprovacao", "30/04/2023");
+                FormulariosTests.Digitar(tela, "mtxtInicioPagamento", "15/05/2023");
+                FormulariosTests.Digitar(tela, "txtValorProventoAcao", "0,50000");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+
+                FormulariosTests.Digitar(tela, "txtValorProventoAcao", "-2,00000");
+                string caixa = ((Control)FormulariosTests.Campo(tela, "txtValorProventoAcao")).Text;
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "btnSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+
+                List<PagamentoProventoDinheiroDemonstracaoFinanceira> gravados = new PagamentoProventoDinheiroDemonstracaoFinanceiraGerenciador(quadro.NumeroSequencialDocumento).Listar();
+                AppDomain.CurrentDomain.SetData("resultado", gravados.Count + "|" + string.Join(",", gravados.Select(g => g.ValorProventoPorAcao.ToString("0.##", Idioma.Cultura))) + "|" + caixa);
+            });
+        }
     }
 }

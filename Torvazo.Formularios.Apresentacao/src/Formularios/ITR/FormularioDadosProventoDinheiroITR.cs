@@ -856,11 +856,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios.ITR
                     // field is read as zero.
                     txtCasasDecimais.Text = "0";
                 }
-                // The parse uses the current culture. The manager receives the value before the
-                // control's own validation runs, so it already holds the value if Validar then
-                // throws.
-                _pagamentoProventoDinheiroDemonstracaoFinanceiraGerenciador.AtribuirValorProventoPorAcao(Convert.ToDecimal(txtCasasDecimais.Text));
+                // The parse uses the current culture. The value is checked before it reaches the
+                // manager, so a value the control rejects is never assigned.
                 txtCasasDecimais.Validar(true);
+                _pagamentoProventoDinheiroDemonstracaoFinanceiraGerenciador.AtribuirValorProventoPorAcao(Convert.ToDecimal(txtCasasDecimais.Text));
                 HouveAlteracao = true;
             }
             catch (ValorInvalidoExcecao ex)
