@@ -443,10 +443,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             if (administrador != null)
             {
                 // -1 in _linhaSelecionada marks a new entry, which is appended and becomes the
-                // selected row. Example: with 3 stored rows, the new one gets index 3.
+                // selected row. Example: with 3 stored rows, the new one gets index 3. The list is
+                // no longer empty, so Salvar commits the editor again.
                 if (this.IsNewItem())
                 {
                     this._lstAdministrador.Add(administrador);
+                    this._isListFoiLimpa = false;
 
                     this._linhaSelecionada = this._lstAdministrador.Count - 1;
                 }
