@@ -855,50 +855,57 @@ namespace Torvazo.Formularios.Testes
         [Fact]
         public void ComposicaoDaAdministracao_LinhaIncluidaEEditadaDepoisDeExcluirTodas_GuardaAEdicao()
         {
-            Assert.Equal("1|João Souza Advogado", ExecutarNoDominio(IncluirAdministradorDepoisDeExcluirTodos));
+            Assert.Equal("FormularioCargoFuncao: 1|João Souza Advogado\nFormularioCargoFuncaoNovo: 1|João Souza Advogado\nFormularioCargoFuncaoNovo2018: 1|João Souza Advogado\n",
+                ExecutarNoDominio(IncluirAdministradorDepoisDeExcluirTodos));
         }
 
         /// <summary>
-        /// In the program's domain: the FRE's "Composição da Administração" opened from the tree, a member included and the
-        /// screen saved; that line deleted, another member included with the grid's Salvar, its profession then changed and
-        /// the screen saved: the members read back through the manager (name and profession).
+        /// In the program's domain: each of the FRE's three "Composição da Administração" screens opened from the tree, a
+        /// member included and the screen saved; that line deleted, another member included with the grid's Salvar, its
+        /// profession then changed and the screen saved: the members read back through the manager (name and profession).
         /// </summary>
         private static void IncluirAdministradorDepoisDeExcluirTodos()
         {
             Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
             {
-                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioCargoFuncao");
-                Form tela = Abrir(mdi, menu, quadro, vigia);
-                GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gvAdministrador");
-                foreach (string[] membro in new[] { new[] { "Maria Silva", "52998224725" }, new[] { "João Souza", "11144477735" } })
+                string resultado = "";
+                foreach (string formulario in new[] { "FormularioCargoFuncao", "FormularioCargoFuncaoNovo", "FormularioCargoFuncaoNovo2018" })
                 {
-                    if (grade.DataGridView.Rows.Count > 0)
-                        GradeTests.Excluir(grade, 0, vigia);
-                    Clicar((Control)Campo(grade, "btnIncluir"));
-                    Control nome = (Control)Campo(tela, "txtNomeAuditor");
-                    ((Control)Campo(nome, "txtCustomizado")).Text = membro[0];
-                    typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(nome, new object[] { EventArgs.Empty });
-                    Digitar(tela, "mtxtCpf", membro[1]);
-                    Digitar(tela, "mtxtIdadeMembro", "45");
-                    Digitar(tela, "txtProfissaoMembro", "Contador");
-                    EscolherItem(tela, "cmbOrgaoAdministrativo", 3);
-                    EscolherItem(tela, "cmbCargoEletivo", 39);
-                    Digitar(tela, "txtCargoFuncao", "Secretário");
-                    Digitar(tela, "mtxtDataEleicao", "30/04/2014");
-                    Digitar(tela, "mtxtDataPosse", "02/05/2014");
-                    Digitar(tela, "txtPrazoMandato", "1 ano");
-                    EscolherItem(tela, "cmbEleitoPelo", 2);
-                    Clicar((Control)Campo(grade, "btnSalvar"));
-                    if (membro[0] == "Maria Silva")
-                        Clicar((Control)Campo(tela, "bttSalvar"));
-                }
-                Digitar(tela, "txtProfissaoMembro", "Advogado");
-                Clicar((Control)Campo(tela, "bttSalvar"));
-                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                    TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == formulario);
+                    Form tela = Abrir(mdi, menu, quadro, vigia);
+                    GridViewCustomizado grade = (GridViewCustomizado)Campo(tela, "gvAdministrador");
+                    foreach (string[] membro in new[] { new[] { "Maria Silva", "52998224725" }, new[] { "João Souza", "11144477735" } })
+                    {
+                        if (grade.DataGridView.Rows.Count > 0)
+                            GradeTests.Excluir(grade, 0, vigia);
+                        Clicar((Control)Campo(grade, "btnIncluir"));
+                        Control nome = (Control)Campo(tela, "txtNomeAuditor");
+                        ((Control)Campo(nome, "txtCustomizado")).Text = membro[0];
+                        typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(nome, new object[] { EventArgs.Empty });
+                        EscolherItem(tela, "cmbOrgaoAdministrativo", 3);
+                        EscolherItem(tela, "cmbCargoEletivo", 39);
+                        EscolherItem(tela, "cmbEleitoPelo", 2);
+                        foreach (string[] campo in new[] { new[] { "mtxtCpf", membro[1] }, new[] { "mtxtIdadeMembro", "45" }, new[] { "mtxtDataNascimento", "01/01/1970" },
+                            new[] { "txtProfissaoMembro", "Contador" }, new[] { "txtCargoFuncao", "Secretário" }, new[] { "mtxtDataEleicao", "30/04/2014" },
+                            new[] { "mtxtDataPosse", "02/05/2014" }, new[] { "txtPrazoMandato", "1 ano" }, new[] { "mtxtNumeroMandato", "1" }, new[] { "mtxtPercParticipacaoReuniao", "100" } })
+                            if (tela.GetType().GetField(campo[0], System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) != null)
+                                Digitar(tela, campo[0], campo[1]);
+                        Clicar((Control)Campo(grade, "btnSalvar"));
+                        if (membro[0] == "Maria Silva")
+                            Clicar((Control)Campo(tela, "bttSalvar"));
+                    }
+                    Digitar(tela, "txtProfissaoMembro", "Advogado");
+                    Clicar((Control)Campo(tela, "bttSalvar"));
+                    Assert.Empty(vigia.Dialogos.Where(EhErro));
+                    tela.Close();
+                    Application.DoEvents();
 
-                IList<AdministradorMembroConselhoFiscal> lidos = new AdministradorMembroConselhoFiscalGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento })
-                    .Listar(quadro.NumeroSequencialDocumento);
-                AppDomain.CurrentDomain.SetData("resultado", lidos.Count + "|" + string.Join(" / ", lidos.Select(a => a.PessoaMembro.NomePessoa + " " + a.DescricaoProfissao)));
+                    IEnumerable<AdministradorMembroConselhoFiscal> lidos = formulario == "FormularioCargoFuncao"
+                        ? new AdministradorMembroConselhoFiscalGerenciador().Listar(quadro.NumeroSequencialDocumento)
+                        : new AdministradorMembroConselhoFiscalNovoGerenciador(new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento }).Listar(quadro.NumeroSequencialDocumento);
+                    resultado += formulario + ": " + lidos.Count() + "|" + string.Join(" / ", lidos.Select(a => a.PessoaMembro.NomePessoa + " " + a.DescricaoProfissao)) + "\n";
+                }
+                AppDomain.CurrentDomain.SetData("resultado", resultado);
             });
         }
     }

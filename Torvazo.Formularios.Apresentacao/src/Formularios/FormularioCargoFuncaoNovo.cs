@@ -649,10 +649,12 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
 			if (novoMembro != null)
 			{
-				// A new entry is appended and becomes the selected row (Count - 1).
+				// A new entry is appended and becomes the selected row (Count - 1). The list is no
+				// longer empty, so Salvar commits the editor again.
 				if (IsNewItem())
 				{
 					_lstAdministrador.Add(novoMembro);
+					_isListFoiLimpa = false;
 					_linhaSelecionada = _lstAdministrador.Count - 1;
 				}
 				else

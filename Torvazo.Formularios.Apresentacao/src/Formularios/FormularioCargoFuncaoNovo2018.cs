@@ -577,8 +577,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     if (IsNewItem())
                     {
                         // New entries go to the end of the list, and the new last index becomes
-                        // the selected row.
+                        // the selected row. The list is no longer empty, so Salvar commits the
+                        // editor again.
                         _lstAdministrador.Add(item);
+                        _isListFoiLimpa = false;
                         _linhaSelecionada = _lstAdministrador.Count - 1;
                     }
                     else
