@@ -291,7 +291,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private void CarregarCampos(AreaForm areaForm)
         {
-            if (areaForm == AreaForm.Acionista)
+            if (areaForm == AreaForm.All || areaForm == AreaForm.Acionista)
             {
                 // The fields are cleared first, so values left by the previous shareholder never
                 // stay on screen when the new one leaves a field unset.
@@ -386,7 +386,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     CarregarGrid(AreaForm.AcoesPreferenciais);
                 }
             }
-            else if (areaForm == AreaForm.AcoesPreferenciais)
+            if (areaForm == AreaForm.All || areaForm == AreaForm.AcoesPreferenciais)
             {
                 LimparCampos(AreaForm.AcoesPreferenciais);
                 if (this.AcaoPreferencialSelecionada != null)

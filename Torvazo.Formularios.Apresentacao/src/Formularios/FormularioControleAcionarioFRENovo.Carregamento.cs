@@ -148,7 +148,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         private void CarregarCampos(AreaForm areaForm)
         {
-            if (areaForm == AreaForm.Acionista)
+            if (areaForm == AreaForm.All || areaForm == AreaForm.Acionista)
             {
                 LimparCampos(AreaForm.Acionista);
 
@@ -207,7 +207,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     CarregarGrid(AreaForm.AcoesPreferenciais);
                 }
             }
-            if (areaForm == AreaForm.AcoesPreferenciais)
+            if (areaForm == AreaForm.All || areaForm == AreaForm.AcoesPreferenciais)
             {
                 LimparCampos(AreaForm.AcoesPreferenciais);
                 if (AcaoPreferencialSelecionada != null)
