@@ -182,8 +182,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         /// <summary>
         /// Applies the fields to the grid. It appends a row when none is selected and otherwise
         /// overwrites the selected row. It then hands the addresses to the manager and adds or
-        /// updates its entry. Address errors set _achouErroAdicionandoNaLista, while other errors
-        /// are only shown.
+        /// updates its entry. Any error sets _achouErroAdicionandoNaLista; errors other than the
+        /// address block's are also shown.
         /// </summary>
         private void SalvarNoGrid()
         {
@@ -306,6 +306,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 }
                 catch (Exception eX)
                 {
+                    _achouErroAdicionandoNaLista = true;
                     ExibirMensagens.Exclamacao(MdiParent, _tituloJanemaMensagem,
                         LiteralTraduzida(eX.Message).DescricaoCompletaLiteral);                    
                 }
