@@ -868,5 +868,41 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", vigia.Dialogos.Count(d => d.Contains("Arquivo anexado sucesso")) + "|" + aberta);
             });
         }
+
+        [Fact]
+        public void Securitizadora_TelaDoDocumentoFechada_LiberaSeusControles()
+        {
+            Assert.Equal("True|True", ExecutarNoDominio(FecharTelaDaSecuritizadora));
+        }
+
+        /// <summary>
+        /// In the program's domain: the SEC's document screen opened from the tree and closed; whether the screen and its
+        /// save button were released.
+        /// </summary>
+        private static void FecharTelaDaSecuritizadora()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = AbrirSecuritizadora(mdi, menu, quadros, vigia);
+                Control salvar = (Control)Campo(tela, "btnSalvar");
+                tela.Close();
+                Application.DoEvents();
+                AppDomain.CurrentDomain.SetData("resultado", tela.IsDisposed + "|" + salvar.IsDisposed);
+            });
+        }
+
+        /// <summary>
+        /// The SEC's document screen (FormularioDocumentoFSE2), opened as the user opens it: a double click on the SEC's
+        /// document in the tree, whose screen (FormularioDocumento) hands it on to it.
+        /// </summary>
+        private static Form AbrirSecuritizadora(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+        {
+            TreeNodeGrupoQuadroCampoSubCampo documento = quadros.First(q => q.CodigoTipoDocumento == (int)TipoDocumento.SEC);
+            while (documento.FormularioAbrir != "FormularioDocumento")
+                documento = (TreeNodeGrupoQuadroCampoSubCampo)documento.Parent;
+            Abrir(mdi, menu, documento, vigia);
+            Application.DoEvents();
+            return mdi.MdiChildren.Single(f => f is FormularioDocumentoFSE2);
+        }
     }
 }

@@ -369,21 +369,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         #region [-Dispose-]
 
-        /// <summary>
-        /// base.Dispose receives disposing only when components is not null. In every other case it
-        /// receives false.
-        /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
                 components.Dispose();
-                base.Dispose(disposing);
             }
-            else
-            {
-                base.Dispose(false);
-            }
+            base.Dispose(disposing);
         }
 
         #endregion
