@@ -904,5 +904,50 @@ namespace Torvazo.Formularios.Testes
             Application.DoEvents();
             return mdi.MdiChildren.Single(f => f is FormularioDocumentoFSE2);
         }
+
+        [Fact]
+        public void Securitizadora_DadosDaOperacaoImportadosDeNovoComOutroRegime_GuardaOsDois()
+        {
+            Assert.Equal("S N|", ExecutarNoDominio(ImportarDadosDaOperacaoComDoisRegimes));
+        }
+
+        /// <summary>
+        /// In the program's domain: the SEC's document screen opened from the tree, and two files of operation data imported
+        /// one after the other with its button (its file dialog answered with the file), each with one line of the same
+        /// security, issue, series and values, the first under a trustee regime and the second without: the regimes of the
+        /// operation data the screen keeps, and the errors shown.
+        /// </summary>
+        private static void ImportarDadosDaOperacaoComDoisRegimes()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = AbrirSecuritizadora(mdi, menu, quadros, vigia);
+                ((TabControl)Campo(tela, "tabFSE")).SelectedTab = (TabPage)Campo(tela, "tabPage2");
+                Application.DoEvents();
+                vigia.Dialogos.Clear();
+                foreach (string regime in new[] { "S", "N" })
+                {
+                    string arquivo = Path.Combine(Path.GetTempPath(), "DadosOperacao_" + Guid.NewGuid().ToString("N") + ".txt");
+                    File.WriteAllLines(arquivo, new[] { "VALOR_MOBILIARIO;EMISSAO;SERIE;REGIME_FIDUCIARIO;DATA_REFERENCIA;AGENTE_FIDUCIARIO;INSTITUICOES_CUSTODIANTES;"
+                        + "SEGMENTO_CREDITOS_VINCULADOS;VALOR_AQUISICAO_CREDITOS;DURATION_CARTEIRA_CREDITOS_ANO;DURATION_CARTEIRA_CREDITOS_MES;FORMA_CALCULO_DURATION;"
+                        + "TAXAS_MEDIAS_INDEXADORAS_CREDITOS_VINCULADOS;TIPOS_GARANTIA_CIA_SECURITIZADORA;TIPOS_GARANTIA_TERCEIROS;LTV_DATA;LTV_INDICE;"
+                        + "VALOR_DEVEDOR_COOBRIGADO1;VALOR_DEVEDOR_COOBRIGADO2;VALOR_DEVEDOR_COOBRIGADO3;VALOR_DEVEDOR_COOBRIGADO4;VALOR_DEVEDOR_COOBRIGADO5",
+                        "CRI;1;1;" + regime + ";31/03/2023;BANCO FIDUCIARIO S.A.;BANCO CUSTODIANTE S.A.;Financeiro;1000;1;6;Linear;IPCA;Aval;Fiança;31/03/2023;80;0;0;0;0;0" },
+                        System.Text.Encoding.Default);
+                    vigia.TelaPreenchida = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+                    vigia.Preencher = delegate (Form caixa)
+                    {
+                        FileDialog dialogo = (FileDialog)caixa.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caixa);
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogo)).Text = arquivo;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogo)).PerformClick();
+                    };
+                    Clicar((Control)Campo(tela, "btnImportacaoArquivoSec"));
+                    File.Delete(arquivo);
+                }
+                vigia.TelaPreenchida = null;
+                List<ArquivoImportacaoSecuritizadora> importados = (List<ArquivoImportacaoSecuritizadora>)Campo(tela, "_listaRegistrosDadosOperacaoImportacao");
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" ", importados.Select(i => i.RegimeFiduciario)) + "|" + string.Join(" / ", vigia.Dialogos.Where(EhErro)));
+            });
+        }
     }
 }

@@ -123,10 +123,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     {
                         contador++;
 
-                        // Against earlier imports, the key is CodigoTipoValorMobiliario, Emissao,
-                        // Series and the reference date, plus all operation fields.
+                        // Against earlier imports, the key is CodigoTipoValorMobiliario,
+                        // CodigoRegimeFiduciario, Emissao, Series and the reference date, plus all
+                        // operation fields.
                         return a.CodigoTipoValorMobiliario == inf.CodigoTipoValorMobiliario &&
-                               a.CodigoTipoValorMobiliario == inf.CodigoTipoValorMobiliario &&
+                               a.CodigoRegimeFiduciario == inf.CodigoRegimeFiduciario &&
                                a.Emissao == inf.Emissao &&
                                a.Series == inf.Series &&
                                a.DataReferencia == inf.DataReferencia &&
@@ -162,7 +163,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 }
 
                 // Against the current file, the key is ValorMobiliario and RegimeFiduciario
-                // instead of the type code, plus the same operation fields.
+                // instead of their codes, plus the same operation fields.
                 var Existe = _listaRegistros.Exists(a =>
                 {
                     contadorAtual++;
@@ -217,7 +218,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         // The casts require all elements and inf to be
                         // ArquivoImportacaoModificacaoCarteiraCreditoVinculado.
                         return a.CodigoTipoValorMobiliario == inf.CodigoTipoValorMobiliario &&
-                               a.CodigoTipoValorMobiliario == inf.CodigoTipoValorMobiliario &&
+                               a.CodigoRegimeFiduciario == inf.CodigoRegimeFiduciario &&
                                a.Emissao == inf.Emissao &&
                                a.Series == inf.Series &&
                                a.DataReferencia == inf.DataReferencia &&
@@ -270,7 +271,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         contador++;
 
                         return a.CodigoTipoValorMobiliario == inf.CodigoTipoValorMobiliario &&
-                               a.CodigoTipoValorMobiliario == inf.CodigoTipoValorMobiliario &&
+                               a.CodigoRegimeFiduciario == inf.CodigoRegimeFiduciario &&
                                a.Emissao == inf.Emissao &&
                                a.Series == inf.Series &&
                                a.DataReferencia == inf.DataReferencia &&
@@ -291,14 +292,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     }
                 }
 
-                // Here the current-file comparison also uses CodigoTipoValorMobiliario, like the
-                // comparison against earlier imports.
+                // Here the current-file comparison also uses CodigoTipoValorMobiliario and
+                // CodigoRegimeFiduciario, like the comparison against earlier imports.
                 var Existe = _listaRegistros.Exists(a =>
                 {
                     contadorAtual++;
 
                     return a.CodigoTipoValorMobiliario == inf.CodigoTipoValorMobiliario &&
-                               a.CodigoTipoValorMobiliario == inf.CodigoTipoValorMobiliario &&
+                               a.CodigoRegimeFiduciario == inf.CodigoRegimeFiduciario &&
                                a.Emissao == inf.Emissao &&
                                a.Series == inf.Series &&
                                a.DataReferencia == inf.DataReferencia &&
