@@ -949,5 +949,51 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", string.Join(" ", importados.Select(i => i.RegimeFiduciario)) + "|" + string.Join(" / ", vigia.Dialogos.Where(EhErro)));
             });
         }
+
+        [Fact]
+        public void InformacoesFinanceirasFRE_ReaproveitadasDoAnterior_ValorFicaNoExercicioDigitado()
+        {
+            Assert.Equal("1=0 2=1500 3=0 4=0", ExecutarNoDominio(SalvarInformacaoFinanceiraReaproveitada));
+        }
+
+        /// <summary>
+        /// In the program's domain: an FRE of the year before with its financial information, reused for the FRE in the tree
+        /// as a new FRE reuses the one before it (its last and second-to-last years become the second-to-last and
+        /// third-to-last); that FRE's "Informações Financeiras" opened from the tree, a value typed for the last fiscal year
+        /// in the line of account "b" and the line saved, the line of "c" chosen and then that of "b" again, the line and the
+        /// screen saved; the values of "b" read back for each fiscal year.
+        /// </summary>
+        private static void SalvarInformacaoFinanceiraReaproveitada()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioInformacaoFinanceira" && q.CodigoTipoDocumento == 2);
+                long anterior = SalvarDocumento(new DocumentoGerenciador(quadro.NumeroSequencialDocumento, mdi).RetornarNumeroSequencialRegistroNorrovio(),
+                    TipoDocumento.FormularioReferencia, "31/12/2014", 2013);
+                new InformacoesFinanceirasGerenciador(anterior).VerificarExistenciaPlanoConta();
+                new DocumentoGerenciador().ReaproveitarFormularioReferencia(quadro.NumeroSequencialDocumento, anterior);
+
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)Campo(tela, "dgvInformacoesFinanceiras");
+                DataGridView dados = (DataGridView)Campo(grade, "dgvCustomizado");
+                Action<string> escolher = conta =>
+                {
+                    dados.CurrentCell = dados.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["CodigoConta"].Value == conta).Cells["Descricao"];
+                    Application.DoEvents();
+                };
+                escolher("b");
+                Digitar(tela, "mtxtValorUltimoExercicio", "1.500,00");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                escolher("c");
+                escolher("b");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                IList<InformacoesFinanceiras> gravadas = new InformacoesFinanceirasGerenciador(quadro.NumeroSequencialDocumento).Listar();
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" ", gravadas.Where(i => i.DetalhePlanoConta.PlanoConta.NumeroConta == "b").OrderBy(i => i.DatasExerciciosSociais.NumeroExercicioSocial)
+                    .Select(i => i.DatasExerciciosSociais.NumeroExercicioSocial + "=" + i.ValorConta.ToString("0.##", Idioma.Cultura))));
+            });
+        }
     }
 }

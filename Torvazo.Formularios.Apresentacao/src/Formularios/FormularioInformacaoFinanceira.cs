@@ -933,10 +933,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     if (string.IsNullOrEmpty(valorAntepenultimo))
                         valorAntepenultimo = "0";
                     informacao.ValorConta = Convert.ToDecimal(valorAntepenultimo);
-                    // The period list is written by position here: 3, 2, 1 and 0 are taken to be
-                    // the antepenultimate, penultimate, last and in-progress periods, while the
-                    // branch itself is chosen by exercise number.
-                    espelho.ListInformacoesFinanceirasExercicioSocialEspelho[3].Valor = Convert.ToDecimal(valorAntepenultimo);
+                    exercicio.Valor = Convert.ToDecimal(valorAntepenultimo);
                     espelho.ValorAntepenultimo = Torvazo.Formularios.Utilidades.Funcoes.FormatarMilharesCampoNumerico(valorAntepenultimo);
                 }
                 else if (exercicio.NumeroExercicioSocial == _indicePenultimoES)
@@ -944,7 +941,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     if (string.IsNullOrEmpty(valorPenultimo))
                         valorPenultimo = "0";
                     informacao.ValorConta = Convert.ToDecimal(valorPenultimo);
-                    espelho.ListInformacoesFinanceirasExercicioSocialEspelho[2].Valor = Convert.ToDecimal(valorPenultimo);
+                    exercicio.Valor = Convert.ToDecimal(valorPenultimo);
                     espelho.ValorPenultimo = Torvazo.Formularios.Utilidades.Funcoes.FormatarMilharesCampoNumerico(valorPenultimo);
                 }
                 else if (exercicio.NumeroExercicioSocial == _indiceUltimoES)
@@ -952,7 +949,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     if (string.IsNullOrEmpty(valorUltimo))
                         valorUltimo = "0";
                     informacao.ValorConta = Convert.ToDecimal(valorUltimo);
-                    espelho.ListInformacoesFinanceirasExercicioSocialEspelho[1].Valor = Convert.ToDecimal(valorUltimo);
+                    exercicio.Valor = Convert.ToDecimal(valorUltimo);
                     espelho.ValorUltimo = Torvazo.Formularios.Utilidades.Funcoes.FormatarMilharesCampoNumerico(valorUltimo);
                 }
                 else if (exercicio.NumeroExercicioSocial == _indiceEmCursoES)
@@ -960,7 +957,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     if (string.IsNullOrEmpty(valorTrimestre))
                         valorTrimestre = "0";
                     informacao.ValorConta = Convert.ToDecimal(valorTrimestre);
-                    espelho.ListInformacoesFinanceirasExercicioSocialEspelho[0].Valor = Convert.ToDecimal(valorTrimestre);
+                    exercicio.Valor = Convert.ToDecimal(valorTrimestre);
                     espelho.ValorEmCurso = Torvazo.Formularios.Utilidades.Funcoes.FormatarMilharesCampoNumerico(valorTrimestre);
                 }
 
