@@ -373,5 +373,32 @@ namespace Torvazo.Formularios.Testes
                 formulario.Dispose();
             }
         }
+
+        [Fact]
+        public void Justificativa_AbertaPeloNomeDaClasse_LeODocumentoSelecionado()
+        {
+            using (ExportacaoTests programa = new ExportacaoTests())
+            {
+                Assert.Equal("aberta no documento selecionado: True", programa.ExecutarNoDominio(AbrirJustificativaPeloNome));
+            }
+        }
+
+        /// <summary>
+        /// In the program's domain, with the company's FCA selected: the justification screen opened as the main window opens
+        /// a quadro's screen, by its class name (the parameterless constructor, the main window set as its parent before
+        /// Show): whether it opened on the selected document, and the dialogs shown.
+        /// </summary>
+        private static void AbrirJustificativaPeloNome()
+        {
+            ExportacaoTests.Executar(delegate (FormularioMdi mdi, List<string> dialogos)
+            {
+                mdi.AbrirFormulario("JUSTIFICATIVA", "FormularioJustificativaFaltaInformacao", "Justificativa");
+                Application.DoEvents();
+                FormularioJustificativaFaltaInformacao tela = mdi.MdiChildren.OfType<FormularioJustificativaFaltaInformacao>().SingleOrDefault();
+                return (tela == null ? "não aberta" : "aberta no documento selecionado: "
+                    + (((Documento)FormulariosTests.Campo(tela, "_documento")).NumeroSequencialDocumento == mdi.DocumentoSelecionado.NumeroSequencialDocumento))
+                    + string.Join(" / ", dialogos);
+            });
+        }
     }
 }

@@ -62,7 +62,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         public FormularioJustificativaFaltaInformacao()
         {
             InitializeComponent();
-            PopularObjetos();
         }
 
         public FormularioJustificativaFaltaInformacao(Form mdiParent)
@@ -96,6 +95,10 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             try
             {
+                // Created by class name with no arguments, the form is given its MdiParent only after
+                // the constructor, so the document is read here.
+                if (_documento == null)
+                    PopularObjetos();
                 _remGerenciador = new JustificativaFaltaInformacaoGerenciador(_documento.NumeroSequencialDocumento);
                 // The flag is raised only around the initial screen setup and lowered right after
                 // it.
