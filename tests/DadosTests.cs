@@ -167,5 +167,77 @@ namespace Torvazo.Formularios.Testes
             _database.CreateSqlStringCommand("SELECT COD_TIPO_END FROM TFREEND_DIRE_RELC_INVS");
             Assert.Equal(3, Convert.ToInt32(_database.ExecuteScalar()));
         }
+
+        [Fact]
+        public void InfoFinaDfinSecAuxiliar_ZerarValoresTipoDemonstracaoFinanceira_ZeraSoALinhaDaDemonstracao()
+        {
+            // Security 7 has a line of statement 2 (line 1) and one of statement 3 (line 2), free accounts with values.
+            foreach (int tipoDemonstracao in new[] { 2, 3 })
+            {
+                _database.CreateSqlStringCommand("INSERT INTO TFREDFIN_EMIS_VLMO_AUX (NUM_IDT_VLMO, COD_TIPO_DFIN, IND_CON_FIX, VAL_CON1, DESC_CON1) VALUES (7, @Tipo, 0, 100, 'Conta livre')");
+                _database.AddInParameter("@Tipo", tipoDemonstracao);
+                _database.ExecuteNonQuery();
+            }
+
+            new InfoFinaDfinSecAuxiliarDados(_database, "CD50FAAB-246B-47ee-A192-83AE3209C9A8").ZerarValoresTipoDemonstracaoFinanceira(7, "2", 0);
+
+            _database.CreateSqlStringCommand("SELECT VAL_CON1 FROM TFREDFIN_EMIS_VLMO_AUX WHERE COD_TIPO_DFIN = 2");
+            Assert.Equal(0m, Convert.ToDecimal(_database.ExecuteScalar()));
+            _database.CreateSqlStringCommand("SELECT VAL_CON1 FROM TFREDFIN_EMIS_VLMO_AUX WHERE COD_TIPO_DFIN = 3");
+            Assert.Equal(100m, Convert.ToDecimal(_database.ExecuteScalar()));
+            _database.CreateSqlStringCommand("SELECT DESC_CON1 FROM TFREDFIN_EMIS_VLMO_AUX WHERE COD_TIPO_DFIN = 3");
+            Assert.Equal("Conta livre", _database.ExecuteScalar());
+        }
+
+        [Fact]
+        public void ProcessoJudicial_Listar_DevolveCasoComChancePerdaDeOutroDominio()
+        {
+            // A file's import checks only that the loss chance is not 0; code 4 is no loss chance
+            // but is an option of other domain tables.
+            ProcessoJudicialDados dados = new ProcessoJudicialDados(_database, "58FF0736-475F-4fed-B841-B06DD1C0A224");
+            foreach (long chancePerda in new long[] { 1, 4 })
+            {
+                ProcessoJudicial processo = new ProcessoJudicial();
+                processo.Documento.NumeroSequencialDocumento = 1;
+                processo.CodigoChancePerda = chancePerda;
+                processo.DataInstauracaoProcesso = new DateTime(2020, 1, (int)chancePerda);
+                dados.Salvar(processo);
+            }
+
+            IList<ProcessoJudicial> processos = dados.Listar(1, 1);
+
+            Assert.Equal(2, processos.Count);
+            Assert.Equal(4, processos[0].CodigoChancePerda);
+            Assert.Null(processos[0].DescricaoChancePerda);
+            Assert.Equal("Provável", processos[1].DescricaoChancePerda);
+            Assert.NotNull(dados.Selecionar(1, processos[0].NumeroIdentificacaoProcedimentoJudicial, 1));
+
+            // The cases against administrators read their loss chance the same way.
+            ProcessoJudicialParteContrariaAdministradorDados dadosParteContraria = new ProcessoJudicialParteContrariaAdministradorDados(_database, "A92C87FA-E831-40b6-9064-1CD1F4B13CA4");
+            ProcessoJudicialParteContrariaAdministrador processoParteContraria = new ProcessoJudicialParteContrariaAdministrador();
+            processoParteContraria.Documento.NumeroSequencialDocumento = 1;
+            processoParteContraria.CodigoChancePerda = 4;
+            dadosParteContraria.Salvar(processoParteContraria);
+
+            IList<ProcessoJudicialParteContrariaAdministrador> processosParteContraria = dadosParteContraria.Listar(1, 1);
+
+            Assert.Equal(1, processosParteContraria.Count);
+            Assert.NotNull(dadosParteContraria.Selecionar(1, processosParteContraria[0].NumeroIdentificacaoProcessoParteContraria, 1));
+        }
+
+        [Fact]
+        public void EnderecoSociedadeParticipacao_Salvar_GravaNumeroTipoESubtipoDoEndereco()
+        {
+            EnderecoSociedadeParticipacao endereco = new EnderecoSociedadeParticipacao();
+            endereco.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+            endereco.Endereco.NumeroSequencialEndereco = 9;
+            endereco.Endereco.TipoEndereco.Dominio.CodigoOpcao = 1;
+            endereco.Endereco.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+
+            new EnderecoSociedadeParticipacaoDados(_database, "F3174F0F-CF77-4df8-AD69-D029B42D0F2C").Salvar(endereco);
+
+            _database.CreateSqlStringCommand("SELECT NUM_SEQ_END || '/' || COD_TIPO_END || '/' || COD_STIP_END FROM Endereco_Sociedades_Emissor_Participa WHERE NUM_SEQ_DOCM = 1");
+            Assert.Equal("9/1/2", _database.ExecuteScalar());
+        }
     }
 }

@@ -868,5 +868,132 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", vigia.Dialogos.Count(d => d.Contains("Arquivo anexado sucesso")) + "|" + aberta);
             });
         }
+
+        [Fact]
+        public void Securitizadora_TelaDoDocumentoFechada_LiberaSeusControles()
+        {
+            Assert.Equal("True|True", ExecutarNoDominio(FecharTelaDaSecuritizadora));
+        }
+
+        /// <summary>
+        /// In the program's domain: the SEC's document screen opened from the tree and closed; whether the screen and its
+        /// save button were released.
+        /// </summary>
+        private static void FecharTelaDaSecuritizadora()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = AbrirSecuritizadora(mdi, menu, quadros, vigia);
+                Control salvar = (Control)Campo(tela, "btnSalvar");
+                tela.Close();
+                Application.DoEvents();
+                AppDomain.CurrentDomain.SetData("resultado", tela.IsDisposed + "|" + salvar.IsDisposed);
+            });
+        }
+
+        /// <summary>
+        /// The SEC's document screen (FormularioDocumentoFSE2), opened as the user opens it: a double click on the SEC's
+        /// document in the tree, whose screen (FormularioDocumento) hands it on to it.
+        /// </summary>
+        private static Form AbrirSecuritizadora(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+        {
+            TreeNodeGrupoQuadroCampoSubCampo documento = quadros.First(q => q.CodigoTipoDocumento == (int)TipoDocumento.SEC);
+            while (documento.FormularioAbrir != "FormularioDocumento")
+                documento = (TreeNodeGrupoQuadroCampoSubCampo)documento.Parent;
+            Abrir(mdi, menu, documento, vigia);
+            Application.DoEvents();
+            return mdi.MdiChildren.Single(f => f is FormularioDocumentoFSE2);
+        }
+
+        [Fact]
+        public void Securitizadora_DadosDaOperacaoImportadosDeNovoComOutroRegime_GuardaOsDois()
+        {
+            Assert.Equal("S N|", ExecutarNoDominio(ImportarDadosDaOperacaoComDoisRegimes));
+        }
+
+        /// <summary>
+        /// In the program's domain: the SEC's document screen opened from the tree, and two files of operation data imported
+        /// one after the other with its button (its file dialog answered with the file), each with one line of the same
+        /// security, issue, series and values, the first under a trustee regime and the second without: the regimes of the
+        /// operation data the screen keeps, and the errors shown.
+        /// </summary>
+        private static void ImportarDadosDaOperacaoComDoisRegimes()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = AbrirSecuritizadora(mdi, menu, quadros, vigia);
+                ((TabControl)Campo(tela, "tabFSE")).SelectedTab = (TabPage)Campo(tela, "tabPage2");
+                Application.DoEvents();
+                vigia.Dialogos.Clear();
+                foreach (string regime in new[] { "S", "N" })
+                {
+                    string arquivo = Path.Combine(Path.GetTempPath(), "DadosOperacao_" + Guid.NewGuid().ToString("N") + ".txt");
+                    File.WriteAllLines(arquivo, new[] { "VALOR_MOBILIARIO;EMISSAO;SERIE;REGIME_FIDUCIARIO;DATA_REFERENCIA;AGENTE_FIDUCIARIO;INSTITUICOES_CUSTODIANTES;"
+                        + "SEGMENTO_CREDITOS_VINCULADOS;VALOR_AQUISICAO_CREDITOS;DURATION_CARTEIRA_CREDITOS_ANO;DURATION_CARTEIRA_CREDITOS_MES;FORMA_CALCULO_DURATION;"
+                        + "TAXAS_MEDIAS_INDEXADORAS_CREDITOS_VINCULADOS;TIPOS_GARANTIA_CIA_SECURITIZADORA;TIPOS_GARANTIA_TERCEIROS;LTV_DATA;LTV_INDICE;"
+                        + "VALOR_DEVEDOR_COOBRIGADO1;VALOR_DEVEDOR_COOBRIGADO2;VALOR_DEVEDOR_COOBRIGADO3;VALOR_DEVEDOR_COOBRIGADO4;VALOR_DEVEDOR_COOBRIGADO5",
+                        "CRI;1;1;" + regime + ";31/03/2023;BANCO FIDUCIARIO S.A.;BANCO CUSTODIANTE S.A.;Financeiro;1000;1;6;Linear;IPCA;Aval;Fiança;31/03/2023;80;0;0;0;0;0" },
+                        System.Text.Encoding.Default);
+                    vigia.TelaPreenchida = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+                    vigia.Preencher = delegate (Form caixa)
+                    {
+                        FileDialog dialogo = (FileDialog)caixa.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caixa);
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogo)).Text = arquivo;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogo)).PerformClick();
+                    };
+                    Clicar((Control)Campo(tela, "btnImportacaoArquivoSec"));
+                    File.Delete(arquivo);
+                }
+                vigia.TelaPreenchida = null;
+                List<ArquivoImportacaoSecuritizadora> importados = (List<ArquivoImportacaoSecuritizadora>)Campo(tela, "_listaRegistrosDadosOperacaoImportacao");
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" ", importados.Select(i => i.RegimeFiduciario)) + "|" + string.Join(" / ", vigia.Dialogos.Where(EhErro)));
+            });
+        }
+
+        [Fact]
+        public void InformacoesFinanceirasFRE_ReaproveitadasDoAnterior_ValorFicaNoExercicioDigitado()
+        {
+            Assert.Equal("1=0 2=1500 3=0 4=0", ExecutarNoDominio(SalvarInformacaoFinanceiraReaproveitada));
+        }
+
+        /// <summary>
+        /// In the program's domain: an FRE of the year before with its financial information, reused for the FRE in the tree
+        /// as a new FRE reuses the one before it (its last and second-to-last years become the second-to-last and
+        /// third-to-last); that FRE's "Informações Financeiras" opened from the tree, a value typed for the last fiscal year
+        /// in the line of account "b" and the line saved, the line of "c" chosen and then that of "b" again, the line and the
+        /// screen saved; the values of "b" read back for each fiscal year.
+        /// </summary>
+        private static void SalvarInformacaoFinanceiraReaproveitada()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioInformacaoFinanceira" && q.CodigoTipoDocumento == 2);
+                long anterior = SalvarDocumento(new DocumentoGerenciador(quadro.NumeroSequencialDocumento, mdi).RetornarNumeroSequencialRegistroNorrovio(),
+                    TipoDocumento.FormularioReferencia, "31/12/2014", 2013);
+                new InformacoesFinanceirasGerenciador(anterior).VerificarExistenciaPlanoConta();
+                new DocumentoGerenciador().ReaproveitarFormularioReferencia(quadro.NumeroSequencialDocumento, anterior);
+
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)Campo(tela, "dgvInformacoesFinanceiras");
+                DataGridView dados = (DataGridView)Campo(grade, "dgvCustomizado");
+                Action<string> escolher = conta =>
+                {
+                    dados.CurrentCell = dados.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["CodigoConta"].Value == conta).Cells["Descricao"];
+                    Application.DoEvents();
+                };
+                escolher("b");
+                Digitar(tela, "mtxtValorUltimoExercicio", "1.500,00");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                escolher("c");
+                escolher("b");
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+
+                IList<InformacoesFinanceiras> gravadas = new InformacoesFinanceirasGerenciador(quadro.NumeroSequencialDocumento).Listar();
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" ", gravadas.Where(i => i.DetalhePlanoConta.PlanoConta.NumeroConta == "b").OrderBy(i => i.DatasExerciciosSociais.NumeroExercicioSocial)
+                    .Select(i => i.DatasExerciciosSociais.NumeroExercicioSocial + "=" + i.ValorConta.ToString("0.##", Idioma.Cultura))));
+            });
+        }
     }
 }
