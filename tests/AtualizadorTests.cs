@@ -222,5 +222,27 @@ namespace Torvazo.Formularios.Testes
             resposta.Stop();
             AppDomain.CurrentDomain.SetData("mensagens", string.Join("\n", mensagens));
         }
+
+        [Fact]
+        public void ArquivoQueNaoSeCopia_DevolveOsArquivosJaSubstituidos()
+        {
+            // The package replaces LeiaMe.txt, then places Docs/Notas.txt, where the program's folder holds a file named Docs.
+            File.WriteAllText(Path.Combine(_programa, "LeiaMe.txt"), "versão 13.0");
+            File.WriteAllText(Path.Combine(_programa, "Docs"), "docs");
+            string pacote = Path.Combine(_pasta, "Pacote");
+            Directory.CreateDirectory(Path.Combine(pacote, "Docs"));
+            File.WriteAllText(Path.Combine(pacote, "LeiaMe.txt"), "versão 13.1");
+            File.WriteAllText(Path.Combine(pacote, "Docs", "Notas.txt"), "notas");
+            Compactador.Compactar(Path.Combine(_servidor, "frmDownloadRelease.aspx"), pacote, true);
+            File.WriteAllText(Path.Combine(_servidor, "frmValidarRelease.aspx"),
+                "<Atualizador><Sistema><Release><Num>13.1.0.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
+                "<OM>N</OM><Nota>Correções</Nota><Tp>V</Tp></Release></Sistema></Atualizador>");
+
+            string mensagens = Atualizar();
+
+            Assert.Contains("Problemas na atualização, contate o suporte", mensagens);
+            Assert.Equal("versão 13.0", File.ReadAllText(Path.Combine(_programa, "LeiaMe.txt")));
+            Assert.Equal("13.0.1.1", Dados().Selecionar().ReleaseVersao);
+        }
     }
 }

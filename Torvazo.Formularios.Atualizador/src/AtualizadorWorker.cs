@@ -463,7 +463,11 @@ namespace Torvazo.Formularios.Atualizador
 				try
 				{
 					foreach (string atualizacao in _arquivos)
-						File.Move(dirContingencia + atualizacao.Replace(tempDir + @"\", string.Empty), _pathBase + atualizacao.Replace(tempDir, string.Empty));
+						if (File.Exists(dirContingencia + atualizacao.Replace(tempDir, string.Empty)))
+						{
+							File.Delete(_pathBase + atualizacao.Replace(tempDir, string.Empty));
+							File.Move(dirContingencia + atualizacao.Replace(tempDir, string.Empty), _pathBase + atualizacao.Replace(tempDir, string.Empty));
+						}
 				}
 				catch
 				{
