@@ -244,5 +244,28 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal("versão 13.0", File.ReadAllText(Path.Combine(_programa, "LeiaMe.txt")));
             Assert.Equal("13.0.1.1", Dados().Selecionar().ReleaseVersao);
         }
+
+        [Fact]
+        public void ConfiguracaoComElementoSemAtributos_AplicaAVersaoEGravaABuild()
+        {
+            // The program's settings begin with <clear />, an entry without attributes.
+            XmlDocument configuracao = new XmlDocument();
+            configuracao.Load(Path.Combine(_programa, "EmpresasNet.exe.config"));
+            XmlNode appSettings = configuracao.SelectSingleNode("/configuration/appSettings");
+            appSettings.PrependChild(configuracao.CreateElement("clear"));
+            configuracao.Save(Path.Combine(_programa, "EmpresasNet.exe.config"));
+            string pacote = Path.Combine(_pasta, "Pacote");
+            Directory.CreateDirectory(pacote);
+            File.WriteAllText(Path.Combine(pacote, "LeiaMe.txt"), "versão 13.1");
+            Compactador.Compactar(Path.Combine(_servidor, "frmDownloadRelease.aspx"), pacote, true);
+            File.WriteAllText(Path.Combine(_servidor, "frmValidarRelease.aspx"),
+                "<Atualizador><Sistema><Release><Num>13.1.0.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
+                "<OM>N</OM><Nota>Correções</Nota><Tp>V</Tp></Release></Sistema></Atualizador>");
+
+            Atualizar();
+
+            Assert.Equal("13.1.0.0", Dados().Selecionar().ReleaseVersao);
+            Assert.Equal("13.1", Configuracao("VersaoBuild"));
+        }
     }
 }

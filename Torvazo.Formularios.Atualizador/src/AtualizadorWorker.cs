@@ -410,7 +410,7 @@ namespace Torvazo.Formularios.Atualizador
                                 foreach (XmlNode n in node)
                                 {
                                     XmlAttributeCollection connectionStrings = n.Attributes;
-                                    if (connectionStrings != null)
+                                    if (connectionStrings != null && connectionStrings.Count > 0)
                                         if (connectionStrings[0].Value == "SqlCeConnectionString")
                                             connectionStrings[1].Value = novaConexao;
                                 }
@@ -659,7 +659,7 @@ namespace Torvazo.Formularios.Atualizador
 						foreach (XmlNode n in node)
 						{
 							XmlAttributeCollection connectionStrings = n.Attributes;
-							if (connectionStrings != null)
+							if (connectionStrings != null && connectionStrings.Count > 0)
 								if (connectionStrings[0].Value == "SqlCeConnectionString")
 								{
 									dadosAcessoAntigo = connectionStrings[1].Value;
@@ -675,7 +675,7 @@ namespace Torvazo.Formularios.Atualizador
 						foreach (XmlNode n in node)
 						{
 							XmlAttributeCollection connectionStrings = n.Attributes;
-							if (connectionStrings != null)
+							if (connectionStrings != null && connectionStrings.Count > 0)
 								if (connectionStrings[0].Value == "SqlCeConnectionString_bdOld")
 								{
 									connectionStrings[1].Value = dadosAcessoAntigo;

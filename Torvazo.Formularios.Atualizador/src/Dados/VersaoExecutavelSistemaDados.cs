@@ -48,9 +48,10 @@ namespace Torvazo.Formularios.Atualizador.Dados
                             XmlAttributeCollection atributos = applicationSettings.Attributes;
 
                             // Attributes is null only for non-element nodes such as text or
-                            // comments. Each element at this depth must carry the key as its first
-                            // attribute and the value as its second.
-                            if (atributos != null) {
+                            // comments, and empty for an element without attributes (such as
+                            // <clear />); both are skipped. Any other element at this depth must
+                            // carry the key as its first attribute and the value as its second.
+                            if (atributos != null && atributos.Count > 0) {
 
                                 
 
@@ -101,7 +102,7 @@ namespace Torvazo.Formularios.Atualizador.Dados
 
                         XmlAttributeCollection atributos = applicationSettings.Attributes;
 
-                        if (atributos != null)
+                        if (atributos != null && atributos.Count > 0)
                         {
                             if (atributos[0].Value == "VersaoBuild")
                             {

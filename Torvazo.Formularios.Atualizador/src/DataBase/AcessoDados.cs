@@ -30,7 +30,7 @@ namespace Torvazo.Formularios.Atualizador.DataBase
 
                             XmlAttributeCollection atributos = applicationSettings.Attributes;
 
-                            if (atributos != null)
+                            if (atributos != null && atributos.Count > 0)
                             {
                                 if (atributos[0].Value == "SqlCeConnectionString")
                                 {
