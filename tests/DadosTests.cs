@@ -239,5 +239,22 @@ namespace Torvazo.Formularios.Testes
             _database.CreateSqlStringCommand("SELECT NUM_SEQ_END || '/' || COD_TIPO_END || '/' || COD_STIP_END FROM Endereco_Sociedades_Emissor_Participa WHERE NUM_SEQ_DOCM = 1");
             Assert.Equal("9/1/2", _database.ExecuteScalar());
         }
+
+        [Fact]
+        public void EnderecoSociedadeParticipacao_Excluir_ApagaOEnderecoSalvo()
+        {
+            EnderecoSociedadeParticipacao endereco = new EnderecoSociedadeParticipacao();
+            endereco.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+            endereco.Endereco.NumeroSequencialEndereco = 9;
+            endereco.Endereco.TipoEndereco.Dominio.CodigoOpcao = 1;
+            endereco.Endereco.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+            EnderecoSociedadeParticipacaoDados dados = new EnderecoSociedadeParticipacaoDados(_database, "F3174F0F-CF77-4df8-AD69-D029B42D0F2C");
+            dados.Salvar(endereco);
+
+            dados.Excluir(endereco);
+
+            _database.CreateSqlStringCommand("SELECT COUNT(*) FROM Endereco_Sociedades_Emissor_Participa");
+            Assert.Equal(0, Convert.ToInt32(_database.ExecuteScalar()));
+        }
     }
 }

@@ -113,7 +113,7 @@ namespace Torvazo.Formularios.Dados
             {
                 StringBuilder sb = new StringBuilder();
 
-                sb.Append(" DELETE TFREEND_SEDE WHERE ");
+                sb.Append(" DELETE Endereco_Sociedades_Emissor_Participa WHERE ");
                 sb.Append(" NUM_SEQ_DOCM = @NumeroSequencialDocumento");
                 sb.Append(" AND COD_TIPO_END = @CodigoTipoEndereco");
                 sb.Append(" AND COD_STIP_END = @CodigoSubTipoEndereco");
@@ -124,6 +124,8 @@ namespace Torvazo.Formularios.Dados
                 Database.CreateSqlStringCommand(sb.ToString());
                 Database.AddInParameter("@NumeroSequencialDocumento", enderecoSociedadeParticipacao.FormularioCadastral.Documento.NumeroSequencialDocumento);
                 Database.AddInParameter("@NumeroSequencialEndereco", enderecoSociedadeParticipacao.Endereco.NumeroSequencialEndereco);
+                Database.AddInParameter("@CodigoTipoEndereco", enderecoSociedadeParticipacao.Endereco.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEndereco", enderecoSociedadeParticipacao.Endereco.SubTipoEndereco.Dominio.CodigoOpcao);
 
                 Database.ExecuteNonQuery();
             }
