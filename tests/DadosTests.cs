@@ -241,6 +241,21 @@ namespace Torvazo.Formularios.Testes
         }
 
         [Fact]
+        public void EnderecoDepartamentoAcionista_Selecionar_AchaOEnderecoSalvo()
+        {
+            EnderecoDepartamentoAcionista endereco = new EnderecoDepartamentoAcionista();
+            endereco.DepartamentoAcionista.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+            endereco.DepartamentoAcionista.NumeroSequenciaDepartamentoAcionista = 4;
+            endereco.NumeroSequencialEndereco = 9;
+            endereco.TipoEndereco.Dominio.CodigoOpcao = 1;
+            endereco.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+            EnderecoDepartamentoAcionistaDados dados = new EnderecoDepartamentoAcionistaDados(_database, "2CE4041C-0DE4-49a8-9984-AD32FA11E4DC");
+            dados.Salvar(endereco);
+
+            Assert.NotNull(dados.Selecionar(1, 4, 9, 1, 2));
+        }
+
+        [Fact]
         public void EnderecoSociedadeParticipacao_Excluir_ApagaOEnderecoSalvo()
         {
             EnderecoSociedadeParticipacao endereco = new EnderecoSociedadeParticipacao();

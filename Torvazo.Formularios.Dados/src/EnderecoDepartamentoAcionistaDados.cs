@@ -58,9 +58,6 @@ namespace Torvazo.Formularios.Dados
                 sb.Append(" NUM_SEQ_END,                                                        ");
                 sb.Append(" COD_TIPO_END,                                                       ");
                 sb.Append(" COD_SUB_TIPO_END,                                                   ");
-                // The sub-type column is named COD_SUB_TIPO_END here and in Listar, while
-                // Atualizar and Selecionar refer to COD_STIP_END; renaming one column means
-                // checking every query in this class.
                 sb.Append(" NUM_SEQ_DEPT_ACIO                                 ");
                 sb.Append(" ) VALUES (                                                          ");
                 sb.Append(" @NumeroSequencialDocumento,                                         ");
@@ -154,7 +151,7 @@ namespace Torvazo.Formularios.Dados
                 sb.Append(" NUM_SEQ_DOCM             = COALESCE(@NumeroSequencialDocumento, NUM_SEQ_DOCM),                        ");
                 sb.Append(" NUM_SEQ_DEPT_ACIO        = COALESCE(@NumeroSequencialDepartamentoAcionista, NUM_SEQ_DEPT_ACIO),              ");
                 sb.Append(" COD_TIPO_END             = COALESCE(@CodigoTipoEndereco, COD_TIPO_END),                                    ");
-                sb.Append(" COD_STIP_END             = COALESCE(@CodigoSubTipoEndereco, COD_STIP_END)                                 ");
+                sb.Append(" COD_SUB_TIPO_END         = COALESCE(@CodigoSubTipoEndereco, COD_SUB_TIPO_END)                         ");
 
                 sb.Append(" WHERE                ");
                 // The WHERE clause picks the row by its previous key values, held in the
@@ -163,7 +160,7 @@ namespace Torvazo.Formularios.Dados
                 sb.Append(" NUM_SEQ_DOCM             = @NumeroSequencialDocumentoAnterior AND                       ");
                 sb.Append(" NUM_SEQ_DEPT_ACIO        = @NumeroSequencialDepartamentoAcionista AND ");
                 sb.Append(" COD_TIPO_END             = @CodigoTipoEnderecoAnterior AND                          ");
-                sb.Append(" COD_STIP_END             = @CodigoSubTipoEnderecoAnterior                           ");
+                sb.Append(" COD_SUB_TIPO_END         = @CodigoSubTipoEnderecoAnterior                           ");
 
                 Database.CreateSqlStringCommand(sb.ToString());
 
@@ -199,7 +196,7 @@ namespace Torvazo.Formularios.Dados
                 sb.Append(" EnderecoDepartamentoAcionista.NUM_SEQ_DOCM                 AS NumeroSequencialDocumento, ");
                 sb.Append(" EnderecoDepartamentoAcionista.NUM_SEQ_END               AS NumeroSequencialEndereco,  ");
                 sb.Append(" EnderecoDepartamentoAcionista.COD_TIPO_END              AS CodigoTipoEndereco,        ");
-                sb.Append(" EnderecoDepartamentoAcionista.COD_STIP_END              AS CodigoSubTipoEndereco      ");
+                sb.Append(" EnderecoDepartamentoAcionista.COD_SUB_TIPO_END          AS CodigoSubTipoEndereco      ");
 
                 sb.Append(" FROM TFREEND_DEPT_ACIO EnderecoDepartamentoAcionista                                 ");
 
@@ -208,7 +205,7 @@ namespace Torvazo.Formularios.Dados
                 sb.Append(" EnderecoDepartamentoAcionista.NUM_SEQ_END                  = @NumeroSequencialEndereco AND  ");
                 sb.Append(" EnderecoDepartamentoAcionista.NUM_SEQ_DEPT_ACIO            = @NumeroSequencialDepartamentoAcionista AND ");
                 sb.Append(" EnderecoDepartamentoAcionista.COD_TIPO_END                 = @CodigoTipoEndereco AND        ");
-                sb.Append(" EnderecoDepartamentoAcionista.COD_STIP_END                 = @CodigoSubTipoEndereco        ");
+                sb.Append(" EnderecoDepartamentoAcionista.COD_SUB_TIPO_END             = @CodigoSubTipoEndereco        ");
 
 
                 Database.CreateSqlStringCommand(sb.ToString());
