@@ -271,5 +271,22 @@ namespace Torvazo.Formularios.Testes
             _database.CreateSqlStringCommand("SELECT COUNT(*) FROM Endereco_Sociedades_Emissor_Participa");
             Assert.Equal(0, Convert.ToInt32(_database.ExecuteScalar()));
         }
+
+        [Fact]
+        public void OutrosValoresMobiliariosEmitidos_Atualizar_GravaCaracteristicasComSaldoDevedorZero()
+        {
+            OutrosValoresMobiliariosEmitidosDados dados = new OutrosValoresMobiliariosEmitidosDados(_database, "ADA498D5-4C83-497a-AB48-4239D9CC8CEE");
+            OutrosValoresMobiliariosEmitidos outro = new OutrosValoresMobiliariosEmitidos();
+            outro.Documento.NumeroSequencialDocumento = 1;
+            outro.IdentificacaoCaracteristicasValores = "Antes";
+            dados.Salvar(outro);
+
+            outro.IdentificacaoCaracteristicasValores = "Depois";
+            outro.QuantidadePessoaFisica = 7;
+            dados.Atualizar(outro);
+
+            _database.CreateSqlStringCommand("SELECT TXT_CRAC_DVDA_VLMO || '/' || QTE_TITL_PESS_FISI FROM TFREOUTR_VLMO_EMIS_EXTS WHERE NUM_SEQ_DOCM = 1");
+            Assert.Equal("Depois/7", _database.ExecuteScalar());
+        }
     }
 }

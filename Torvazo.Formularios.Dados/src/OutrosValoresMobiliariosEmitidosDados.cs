@@ -1045,15 +1045,44 @@ namespace Torvazo.Formularios.Dados
         /// <param name="outrosValores">Objeto a ser persistido.</param>
         public void AtualizarInformacoesAdicionais(OutrosValoresMobiliariosEmitidos outrosValores)
         {
-            // A zero ValorSaldoDevedor skips the whole step. No extension row is inserted or
-            // updated, so changes to TXT_CRAC_DVDA_VLMO or the holder counts are not written while
-            // the balance is zero.
-            if (outrosValores.ValorSaldoDevedor != 0)
-            {
-                Char tipoMovimentacao = 'I';
+            Char tipoMovimentacao = 'I';
 
-                StringBuilder query = new StringBuilder();
-                query.AppendLine(" SELECT COUNT(NUM_SEQ_DOCM) AS QTD FROM TFREOUTR_VLMO_EMIS_EXTS ");
+            StringBuilder query = new StringBuilder();
+            query.AppendLine(" SELECT COUNT(NUM_SEQ_DOCM) AS QTD FROM TFREOUTR_VLMO_EMIS_EXTS ");
+            query.AppendLine("  WHERE NUM_SEQ_DOCM = @NUM_SEQ_DOCM ");
+            query.AppendLine("    AND NUM_IDT_OUTR_VLMO_EMIS = @NUM_IDT_OUTR_VLMO_EMIS ");
+
+            Database.CreateSqlStringCommand(query.ToString());
+
+            Database.AddInParameter("@NUM_SEQ_DOCM", outrosValores.Documento.NumeroSequencialDocumento);
+            Database.AddInParameter("@NUM_IDT_OUTR_VLMO_EMIS", outrosValores.Numero);
+            
+            using (IDataReader dr = Database.ExecuteReader())
+            {
+                // A count above zero means the extension row already exists and is updated
+                // ('A'). Otherwise a new one is inserted ('I'). With no row read, the default
+                // 'I' stands.
+                if (dr.Read())
+                    tipoMovimentacao = int.Parse(dr["QTD"].ToString()) > 0 ? 'A' : 'I';
+            }
+            // The existence check and the write below are separate commands. Two updates of
+            // the same entry running at once could both choose 'I'.
+            if (tipoMovimentacao == 'I')
+            {
+                SalvarInformacoesAdicionais(outrosValores);
+            }
+            else
+            {
+                query = new StringBuilder();
+                // The row is matched on both document and entry number, the same key the list
+                // queries join on. An extension row stored under another document is not
+                // touched.
+                query.AppendLine(" UPDATE TFREOUTR_VLMO_EMIS_EXTS ");
+                query.AppendLine("    SET VAL_SALD_DEVE_VLMO = @VAL_SALD_DEVE_VLMO ");
+                query.AppendLine("     , TXT_CRAC_DVDA_VLMO = @TXT_CRAC_DVDA_VLMO ");
+                query.AppendLine("     , QTE_TITL_PESS_FISI = @QTE_TITL_PESS_FISI ");
+                query.AppendLine("     , QTE_TITL_PESS_JURD = @QTE_TITL_PESS_JURD ");
+                query.AppendLine("     , QTE_TITL_INVS_INST = @QTE_TITL_INVS_INST ");
                 query.AppendLine("  WHERE NUM_SEQ_DOCM = @NUM_SEQ_DOCM ");
                 query.AppendLine("    AND NUM_IDT_OUTR_VLMO_EMIS = @NUM_IDT_OUTR_VLMO_EMIS ");
 
@@ -1061,48 +1090,13 @@ namespace Torvazo.Formularios.Dados
 
                 Database.AddInParameter("@NUM_SEQ_DOCM", outrosValores.Documento.NumeroSequencialDocumento);
                 Database.AddInParameter("@NUM_IDT_OUTR_VLMO_EMIS", outrosValores.Numero);
-                
-                using (IDataReader dr = Database.ExecuteReader())
-                {
-                    // A count above zero means the extension row already exists and is updated
-                    // ('A'). Otherwise a new one is inserted ('I'). With no row read, the default
-                    // 'I' stands.
-                    if (dr.Read())
-                        tipoMovimentacao = int.Parse(dr["QTD"].ToString()) > 0 ? 'A' : 'I';
-                }
-                // The existence check and the write below are separate commands. Two updates of
-                // the same entry running at once could both choose 'I'.
-                if (tipoMovimentacao == 'I')
-                {
-                    SalvarInformacoesAdicionais(outrosValores);
-                }
-                else
-                {
-                    query = new StringBuilder();
-                    // The row is matched on both document and entry number, the same key the list
-                    // queries join on. An extension row stored under another document is not
-                    // touched.
-                    query.AppendLine(" UPDATE TFREOUTR_VLMO_EMIS_EXTS ");
-                    query.AppendLine("    SET VAL_SALD_DEVE_VLMO = @VAL_SALD_DEVE_VLMO ");
-                    query.AppendLine("     , TXT_CRAC_DVDA_VLMO = @TXT_CRAC_DVDA_VLMO ");
-                    query.AppendLine("     , QTE_TITL_PESS_FISI = @QTE_TITL_PESS_FISI ");
-                    query.AppendLine("     , QTE_TITL_PESS_JURD = @QTE_TITL_PESS_JURD ");
-                    query.AppendLine("     , QTE_TITL_INVS_INST = @QTE_TITL_INVS_INST ");
-                    query.AppendLine("  WHERE NUM_SEQ_DOCM = @NUM_SEQ_DOCM ");
-                    query.AppendLine("    AND NUM_IDT_OUTR_VLMO_EMIS = @NUM_IDT_OUTR_VLMO_EMIS ");
+                Database.AddInParameter("@VAL_SALD_DEVE_VLMO", outrosValores.ValorSaldoDevedor);
+                Database.AddInParameter("@TXT_CRAC_DVDA_VLMO", outrosValores.IdentificacaoCaracteristicasValores);
+                Database.AddInParameter("@QTE_TITL_PESS_FISI", outrosValores.QuantidadePessoaFisica);
+                Database.AddInParameter("@QTE_TITL_PESS_JURD", outrosValores.QuantidadePessoaJuridica);
+                Database.AddInParameter("@QTE_TITL_INVS_INST", outrosValores.QuantidadeInvestidor);
 
-                    Database.CreateSqlStringCommand(query.ToString());
-
-                    Database.AddInParameter("@NUM_SEQ_DOCM", outrosValores.Documento.NumeroSequencialDocumento);
-                    Database.AddInParameter("@NUM_IDT_OUTR_VLMO_EMIS", outrosValores.Numero);
-                    Database.AddInParameter("@VAL_SALD_DEVE_VLMO", outrosValores.ValorSaldoDevedor);
-                    Database.AddInParameter("@TXT_CRAC_DVDA_VLMO", outrosValores.IdentificacaoCaracteristicasValores);
-                    Database.AddInParameter("@QTE_TITL_PESS_FISI", outrosValores.QuantidadePessoaFisica);
-                    Database.AddInParameter("@QTE_TITL_PESS_JURD", outrosValores.QuantidadePessoaJuridica);
-                    Database.AddInParameter("@QTE_TITL_INVS_INST", outrosValores.QuantidadeInvestidor);
-
-                    Database.ExecuteNonQuery();
-                }
+                Database.ExecuteNonQuery();
             }
         }
 
