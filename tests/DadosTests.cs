@@ -288,5 +288,19 @@ namespace Torvazo.Formularios.Testes
             _database.CreateSqlStringCommand("SELECT TXT_CRAC_DVDA_VLMO || '/' || QTE_TITL_PESS_FISI FROM TFREOUTR_VLMO_EMIS_EXTS WHERE NUM_SEQ_DOCM = 1");
             Assert.Equal("Depois/7", _database.ExecuteScalar());
         }
+
+        [Fact]
+        public void ValorMobiliarioMercadoNegociacao_Listar_LeLinhaSemVersaoCadastrada()
+        {
+            // A row written with no version of the original filing (the column is NULL).
+            _database.CreateSqlStringCommand("INSERT INTO TFREVLMO (COD_CLAS_ANEG_VLMO, COD_VLMO, NUM_SEQ_DOCM) VALUES (1, 1, 1)");
+            _database.ExecuteNonQuery();
+
+            List<ValorMobiliario> valores = new ValorMobiliarioMercadoNegociacaoDados(_database, "1BA33828-36D4-44d5-8078-65280A06F9A7")
+                .Listar(1, (int)TipoDominio.VALORES_MOBILIARIOS, (int)TipoDominio.MERCADO_VALORES_MOBILIARIOS, false);
+
+            Assert.Equal(1, valores.Count);
+            Assert.Equal(0, valores[0].VersaoDocumentoCadastrado);
+        }
     }
 }

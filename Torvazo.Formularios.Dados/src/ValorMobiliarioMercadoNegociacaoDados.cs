@@ -393,7 +393,7 @@ namespace Torvazo.Formularios.Dados
                         valorMobiliario.Documento.NumeroSequencialDocumento = int.Parse(dr["NumeroSequencialDocumento"].ToString());
 
                         //Trazer o numero da versao do documento original
-                        if (dr["NumeroVersaoCadastrada"] != null && dr["NumeroVersaoCadastrada"] != null)
+                        if (dr["NumeroVersaoCadastrada"] != null && dr["NumeroVersaoCadastrada"] != DBNull.Value)
                         {
                             valorMobiliario.VersaoDocumentoCadastrado = short.Parse(dr["NumeroVersaoCadastrada"].ToString());
                         }
