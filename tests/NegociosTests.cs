@@ -176,5 +176,22 @@ namespace Torvazo.Formularios.Testes
             _database.AddInParameter("@NumSeqDocm", numeroSequencialDocumento);
             Assert.Equal(1, int.Parse(_database.ExecuteScalar().ToString()));
         }
+
+        /// <summary>The error check of "Aumentos de Capital" flags a class that two class rows of one increase both hold.</summary>
+        [Fact]
+        public void AumentoCapitalEmissor_ClasseRepetidaNoMesmoAumento_ApontadaNaVerificacaoDeErros()
+        {
+            long numeroSequencialDocumento = FormulariosTests.SalvarDocumento(CadastrarCompanhia(), TipoDocumento.FormularioReferencia, "31/12/2015", 2014);
+            HistoricoAcrescimoCapitalEmissor aumento = new HistoricoAcrescimoCapitalEmissor();
+            aumento.FormularioReferencia.Documento.NumeroSequencialDocumento = numeroSequencialDocumento;
+            aumento.DataDeliberacao = new DateTime(2020, 1, 2);
+            aumento.QuantidadeAcaoPreferencial = 20;
+            aumento.NumeroIdentificacao = new Dados.HistoricoAcrescimoCapitalEmissorDados(_database, "3A6EE8F1-ED80-4fba-97B1-459203FCDADC").Salvar(aumento);
+            Dados.HistoricoAcrescimoCapitalEmissorClasseDados classes = new Dados.HistoricoAcrescimoCapitalEmissorClasseDados(_database, "FE2B6FFA-51AC-4705-9620-326AD6E3E835");
+            for (int i = 0; i < 2; i++)
+                classes.Salvar(new HistoricoAcrescimoCapitalEmissorClasse { HistoricoAcrescimoCapitalEmissor = aumento, CodigoClasseAcaoPreferencial = 1, QuantidadeAcao = 10 });
+
+            Assert.Contains(new AumentoCapitalEmissorNegocios(numeroSequencialDocumento).VerificarErros(), e => e.MensagemExcecao.StartsWith("Classe de ação já informada."));
+        }
     }
 }

@@ -1309,9 +1309,12 @@ namespace Torvazo.Formularios.Negocios
 
                         try
                         {
-                            // The duplicate check in this setter depends on the working class
-                            // row's action type, not on the row being checked.
+                            // The checked row becomes the working class row, so the setter checks
+                            // only its code; a duplicate is another row of this record holding it.
+                            _historicoAcrescimoCapitalEmissorClasse = historicoAcrescimoCapitalEmissorClasse;
                             this.AtribuirCodigoClasseAcaoPreferencial(historicoAcrescimoCapitalEmissorClasse.CodigoClasseAcaoPreferencial);
+                            if (historicoAcrescimoCapitalEmissor.HistoricosAcrescimoCapitalEmissorClasse.FindAll(c => c.CodigoClasseAcaoPreferencial == historicoAcrescimoCapitalEmissorClasse.CodigoClasseAcaoPreferencial).Count > 1)
+                                throw new Exception("REGISTRO_DUPLICADO_GRID_CAPITAL_EMISSOR_CLASSE");
                         }
                         catch (Exception ex)
                         {
