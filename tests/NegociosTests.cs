@@ -193,5 +193,27 @@ namespace Torvazo.Formularios.Testes
 
             Assert.Contains(new AumentoCapitalEmissorNegocios(numeroSequencialDocumento).VerificarErros(), e => e.MensagemExcecao.StartsWith("Classe de ação já informada."));
         }
+
+        /// <summary>"Remuneração reconhecida": a saved record removed by its index and the list saved leaves none of its organ rows.</summary>
+        [Fact]
+        public void RemuneracaoReconhecida_RegistroExcluidoPeloIndiceESalvo_NaoDeixaLinhasDeOrgao()
+        {
+            long fre = FormulariosTests.SalvarDocumento(CadastrarCompanhia(), TipoDocumento.FormularioReferencia, "31/12/2015", 2014);
+            RemuneracaoReconhecidaAdministradoresNegocios negocios = new RemuneracaoReconhecidaAdministradoresNegocios(fre);
+            RemuneracaoReconhecidaAdministradores remuneracao = new RemuneracaoReconhecidaAdministradores();
+            remuneracao.FormularioReferencia.Documento.NumeroSequencialDocumento = fre;
+            remuneracao.DatasExerciciosSociais = new DatasExerciciosSociaisNegocios((int)fre).Listar()[0];
+            remuneracao.RemuneracaoReconhecidaOrgao.Add(new RemuneracaoReconhecidaOrgao { CodigoOrgaoAdministrador = 1, QuantidadeMembros = 3 });
+            negocios.AdicionarItemLista(remuneracao, -1);
+            negocios.Salvar();
+
+            negocios = new RemuneracaoReconhecidaAdministradoresNegocios(fre);
+            negocios.ExcluirItemLista(0);
+            negocios.Salvar();
+
+            _database.CreateSqlStringCommand("SELECT COUNT(*) FROM HFREHIST_REMU_RECNTO_ORGO WHERE NUM_SEQ_DOCM = @NumSeqDocm");
+            _database.AddInParameter("@NumSeqDocm", fre);
+            Assert.Equal(0, int.Parse(_database.ExecuteScalar().ToString()));
+        }
     }
 }

@@ -909,6 +909,11 @@ namespace Torvazo.Formularios.Negocios
                             // again, so organ rows are always replaced and never updated in place.
                             orgaoDados.Excluir(entidade);
 
+                            // A record removed by its index is still listed; it was deleted above
+                            // and is not written again.
+                            if (_entidadesExcluidos != null && _entidadesExcluidos.Contains(entidade))
+                                continue;
+
                             // A NumeroIdentificacao of zero or less marks a record not yet stored.
                             // Salvar returns the new key, and that key must be written back before
                             // the organ rows are stored, because they reference it.
