@@ -37,9 +37,9 @@ namespace Torvazo.Formularios.Negocios
         int _numeroIdentificacaoPeriodo = 0;
         FormularioDemonstracaoFinanceira fDFin = null;
         /// <summary>
-        /// These two fields are compared with the "NaoSeAplica" app setting, but nothing in this
-        /// class assigns them. While they stay empty, the INDIVIDUAL and CONSOLIDADO checks in
-        /// VerificarSubNivel mark the group as "Atencao".
+        /// These two fields are compared with the "NaoSeAplica" app setting. Verificar sets them
+        /// from the financial-statement form; while one is empty or "not applicable", the
+        /// INDIVIDUAL or CONSOLIDADO check in VerificarSubNivel marks the group as "Atencao".
         /// </summary>
         string individual = string.Empty;
         string consolidada = string.Empty;
@@ -143,6 +143,18 @@ namespace Torvazo.Formularios.Negocios
                     // RetornarResource call below. Both translate keys for this document's type
                     // and versions.
                     ListarResources(documento.CodigoTipoDocumento, documento.VersaoLiteral.NumeroVersaoLiteral, documento.NumeroVersaoGrupoQuadroCampo);
+
+                    // The individual and consolidated criteria of the financial-statement form,
+                    // which VerificarSubNivel compares with the "NaoSeAplica" setting. A code of
+                    // 0 leaves them empty.
+                    FormularioDemonstracaoFinanceiraNegocios demonstracaoFinanceiraNegocios = new FormularioDemonstracaoFinanceiraNegocios(_numeroSequencialDocumento);
+                    fDFin = demonstracaoFinanceiraNegocios.RetornarEntidadePreenchida();
+                    individual = string.Empty;
+                    consolidada = string.Empty;
+                    if (fDFin.CodigoTipoCriterioElaboracao > 0)
+                        individual = demonstracaoFinanceiraNegocios.SelecionarSiglas(TipoDominio.CriteriosEDemonstracoes, Convert.ToInt32(fDFin.CodigoTipoCriterioElaboracao)).SiglaOpcaoDominio;
+                    if (fDFin.CodigoTipoDemonstrativo > 0)
+                        consolidada = demonstracaoFinanceiraNegocios.SelecionarSiglas(TipoDominio.CriteriosEDemonstracoes, fDFin.CodigoTipoDemonstrativo).SiglaOpcaoDominio;
 
                     IList<Validador> retornoUsuarioNegocios = documentoNegocios.VerificarErros();
                     // Level 1 is the top of the group hierarchy. VerificarSubNivel asks for
