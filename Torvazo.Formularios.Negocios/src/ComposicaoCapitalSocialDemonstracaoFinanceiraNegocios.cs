@@ -1408,8 +1408,8 @@ namespace Torvazo.Formularios.Negocios
                 {
                     throw new ValorInvalidoExcecao("QUANTIDADE_ACOES_ORDINARIAS_TESOURARIA_IGUAL_ZERO");
                 }
-                if (_composicaoCapitalSocialUm.QuantidadeAcaoOrdinariaTesouraria >=
-                    _composicaoCapitalSocialUm.QuantidadeAcaoOrdinariaCapitalIntegralizado)
+                if (_composicaoCapitalSocialTres.QuantidadeAcaoOrdinariaTesouraria >=
+                    _composicaoCapitalSocialTres.QuantidadeAcaoOrdinariaCapitalIntegralizado)
                 {
                     throw new Exception("QUANTIDADE_ACOES_ORDINARIAS_TESOURARIA_DEVE_SER_MENOR_CAPITAL_INTEGRALIZADO");
                 }
