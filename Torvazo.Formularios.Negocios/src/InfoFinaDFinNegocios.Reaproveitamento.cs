@@ -421,7 +421,7 @@ namespace Torvazo.Formularios.Negocios
                             {
                                 #region Dados de outro trimestre
 
-                                if (temExercicioAnterior)
+                                if (temExercicioCorrente)
                                 {
                                     info.ValorConta1 = decimal.Zero;
                                 }
