@@ -59,6 +59,21 @@ namespace Torvazo.Formularios.Testes
             Assert.False(Funcoes.ValidarCnpj("11222333000182"));
         }
 
+        [Fact]
+        public void PdfMerge_CabecalhoSemPaginacao_EscreveOCabecalho()
+        {
+            string saida = Path.Combine(_pasta, "cabecalho.pdf");
+
+            var merge = new PdfMerge();
+            merge.HeaderLeftText = "CABECALHO";
+            merge.AddDocument(CriarPdf("um.pdf", "Primeiro"));
+            merge.Merge(saida);
+
+            var leitor = new PdfReader(saida);
+            Assert.Contains("(CABECALHO)", System.Text.Encoding.ASCII.GetString(leitor.GetPageContent(1)));
+            leitor.Close();
+        }
+
         private string CriarPdf(string nome, string texto)
         {
             string caminho = Path.Combine(_pasta, nome);

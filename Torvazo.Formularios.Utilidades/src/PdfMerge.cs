@@ -9,8 +9,8 @@ namespace Torvazo.Formularios.Utilidades
 	public class PdfMerge
 	{
         /// <summary>
-        /// Headers and page numbers use _baseFont; setting EnablePagination to true with no font
-        /// assigned creates Helvetica with Cp1252 encoding.
+        /// Headers and page numbers use _baseFont; with no font assigned, setting EnablePagination to
+        /// true or calling Merge creates Helvetica with Cp1252 encoding.
         /// </summary>
         private bool _enablePagination = false;
         private BaseFont _baseFont;
@@ -145,6 +145,9 @@ namespace Torvazo.Formularios.Utilidades
                 outputDocument.Open();
 
                 PdfContentByte cb = outputWriter.DirectContent;
+
+                if (_baseFont == null)
+                    _baseFont = BaseFont.CreateFont("Helvetica", "Cp1252", false);
 
                 // _totalPages is never reset, so calling Merge again on the same instance adds the
                 // page counts a second time.
