@@ -299,6 +299,54 @@ namespace Torvazo.Formularios.Testes
             }
         }
 
+        [Fact]
+        public void Cadastral_CabecalhoGeral_ChegaAoVisorDoRelatorio()
+        {
+            AppDomain dominio = BancoDadosDeTeste.CriarDominioDoPrograma(_pasta);
+            try
+            {
+                dominio.DoCallBack(PrepararCabecalhoCadastral);
+                Assert.Equal("2023 | Versão", dominio.GetData("resultado"));
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+            }
+        }
+
+        /// <summary>
+        /// In the program's domain: a company and its FCA of 31/12/2023 saved through the business layer, and the general
+        /// header of its cadastral report prepared as its sections prepare it. The reference year and the version caption
+        /// that it hands the report viewer come back.
+        /// </summary>
+        private static void PrepararCabecalhoCadastral()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            CompanhiaAberta companhia = new CompanhiaAberta();
+            companhia.CodigoNorrovio = "01234";
+            companhia.NomeRazaoSocialCompanhiaAberta = "COMPANHIA EXEMPLO S.A.";
+            companhia.NumeroCnpjCompanhiaAberta = "11222333000181";
+            companhia.CodigoTipoParticipante = 1;
+            companhia.CodigoCategoriaEmissor = 1;
+            CompanhiaAbertaGerenciador companhiaGerenciador = new CompanhiaAbertaGerenciador();
+            companhiaGerenciador.AtribuirEntidadeCompanhiaAberta(companhia);
+            long documento = FormulariosTests.SalvarDocumento(companhiaGerenciador.Salvar(), TipoDocumento.FormularioCadastral, "31/12/2023", 0);
+
+            BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
+            using (FormularioRelatorio_ relatorio = new FormularioRelatorio_(documento))
+            {
+                relatorio._tipoRelatorio = new RelatorioFormularioCadastral();
+                object visor = typeof(FormularioRelatorio_).GetField("reportViewer1", privado).GetValue(relatorio);
+                typeof(FormularioRelatorio_).GetMethod("PrepararRelatorioGeral", privado).Invoke(relatorio, new[] { visor });
+                object localReport = visor.GetType().GetProperty("LocalReport").GetValue(visor, null);
+                object literais = ((System.Collections.IEnumerable)localReport.GetType().GetProperty("DataSources").GetValue(localReport, null)).Cast<object>()
+                    .SelectMany(f => ((System.Collections.IEnumerable)f.GetType().GetProperty("Value").GetValue(f, null)).Cast<object>())
+                    .Single(l => l.GetType().Name == "ViewRelatorioGeralLiterais");
+                AppDomain.CurrentDomain.SetData("resultado", literais.GetType().GetProperty("LiteralReferenciaValor").GetValue(literais, null) + " | "
+                    + literais.GetType().GetProperty("LiteralVersao").GetValue(literais, null));
+            }
+        }
+
         private static System.Collections.Generic.IEnumerable<TreeNode> Nos(TreeNodeCollection nos)
         {
             foreach (TreeNode no in nos)

@@ -410,7 +410,8 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios{
 
         /// <summary>
         /// Only the cadastral and reference form types fill in the literals here; for any other
-        /// type viewRelatorioGeralLiterais keeps its defaults.
+        /// type viewRelatorioGeralLiterais keeps its defaults. The literals go to the report viewer
+        /// as ListaViewRelatorioGeralLiterais.
         /// </summary>
         protected void PrepararRelatorioGeral(ReportViewer reportViewer)
         {
@@ -453,6 +454,8 @@ namespace Torvazo.Formularios.Apresentacao.Relatorios{
                 if (documentoGerenciador.RetornarDocumento().DataGeracaoArquivo != DateTime.MinValue) viewRelatorioGeralLiterais.LiteralDataGeracaoArquivoValor = documentoGerenciador.RetornarDocumento().DataGeracaoArquivo.ToString("dd/MM/yyyy HH:mm"); else viewRelatorioGeralLiterais.LiteralDataGeracaoArquivoValor = string.Empty;
                 if (documentoGerenciador.RetornarDocumento().DataEntrega != DateTime.MinValue) viewRelatorioGeralLiterais.LiteralDataEntregaArquivoValor = documentoGerenciador.RetornarDocumento().DataEntrega.ToString("dd/MM/yyyy HH:mm"); else viewRelatorioGeralLiterais.LiteralDataEntregaArquivoValor = string.Empty;
             }
+
+            reportViewer.LocalReport.DataSources.Add(new ReportDataSource("ListaViewRelatorioGeralLiterais", new List<ViewRelatorioGeralLiterais> { viewRelatorioGeralLiterais }));
         }
     }
 }
