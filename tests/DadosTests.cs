@@ -239,5 +239,68 @@ namespace Torvazo.Formularios.Testes
             _database.CreateSqlStringCommand("SELECT NUM_SEQ_END || '/' || COD_TIPO_END || '/' || COD_STIP_END FROM Endereco_Sociedades_Emissor_Participa WHERE NUM_SEQ_DOCM = 1");
             Assert.Equal("9/1/2", _database.ExecuteScalar());
         }
+
+        [Fact]
+        public void EnderecoDepartamentoAcionista_Selecionar_AchaOEnderecoSalvo()
+        {
+            EnderecoDepartamentoAcionista endereco = new EnderecoDepartamentoAcionista();
+            endereco.DepartamentoAcionista.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+            endereco.DepartamentoAcionista.NumeroSequenciaDepartamentoAcionista = 4;
+            endereco.NumeroSequencialEndereco = 9;
+            endereco.TipoEndereco.Dominio.CodigoOpcao = 1;
+            endereco.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+            EnderecoDepartamentoAcionistaDados dados = new EnderecoDepartamentoAcionistaDados(_database, "2CE4041C-0DE4-49a8-9984-AD32FA11E4DC");
+            dados.Salvar(endereco);
+
+            Assert.NotNull(dados.Selecionar(1, 4, 9, 1, 2));
+        }
+
+        [Fact]
+        public void EnderecoSociedadeParticipacao_Excluir_ApagaOEnderecoSalvo()
+        {
+            EnderecoSociedadeParticipacao endereco = new EnderecoSociedadeParticipacao();
+            endereco.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+            endereco.Endereco.NumeroSequencialEndereco = 9;
+            endereco.Endereco.TipoEndereco.Dominio.CodigoOpcao = 1;
+            endereco.Endereco.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+            EnderecoSociedadeParticipacaoDados dados = new EnderecoSociedadeParticipacaoDados(_database, "F3174F0F-CF77-4df8-AD69-D029B42D0F2C");
+            dados.Salvar(endereco);
+
+            dados.Excluir(endereco);
+
+            _database.CreateSqlStringCommand("SELECT COUNT(*) FROM Endereco_Sociedades_Emissor_Participa");
+            Assert.Equal(0, Convert.ToInt32(_database.ExecuteScalar()));
+        }
+
+        [Fact]
+        public void OutrosValoresMobiliariosEmitidos_Atualizar_GravaCaracteristicasComSaldoDevedorZero()
+        {
+            OutrosValoresMobiliariosEmitidosDados dados = new OutrosValoresMobiliariosEmitidosDados(_database, "ADA498D5-4C83-497a-AB48-4239D9CC8CEE");
+            OutrosValoresMobiliariosEmitidos outro = new OutrosValoresMobiliariosEmitidos();
+            outro.Documento.NumeroSequencialDocumento = 1;
+            outro.IdentificacaoCaracteristicasValores = "Antes";
+            dados.Salvar(outro);
+
+            outro.IdentificacaoCaracteristicasValores = "Depois";
+            outro.QuantidadePessoaFisica = 7;
+            dados.Atualizar(outro);
+
+            _database.CreateSqlStringCommand("SELECT TXT_CRAC_DVDA_VLMO || '/' || QTE_TITL_PESS_FISI FROM TFREOUTR_VLMO_EMIS_EXTS WHERE NUM_SEQ_DOCM = 1");
+            Assert.Equal("Depois/7", _database.ExecuteScalar());
+        }
+
+        [Fact]
+        public void ValorMobiliarioMercadoNegociacao_Listar_LeLinhaSemVersaoCadastrada()
+        {
+            // A row written with no version of the original filing (the column is NULL).
+            _database.CreateSqlStringCommand("INSERT INTO TFREVLMO (COD_CLAS_ANEG_VLMO, COD_VLMO, NUM_SEQ_DOCM) VALUES (1, 1, 1)");
+            _database.ExecuteNonQuery();
+
+            List<ValorMobiliario> valores = new ValorMobiliarioMercadoNegociacaoDados(_database, "1BA33828-36D4-44d5-8078-65280A06F9A7")
+                .Listar(1, (int)TipoDominio.VALORES_MOBILIARIOS, (int)TipoDominio.MERCADO_VALORES_MOBILIARIOS, false);
+
+            Assert.Equal(1, valores.Count);
+            Assert.Equal(0, valores[0].VersaoDocumentoCadastrado);
+        }
     }
 }

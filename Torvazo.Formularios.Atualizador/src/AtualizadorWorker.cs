@@ -410,7 +410,7 @@ namespace Torvazo.Formularios.Atualizador
                                 foreach (XmlNode n in node)
                                 {
                                     XmlAttributeCollection connectionStrings = n.Attributes;
-                                    if (connectionStrings != null)
+                                    if (connectionStrings != null && connectionStrings.Count > 0)
                                         if (connectionStrings[0].Value == "SqlCeConnectionString")
                                             connectionStrings[1].Value = novaConexao;
                                 }
@@ -463,7 +463,11 @@ namespace Torvazo.Formularios.Atualizador
 				try
 				{
 					foreach (string atualizacao in _arquivos)
-						File.Move(dirContingencia + atualizacao.Replace(tempDir + @"\", string.Empty), _pathBase + atualizacao.Replace(tempDir, string.Empty));
+						if (File.Exists(dirContingencia + atualizacao.Replace(tempDir, string.Empty)))
+						{
+							File.Delete(_pathBase + atualizacao.Replace(tempDir, string.Empty));
+							File.Move(dirContingencia + atualizacao.Replace(tempDir, string.Empty), _pathBase + atualizacao.Replace(tempDir, string.Empty));
+						}
 				}
 				catch
 				{
@@ -655,7 +659,7 @@ namespace Torvazo.Formularios.Atualizador
 						foreach (XmlNode n in node)
 						{
 							XmlAttributeCollection connectionStrings = n.Attributes;
-							if (connectionStrings != null)
+							if (connectionStrings != null && connectionStrings.Count > 0)
 								if (connectionStrings[0].Value == "SqlCeConnectionString")
 								{
 									dadosAcessoAntigo = connectionStrings[1].Value;
@@ -671,7 +675,7 @@ namespace Torvazo.Formularios.Atualizador
 						foreach (XmlNode n in node)
 						{
 							XmlAttributeCollection connectionStrings = n.Attributes;
-							if (connectionStrings != null)
+							if (connectionStrings != null && connectionStrings.Count > 0)
 								if (connectionStrings[0].Value == "SqlCeConnectionString_bdOld")
 								{
 									connectionStrings[1].Value = dadosAcessoAntigo;
