@@ -302,5 +302,25 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal(1, valores.Count);
             Assert.Equal(0, valores[0].VersaoDocumentoCadastrado);
         }
+
+        [Fact]
+        public void EnderecoResponsavelPreenchimento_Excluir_ApagaSoOEnderecoDoContato()
+        {
+            EnderecoResponsavelPreenchimentoDados dados = new EnderecoResponsavelPreenchimentoDados(_database, AssinaturaEnderecoResponsavelPreenchimento);
+            foreach (string contato in new[] { "Maria Souza", "João Lima" })
+            {
+                EnderecoResponsavelPreenchimento endereco = new EnderecoResponsavelPreenchimento();
+                endereco.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+                endereco.NomeContatoSede = contato;
+                endereco.TipoEndereco.Dominio.CodigoOpcao = 1;
+                endereco.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+                dados.Salvar(endereco);
+                if (contato == "João Lima") dados.Excluir(endereco);
+            }
+
+            _database.CreateSqlStringCommand("SELECT NUM_DIRE_RELC_INVS FROM TFREEND_DIRE_RELC_INVS");
+            Assert.Equal("Maria Souza", _database.ExecuteScalar());
+        }
+
     }
 }

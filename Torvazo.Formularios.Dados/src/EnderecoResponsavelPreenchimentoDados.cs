@@ -251,8 +251,8 @@ namespace Torvazo.Formularios.Dados
         }
 
         /// <summary>
-        /// Deletes by document, address type, subtype and address sequence. The argument must not
-        /// be null.
+        /// Deletes by document, contact, address type and subtype, the columns Salvar writes. The
+        /// argument must not be null.
         /// </summary>
         public void Excluir(EnderecoResponsavelPreenchimento enderecoResponsavelPreenchimento)
         {
@@ -267,9 +267,13 @@ namespace Torvazo.Formularios.Dados
                 sqlCommand.Append(" NUM_SEQ_DOCM = @NumeroSequencialDocumento");
                 sqlCommand.Append(" AND COD_TIPO_END = @CodigoTipoEndereco");
                 sqlCommand.Append(" AND COD_STIP_END = @CodigoSubTipoEndereco");
-                sqlCommand.Append(" AND NUM_SEQ_END = @NumeroSequencialEndereco");
+                sqlCommand.Append(" AND NUM_DIRE_RELC_INVS = @NumeroDiretorRelacaoInvestidor");
 
                 Database.CreateSqlStringCommand(sqlCommand.ToString());
+                Database.AddInParameter("@NumeroSequencialDocumento", enderecoResponsavelPreenchimento.FormularioCadastral.Documento.NumeroSequencialDocumento);
+                Database.AddInParameter("@CodigoTipoEndereco", enderecoResponsavelPreenchimento.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEndereco", enderecoResponsavelPreenchimento.SubTipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@NumeroDiretorRelacaoInvestidor", enderecoResponsavelPreenchimento.NomeContatoSede);
                 Database.ExecuteNonQuery();
             }
             catch (Exception excecao)
