@@ -322,5 +322,28 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal("Maria Souza", _database.ExecuteScalar());
         }
 
+        [Fact]
+        public void EnderecoSociedadeParticipacao_Atualizar_GravaONovoTipoSoNoEnderecoAnterior()
+        {
+            EnderecoSociedadeParticipacaoDados dados = new EnderecoSociedadeParticipacaoDados(_database, "F3174F0F-CF77-4df8-AD69-D029B42D0F2C");
+            Func<int, int, EnderecoSociedadeParticipacao> endereco = (numero, tipo) =>
+            {
+                EnderecoSociedadeParticipacao novo = new EnderecoSociedadeParticipacao();
+                novo.FormularioCadastral.Documento.NumeroSequencialDocumento = 1;
+                novo.Endereco.NumeroSequencialEndereco = numero;
+                novo.Endereco.TipoEndereco.Dominio.CodigoOpcao = tipo;
+                novo.Endereco.SubTipoEndereco.Dominio.CodigoOpcao = 2;
+                return novo;
+            };
+            dados.Salvar(endereco(8, 1));
+            dados.Salvar(endereco(9, 1));
+
+            // Address 9 changes its type from 1 to 3; address 8, of the same type, stays.
+            dados.Atualizar(endereco(9, 3), endereco(9, 1));
+
+            _database.CreateSqlStringCommand("SELECT GROUP_CONCAT(NUM_SEQ_END || '/' || COD_TIPO_END) FROM (SELECT * FROM Endereco_Sociedades_Emissor_Participa ORDER BY NUM_SEQ_END)");
+            Assert.Equal("8/1,9/3", _database.ExecuteScalar());
+            Assert.NotNull(dados.Selecionar(1, "3", "2"));
+        }
     }
 }

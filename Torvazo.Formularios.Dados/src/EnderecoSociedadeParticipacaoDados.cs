@@ -155,21 +155,28 @@ namespace Torvazo.Formularios.Dados
             {
                 StringBuilder sb = new StringBuilder();
 
-                sb.Append(" UPDATE TFREEND_SEDE SET ");
+                sb.Append(" UPDATE Endereco_Sociedades_Emissor_Participa SET ");
                 sb.Append(" NUM_SEQ_DOCM = COALESCE(@NumeroSequencialDocumento, NUM_SEQ_DOCM), ");
                 sb.Append(" COD_TIPO_END = COALESCE(@CodigoTipoEndereco, COD_TIPO_END), ");
                 sb.Append(" COD_STIP_END = COALESCE(@CodigoSubTipoEndereco, COD_STIP_END), ");
-                sb.Append(" NOME_CONT_SEDE = COALESCE(@NomeContatoSede, NOME_CONT_SEDE) ");
+                sb.Append(" NUM_SEQ_END = COALESCE(@NumeroSequencialEndereco, NUM_SEQ_END) ");
                 sb.Append(" WHERE ");
                 sb.Append(" NUM_SEQ_DOCM = @NumeroSequencialDocumentoAnterior AND ");
-                sb.Append(" COD_TIPO_END = @CodigoTipoEndereco AND ");
-                sb.Append(" COD_STIP_END = @CodigoSubTipoEndereco ");
+                sb.Append(" COD_TIPO_END = @CodigoTipoEnderecoAnterior AND ");
+                sb.Append(" COD_STIP_END = @CodigoSubTipoEnderecoAnterior AND ");
+                sb.Append(" NUM_SEQ_END = @NumeroSequencialEnderecoAnterior ");
 
                 // The new values and the previous values are bound as separate parameters on the
                 // same command.
                 Database.CreateSqlStringCommand(sb.ToString());
                 Database.AddInParameter("@NumeroSequencialDocumento", enderecoSociedadeParticipacao.FormularioCadastral.Documento.NumeroSequencialDocumento);
+                Database.AddInParameter("@CodigoTipoEndereco", enderecoSociedadeParticipacao.Endereco.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEndereco", enderecoSociedadeParticipacao.Endereco.SubTipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@NumeroSequencialEndereco", enderecoSociedadeParticipacao.Endereco.NumeroSequencialEndereco);
                 Database.AddInParameter("@NumeroSequencialDocumentoAnterior", enderecoSociedadeParticipacaoAnterior.FormularioCadastral.Documento.NumeroSequencialDocumento);
+                Database.AddInParameter("@CodigoTipoEnderecoAnterior", enderecoSociedadeParticipacaoAnterior.Endereco.TipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@CodigoSubTipoEnderecoAnterior", enderecoSociedadeParticipacaoAnterior.Endereco.SubTipoEndereco.Dominio.CodigoOpcao);
+                Database.AddInParameter("@NumeroSequencialEnderecoAnterior", enderecoSociedadeParticipacaoAnterior.Endereco.NumeroSequencialEndereco);
                 Database.ExecuteNonQuery();
             }
             catch (Exception)
@@ -202,8 +209,8 @@ namespace Torvazo.Formularios.Dados
                 sb.Append(" EnderecoSociedadeParticipacao.NUM_SEQ_DOCM AS NumeroSequencialDocumento, ");
                 sb.Append(" EnderecoSociedadeParticipacao.COD_TIPO_END AS CodigoTipoEndereco, ");
                 sb.Append(" EnderecoSociedadeParticipacao.COD_STIP_END AS CodigoSubTipoEndereco, ");
-                sb.Append(" EnderecoSociedadeParticipacao.NOME_CONT_SEDE AS NomeContatoSede ");
-                sb.Append(" FROM TFREEND_SEDE EnderecoSociedadeParticipacao ");
+                sb.Append(" EnderecoSociedadeParticipacao.NUM_SEQ_END AS NumeroSequencialEndereco ");
+                sb.Append(" FROM Endereco_Sociedades_Emissor_Participa EnderecoSociedadeParticipacao ");
                 sb.Append(" WHERE ");
                 sb.Append(" EnderecoSociedadeParticipacao.NUM_SEQ_DOCM = @NumeroSequencialDocumento AND ");
                 sb.Append(" EnderecoSociedadeParticipacao.COD_TIPO_END = @CodigoTipoEndereco AND ");
@@ -259,8 +266,8 @@ namespace Torvazo.Formularios.Dados
                 sb.Append(" EnderecoSociedadeParticipacao.NUM_SEQ_DOCM AS NumeroSequencialDocumento, ");
                 sb.Append(" EnderecoSociedadeParticipacao.COD_TIPO_END AS CodigoTipoEndereco, ");
                 sb.Append(" EnderecoSociedadeParticipacao.COD_STIP_END AS CodigoSubTipoEndereco, ");
-                sb.Append(" EnderecoSociedadeParticipacao.NOME_CONT_SEDE AS NomeContatoSede ");
-                sb.Append(" FROM TFREEND_SEDE EnderecoSociedadeParticipacao ");
+                sb.Append(" EnderecoSociedadeParticipacao.NUM_SEQ_END AS NumeroSequencialEndereco ");
+                sb.Append(" FROM Endereco_Sociedades_Emissor_Participa EnderecoSociedadeParticipacao ");
 
                 Database.CreateSqlStringCommand(sb.ToString());
                 using (IDataReader dr = Database.ExecuteReader())
