@@ -267,5 +267,19 @@ namespace Torvazo.Formularios.Testes
             Assert.Equal("13.1.0.0", Dados().Selecionar().ReleaseVersao);
             Assert.Equal("13.1", Configuracao("VersaoBuild"));
         }
+
+        [Fact]
+        public void DownloadQueFalha_CancelaAsAtualizacoesEMantemAVersao()
+        {
+            // The site lists a release but serves no package for it.
+            File.WriteAllText(Path.Combine(_servidor, "frmValidarRelease.aspx"),
+                "<Atualizador><Sistema><Release><Num>13.1.0.0</Num><DtIni>01/03/2024</DtIni><DtFim>31/12/9999</DtFim>" +
+                "<OM>N</OM><Nota>Correções</Nota><Tp>V</Tp></Release></Sistema></Atualizador>");
+
+            string mensagens = Atualizar();
+
+            Assert.Contains("Problemas na atualização, contate o suporte", mensagens);
+            Assert.Equal("13.0.1.1", Dados().Selecionar().ReleaseVersao);
+        }
     }
 }

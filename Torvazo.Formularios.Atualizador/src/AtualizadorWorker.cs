@@ -759,9 +759,10 @@ namespace Torvazo.Formularios.Atualizador
 					{
 						downloader.DownloadFile(uri, nomeArquivo);
 					}
-					catch (Exception ex)
+					catch
 					{
-						throw ex;
+						// Sem o arquivo, AplicarVersao não instala e FinalizarVersao cancela as atualizações.
+						return;
 					}
 				}
 			}			
