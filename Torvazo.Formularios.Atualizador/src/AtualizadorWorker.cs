@@ -108,15 +108,17 @@ namespace Torvazo.Formularios.Atualizador
                             {
                                 DirectoryInfo directoryInfo = new DirectoryInfo(Assembly.GetExecutingAssembly().Location);
                                 DirectorySecurity directorySecurity = directoryInfo.GetAccessControl(AccessControlSections.Access);
-                                foreach (FileSystemAccessRule filesystemAccessRule in directorySecurity.GetAccessRules(true, true, typeof(NTAccount)))
+                                WindowsIdentity usuario = WindowsIdentity.GetCurrent();
+                                foreach (FileSystemAccessRule filesystemAccessRule in directorySecurity.GetAccessRules(true, true, typeof(SecurityIdentifier)))
                                 {
-                                    if (filesystemAccessRule.FileSystemRights == FileSystemRights.FullControl ||
-                                        filesystemAccessRule.FileSystemRights == FileSystemRights.Write)
+                                    // Conta a regra que dá escrita (Write, Modify, FullControl) ao usuário atual ou a um grupo dele.
+                                    if (filesystemAccessRule.AccessControlType == AccessControlType.Allow &&
+                                        (filesystemAccessRule.IdentityReference == usuario.User || usuario.Groups.Contains(filesystemAccessRule.IdentityReference)) &&
+                                        (filesystemAccessRule.FileSystemRights & FileSystemRights.Write) == FileSystemRights.Write)
                                     {
                                         possuiPermissao = true;
+                                        break;
                                     }
-
-                                    break;
                                 }
                             }
                             catch (PlatformNotSupportedException)
