@@ -619,5 +619,31 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", gravados.Count + "|" + string.Join(",", gravados.Select(g => g.ValorProventoPorAcao.ToString("0.##", Idioma.Cultura))) + "|" + caixa);
             });
         }
+
+        [Fact]
+        public void RelacoesDeSubordinacao_SoOExercicioEmCurso_AvisaSemExcecao()
+        {
+            Assert.Equal("diálogo 'INFORMACAO': Cadastrar exercícios sociais relação subordinação", ExecutarNoDominio(AbrirRelacaoSoComExercicioEmCurso));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE left with only fiscal year 1 (its last accounting information dates kept, the
+        /// last three years deleted), its "Relações de Subordinação" opened from the tree: the dialogs shown.
+        /// </summary>
+        private static void AbrirRelacaoSoComExercicioEmCurso()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioRelacaoSubordinacao" && q.CodigoTipoDocumento == 2);
+                DataUltimaInformacaoContabilGerenciador ultima = new DataUltimaInformacaoContabilGerenciador((int)quadro.NumeroSequencialDocumento, 1);
+                ultima.AtribuirDataInicio("01/01/2015", "01/01/2015", "31/12/2015");
+                ultima.AtribuirDataFim("30/06/2015", "01/01/2015", "31/12/2015");
+                ultima.Salvar();
+                for (int exercicio = 2; exercicio <= 4; exercicio++)
+                    new DatasExerciciosSociaisGerenciador((int)quadro.NumeroSequencialDocumento).DeletarExSocial(quadro.NumeroSequencialDocumento, exercicio);
+                FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", vigia.Dialogos));
+            });
+        }
     }
 }

@@ -197,10 +197,11 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 cmbExercicioSocial.DisplayMember = "Intervalos";
                 cmbExercicioSocial.ValueMember = "NumeroExercicioSocial";
 
-                // Needs at least one item left after the filter. With none,
-                // ArgumentOutOfRangeException passes the catch for ValorInvalidoExcecao and leaves
-                // the method. Setting the index raises SelectedIndexChanged, which stores this
-                // year in the manager.
+                // Needs at least one item left after the filter. With none, the notice for a
+                // document without fiscal years is shown and Load stops. Setting the index raises
+                // SelectedIndexChanged, which stores this year in the manager.
+                if (cmbExercicioSocial.Items.Count == 0)
+                    throw new ValorInvalidoExcecao("CADASTRAR_EXERCICIOS_SOCIAIS_RELACAO_SUBORDINACAO");
                 cmbExercicioSocial.SelectedIndex = 0;
             }
             catch (ValorInvalidoExcecao e)
