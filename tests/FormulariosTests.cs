@@ -995,5 +995,32 @@ namespace Torvazo.Formularios.Testes
                     .Select(i => i.DatasExerciciosSociais.NumeroExercicioSocial + "=" + i.ValorConta.ToString("0.##", Idioma.Cultura))));
             });
         }
+
+        [Fact]
+        public void InformacoesFinanceirasFRE_ValorInteiroDigitadoSalvoSoComOBotaoDaTela()
+        {
+            Assert.Equal("1500", ExecutarNoDominio(SalvarInformacaoFinanceiraInteira));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Informações Financeiras" opened from the tree, the line of account "f" (an
+        /// integer value) chosen, a value typed for the last fiscal year and only the screen's button pressed: read back.
+        /// </summary>
+        private static void SalvarInformacaoFinanceiraInteira()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioInformacaoFinanceira" && q.CodigoTipoDocumento == 2);
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                DataGridView dados = (DataGridView)Campo((Control)Campo(tela, "dgvInformacoesFinanceiras"), "dgvCustomizado");
+                dados.CurrentCell = dados.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["CodigoConta"].Value == "f").Cells["Descricao"];
+                Application.DoEvents();
+                Digitar(tela, "mtxtValorUltimoExercicioNumerico", "1500");
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(EhErro));
+                AppDomain.CurrentDomain.SetData("resultado", new InformacoesFinanceirasGerenciador(quadro.NumeroSequencialDocumento).Listar()
+                    .First(i => i.DetalhePlanoConta.PlanoConta.NumeroConta == "f" && i.DatasExerciciosSociais.NumeroExercicioSocial == 2).ValorConta.ToString("0.##", Idioma.Cultura));
+            });
+        }
     }
 }

@@ -967,9 +967,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         }
 
         /// <summary>
-        /// Runs when a two-decimal box loses focus. An empty box is written back as "0". An invalid
-        /// value clears the box, while a length error keeps the text, and both show the translated
-        /// message beside the box.
+        /// Runs when a two- or eight-decimal box loses focus. An empty box is written back as "0".
+        /// An invalid value clears the box, while a length error keeps the text, and both show the
+        /// translated message beside the box.
         /// </summary>
         private void ValidarCampoValor(Torvazo.Formularios.Apresentacao.Controles.TextBoxValor campo)
         {
@@ -1025,6 +1025,16 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         {
             if (!_carregamentoInicial)
                 ValidarCampoValor((Torvazo.Formularios.Apresentacao.Controles.TextBoxValor)sender);
+        }
+
+        /// <summary>
+        /// The integer boxes are no TextBoxValor, so leaving one only sets the change flag; the
+        /// eight-decimal boxes share the period handlers above.
+        /// </summary>
+        private void mtxtValorNumerico_Leave(object sender, EventArgs e)
+        {
+            if (!_carregamentoInicial)
+                _houveAlteracao = true;
         }
 
         private void bttSalvar_Click(object sender, EventArgs e)
@@ -1653,6 +1663,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this.mtxtValorTrimestrePorcentagem.UseSelectable = true;
             this.mtxtValorTrimestrePorcentagem.WaterMarkColor = System.Drawing.Color.FromArgb(((int)(((byte)(109)))), ((int)(((byte)(109)))), ((int)(((byte)(109)))));
             this.mtxtValorTrimestrePorcentagem.WaterMarkFont = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Pixel);
+            this.mtxtValorTrimestrePorcentagem.Leave += new System.EventHandler(this.mtxtValorTrimestre_Leave);
             // 
             // mtxtValorUltimoExercicioPorcentagem
             // 
@@ -1681,6 +1692,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this.mtxtValorUltimoExercicioPorcentagem.UseSelectable = true;
             this.mtxtValorUltimoExercicioPorcentagem.WaterMarkColor = System.Drawing.Color.FromArgb(((int)(((byte)(109)))), ((int)(((byte)(109)))), ((int)(((byte)(109)))));
             this.mtxtValorUltimoExercicioPorcentagem.WaterMarkFont = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Pixel);
+            this.mtxtValorUltimoExercicioPorcentagem.Leave += new System.EventHandler(this.mtxtValorUltimoExercicio_Leave);
             // 
             // mtxtValorPenultimoExercicioPorcentagem
             // 
@@ -1709,6 +1721,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this.mtxtValorPenultimoExercicioPorcentagem.UseSelectable = true;
             this.mtxtValorPenultimoExercicioPorcentagem.WaterMarkColor = System.Drawing.Color.FromArgb(((int)(((byte)(109)))), ((int)(((byte)(109)))), ((int)(((byte)(109)))));
             this.mtxtValorPenultimoExercicioPorcentagem.WaterMarkFont = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Pixel);
+            this.mtxtValorPenultimoExercicioPorcentagem.Leave += new System.EventHandler(this.mtxtValorPenultimoExercicio_Leave);
             // 
             // mtxtValorAntepenultimoExercicioPorcentagem
             // 
@@ -1737,6 +1750,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this.mtxtValorAntepenultimoExercicioPorcentagem.UseSelectable = true;
             this.mtxtValorAntepenultimoExercicioPorcentagem.WaterMarkColor = System.Drawing.Color.FromArgb(((int)(((byte)(109)))), ((int)(((byte)(109)))), ((int)(((byte)(109)))));
             this.mtxtValorAntepenultimoExercicioPorcentagem.WaterMarkFont = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Pixel);
+            this.mtxtValorAntepenultimoExercicioPorcentagem.Leave += new System.EventHandler(this.mtxtValorAntepenultimoExercicio_Leave);
             // 
             // mtxtValorTrimestreNumerico
             // 
@@ -1765,6 +1779,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this.mtxtValorTrimestreNumerico.UseSelectable = true;
             this.mtxtValorTrimestreNumerico.WaterMarkColor = System.Drawing.Color.FromArgb(((int)(((byte)(109)))), ((int)(((byte)(109)))), ((int)(((byte)(109)))));
             this.mtxtValorTrimestreNumerico.WaterMarkFont = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Pixel);
+            this.mtxtValorTrimestreNumerico.Leave += new System.EventHandler(this.mtxtValorNumerico_Leave);
             // 
             // mtxtValorUltimoExercicioNumerico
             // 
@@ -1793,6 +1808,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this.mtxtValorUltimoExercicioNumerico.UseSelectable = true;
             this.mtxtValorUltimoExercicioNumerico.WaterMarkColor = System.Drawing.Color.FromArgb(((int)(((byte)(109)))), ((int)(((byte)(109)))), ((int)(((byte)(109)))));
             this.mtxtValorUltimoExercicioNumerico.WaterMarkFont = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Pixel);
+            this.mtxtValorUltimoExercicioNumerico.Leave += new System.EventHandler(this.mtxtValorNumerico_Leave);
             // 
             // mtxtValorPenultimoExercicioNumerico
             // 
@@ -1821,6 +1837,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this.mtxtValorPenultimoExercicioNumerico.UseSelectable = true;
             this.mtxtValorPenultimoExercicioNumerico.WaterMarkColor = System.Drawing.Color.FromArgb(((int)(((byte)(109)))), ((int)(((byte)(109)))), ((int)(((byte)(109)))));
             this.mtxtValorPenultimoExercicioNumerico.WaterMarkFont = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Pixel);
+            this.mtxtValorPenultimoExercicioNumerico.Leave += new System.EventHandler(this.mtxtValorNumerico_Leave);
             // 
             // mtxtValorAntepenultimoExercicioNumerico
             // 
@@ -1849,6 +1866,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             this.mtxtValorAntepenultimoExercicioNumerico.UseSelectable = true;
             this.mtxtValorAntepenultimoExercicioNumerico.WaterMarkColor = System.Drawing.Color.FromArgb(((int)(((byte)(109)))), ((int)(((byte)(109)))), ((int)(((byte)(109)))));
             this.mtxtValorAntepenultimoExercicioNumerico.WaterMarkFont = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Pixel);
+            this.mtxtValorAntepenultimoExercicioNumerico.Leave += new System.EventHandler(this.mtxtValorNumerico_Leave);
             // 
             // groupBox1
             // 
