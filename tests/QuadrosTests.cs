@@ -645,5 +645,66 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", vigia.Dialogos));
             });
         }
+
+        /// <summary>
+        /// Opens the FCA's "DRI ou Pessoa Equiparada" from the tree and, after the grid's Incluir, types a director into it:
+        /// name, CPF, start date and an address in Brazil.
+        /// </summary>
+        private static Form AbrirDriComDiretor(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+        {
+            Form tela = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioDRI" && q.CodigoTipoDocumento == 1), vigia);
+            FormulariosTests.Clicar((Control)FormulariosTests.Campo((Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI"), "btnIncluir"));
+            DigitarCustomizado(tela, "txtNome", "JOAO DRI");
+            FormulariosTests.Digitar(tela, "txtCPF", "52998224725");
+            FormulariosTests.Digitar(tela, "txtData", "01/01/2023");
+            PreencherEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"));
+            return tela;
+        }
+
+        [Fact]
+        public void Dri_LinhaSemInicioEscolhidaEDatadaNaoSobrescreveOutra()
+        {
+            Assert.Equal("MARIA DRI 01/02/2023,JOAO DRI 01/01/2023", ExecutarNoDominio(DatarDriSemInicio));
+        }
+
+        /// <summary>
+        /// In the program's domain: two directors included in the FCA's DRI screen and saved; the second one's start date
+        /// emptied in the database (as a file imported without it stores it); the screen opened again, that director's line
+        /// chosen, a start date typed, the line saved in the grid and the screen saved: the lines read back, name and start.
+        /// </summary>
+        private static void DatarDriSemInicio()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = AbrirDriComDiretor(mdi, menu, quadros, vigia);
+                Control grade = (Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                DigitarCustomizado(tela, "txtNome", "MARIA DRI");
+                FormulariosTests.Digitar(tela, "txtCPF", "11144477735");
+                FormulariosTests.Digitar(tela, "txtData", "01/01/2022");
+                PreencherEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                tela.Close();
+                Application.DoEvents();
+                FerramentasSQL.Database banco = new FerramentasSQL.Database(System.Configuration.ConfigurationManager.AppSettings["SqlCeConnectionString"]);
+                banco.CreateSqlStringCommand("UPDATE TFREDRI_PESS_EQPR SET DATA_INIC_COND_RESP = NULL WHERE DATA_INIC_COND_RESP < @Data");
+                banco.AddInParameter("@Data", new DateTime(2022, 12, 31));
+                banco.ExecuteNonQuery();
+                banco.Close();
+
+                tela = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioDRI" && q.CodigoTipoDocumento == 1), vigia);
+                grade = (Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                DataGridView linhas = ((GridViewCustomizado)grade).DataGridView;
+                DataGridViewRow maria = linhas.Rows.Cast<DataGridViewRow>().First(l => (string)l.Cells["Nome"].Value == "MARIA DRI");
+                linhas.CurrentCell = maria.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Application.DoEvents();
+                FormulariosTests.Digitar(tela, "txtData", "01/02/2023");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", linhas.Rows.Cast<DataGridViewRow>().Select(l => l.Cells["Nome"].Value + " " + l.Cells["DataInicio"].Value)));
+            });
+        }
     }
 }

@@ -763,7 +763,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 txtNome.Text = _entidadeEspelhoDRI.Nome;
                 
                 txtData.Text = Funcoes.FormatarMascaraData(_entidadeEspelhoDRI.DataInicio, Idioma.Cultura);
-                DateTime dtCadastro = Convert.ToDateTime(txtData.Text);
                 mtxtDataFim.Text = Funcoes.FormatarMascaraData(_entidadeEspelhoDRI.DataFim, Idioma.Cultura);
                 // The end date is loaded but hidden on every load. txtData_Leave shows it again
                 // for reference years before 2019, and empties it from 2019 on.
