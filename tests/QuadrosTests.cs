@@ -706,5 +706,28 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", string.Join(",", linhas.Rows.Cast<DataGridViewRow>().Select(l => l.Cells["Nome"].Value + " " + l.Cells["DataInicio"].Value)));
             });
         }
+
+        [Fact]
+        public void Dri_SalvarComEnderecoRecusadoNaoAvisaSucessoNemLimpaOsCampos()
+        {
+            Assert.Equal("JOAO DRI|", ExecutarNoDominio(SalvarDriComEnderecoRecusado));
+        }
+
+        /// <summary>
+        /// In the program's domain: a director typed into the FCA's DRI screen, his address's DDD, phone and e-mail emptied
+        /// (the address check refuses it), and the screen's Salvar pressed: the name the field keeps and the dialogs shown.
+        /// </summary>
+        private static void SalvarDriComEnderecoRecusado()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = AbrirDriComDiretor(mdi, menu, quadros, vigia);
+                foreach (string campo in new[] { "mtxtDDDTelefone", "mtxtTelefone", "txtEmail" })
+                    CampoEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"), campo).Text = "";
+                vigia.Dialogos.Clear();
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", ((TextBoxCustomizado)FormulariosTests.Campo(tela, "txtNome")).Text + "|" + string.Join(" / ", vigia.Dialogos));
+            });
+        }
     }
 }

@@ -1252,7 +1252,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         /// <summary>
         /// Pending field edits (_houveAlteracaoNoGrid) go through the grid save first. If its
-        /// validation sets _erro, nothing is persisted.
+        /// validation sets _erro, or applying the fields fails, nothing is persisted.
         /// </summary>
         private void bttSalvar_Click(object sender, EventArgs e)
         {
@@ -1262,6 +1262,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 if (_houveAlteracaoNoGrid)
                 {
                     dgvCustomizadoDRI_BotaoSalvarClick(sender, e);
+                    if (_achouErroAdicionandoNaLista)
+                        _erro = true;
                 }
                 
                 if (!_erro)
