@@ -729,5 +729,30 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", ((TextBoxCustomizado)FormulariosTests.Campo(tela, "txtNome")).Text + "|" + string.Join(" / ", vigia.Dialogos));
             });
         }
+
+        [Fact]
+        public void Dri_LinhaNaoSalvaContinuaPendenteDepoisDeSalvarComEnderecoRecusado()
+        {
+            Assert.Equal("True", ExecutarNoDominio(SalvarPelaBarraComEnderecoRecusado));
+        }
+
+        /// <summary>
+        /// In the program's domain: a director typed into the FCA's DRI screen and saved in the grid; then his name changed,
+        /// his address's DDD, phone and e-mail emptied and the main window's Salvar pressed (the address check refuses the
+        /// fields, so nothing is stored): whether the screen still reports a change to save.
+        /// </summary>
+        private static void SalvarPelaBarraComEnderecoRecusado()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = AbrirDriComDiretor(mdi, menu, quadros, vigia);
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo((Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI"), "btnSalvar"));
+                DigitarCustomizado(tela, "txtNome", "JOAO DRI FILHO");
+                foreach (string campo in new[] { "mtxtDDDTelefone", "mtxtTelefone", "txtEmail" })
+                    CampoEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"), campo).Text = "";
+                typeof(FormularioMdi).GetMethod("btnSalvar_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                AppDomain.CurrentDomain.SetData("resultado", ((Apresentacao.Interface.IFormulario)tela).HouveAlteracao.ToString());
+            });
+        }
     }
 }

@@ -50,7 +50,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private bool _houveAlteracaoNaTela = false;
         private bool _houveAlteracaoNoGrid = false;
         /// <summary>
-        /// Backs HouveAlteracao and stays true from the first grid change until Salvar runs.
+        /// Backs HouveAlteracao and stays true from the first grid change until Salvar stores it.
         /// </summary>
         private bool _faltaSavar = false;
         private bool _erro = false;
@@ -1426,7 +1426,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     _houveAlteracaoNaTela = false;
                     _faltaSavar = false;
                 }
-                _faltaSavar = false;
             }
             catch
             {
