@@ -754,5 +754,41 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", ((Apresentacao.Interface.IFormulario)tela).HouveAlteracao.ToString());
             });
         }
+
+        [Fact]
+        public void Dri_SoOCnpjAlteradoPassaPelaGradeAoSalvar()
+        {
+            Assert.Equal("diálogo 'Erro': CNPJ inválido", ExecutarNoDominio(SalvarDriComCnpjAlterado));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FCA's DRI screen, a legal person included as Liquidante (name, CNPJ, start date, an
+        /// address in Brazil), saved in the grid and by the screen; then only its CNPJ changed, mistyped in its last digit, and
+        /// the screen saved: the dialogs shown.
+        /// </summary>
+        private static void SalvarDriComCnpjAlterado()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioDRI" && q.CodigoTipoDocumento == 1), vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                ComboBox tipos = (ComboBox)FormulariosTests.Campo(tela, "cmbTipo");
+                tipos.SelectedIndex = tipos.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.Dominio.CodigoOpcao == 2);
+                FormulariosTests.Digitar(tela, "cmbTipo", tipos.Text);
+                ((RadioButton)FormulariosTests.Campo(tela, "rdbPessoaJuridica")).Checked = true;
+                DigitarCustomizado(tela, "txtNome", "LIQUIDANTE LTDA");
+                FormulariosTests.Digitar(tela, "mtxtCnpj", "11222333000181");
+                FormulariosTests.Digitar(tela, "txtData", "01/01/2023");
+                PreencherEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+                FormulariosTests.Digitar(tela, "mtxtCnpj", "11444777000162");
+                vigia.Dialogos.Clear();
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", vigia.Dialogos));
+            });
+        }
     }
 }

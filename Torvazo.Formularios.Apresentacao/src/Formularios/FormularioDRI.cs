@@ -1506,6 +1506,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             try
             {
                 _houveAlteracaoNaTela = true;
+                _houveAlteracaoNoGrid = true;
                 mtxtCnpj.Validar(false);
                 _diretorRelacaoInvestidorPessoaEquiparadaGerenciador.AtribuirIdentificacaoPessoa(mtxtCnpj.Text, TipoPessoa.Juridica);
                 if (_exibirMensagemAlteracaoPessoa)
