@@ -126,9 +126,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         #region Métodos
 
         /// <summary>
-        /// Clears the person and address for the vacant type while keeping the chosen type and the
-        /// dates. The current type code is sent to the manager again before the manager's person is
-        /// cleared.
+        /// Clears the person and address for the vacant type while keeping the chosen type, the
+        /// dates and the number of the row being edited. The current type code is sent to the
+        /// manager again before the manager's person is cleared.
         /// </summary>
         private void LimparCamposCargoVago()
         {
@@ -136,7 +136,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             txtNome.Text = "";
             txtCPF.Text = "";
             objEndereco.Limpar();
-            _numDireRelcIvns = 0;
             _pessoa = new Pessoa();
             _diretorRelacaoInvestidorPessoaEquiparadaGerenciador.LimparPessoa();
             _achouErroAdicionandoNaLista = false;
