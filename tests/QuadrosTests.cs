@@ -790,5 +790,42 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", vigia.Dialogos));
             });
         }
+
+        [Fact]
+        public void Dri_NovaLinhaIncluidaAoLadoDeOutraSemInicio()
+        {
+            Assert.Equal("MARIA DRI 01/02/2023,JOAO DRI |", ExecutarNoDominio(IncluirDriAoLadoDeOutraSemInicio));
+        }
+
+        /// <summary>
+        /// In the program's domain: a director saved in the FCA's DRI screen and his start date emptied in the database (as a
+        /// file imported without it stores it); the screen opened again, a second director included (name, CPF, start date,
+        /// an address in Brazil), saved in the grid and by the screen: the lines read back, name and start, and the errors shown.
+        /// </summary>
+        private static void IncluirDriAoLadoDeOutraSemInicio()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = AbrirDriComDiretor(mdi, menu, quadros, vigia);
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo((Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI"), "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                tela.Close();
+                Application.DoEvents();
+                FerramentasSQL.Database banco = new FerramentasSQL.Database(System.Configuration.ConfigurationManager.AppSettings["SqlCeConnectionString"]);
+                banco.CreateSqlStringCommand("UPDATE TFREDRI_PESS_EQPR SET DATA_INIC_COND_RESP = NULL");
+                banco.ExecuteNonQuery();
+                banco.Close();
+
+                tela = AbrirDriComDiretor(mdi, menu, quadros, vigia);
+                DigitarCustomizado(tela, "txtNome", "MARIA DRI");
+                FormulariosTests.Digitar(tela, "txtCPF", "11144477735");
+                FormulariosTests.Digitar(tela, "txtData", "01/02/2023");
+                GridViewCustomizado grade = (GridViewCustomizado)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", grade.DataGridView.Rows.Cast<DataGridViewRow>().Select(l => l.Cells["Nome"].Value + " " + l.Cells["DataInicio"].Value))
+                    + "|" + string.Join(" / ", vigia.Dialogos.Where(FormulariosTests.EhErro)));
+            });
+        }
     }
 }

@@ -1035,12 +1035,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         dataMinima = DateTime.MinValue;
                         dataFimGrid = dataMinima.ToString();
                     }
-                    if (data.Trim() != "/  /")
+                    if (data.Trim() != "/  /" && dri.DataInicio != "")
                     {
-                        // The overlap check is skipped when the new start equals this row's start
-                        // or the end dates are equal. Otherwise a start on or before this row's
-                        // end date is rejected. For example, a row ending at the end of 2016
-                        // rejects a new start in mid-2016 and accepts one in 2017.
+                        // The overlap check is skipped when this row has no start date, when the
+                        // new start equals this row's start or when the end dates are equal.
+                        // Otherwise a start on or before this row's end date is rejected. For
+                        // example, a row ending at the end of 2016 rejects a new start in mid-2016
+                        // and accepts one in 2017.
                         if (!(Convert.ToDateTime(data) == Convert.ToDateTime(dri.DataInicio)) && !(Convert.ToDateTime(dataFim) == Convert.ToDateTime(dataFimGrid)))
                         {
                             if (Convert.ToDateTime(txtData.Text) <= Convert.ToDateTime(dri.DataFim))
