@@ -908,5 +908,23 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", resultado);
             });
         }
+
+        [Fact]
+        public void ReducaoDeCapital_PreferenciaisZeradasDepoisDeIncluirClasse_ClassesExcluidas()
+        {
+            Assert.Equal("", ExecutarNoDominio(ReducaoDeCapitalPreferenciaisZeradas));
+        }
+
+        /// <summary>The class grid's Incluir, then the preferred shares made 0 (all classes dropped, answered Yes).</summary>
+        private static void ReducaoDeCapitalPreferenciaisZeradas()
+        {
+            ReducaoDeCapitalComDuasClasses(delegate (Form tela, GridViewCustomizado classes, VigiaDeDialogos vigia)
+            {
+                Clicar((Control)Campo(classes, "btnIncluir"));
+                vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", System.Reflection.BindingFlags.NonPublic);
+                vigia.Preencher = caixa => { caixa.DialogResult = DialogResult.Yes; vigia.TelaPreenchida = null; };
+                Digitar(tela, "txtQuantidadeAcaoPreferenciais", "0");
+            });
+        }
     }
 }

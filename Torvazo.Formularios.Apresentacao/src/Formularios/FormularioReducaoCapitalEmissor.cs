@@ -1267,11 +1267,14 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             }
             else
             {
-              // Each pass selects the first row, runs the class delete handler to remove that
-              // entity, then drops the mirror at index 0. The loop ends once the list is empty.
+              // Each pass selects the first row and makes its entity the current class, runs the
+              // class delete handler to remove that entity, then drops the mirror at index 0. The
+              // loop ends once the list is empty.
               while (entidadeEspelhoHistoricoReducaoCapitalEmissorClasse.Count > 0)
               {
                 gvcCapitalSocialPorClasseAcoes.SelecionarItem(0);
+                _linhaSelecionadaGridCapitalSocialPorClasseAcoes = 0;
+                _reducaoCapitalEmissorGerenciador.AtribuirHistoricoReducaoCapitalEmissorClasse(_bindingListEntidadeEspelhoHistoricoReducaoCapitalEmissor[_linhaSelecionadaGridReducaoDoCapitalDoEmissor].HistoricoReducaoCapitalEmissor.HistoricosReducaoCapitalEmissorClasse[0].NumeroIdentificacaoReducaoCapital);
                 gvcCapitalSocialPorClasseAcoes_BotaoExcluirClick(gvcCapitalSocialPorClasseAcoes, EventArgs.Empty);
                 entidadeEspelhoHistoricoReducaoCapitalEmissorClasse.RemoveAt(0);
               }
