@@ -1022,5 +1022,32 @@ namespace Torvazo.Formularios.Testes
                     .First(i => i.DetalhePlanoConta.PlanoConta.NumeroConta == "f" && i.DatasExerciciosSociais.NumeroExercicioSocial == 2).ValorConta.ToString("0.##", Idioma.Cultura));
             });
         }
+
+        [Fact]
+        public void CadastroDePessoas_CondenacaoIncluida_PerguntaAoFecharSeSalva()
+        {
+            Assert.Equal("diálogo 'Salvar': Salvar antes de sair", ExecutarNoDominio(FecharCadastroDePessoasComCondenacao));
+        }
+
+        /// <summary>
+        /// In the program's domain: "Manutenção cadastro de pessoas" opened from the menu, a condemnation (its first type and a
+        /// description) included with its grid's Salvar, and the screen closed: the questions asked on closing.
+        /// </summary>
+        private static void FecharCadastroDePessoasComCondenacao()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Abrir(mdi, menu, quadros.First(), vigia).Close();
+                ((ToolStripMenuItem)Campo(mdi, "mnuManutencaoPessoa")).PerformClick();
+                Form tela = mdi.MdiChildren.OfType<FormularioCadastroPessoa>().Single();
+                ((ComboBox)Campo(tela, "cmbCondenacao")).SelectedIndex = 0;
+                Digitar(tela, "txtDscCondenacao", "Processo administrativo");
+                Clicar((Control)Campo((Control)Campo(tela, "gridCondenacao"), "btnSalvar"));
+                vigia.Dialogos.Clear();
+                tela.Close();
+                Application.DoEvents();
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", vigia.Dialogos));
+            });
+        }
     }
 }

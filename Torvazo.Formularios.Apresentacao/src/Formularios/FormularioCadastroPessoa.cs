@@ -82,7 +82,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
       bool IFormulario.HouveAlteracao
       {
          // Exposes the public _HouveAlteracao field. It is set by adding, editing, deleting and by
-         // removing a condemnation. It is cleared on load and after btnSalvar succeeds.
+         // adding or removing a condemnation. It is cleared on load and after btnSalvar succeeds.
          get { return _HouveAlteracao; }
       }
 
@@ -435,6 +435,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             condenacao.DescricaoCondenacao = txtDscCondenacao.Text;
 
             _lstCondenacoes.Add(condenacao);
+            this._HouveAlteracao = true;
             this.AtualizaGridCondenacao();
             this.gridCondenacaoBotaoIncluirClick(this.gridCondenacao, new DataGridViewCellEventArgs(0, -1));
             //Limpa os erros
