@@ -926,5 +926,51 @@ namespace Torvazo.Formularios.Testes
                 Digitar(tela, "txtQuantidadeAcaoPreferenciais", "0");
             });
         }
+
+        [Fact]
+        public void Companhia_CategoriaTrocadaESalvarRecusado_GuardaOsValoresMobiliarios()
+        {
+            Assert.Equal("diálogo 'Erro': Preencha campos obrigatórios|1", ExecutarNoDominio(TrocarCategoriaSemCnpj));
+        }
+
+        /// <summary>
+        /// In the program's domain: debentures included in the FRE's "Outros Valores Mobiliários Emitidos" and saved; the
+        /// company's screen opened, its lists filled, its issuer's category changed (the question whether to delete the
+        /// securities answered Yes), its CNPJ cleared and the screen saved: the errors shown and the securities the FRE holds.
+        /// </summary>
+        private static void TrocarCategoriaSemCnpj()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioOutroValorMobiliarioEmitidoNovo");
+                Form tela = Abrir(mdi, menu, quadro, vigia);
+                Control grade = (Control)Campo(tela, "gdvOutrosValoresMobiliariosEmitidos");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                Escolher(tela, "cboValorMobiliario", 2);
+                Digitar(tela, "txtDescricaoValores", "Debêntures 1ª emissão");
+                Digitar(tela, "mtxtDataEmissao", "01/02/2014");
+                Digitar(tela, "mtxtDataVencimento", "01/02/2019");
+                Digitar(tela, "mtxtQuantidade", "1000");
+                Digitar(tela, "mtxtValor", "1500");
+                foreach (string lista in new[] { "cboRestricaoCirculacao", "cboConversibilidade", "cboPossibilidadeResgate" })
+                    Escolher(tela, lista, 2);
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "btnSalvar"));
+
+                mdi.AbrirFormulario("FormularioCompanhia", "FormularioCompanhia", "");
+                Form companhia = mdi.MdiChildren.OfType<FormularioCompanhia>().Single();
+                foreach (string lista in new[] { "cmbSituacaoRegistroNorrovio", "cmbSituacaoCompanhiaAberta", "cmbTipoEmpresa", "cmbNatureza", "cmbAtividade" })
+                    Escolher(companhia, lista, 1);
+                vigia.TelaPreenchida = typeof(MessageBox).GetNestedType("MessageBoxForm", System.Reflection.BindingFlags.NonPublic);
+                vigia.Preencher = caixa => caixa.DialogResult = DialogResult.Yes;
+                Escolher(companhia, "cmbCategoriaEmissor", 2);
+                vigia.TelaPreenchida = null;
+                Digitar(companhia, "maskedTextBoxCnpj", "");
+                vigia.Dialogos.Clear();
+                Clicar((Control)Campo(companhia, "btnSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", vigia.Dialogos) + "|" + new OutrosValoresMobiliariosEmitidosGerenciador(
+                    new Documento { NumeroSequencialDocumento = quadro.NumeroSequencialDocumento }).Listar(quadro.NumeroSequencialDocumento).Count);
+            });
+        }
     }
 }

@@ -1343,6 +1343,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
 
 
+            _erro = false;
+
+            // The manager's Salvar returns the registration number. That number is passed to
+            // CompanhiaCriada as the event sender. It runs before the deletion below, so a save
+            // that throws deletes nothing.
+            int numeroSequencialRegistroNorrovio = _companhiaAbertaGerenciador.Salvar();
+
             // This flag is set only when the user answers Yes to the type or category change
             // prompt. The deletion is deferred to here so that a change the user later abandons
             // without saving deletes nothing.
@@ -1370,12 +1377,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 // later save repeats the whole set.
                 _excluirValoresMobiliarios = false;
             }
-
-            _erro = false;
-
-            // The manager's Salvar returns the registration number. That number is passed to
-            // CompanhiaCriada as the event sender.
-            int numeroSequencialRegistroNorrovio = _companhiaAbertaGerenciador.Salvar();
 
             DispararNovaCompanhia(numeroSequencialRegistroNorrovio);
         }
