@@ -827,5 +827,40 @@ namespace Torvazo.Formularios.Testes
                     + "|" + string.Join(" / ", vigia.Dialogos.Where(FormulariosTests.EhErro)));
             });
         }
+
+        [Fact]
+        public void ComposicaoDaAdministracao2018_CondenacaoIncluidaDepoisDeSalvar_HabilitaSalvar()
+        {
+            Assert.Equal("True", ExecutarNoDominio(IncluirCondenacaoDepoisDeSalvar));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Composição da Administração" of 2018 opened from the tree, a member included,
+        /// the line and the screen saved; a condemnation (its first type and a description) then included with its grid's
+        /// Salvar: whether the screen's Salvar is enabled.
+        /// </summary>
+        private static void IncluirCondenacaoDepoisDeSalvar()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioCargoFuncaoNovo2018"), vigia);
+                Control grade = (Control)FormulariosTests.Campo(tela, "gvAdministrador");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                DigitarCustomizado(tela, "txtNomeAuditor", "Maria Silva");
+                EscolherItem(tela, "cmbOrgaoAdministrativo", 3);
+                EscolherItem(tela, "cmbCargoEletivo", 39);
+                EscolherItem(tela, "cmbEleitoPelo", 2);
+                foreach (string[] campo in new[] { new[] { "mtxtCpf", "52998224725" }, new[] { "mtxtDataNascimento", "01/01/1970" },
+                    new[] { "txtProfissaoMembro", "Contadora" }, new[] { "txtCargoFuncao", "Secretária" }, new[] { "mtxtDataEleicao", "30/04/2014" },
+                    new[] { "mtxtDataPosse", "02/05/2014" }, new[] { "txtPrazoMandato", "1 ano" }, new[] { "mtxtNumeroMandato", "1" }, new[] { "mtxtPercParticipacaoReuniao", "100" } })
+                    FormulariosTests.Digitar(tela, campo[0], campo[1]);
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                EscolherItem(tela, "cbmCondenacao", 1);
+                FormulariosTests.Digitar(tela, "txtDscCondenacao", "Processo administrativo");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo((Control)FormulariosTests.Campo(tela, "gridCondenacoes"), "btnSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", ((Control)FormulariosTests.Campo(tela, "bttSalvar")).Enabled.ToString());
+            });
+        }
     }
 }

@@ -1997,6 +1997,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     // The conviction is added through the manager, and the grid is rebuilt from
                     // the resulting list.
                     _gerenciador.AtribuirCondenacao(this.txtDscCondenacao.Text, ((ComboEspelho)this.cbmCondenacao.SelectedItem).Numero, ((ComboEspelho)this.cbmCondenacao.SelectedItem).Descricao);
+                    // Adding a conviction counts as a change to be saved, as deleting one does.
+                    HouveAlteracao = true;
                     _lstCondenacoes = item.lstCondenacao;
                     AtualizaGridCondenacao();
                     ProvedorErro.SetError(this.cbmCondenacao, string.Empty);
