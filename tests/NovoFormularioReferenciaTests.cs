@@ -333,6 +333,33 @@ namespace Torvazo.Formularios.Testes
             });
         }
 
+        [Fact]
+        public void MembrosDosComites2018_CondenacaoIncluidaDepoisDeSalvar_MarcaAlteracao()
+        {
+            Assert.Equal("True", ExecutarNoDominio(IncluirCondenacaoDoMembroDepoisDeSalvar));
+        }
+
+        /// <summary>
+        /// "Membros dos comitês" (2018 on): a member included with a name and the screen saved; a condemnation (criminal,
+        /// with a description) then included with its grid's Salvar: whether the screen reports a change to save.
+        /// </summary>
+        private static void IncluirCondenacaoDoMembroDepoisDeSalvar()
+        {
+            Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, VigiaDeDialogos vigia)
+            {
+                Form tela = Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioMembrosNovo2018" && q.NumeroVersaoGrupoQuadroCampo == 3), vigia);
+                Control grade = (Control)Campo(tela, "gvMembrosComite");
+                Clicar((Control)Campo(grade, "btnIncluir"));
+                ((Control)Campo((Control)Campo(tela, "txtNomeAuditor"), "txtCustomizado")).Text = "MEMBRO UM";
+                Clicar((Control)Campo(grade, "btnSalvar"));
+                Clicar((Control)Campo(tela, "bttSalvar"));
+                Escolher(tela, "cmbCondenacao", (int)EnumCondenacao.Criminal);
+                Digitar(tela, "txtDscCondenacao", "Processo criminal");
+                Clicar((Control)Campo((Control)Campo(tela, "gridCondenacao"), "btnSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", ((FormularioMembrosNovo2018)tela).HouveAlteracao.ToString());
+            });
+        }
+
         private static void Escolher(Form tela, string combo, int codigo)
         {
             ComboBox lista = (ComboBox)Campo(tela, combo);

@@ -2244,6 +2244,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     _gerenciador.AtribuirCondenacao(txtDscCondenacao.Text,
                                                     ((DetalheDominio)cmbCondenacao.SelectedItem).Dominio.CodigoOpcao,
                                                     ((DetalheDominio)cmbCondenacao.SelectedItem).DescricaoOpcaoDominio);
+                    // Adding a conviction counts as a change to be saved, as deleting one does.
+                    HouveAlteracao = true;
 
                     // From here on, the screen list is the one held by the manager's current
                     // member, so later removals act on that member.
