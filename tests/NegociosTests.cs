@@ -215,5 +215,22 @@ namespace Torvazo.Formularios.Testes
             _database.AddInParameter("@NumSeqDocm", fre);
             Assert.Equal(0, int.Parse(_database.ExecuteScalar().ToString()));
         }
+
+        /// <summary>A quadro import of a file that is no statements form keeps the ITR's statements form already saved.</summary>
+        [Fact]
+        public void FormularioDemonstracaoFinanceira_QuadroImportadoDeArquivoIlegivelGuardaOFormulario()
+        {
+            long itr = Convert.ToInt64(NovoDocumento(CadastrarCompanhia(), TipoDocumento.InformacoesTrimestrais).Salvar());
+            Dados.FormularioDemonstracaoFinanceiraDados dados = new Dados.FormularioDemonstracaoFinanceiraDados(_database, "4B50A099-FBD8-43b7-8BF3-87D8624E24B8");
+            FormularioDemonstracaoFinanceira formulario = new FormularioDemonstracaoFinanceira { CodigoTipoDemonstrativo = 1 };
+            formulario.Documento.NumeroSequencialDocumento = itr;
+            dados.Salvar(formulario);
+            string ilegivel = Path.Combine(_pasta, "Ilegivel.xml");
+            File.WriteAllText(ilegivel, "nenhum quadro");
+
+            Assert.ThrowsAny<Exception>(() => new FormularioDemonstracaoFinanceiraNegocios().ImportarXmlQuadro(ilegivel, itr));
+
+            Assert.NotNull(dados.Selecionar(itr));
+        }
     }
 }

@@ -193,9 +193,12 @@ namespace Torvazo.Formularios.Negocios
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
           
-            // The stored form for this document is deleted first, and only then is the file
-            // imported. If the file is missing or invalid, the import throws after the delete has
-            // already run.
+            // The file is read first (the ITR name before the DFP one, as ImportarXml picks them),
+            // and only then is the stored form for this document deleted and the file imported, so
+            // a missing or invalid file leaves the stored form in place.
+            string caminhoLeitura = caminhoArquivo.Contains(".xml") ? caminhoArquivo : caminhoArquivo + @"\" + (File.Exists(caminhoArquivo + @"\" + NOME_ARQUIVO_XML_ITR) ? NOME_ARQUIVO_XML_ITR : NOME_ARQUIVO_XML_DFP);
+            if (Serializador.DeserializarXml<FormularioDemonstracaoFinanceira>(caminhoLeitura) == null)
+                throw new ValorInvalidoExcecao("OBJETO_DESERIALIZADO_VAZIO");
             using (var dados = new FormularioDemonstracaoFinanceiraDados(
                   Database,
                   ASSINATURA_FORMULARIO_DEMONSTRACAO_FINANCEIRA))
