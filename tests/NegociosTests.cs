@@ -232,5 +232,19 @@ namespace Torvazo.Formularios.Testes
 
             Assert.NotNull(dados.Selecionar(itr));
         }
+
+        /// <summary>A quadro import of securitisation securities from a folder without their file keeps the securities saved.</summary>
+        [Fact]
+        public void ValorMobiliarioSecuritizadora_QuadroImportadoSemArquivoGuardaOsValores()
+        {
+            long sec = FormulariosTests.SalvarDocumento(CadastrarCompanhia(), TipoDocumento.SEC, "31/03/2026", 0);
+            FormulariosTests.CadastrarSecuritizadora(sec);
+
+            Assert.ThrowsAny<Exception>(() => new ValorMobiliarioSecuritizadoraNegocios().ImportarXmlQuadro(_pasta, sec));
+
+            _database.CreateSqlStringCommand("SELECT COUNT(*) FROM TFREVLMO_FRML_SCRD WHERE NUM_SEQ_DOCM = @NumSeqDocm");
+            _database.AddInParameter("@NumSeqDocm", sec);
+            Assert.Equal(1, int.Parse(_database.ExecuteScalar().ToString()));
+        }
     }
 }

@@ -1114,6 +1114,10 @@ namespace Torvazo.Formularios.Negocios
         /// <param name="numeroSequencialDocto"></param>
         public override object ImportarXmlQuadro(string caminhoArquivo, long numeroSequencialDocto)
         {
+            // The first batch file is read before anything is deleted, so a missing or unreadable
+            // file leaves the stored securities in place.
+            if (Serializador.DeserializarXml<List<ValorMobiliarioSecuritizadora>>(caminhoArquivo.Contains(".xml") ? caminhoArquivo + "001.xml" : caminhoArquivo + "\\" + NOME_ARQUIVO_XML + "_001.xml") == null)
+                throw new ValorInvalidoExcecao("OBJETO_DESERIALIZADO_VAZIO");
             //Exclui os dados da aplicação para depois inserir.
             using (SerieSerieEmissaoValorMobiliarioDados serie = new SerieSerieEmissaoValorMobiliarioDados(this.Database, ASSINATURA_FORMULARIO_VALORMOBILIARIO_FSE))
             {
