@@ -246,5 +246,30 @@ namespace Torvazo.Formularios.Testes
             _database.AddInParameter("@NumSeqDocm", sec);
             Assert.Equal(1, int.Parse(_database.ExecuteScalar().ToString()));
         }
+
+        /// <summary>A securitisation import of two batch files and a checks file holding one check of each batch's security saves each check once.</summary>
+        [Fact]
+        public void ValorMobiliarioSecuritizadora_ImportadoEmDoisArquivos_GravaCadaVerificacaoUmaVez()
+        {
+            long sec = FormulariosTests.SalvarDocumento(CadastrarCompanhia(), TipoDocumento.SEC, "31/03/2026", 0);
+            FormulariosTests.CadastrarSecuritizadora(sec);
+            new ValorMobiliarioSecuritizadoraNegocios(sec).ExportarXml(_pasta);
+            string lote = Path.Combine(_pasta, "ValorMobiliarioSecuritizadora_00");
+            var valores = Utilidades.Serializador.DeserializarXml<System.Collections.Generic.List<ValorMobiliarioSecuritizadora>>(lote + "1.xml");
+            int numero = valores[0].NumeroIdentificacaoValorMobiliario;
+            valores[0].NumeroIdentificacaoValorMobiliario = numero + 100;
+            Utilidades.Serializador.SerializarXml(valores, lote + "2.xml");
+            var verificacoes = new System.Collections.Generic.List<Validacao>();
+            foreach (int valor in new[] { numero, numero + 100 })
+                verificacoes.Add(new Validacao { NumeroSequencialDocumento = sec, CodigoTipoDocumento = (int)TipoDocumento.SEC, CodigoGrupoQuadroCampo = 1, NomeControleRelacionado = "FormularioCadastroCaracteristicaValorMobiliario",
+                    TagPagina = "6_1_2_", TipoErro = "Atencao", DescricacaoGrupoQuadroCampo = "Erro do valor mobiliário", DescricaoErro = "", NumeroIdentificacaoValorMobiliario = valor });
+            Utilidades.Serializador.SerializarXml(verificacoes, Path.Combine(_pasta, "ValidacaoSec.xml"));
+
+            new ValorMobiliarioSecuritizadoraNegocios().ImportarXml(_pasta, sec);
+
+            _database.CreateSqlStringCommand("SELECT COUNT(*) FROM TFREVALID_FRML_SCRD WHERE NUM_SEQ_DOCM = @NumSeqDocm");
+            _database.AddInParameter("@NumSeqDocm", sec);
+            Assert.Equal(2, int.Parse(_database.ExecuteScalar().ToString()));
+        }
     }
 }

@@ -951,6 +951,14 @@ namespace Torvazo.Formularios.Negocios
                 List<ValorMobiliarioSecuritizadora> listaValorMobSect = null;
                 List<Validacao> listaValidacoes = null;
 
+                //verifica se o arquivo de validação existe e precreve a lista
+                // It holds the validations of every batch: read once, renumbered by each batch's
+                // Salvar as its securities are inserted, and saved once after the last batch.
+                if (System.IO.File.Exists(caminhoArqValidacao))
+                {
+                    listaValidacoes = Serializador.DeserializarXml<List<Validacao>>(caminhoArqValidacao);
+                }
+
                 // Files are read in sequence until the first missing number, so a gap (001, 003)
                 // stops the import at 001.
                 while (System.IO.File.Exists(caminhoArquivo + contArquivo.ToString("000") + ".xml"))
@@ -970,12 +978,6 @@ namespace Torvazo.Formularios.Negocios
                                 // in parametros[0], so imported records attach to the document
                                 // being filled.
                                 _valoresMobiliarioFSE[i].FormularioSecuritizadora.Documento.NumeroSequencialDocumento = numSequencialDoc;
-                            }
-
-                            //verifica se o arquivo de validação existe e precreve a lista
-                            if (System.IO.File.Exists(caminhoArqValidacao))
-                            {
-                                listaValidacoes = Serializador.DeserializarXml<List<Validacao>>(caminhoArqValidacao);
                             }
 
                             // This must run before the child tables are imported: Salvar assigns
@@ -1081,7 +1083,6 @@ namespace Torvazo.Formularios.Negocios
                         // Atribui o nulo
                         listaValorMobSect = null;
                         _valoresMobiliarioFSE = null;
-                        listaValidacoes = null;
                     }
                     catch (System.Exception)
                     {
@@ -1096,6 +1097,14 @@ namespace Torvazo.Formularios.Negocios
                     System.GC.Collect();
                     System.GC.WaitForPendingFinalizers();
                     System.GC.Collect();
+                }
+
+                if (_listaValidacao == null && listaValidacoes != null)
+                {
+                    using (ValidacaoSECNegocios validacaoSECNegocios = new ValidacaoSECNegocios())
+                    {
+                        validacaoSECNegocios.Salvar(listaValidacoes);
+                    }
                 }
             }
             else
@@ -1404,12 +1413,13 @@ namespace Torvazo.Formularios.Negocios
                                 // Validations passed to the constructor take precedence over the
                                 // ones given to Salvar. The constructor keeps them only for
                                 // document 0 or for a document that already has validation
-                                // records.
+                                // records. During an import ImportarXml saves the ones given
+                                // here once, after its last batch.
                                 if (_listaValidacao != null)
                                 {
                                     validacaoSECNegocios.Salvar(_listaValidacao, _documento.NumeroSequencialDocumento, (int)TipoDocumento.SecAnual);
                                 }
-                                else if (validacoes != null)
+                                else if (validacoes != null && !_importar)
                                 {
                                     validacaoSECNegocios.Salvar(validacoes);
                                 }
