@@ -619,5 +619,248 @@ namespace Torvazo.Formularios.Testes
                 AppDomain.CurrentDomain.SetData("resultado", gravados.Count + "|" + string.Join(",", gravados.Select(g => g.ValorProventoPorAcao.ToString("0.##", Idioma.Cultura))) + "|" + caixa);
             });
         }
+
+        [Fact]
+        public void RelacoesDeSubordinacao_SoOExercicioEmCurso_AvisaSemExcecao()
+        {
+            Assert.Equal("diálogo 'INFORMACAO': Cadastrar exercícios sociais relação subordinação", ExecutarNoDominio(AbrirRelacaoSoComExercicioEmCurso));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE left with only fiscal year 1 (its last accounting information dates kept, the
+        /// last three years deleted), its "Relações de Subordinação" opened from the tree: the dialogs shown.
+        /// </summary>
+        private static void AbrirRelacaoSoComExercicioEmCurso()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                TreeNodeGrupoQuadroCampoSubCampo quadro = quadros.First(q => q.FormularioAbrir == "FormularioRelacaoSubordinacao" && q.CodigoTipoDocumento == 2);
+                DataUltimaInformacaoContabilGerenciador ultima = new DataUltimaInformacaoContabilGerenciador((int)quadro.NumeroSequencialDocumento, 1);
+                ultima.AtribuirDataInicio("01/01/2015", "01/01/2015", "31/12/2015");
+                ultima.AtribuirDataFim("30/06/2015", "01/01/2015", "31/12/2015");
+                ultima.Salvar();
+                for (int exercicio = 2; exercicio <= 4; exercicio++)
+                    new DatasExerciciosSociaisGerenciador((int)quadro.NumeroSequencialDocumento).DeletarExSocial(quadro.NumeroSequencialDocumento, exercicio);
+                FormulariosTests.Abrir(mdi, menu, quadro, vigia);
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", vigia.Dialogos));
+            });
+        }
+
+        /// <summary>
+        /// Opens the FCA's "DRI ou Pessoa Equiparada" from the tree and, after the grid's Incluir, types a director into it:
+        /// name, CPF, start date and an address in Brazil.
+        /// </summary>
+        private static Form AbrirDriComDiretor(FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+        {
+            Form tela = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioDRI" && q.CodigoTipoDocumento == 1), vigia);
+            FormulariosTests.Clicar((Control)FormulariosTests.Campo((Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI"), "btnIncluir"));
+            DigitarCustomizado(tela, "txtNome", "JOAO DRI");
+            FormulariosTests.Digitar(tela, "txtCPF", "52998224725");
+            FormulariosTests.Digitar(tela, "txtData", "01/01/2023");
+            PreencherEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"));
+            return tela;
+        }
+
+        [Fact]
+        public void Dri_LinhaSemInicioEscolhidaEDatadaNaoSobrescreveOutra()
+        {
+            Assert.Equal("MARIA DRI 01/02/2023,JOAO DRI 01/01/2023", ExecutarNoDominio(DatarDriSemInicio));
+        }
+
+        /// <summary>
+        /// In the program's domain: two directors included in the FCA's DRI screen and saved; the second one's start date
+        /// emptied in the database (as a file imported without it stores it); the screen opened again, that director's line
+        /// chosen, a start date typed, the line saved in the grid and the screen saved: the lines read back, name and start.
+        /// </summary>
+        private static void DatarDriSemInicio()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = AbrirDriComDiretor(mdi, menu, quadros, vigia);
+                Control grade = (Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                DigitarCustomizado(tela, "txtNome", "MARIA DRI");
+                FormulariosTests.Digitar(tela, "txtCPF", "11144477735");
+                FormulariosTests.Digitar(tela, "txtData", "01/01/2022");
+                PreencherEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                tela.Close();
+                Application.DoEvents();
+                FerramentasSQL.Database banco = new FerramentasSQL.Database(System.Configuration.ConfigurationManager.AppSettings["SqlCeConnectionString"]);
+                banco.CreateSqlStringCommand("UPDATE TFREDRI_PESS_EQPR SET DATA_INIC_COND_RESP = NULL WHERE DATA_INIC_COND_RESP < @Data");
+                banco.AddInParameter("@Data", new DateTime(2022, 12, 31));
+                banco.ExecuteNonQuery();
+                banco.Close();
+
+                tela = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioDRI" && q.CodigoTipoDocumento == 1), vigia);
+                grade = (Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                DataGridView linhas = ((GridViewCustomizado)grade).DataGridView;
+                DataGridViewRow maria = linhas.Rows.Cast<DataGridViewRow>().First(l => (string)l.Cells["Nome"].Value == "MARIA DRI");
+                linhas.CurrentCell = maria.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Application.DoEvents();
+                FormulariosTests.Digitar(tela, "txtData", "01/02/2023");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", linhas.Rows.Cast<DataGridViewRow>().Select(l => l.Cells["Nome"].Value + " " + l.Cells["DataInicio"].Value)));
+            });
+        }
+
+        [Fact]
+        public void Dri_SalvarComEnderecoRecusadoNaoAvisaSucessoNemLimpaOsCampos()
+        {
+            Assert.Equal("JOAO DRI|", ExecutarNoDominio(SalvarDriComEnderecoRecusado));
+        }
+
+        /// <summary>
+        /// In the program's domain: a director typed into the FCA's DRI screen, his address's DDD, phone and e-mail emptied
+        /// (the address check refuses it), and the screen's Salvar pressed: the name the field keeps and the dialogs shown.
+        /// </summary>
+        private static void SalvarDriComEnderecoRecusado()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = AbrirDriComDiretor(mdi, menu, quadros, vigia);
+                foreach (string campo in new[] { "mtxtDDDTelefone", "mtxtTelefone", "txtEmail" })
+                    CampoEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"), campo).Text = "";
+                vigia.Dialogos.Clear();
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", ((TextBoxCustomizado)FormulariosTests.Campo(tela, "txtNome")).Text + "|" + string.Join(" / ", vigia.Dialogos));
+            });
+        }
+
+        [Fact]
+        public void Dri_LinhaNaoSalvaContinuaPendenteDepoisDeSalvarComEnderecoRecusado()
+        {
+            Assert.Equal("True", ExecutarNoDominio(SalvarPelaBarraComEnderecoRecusado));
+        }
+
+        /// <summary>
+        /// In the program's domain: a director typed into the FCA's DRI screen and saved in the grid; then his name changed,
+        /// his address's DDD, phone and e-mail emptied and the main window's Salvar pressed (the address check refuses the
+        /// fields, so nothing is stored): whether the screen still reports a change to save.
+        /// </summary>
+        private static void SalvarPelaBarraComEnderecoRecusado()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = AbrirDriComDiretor(mdi, menu, quadros, vigia);
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo((Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI"), "btnSalvar"));
+                DigitarCustomizado(tela, "txtNome", "JOAO DRI FILHO");
+                foreach (string campo in new[] { "mtxtDDDTelefone", "mtxtTelefone", "txtEmail" })
+                    CampoEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"), campo).Text = "";
+                typeof(FormularioMdi).GetMethod("btnSalvar_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                AppDomain.CurrentDomain.SetData("resultado", ((Apresentacao.Interface.IFormulario)tela).HouveAlteracao.ToString());
+            });
+        }
+
+        [Fact]
+        public void Dri_SoOCnpjAlteradoPassaPelaGradeAoSalvar()
+        {
+            Assert.Equal("diálogo 'Erro': CNPJ inválido", ExecutarNoDominio(SalvarDriComCnpjAlterado));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FCA's DRI screen, a legal person included as Liquidante (name, CNPJ, start date, an
+        /// address in Brazil), saved in the grid and by the screen; then only its CNPJ changed, mistyped in its last digit, and
+        /// the screen saved: the dialogs shown.
+        /// </summary>
+        private static void SalvarDriComCnpjAlterado()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioDRI" && q.CodigoTipoDocumento == 1), vigia);
+                GridViewCustomizado grade = (GridViewCustomizado)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                ComboBox tipos = (ComboBox)FormulariosTests.Campo(tela, "cmbTipo");
+                tipos.SelectedIndex = tipos.Items.Cast<DetalheDominio>().ToList().FindIndex(d => d.Dominio.CodigoOpcao == 2);
+                FormulariosTests.Digitar(tela, "cmbTipo", tipos.Text);
+                ((RadioButton)FormulariosTests.Campo(tela, "rdbPessoaJuridica")).Checked = true;
+                DigitarCustomizado(tela, "txtNome", "LIQUIDANTE LTDA");
+                FormulariosTests.Digitar(tela, "mtxtCnpj", "11222333000181");
+                FormulariosTests.Digitar(tela, "txtData", "01/01/2023");
+                PreencherEndereco((Control)FormulariosTests.Campo(tela, "objEndereco"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                Assert.Empty(vigia.Dialogos.Where(FormulariosTests.EhErro));
+                FormulariosTests.Digitar(tela, "mtxtCnpj", "11444777000162");
+                vigia.Dialogos.Clear();
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(" / ", vigia.Dialogos));
+            });
+        }
+
+        [Fact]
+        public void Dri_NovaLinhaIncluidaAoLadoDeOutraSemInicio()
+        {
+            Assert.Equal("MARIA DRI 01/02/2023,JOAO DRI |", ExecutarNoDominio(IncluirDriAoLadoDeOutraSemInicio));
+        }
+
+        /// <summary>
+        /// In the program's domain: a director saved in the FCA's DRI screen and his start date emptied in the database (as a
+        /// file imported without it stores it); the screen opened again, a second director included (name, CPF, start date,
+        /// an address in Brazil), saved in the grid and by the screen: the lines read back, name and start, and the errors shown.
+        /// </summary>
+        private static void IncluirDriAoLadoDeOutraSemInicio()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = AbrirDriComDiretor(mdi, menu, quadros, vigia);
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo((Control)FormulariosTests.Campo(tela, "dgvCustomizadoDRI"), "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                tela.Close();
+                Application.DoEvents();
+                FerramentasSQL.Database banco = new FerramentasSQL.Database(System.Configuration.ConfigurationManager.AppSettings["SqlCeConnectionString"]);
+                banco.CreateSqlStringCommand("UPDATE TFREDRI_PESS_EQPR SET DATA_INIC_COND_RESP = NULL");
+                banco.ExecuteNonQuery();
+                banco.Close();
+
+                tela = AbrirDriComDiretor(mdi, menu, quadros, vigia);
+                DigitarCustomizado(tela, "txtNome", "MARIA DRI");
+                FormulariosTests.Digitar(tela, "txtCPF", "11144477735");
+                FormulariosTests.Digitar(tela, "txtData", "01/02/2023");
+                GridViewCustomizado grade = (GridViewCustomizado)FormulariosTests.Campo(tela, "dgvCustomizadoDRI");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", string.Join(",", grade.DataGridView.Rows.Cast<DataGridViewRow>().Select(l => l.Cells["Nome"].Value + " " + l.Cells["DataInicio"].Value))
+                    + "|" + string.Join(" / ", vigia.Dialogos.Where(FormulariosTests.EhErro)));
+            });
+        }
+
+        [Fact]
+        public void ComposicaoDaAdministracao2018_CondenacaoIncluidaDepoisDeSalvar_HabilitaSalvar()
+        {
+            Assert.Equal("True", ExecutarNoDominio(IncluirCondenacaoDepoisDeSalvar));
+        }
+
+        /// <summary>
+        /// In the program's domain: the FRE's "Composição da Administração" of 2018 opened from the tree, a member included,
+        /// the line and the screen saved; a condemnation (its first type and a description) then included with its grid's
+        /// Salvar: whether the screen's Salvar is enabled.
+        /// </summary>
+        private static void IncluirCondenacaoDepoisDeSalvar()
+        {
+            FormulariosTests.Executar(delegate (FormularioMdi mdi, TreeView menu, List<TreeNodeGrupoQuadroCampoSubCampo> quadros, FormulariosTests.VigiaDeDialogos vigia)
+            {
+                Form tela = FormulariosTests.Abrir(mdi, menu, quadros.First(q => q.FormularioAbrir == "FormularioCargoFuncaoNovo2018"), vigia);
+                Control grade = (Control)FormulariosTests.Campo(tela, "gvAdministrador");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnIncluir"));
+                DigitarCustomizado(tela, "txtNomeAuditor", "Maria Silva");
+                EscolherItem(tela, "cmbOrgaoAdministrativo", 3);
+                EscolherItem(tela, "cmbCargoEletivo", 39);
+                EscolherItem(tela, "cmbEleitoPelo", 2);
+                foreach (string[] campo in new[] { new[] { "mtxtCpf", "52998224725" }, new[] { "mtxtDataNascimento", "01/01/1970" },
+                    new[] { "txtProfissaoMembro", "Contadora" }, new[] { "txtCargoFuncao", "Secretária" }, new[] { "mtxtDataEleicao", "30/04/2014" },
+                    new[] { "mtxtDataPosse", "02/05/2014" }, new[] { "txtPrazoMandato", "1 ano" }, new[] { "mtxtNumeroMandato", "1" }, new[] { "mtxtPercParticipacaoReuniao", "100" } })
+                    FormulariosTests.Digitar(tela, campo[0], campo[1]);
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(grade, "btnSalvar"));
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo(tela, "bttSalvar"));
+                EscolherItem(tela, "cbmCondenacao", 1);
+                FormulariosTests.Digitar(tela, "txtDscCondenacao", "Processo administrativo");
+                FormulariosTests.Clicar((Control)FormulariosTests.Campo((Control)FormulariosTests.Campo(tela, "gridCondenacoes"), "btnSalvar"));
+                AppDomain.CurrentDomain.SetData("resultado", ((Control)FormulariosTests.Campo(tela, "bttSalvar")).Enabled.ToString());
+            });
+        }
     }
 }

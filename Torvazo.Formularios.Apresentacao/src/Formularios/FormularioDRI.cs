@@ -50,7 +50,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         private bool _houveAlteracaoNaTela = false;
         private bool _houveAlteracaoNoGrid = false;
         /// <summary>
-        /// Backs HouveAlteracao and stays true from the first grid change until Salvar runs.
+        /// Backs HouveAlteracao and stays true from the first grid change until Salvar stores it.
         /// </summary>
         private bool _faltaSavar = false;
         private bool _erro = false;
@@ -126,9 +126,9 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
         #region Métodos
 
         /// <summary>
-        /// Clears the person and address for the vacant type while keeping the chosen type and the
-        /// dates. The current type code is sent to the manager again before the manager's person is
-        /// cleared.
+        /// Clears the person and address for the vacant type while keeping the chosen type, the
+        /// dates and the number of the row being edited. The current type code is sent to the
+        /// manager again before the manager's person is cleared.
         /// </summary>
         private void LimparCamposCargoVago()
         {
@@ -136,7 +136,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             txtNome.Text = "";
             txtCPF.Text = "";
             objEndereco.Limpar();
-            _numDireRelcIvns = 0;
             _pessoa = new Pessoa();
             _diretorRelacaoInvestidorPessoaEquiparadaGerenciador.LimparPessoa();
             _achouErroAdicionandoNaLista = false;
@@ -763,7 +762,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 txtNome.Text = _entidadeEspelhoDRI.Nome;
                 
                 txtData.Text = Funcoes.FormatarMascaraData(_entidadeEspelhoDRI.DataInicio, Idioma.Cultura);
-                DateTime dtCadastro = Convert.ToDateTime(txtData.Text);
                 mtxtDataFim.Text = Funcoes.FormatarMascaraData(_entidadeEspelhoDRI.DataFim, Idioma.Cultura);
                 // The end date is loaded but hidden on every load. txtData_Leave shows it again
                 // for reference years before 2019, and empties it from 2019 on.
@@ -1037,12 +1035,13 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                         dataMinima = DateTime.MinValue;
                         dataFimGrid = dataMinima.ToString();
                     }
-                    if (data.Trim() != "/  /")
+                    if (data.Trim() != "/  /" && dri.DataInicio != "")
                     {
-                        // The overlap check is skipped when the new start equals this row's start
-                        // or the end dates are equal. Otherwise a start on or before this row's
-                        // end date is rejected. For example, a row ending at the end of 2016
-                        // rejects a new start in mid-2016 and accepts one in 2017.
+                        // The overlap check is skipped when this row has no start date, when the
+                        // new start equals this row's start or when the end dates are equal.
+                        // Otherwise a start on or before this row's end date is rejected. For
+                        // example, a row ending at the end of 2016 rejects a new start in mid-2016
+                        // and accepts one in 2017.
                         if (!(Convert.ToDateTime(data) == Convert.ToDateTime(dri.DataInicio)) && !(Convert.ToDateTime(dataFim) == Convert.ToDateTime(dataFimGrid)))
                         {
                             if (Convert.ToDateTime(txtData.Text) <= Convert.ToDateTime(dri.DataFim))
@@ -1253,7 +1252,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
 
         /// <summary>
         /// Pending field edits (_houveAlteracaoNoGrid) go through the grid save first. If its
-        /// validation sets _erro, nothing is persisted.
+        /// validation sets _erro, or applying the fields fails, nothing is persisted.
         /// </summary>
         private void bttSalvar_Click(object sender, EventArgs e)
         {
@@ -1263,6 +1262,8 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                 if (_houveAlteracaoNoGrid)
                 {
                     dgvCustomizadoDRI_BotaoSalvarClick(sender, e);
+                    if (_achouErroAdicionandoNaLista)
+                        _erro = true;
                 }
                 
                 if (!_erro)
@@ -1425,7 +1426,6 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
                     _houveAlteracaoNaTela = false;
                     _faltaSavar = false;
                 }
-                _faltaSavar = false;
             }
             catch
             {
@@ -1506,6 +1506,7 @@ namespace Torvazo.Formularios.Apresentacao.Formularios
             try
             {
                 _houveAlteracaoNaTela = true;
+                _houveAlteracaoNoGrid = true;
                 mtxtCnpj.Validar(false);
                 _diretorRelacaoInvestidorPessoaEquiparadaGerenciador.AtribuirIdentificacaoPessoa(mtxtCnpj.Text, TipoPessoa.Juridica);
                 if (_exibirMensagemAlteracaoPessoa)
